@@ -1,0 +1,6 @@
+namespace Brarovo.Data
+{
+    public class Corporation : CorporatedEntity
+    {
+    }
+}

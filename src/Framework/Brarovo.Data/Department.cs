@@ -1,0 +1,7 @@
+namespace Brarovo.Data
+{
+    /// <summary>A restaurant.</summary>
+    public class Department : DepartmentEntity
+    {
+    }
+}

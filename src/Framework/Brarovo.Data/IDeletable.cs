@@ -1,0 +1,7 @@
+namespace Brarovo.Data
+{
+    public interface IDeletable
+    {
+        bool Deleted { get; }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Brarovo.Data
+{
+    /// <summary>A text shown in the user's language.</summary>
+    public class LocalizableValue
+    {
+        public LocalizableValue(string value)
+        {
+            Value = value ?? string.Empty;
+        }
+
+        public string Value { get; }
+
+        public override string ToString()
+        {
+            return Value;
+        }
+
+        public static implicit operator string(LocalizableValue value)
+        {
+            return value?.Value;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System;
+
+namespace Brarovo.Data
+{
+    /// <summary>An entity stored by the server: identified by its Id, deleted by a flag.</summary>
+    public abstract class PersistedEntity : IDeletable
+    {
+        protected PersistedEntity()
+        {
+        }
+
+        protected PersistedEntity(Guid id)
+        {
+            Id = id;
+        }
+
+        public Guid Id { get; set; }
+
+        public bool Deleted { get; set; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is PersistedEntity other && other.Id == Id;
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
+        }
+    }
+}

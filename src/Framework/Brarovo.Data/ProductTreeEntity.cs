@@ -1,0 +1,31 @@
+using System;
+
+namespace Brarovo.Data
+{
+    /// <summary>A node of the nomenclature tree: a product group or a product.</summary>
+    public abstract class ProductTreeEntity : PersistedEntity
+    {
+        protected ProductTreeEntity()
+        {
+        }
+
+        protected ProductTreeEntity(Guid id, LocalizableValue name) : base(id)
+        {
+            Name = name;
+        }
+
+        public LocalizableValue Name { get; set; }
+
+        public string NameLocal => Name?.ToString();
+
+        /// <summary>The group this node is in; null at the top of the tree.</summary>
+        public ProductGroup Parent { get; set; }
+
+        public Guid? ParentId => Parent?.Id;
+
+        public override string ToString()
+        {
+            return NameLocal;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Brarovo.Data
+{
+    public enum ProductType
+    {
+        DISH,
+        GOODS,
+        PREPARED,
+        MODIFIER,
+        OUTER
+    }
+}

@@ -1,0 +1,18 @@
+using Brarovo.Server;
+
+namespace Brarovo.Data
+{
+    /// <summary>The server's services, as the client reaches them.</summary>
+    public static class ServiceClientFactory
+    {
+        public static EntitiesService EntitiesService { get; private set; }
+
+        public static SessionService SessionService { get; private set; }
+
+        public static void Connect(BackOfficeServer server)
+        {
+            EntitiesService = server.EntitiesService;
+            SessionService = server.SessionService;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+
+namespace Brarovo.Data
+{
+    public class User : CorporatedEntity
+    {
+        public string Login { get; set; }
+
+        /// <summary>Names of the permissions the user has.</summary>
+        public List<string> Permissions { get; set; } = new List<string>();
+
+        public bool HasPermission(Permission permission)
+        {
+            return Permissions.Contains(permission.Name);
+        }
+    }
+}

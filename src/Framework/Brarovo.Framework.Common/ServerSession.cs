@@ -1,0 +1,29 @@
+using Brarovo.Data;
+
+namespace Brarovo.Framework.Common
+{
+    /// <summary>The session of the user logged in to the server.</summary>
+    public class ServerSession
+    {
+        private readonly User user;
+
+        private ServerSession(User user)
+        {
+            this.user = user;
+        }
+
+        public static ServerSession CurrentSession { get; private set; }
+
+        public static bool IsConnected => CurrentSession != null;
+
+        public static void Login(string login)
+        {
+            CurrentSession = new ServerSession(ServiceClientFactory.SessionService.Login(login).CallSync());
+        }
+
+        public User GetCurrentUser()
+        {
+            return user;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Data;
+
+namespace Brarovo.Framework.Data
+{
+    /// <summary>The client's cache of the server's entities, kept up to date by the server.</summary>
+    public class EntityManager
+    {
+        public static readonly EntityManager INSTANCE = new EntityManager();
+
+        private readonly Dictionary<Guid, PersistedEntity> entities = new Dictionary<Guid, PersistedEntity>();
+
+        /// <summary>Fills the cache from the server and follows its changes.</summary>
+        public void Load()
+        {
+            entities.Clear();
+            Update(ServiceClientFactory.EntitiesService.GetAllEntities().CallSync());
+            ServiceClientFactory.EntitiesService.EntitiesChanged += Update;
+        }
+
+        public List<T> GetAll<T>()
+        {
+            return entities.Values.OfType<T>().ToList();
+        }
+
+        public List<T> GetAllNotDeleted<T>()
+        {
+            return entities.Values.Where(e => !e.Deleted).OfType<T>().ToList();
+        }
+
+        public T Get<T>(Guid id) where T : PersistedEntity
+        {
+            return entities.TryGetValue(id, out var entity) ? entity as T : null;
+        }
+
+        private void Update(IEnumerable<PersistedEntity> changed)
+        {
+            foreach (var entity in changed)
+                entities[entity.Id] = entity;
+        }
+    }
+}

@@ -1,0 +1,58 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Common;
+using Brarovo.Framework.UI.Common;
+using Brarovo.UI.Common;
+
+namespace Brarovo.UI
+{
+    /// <summary>The main window: one menu that opens the module's screens as tabs.</summary>
+    public class MainForm : Form
+    {
+        private readonly ToolStripMenuItem screensMenu = new ToolStripMenuItem("Menu management");
+
+        public MainForm()
+        {
+            Text = string.Format("Brarovo Office - {0} - {1}", VisualConfiguration.INSTANCE.IsChain ? "Chain" : "RMS",
+                ServerSession.CurrentSession.GetCurrentUser().NameLocal);
+            Size = new Size(1200, 800);
+            StartPosition = FormStartPosition.CenterScreen;
+
+            var tabs = new TabControl { Dock = DockStyle.Fill };
+            var tabMenu = new ContextMenuStrip();
+            tabMenu.Items.Add("Close", null, (s, e) => TabManager.INSTANCE.CloseCurrentTab());
+            tabs.ContextMenuStrip = tabMenu;
+            TabManager.INSTANCE.Attach(tabs);
+
+            var menu = new MenuStrip();
+            menu.Items.Add(screensMenu);
+            screensMenu.DropDownOpening += (s, e) => UpdateScreensMenu();
+            Controls.Add(tabs);
+            Controls.Add(menu);
+            MainMenuStrip = menu;
+        }
+
+        /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>
+        private void AddScreen(string caption, Func<BaseTabPage> createTab, IMenuItemVisibleCondition condition = null)
+        {
+            var item = new ToolStripMenuItem(caption) { Tag = condition };
+            item.Click += (s, e) => TabManager.INSTANCE.AddOrSelectPage(createTab());
+            screensMenu.DropDownItems.Add(item);
+        }
+
+        private void UpdateScreensMenu()
+        {
+            foreach (ToolStripItem item in screensMenu.DropDownItems)
+                item.Visible = !(item.Tag is IMenuItemVisibleCondition condition) || condition.IsVisible();
+        }
+
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            if (e.CloseReason == CloseReason.UserClosing && !TabManager.INSTANCE.CloseAllTabs())
+                e.Cancel = true;
+            base.OnFormClosing(e);
+        }
+    }
+}

@@ -1,0 +1,43 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Common;
+using Brarovo.Framework.Data;
+using Brarovo.Server;
+
+namespace Brarovo.UI
+{
+    public static class Program
+    {
+        private const string EditionOption = "--edition=";
+
+        /// <summary>Starts the program; the option --edition=Chain or --edition=RMS overrides the data file's edition.</summary>
+        [STAThread]
+        public static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            var option = args.FirstOrDefault(a => a.StartsWith(EditionOption, StringComparison.OrdinalIgnoreCase));
+            var edition = option == null ? (Edition?)null : (Edition)Enum.Parse(typeof(Edition), option.Substring(EditionOption.Length), true);
+            Application.Run(Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), edition));
+        }
+
+        /// <summary>
+        /// Starts the server stand-in from its data file, connects the framework to it, logs in as the data file's user
+        /// and creates the main window.
+        /// </summary>
+        public static MainForm Start(string dataFile, Edition? edition = null)
+        {
+            var server = BackOfficeServer.Start(dataFile, edition);
+            ServiceClientFactory.Connect(server);
+            ServerSession.Login(server.Data.UserLogin);
+            VisualConfiguration.Init(ServiceClientFactory.SessionService.GetEdition().CallSync());
+            EntityManager.INSTANCE.Load();
+            var mainForm = new MainForm();
+            MainFormInstance.MainForm = mainForm;
+            return mainForm;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+// Stand-in for the back-office server: runs in the program's process, keeps the data of data.json in memory
+// and does the server's work on it. Each service is what ServiceClientFactory hands to the client.
+using System;
+using System.Collections.Generic;
+using Brarovo.Data;
+
+namespace Brarovo.Server
+{
+    public class BackOfficeServer
+    {
+        private BackOfficeServer(ServerData data)
+        {
+            Data = data;
+            EntitiesService = new EntitiesService(data);
+            SessionService = new SessionService(data);
+        }
+
+        public ServerData Data { get; }
+
+        public EntitiesService EntitiesService { get; }
+
+        public SessionService SessionService { get; }
+
+        /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
+        public static BackOfficeServer Start(string dataFile, Edition? edition = null)
+        {
+            var data = ServerData.Load(dataFile);
+            if (edition.HasValue)
+                data.Edition = edition.Value;
+            return new BackOfficeServer(data);
+        }
+    }
+
+    /// <summary>A server call run in the program's process.</summary>
+    public class InProcessCall<T> : IServiceMethodCall<T>
+    {
+        private readonly Func<T> call;
+
+        public InProcessCall(Func<T> call)
+        {
+            this.call = call;
+        }
+
+        public T CallSync()
+        {
+            return call();
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Part of the back-office server stand-in: hands the entities to the client's cache and tells it what changed.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Data;
+
+namespace Brarovo.Server
+{
+    public class EntitiesService
+    {
+        private readonly ServerData data;
+
+        public EntitiesService(ServerData data)
+        {
+            this.data = data;
+        }
+
+        /// <summary>Raised with the entities the server stored, so that the client's cache shows them at once.</summary>
+        public event Action<IList<PersistedEntity>> EntitiesChanged;
+
+        public IServiceMethodCall<List<PersistedEntity>> GetAllEntities()
+        {
+            return new InProcessCall<List<PersistedEntity>>(() => data.Entities.Values.ToList());
+        }
+
+        /// <summary>Stores the entities and tells the client.</summary>
+        public void Store(params PersistedEntity[] entities)
+        {
+            foreach (var entity in entities)
+                data.Entities[entity.Id] = entity;
+            EntitiesChanged?.Invoke(entities);
+        }
+    }
+}

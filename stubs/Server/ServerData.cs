@@ -1,0 +1,116 @@
+// Part of the back-office server stand-in: the server's data, loaded from data.json and kept in memory.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Brarovo.Data;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Newtonsoft.Json.Serialization;
+
+namespace Brarovo.Server
+{
+    public class ServerData
+    {
+        public Edition Edition { get; set; }
+
+        /// <summary>Login of the user the program signs in as.</summary>
+        public string UserLogin { get; set; }
+
+        /// <summary>The entities by Id, in the order of the data file.</summary>
+        public Dictionary<Guid, PersistedEntity> Entities { get; } = new Dictionary<Guid, PersistedEntity>();
+
+        public IEnumerable<T> All<T>()
+        {
+            return Entities.Values.OfType<T>();
+        }
+
+        public static ServerData Load(string path)
+        {
+            var root = JObject.Parse(File.ReadAllText(path));
+            var data = new ServerData
+            {
+                Edition = (Edition)Enum.Parse(typeof(Edition), (string)root["edition"]),
+                UserLogin = (string)root["user"]
+            };
+            var serializer = JsonSerializer.Create(new JsonSerializerSettings
+            {
+                ContractResolver = new WritableContractResolver(),
+                Converters = { new EntityReferenceConverter(data), new LocalizableValueConverter() },
+                MissingMemberHandling = MissingMemberHandling.Error
+            });
+            // Each section holds the entities of one type of Brarovo.Data; an entity refers to another by its Id.
+            foreach (var section in ((JObject)root["entities"]).Properties())
+            {
+                var type = typeof(PersistedEntity).Assembly.GetType("Brarovo.Data." + section.Name, true);
+                foreach (var item in (JArray)section.Value)
+                {
+                    var entity = (PersistedEntity)item.ToObject(type, serializer);
+                    data.Entities.Add(entity.Id, entity);
+                }
+            }
+            return data;
+        }
+
+        /// <summary>Reads camel-case names into properties, also those with a non-public setter.</summary>
+        private class WritableContractResolver : CamelCasePropertyNamesContractResolver
+        {
+            protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+            {
+                var property = base.CreateProperty(member, memberSerialization);
+                if (member is PropertyInfo info && info.GetSetMethod(true) != null)
+                    property.Writable = true;
+                return property;
+            }
+        }
+
+        /// <summary>An entity written as its Id is the entity of that Id loaded before it.</summary>
+        private class EntityReferenceConverter : JsonConverter
+        {
+            private readonly ServerData data;
+
+            public EntityReferenceConverter(ServerData data)
+            {
+                this.data = data;
+            }
+
+            public override bool CanConvert(Type objectType)
+            {
+                return typeof(PersistedEntity).IsAssignableFrom(objectType);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                if (reader.TokenType == JsonToken.Null)
+                    return null;
+                if (reader.TokenType == JsonToken.String)
+                    return data.Entities[Guid.Parse((string)reader.Value)];
+                var entity = Activator.CreateInstance(objectType, true);
+                serializer.Populate(reader, entity);
+                return entity;
+            }
+
+            public override bool CanWrite => false;
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                throw new NotSupportedException();
+            }
+        }
+
+        private class LocalizableValueConverter : JsonConverter<LocalizableValue>
+        {
+            public override LocalizableValue ReadJson(JsonReader reader, Type objectType, LocalizableValue existingValue,
+                bool hasExistingValue, JsonSerializer serializer)
+            {
+                return reader.TokenType == JsonToken.Null ? null : new LocalizableValue((string)reader.Value);
+            }
+
+            public override void WriteJson(JsonWriter writer, LocalizableValue value, JsonSerializer serializer)
+            {
+                writer.WriteValue(value?.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,28 @@
+// Sign-in stand-in: logs a user of the data file in without a password; the rights come from the data file.
+using System.Linq;
+using Brarovo.Data;
+using Brarovo.Framework.Common;
+
+namespace Brarovo.Server
+{
+    public class SessionService
+    {
+        private readonly ServerData data;
+
+        public SessionService(ServerData data)
+        {
+            this.data = data;
+        }
+
+        public IServiceMethodCall<User> Login(string login)
+        {
+            return new InProcessCall<User>(() => data.All<User>().FirstOrDefault(u => u.Login == login && !u.Deleted)
+                                                 ?? throw new BrarovoException("Unknown user: " + login));
+        }
+
+        public IServiceMethodCall<Edition> GetEdition()
+        {
+            return new InProcessCall<Edition>(() => data.Edition);
+        }
+    }
+}
