@@ -30,6 +30,7 @@ namespace Brarovo.UI
         /// </summary>
         public static MainForm Start(string dataFile, Edition? edition = null)
         {
+            MonoTableLayoutSettingsConverter.Register();
             var server = BackOfficeServer.Start(dataFile, edition);
             ServiceClientFactory.Connect(server);
             ServerSession.Login(server.Data.UserLogin);

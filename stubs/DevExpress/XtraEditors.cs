@@ -1,13 +1,363 @@
-// Stand-in for DevExpress.XtraEditors: the base form and user control of the screens.
+// Stand-in for DevExpress.XtraEditors: each editor is the nearest Windows Forms control, with the DevExpress
+// members the program calls (EditValue, Properties, appearance).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
+    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+
+    /// <summary>A control that gives its look to the editors placed in it.</summary>
+    public interface IStyleController
+    {
+    }
+
     public class XtraUserControl : UserControl
     {
     }
 
     public class XtraForm : Form
     {
+        public XtraForm()
+        {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public class SimpleButton : Button
+    {
+        public SimpleButton()
+        {
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public ImageLocation ImageLocation { get; set; }
+
+        public IStyleController StyleController { get; set; }
+    }
+
+    public class LabelControl : Label
+    {
+        public LabelControl()
+        {
+            AutoSize = true;
+            Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+        }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public class CheckEdit : CheckBox
+    {
+        public CheckEdit()
+        {
+            Properties = new RepositoryItemCheckEdit(this);
+        }
+
+        public RepositoryItemCheckEdit Properties { get; }
+
+        public IStyleController StyleController { get; set; }
+
+        public object EditValue { get => Checked; set => Checked = value is bool b && b; }
+
+        public event EventHandler EditValueChanged;
+
+        protected override void OnCheckedChanged(EventArgs e)
+        {
+            if (Properties.IsInitializing)
+                return;
+            base.OnCheckedChanged(e);
+            EditValueChanged?.Invoke(this, e);
+        }
+    }
+
+    /// <summary>A text editor whose value may be a number when its mask or data type says so.</summary>
+    public class TextEdit : TextBox
+    {
+        private object editValue;
+        private bool settingText;
+
+        public TextEdit()
+        {
+            Properties = CreateProperties();
+            Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
+        }
+
+        public RepositoryItemTextEdit Properties { get; }
+
+        public IStyleController StyleController { get; set; }
+
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get => editValue;
+            set
+            {
+                editValue = value;
+                settingText = true;
+                Text = value == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(value);
+                settingText = false;
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        protected virtual RepositoryItemTextEdit CreateProperties()
+        {
+            return new RepositoryItemTextEdit();
+        }
+
+        /// <summary>The value of a typed text: a number when the editor holds numbers and the text is one, else the text.</summary>
+        protected virtual object ParseText(string text)
+        {
+            if (Properties.Mask.MaskType == Mask.MaskType.Numeric &&
+                decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var number))
+                return number;
+            return text;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (settingText)
+                return;
+            editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+            EditValueChanged?.Invoke(this, e);
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            ReadOnly = Properties.ReadOnly;
+            if (Properties.MaxLength > 0)
+                MaxLength = Properties.MaxLength;
+        }
+    }
+
+    /// <summary>A drop-down list of items; its value is the selected item.</summary>
+    public class ComboBoxEdit : ComboBox
+    {
+        public ComboBoxEdit()
+        {
+            Properties = new RepositoryItemComboBox();
+            Properties.Items.Changed += (s, e) =>
+            {
+                Items.Clear();
+                Items.AddRange(Properties.Items.ToArray());
+            };
+            Properties.TextEditStyleChanged += (s, e) =>
+                DropDownStyle = Properties.TextEditStyle == TextEditStyles.Standard ? ComboBoxStyle.DropDown : ComboBoxStyle.DropDownList;
+            DropDownStyle = ComboBoxStyle.DropDown;
+        }
+
+        public RepositoryItemComboBox Properties { get; }
+
+        public IStyleController StyleController { get; set; }
+
+        public event EventHandler EditValueChanged;
+
+        public object EditValue
+        {
+            get => SelectedItem ?? (string.IsNullOrEmpty(Text) ? null : Text);
+            set
+            {
+                if (value != null && Items.Contains(value))
+                    SelectedItem = value;
+                else
+                {
+                    SelectedIndex = -1;
+                    if (DropDownStyle == ComboBoxStyle.DropDown)
+                        Text = value?.ToString() ?? string.Empty;
+                }
+            }
+        }
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            EditValueChanged?.Invoke(this, e);
+        }
+    }
+
+    /// <summary>A message box; a test may set the answer through <see cref="TestAnswer"/>.</summary>
+    public static class XtraMessageBox
+    {
+        /// <summary>Set by a test only: answers the next boxes without showing them.</summary>
+        public static DialogResult? TestAnswer { get; set; }
+
+        /// <summary>The text of the last box, for a test.</summary>
+        public static string LastText { get; private set; }
+
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            LastText = text;
+            return TestAnswer ?? MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Undo, Redo, Search, Clear, Separator, Delete, Ellipsis, Combo, DropDown, SpinUp, SpinDown, SpinRight, SpinLeft }
+
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    public class EditorButton
+    {
+        public EditorButton()
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind)
+        {
+            Kind = kind;
+        }
+
+        public ButtonPredefines Kind { get; set; }
+    }
+
+    public class EditorButtonCollection : List<EditorButton>
+    {
+    }
+
+    /// <summary>The items of a combo box; tells its owner when they change.</summary>
+    public class ComboBoxItemCollection : IEnumerable
+    {
+        private readonly List<object> items = new List<object>();
+
+        public event EventHandler Changed;
+
+        public int Count => items.Count;
+
+        public object this[int index] => items[index];
+
+        public void Add(object item)
+        {
+            items.Add(item);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void AddRange(ICollection collection)
+        {
+            items.AddRange(collection.Cast<object>());
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Clear()
+        {
+            items.Clear();
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public object[] ToArray()
+        {
+            return items.ToArray();
+        }
+
+        public IEnumerator GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+
+    public class MaskProperties
+    {
+        public MaskType MaskType { get; set; }
+
+        public string EditMask { get; set; }
+
+        public bool UseMaskAsDisplayFormat { get; set; }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    using DevExpress.XtraEditors.Mask;
+
+    /// <summary>The settings of an editor.</summary>
+    public class RepositoryItem : Component, ISupportInitialize
+    {
+        public string Name { get; set; }
+
+        public bool ReadOnly { get; set; }
+
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public EditorButtonCollection Buttons { get; } = new EditorButtonCollection();
+
+        public bool IsInitializing { get; private set; }
+
+        public void BeginInit()
+        {
+            IsInitializing = true;
+        }
+
+        public void EndInit()
+        {
+            IsInitializing = false;
+        }
+    }
+
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        public MaskProperties Mask { get; } = new MaskProperties();
+
+        public FormatInfo DisplayFormat { get; } = new FormatInfo();
+
+        public FormatInfo EditFormat { get; } = new FormatInfo();
+
+        public int MaxLength { get; set; }
+
+        public DefaultBoolean AllowNullInput { get; set; }
+    }
+
+    public class RepositoryItemComboBox : RepositoryItemTextEdit
+    {
+        private TextEditStyles textEditStyle;
+
+        public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+        public event EventHandler TextEditStyleChanged;
+
+        public TextEditStyles TextEditStyle
+        {
+            get => textEditStyle;
+            set { textEditStyle = value; TextEditStyleChanged?.Invoke(this, EventArgs.Empty); }
+        }
+    }
+
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private readonly CheckBox owner;
+
+        public RepositoryItemCheckEdit(CheckBox owner = null)
+        {
+            this.owner = owner;
+            Appearance.Changed += (s, e) => { if (owner != null) Appearance.ApplyTo(owner); };
+        }
+
+        public string Caption
+        {
+            get => owner?.Text;
+            set { if (owner != null) owner.Text = value; }
+        }
     }
 }

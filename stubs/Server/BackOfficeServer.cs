@@ -1,7 +1,6 @@
 // Stand-in for the back-office server: runs in the program's process, keeps the data of data.json in memory
 // and does the server's work on it. Each service is what ServiceClientFactory hands to the client.
 using System;
-using System.Collections.Generic;
 using Brarovo.Data;
 
 namespace Brarovo.Server
@@ -13,6 +12,7 @@ namespace Brarovo.Server
             Data = data;
             EntitiesService = new EntitiesService(data);
             SessionService = new SessionService(data);
+            ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
         }
 
         public ServerData Data { get; }
@@ -21,6 +21,8 @@ namespace Brarovo.Server
 
         public SessionService SessionService { get; }
 
+        public ClientPriceCategoryService ClientPriceCategoryService { get; }
+
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)
         {
@@ -28,6 +30,22 @@ namespace Brarovo.Server
             if (edition.HasValue)
                 data.Edition = edition.Value;
             return new BackOfficeServer(data);
+        }
+    }
+
+    /// <summary>A server call that returns nothing, run in the program's process.</summary>
+    public class InProcessCall : IServiceMethodCall
+    {
+        private readonly Action call;
+
+        public InProcessCall(Action call)
+        {
+            this.call = call;
+        }
+
+        public void CallSync()
+        {
+            call();
         }
     }
 

@@ -36,9 +36,10 @@ namespace Brarovo.Server
             };
             var serializer = JsonSerializer.Create(new JsonSerializerSettings
             {
-                ContractResolver = new WritableContractResolver(),
-                Converters = { new EntityReferenceConverter(data), new LocalizableValueConverter() },
-                MissingMemberHandling = MissingMemberHandling.Error
+                ContractResolver = new WritableContractResolver(new EntityReferenceConverter(data)),
+                Converters = { new LocalizableValueConverter() },
+                MissingMemberHandling = MissingMemberHandling.Error,
+                TypeNameHandling = TypeNameHandling.Auto
             });
             // Each section holds the entities of one type of Brarovo.Data; an entity refers to another by its Id.
             foreach (var section in ((JObject)root["entities"]).Properties())
@@ -53,14 +54,40 @@ namespace Brarovo.Server
             return data;
         }
 
-        /// <summary>Reads camel-case names into properties, also those with a non-public setter.</summary>
+        /// <summary>
+        /// Reads camel-case names into properties, also those with a non-public setter; a member that holds entities
+        /// holds them by their Id.
+        /// </summary>
         private class WritableContractResolver : CamelCasePropertyNamesContractResolver
         {
+            private readonly JsonConverter entityReference;
+
+            public WritableContractResolver(JsonConverter entityReference)
+            {
+                this.entityReference = entityReference;
+            }
+
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
             {
                 var property = base.CreateProperty(member, memberSerialization);
                 if (member is PropertyInfo info && info.GetSetMethod(true) != null)
                     property.Writable = true;
+                return ReferToEntities(property);
+            }
+
+            protected override JsonProperty CreatePropertyFromConstructorParameter(JsonProperty matchingMemberProperty, ParameterInfo parameterInfo)
+            {
+                return ReferToEntities(base.CreatePropertyFromConstructorParameter(matchingMemberProperty, parameterInfo));
+            }
+
+            private JsonProperty ReferToEntities(JsonProperty property)
+            {
+                var type = property.PropertyType;
+                if (typeof(PersistedEntity).IsAssignableFrom(type))
+                    property.Converter = entityReference;
+                else if (type.IsGenericType && type.GetGenericArguments().Length == 1 &&
+                         typeof(PersistedEntity).IsAssignableFrom(type.GetGenericArguments()[0]))
+                    property.ItemConverter = entityReference;
                 return property;
             }
         }
@@ -82,13 +109,7 @@ namespace Brarovo.Server
 
             public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
             {
-                if (reader.TokenType == JsonToken.Null)
-                    return null;
-                if (reader.TokenType == JsonToken.String)
-                    return data.Entities[Guid.Parse((string)reader.Value)];
-                var entity = Activator.CreateInstance(objectType, true);
-                serializer.Populate(reader, entity);
-                return entity;
+                return reader.TokenType == JsonToken.Null ? null : data.Entities[Guid.Parse((string)reader.Value)];
             }
 
             public override bool CanWrite => false;

@@ -9,10 +9,13 @@ namespace Brarovo.Data
 
         public static SessionService SessionService { get; private set; }
 
+        public static ClientPriceCategoryService ClientPriceCategoryService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
             SessionService = server.SessionService;
+            ClientPriceCategoryService = server.ClientPriceCategoryService;
         }
     }
 }

@@ -5,6 +5,8 @@ using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
+using Brarovo.UI.MenuManagement.PriceCategories;
+using Brarovo.UI.Properties;
 
 namespace Brarovo.UI
 {
@@ -23,7 +25,11 @@ namespace Brarovo.UI
             var tabs = new TabControl { Dock = DockStyle.Fill };
             var tabMenu = new ContextMenuStrip();
             tabMenu.Items.Add("Close", null, (s, e) => TabManager.INSTANCE.CloseCurrentTab());
-            tabs.ContextMenuStrip = tabMenu;
+            tabs.MouseUp += (s, e) =>
+            {
+                if (e.Button == MouseButtons.Right)
+                    tabMenu.Show(tabs, e.Location);
+            };
             TabManager.INSTANCE.Attach(tabs);
 
             var menu = new MenuStrip();
@@ -32,6 +38,8 @@ namespace Brarovo.UI
             Controls.Add(tabs);
             Controls.Add(menu);
             MainMenuStrip = menu;
+
+            AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
         }
 
         /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>

@@ -1,0 +1,7 @@
+namespace Brarovo.Data
+{
+    /// <summary>How a price is made from another price.</summary>
+    public abstract class PricingStrategy
+    {
+    }
+}

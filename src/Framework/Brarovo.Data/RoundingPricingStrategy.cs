@@ -1,0 +1,16 @@
+namespace Brarovo.Data
+{
+    /// <summary>Makes a price with another strategy, then rounds it.</summary>
+    public class RoundingPricingStrategy : PricingStrategy
+    {
+        public RoundingPricingStrategy(PricingStrategy strategy, RoundRule roundRule)
+        {
+            Strategy = strategy;
+            RoundRule = roundRule;
+        }
+
+        public PricingStrategy Strategy { get; }
+
+        public RoundRule RoundRule { get; }
+    }
+}

@@ -1,0 +1,80 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.UI.Common.Helpers;
+using DevExpress.XtraExport;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
+
+namespace Brarovo.UI.Common
+{
+    /// <summary>The rows of one sheet of an export and its caption.</summary>
+    public class ExcelSheetInfo
+    {
+        public ExcelSheetInfo(IList rows, string caption)
+        {
+            Rows = rows;
+            Caption = caption;
+        }
+
+        public IList Rows { get; }
+
+        public string Caption { get; }
+    }
+
+    public class ExcelExportParams
+    {
+        /// <summary>The grid whose visible columns are exported.</summary>
+        public IPrintable DataSource { get; set; }
+
+        /// <summary>The sheets; without them, one sheet of all the grid's rows.</summary>
+        public List<ExcelSheetInfo> Sheets { get; set; }
+
+        public string Header { get; set; }
+
+        public bool AddDateTimeToFileName { get; set; } = true;
+
+        public IWin32Window Owner { get; set; }
+    }
+
+    /// <summary>Exports a grid to a spreadsheet file in the reports folder and tells the user where it is.</summary>
+    public static class ExcelExport
+    {
+        public static string ReportsFolder => Path.Combine(Path.GetTempPath(), "BrarovoReports");
+
+        public static string Export(ExcelExportParams param)
+        {
+            var view = (GridView)((GridControl)param.DataSource).MainView;
+            var columns = view.VisibleColumns.ToList();
+            var sheets = param.Sheets ?? new List<ExcelSheetInfo> { new ExcelSheetInfo(null, param.Header) };
+            var lines = new List<IEnumerable<string>>();
+            foreach (var sheet in sheets)
+            {
+                if (!string.IsNullOrEmpty(sheet.Caption))
+                    lines.Add(new[] { sheet.Caption });
+                lines.Add(columns.Select(c => c.GetCaption()));
+                var handles = sheet.Rows == null
+                    ? Enumerable.Range(0, view.DataRowCount)
+                    : sheet.Rows.Cast<object>().Select(view.FindRowHandle);
+                lines.AddRange(handles.Select(h => columns.Select(c => view.GetRowCellDisplayText(h, c))));
+            }
+            var path = NewFile(sheets[0].Caption ?? "Export", ".csv", param.AddDateTimeToFileName);
+            SpreadsheetWriter.Write(path, lines);
+            GuiUtil.ShowInfoMessage(param.Owner, "Exported to " + path);
+            return path;
+        }
+
+        /// <summary>A new file of the reports folder.</summary>
+        public static string NewFile(string name, string extension, bool addDateTime = true)
+        {
+            Directory.CreateDirectory(ReportsFolder);
+            foreach (var c in Path.GetInvalidFileNameChars())
+                name = name.Replace(c, '_');
+            return Path.Combine(ReportsFolder, name + (addDateTime ? DateTime.Now.ToString("_yyyyMMdd_HHmmss_fff") : string.Empty) + extension);
+        }
+    }
+}

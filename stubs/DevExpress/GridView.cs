@@ -1,0 +1,721 @@
+// Stand-in for DevExpress.XtraGrid.Views.Grid: the view of a GridControl. It reads the rows of the data source,
+// filters, groups and sorts them and fills the control's inner DataGridView with its visible columns.
+// A data row's handle is its index among the shown data rows; group rows have negative handles (-1, -2, ...).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.Utils.Menu;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public class GridViewAppearances
+    {
+        public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+        public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+        public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+        public AppearanceObject HorzLine { get; } = new AppearanceObject();
+        public AppearanceObject OddRow { get; } = new AppearanceObject();
+        public AppearanceObject SelectedRow { get; } = new AppearanceObject();
+    }
+
+    public class GridOptionsBehavior
+    {
+        public bool Editable { get; set; } = true;
+        public bool ReadOnly { get; set; }
+        public bool AutoExpandAllGroups { get; set; }
+    }
+
+    public class GridOptionsCustomization
+    {
+        public bool AllowColumnMoving { get; set; } = true;
+        public bool AllowFilter { get; set; } = true;
+        public bool AllowGroup { get; set; } = true;
+    }
+
+    public class GridOptionsFilter
+    {
+        public bool AllowColumnMRUFilterList { get; set; }
+        public bool AllowFilterEditor { get; set; }
+        public bool AllowMRUFilterList { get; set; }
+    }
+
+    public class GridOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; } = true;
+        public bool EnableFooterMenu { get; set; } = true;
+        public bool EnableGroupPanelMenu { get; set; } = true;
+    }
+
+    public class GridOptionsSelection
+    {
+        public bool EnableAppearanceFocusedCell { get; set; } = true;
+        public bool EnableAppearanceFocusedRow { get; set; } = true;
+        public bool EnableAppearanceHideSelection { get; set; } = true;
+        public bool MultiSelect { get; set; }
+    }
+
+    public class GridOptionsView
+    {
+        public bool ColumnAutoWidth { get; set; } = true;
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool ShowAutoFilterRow { get; set; }
+        public Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+        public bool ShowGroupPanel { get; set; } = true;
+    }
+
+    public enum GridMenuType { User, Column, Group, Row, Footer, Summary }
+
+    public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
+
+    public class PopupMenuShowingEventArgs : EventArgs
+    {
+        public PopupMenuShowingEventArgs(GridMenuType menuType, DXPopupMenu menu, GridHitInfo hitInfo, Point point)
+        {
+            MenuType = menuType;
+            Menu = menu;
+            HitInfo = hitInfo;
+            Point = point;
+        }
+
+        public GridMenuType MenuType { get; }
+
+        public DXPopupMenu Menu { get; set; }
+
+        public GridHitInfo HitInfo { get; }
+
+        public Point Point { get; }
+
+        public bool Allow { get; set; } = true;
+    }
+
+    public delegate void GridMenuEventHandler(object sender, GridMenuEventArgs e);
+
+    public class GridMenuEventArgs : PopupMenuShowingEventArgs
+    {
+        public GridMenuEventArgs(GridMenuType menuType, DXPopupMenu menu, GridHitInfo hitInfo, Point point)
+            : base(menuType, menu, hitInfo, point)
+        {
+        }
+    }
+
+    public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
+
+    public class RowCellStyleEventArgs : CustomRowCellEventArgs
+    {
+        public RowCellStyleEventArgs(int rowHandle, GridColumn column) : base(rowHandle, column)
+        {
+        }
+    }
+
+    public class GridView : ColumnView
+    {
+        private readonly List<object> rows = new List<object>();
+        private readonly List<int> shownHandles = new List<int>();
+        private readonly List<GroupInfo> groups = new List<GroupInfo>();
+        private readonly HashSet<string> collapsedGroups = new HashSet<string>();
+        private int dataUpdateCount;
+        private int focusedRowHandle = GridControl.InvalidRowHandle;
+        private bool filling;
+
+        private class GroupInfo
+        {
+            public string Key;
+            public string Text;
+            public List<int> DataRows = new List<int>();
+        }
+
+        public GridView()
+        {
+            Columns = new GridColumnCollection(this);
+            ActiveFilter.Changed += (s, e) => RefreshData();
+        }
+
+        public GridColumnCollection Columns { get; }
+
+        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+
+        public GridViewAppearances Appearance { get; } = new GridViewAppearances();
+
+        public GridOptionsBehavior OptionsBehavior { get; } = new GridOptionsBehavior();
+
+        public GridOptionsCustomization OptionsCustomization { get; } = new GridOptionsCustomization();
+
+        public GridOptionsFilter OptionsFilter { get; } = new GridOptionsFilter();
+
+        public GridOptionsMenu OptionsMenu { get; } = new GridOptionsMenu();
+
+        public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
+
+        public GridOptionsView OptionsView { get; } = new GridOptionsView();
+
+        public ViewFilter ActiveFilter { get; } = new ViewFilter();
+
+        public event RowCellStyleEventHandler RowCellStyle;
+
+        public event GridMenuEventHandler ShowGridMenu;
+
+        public event PopupMenuShowingEventHandler PopupMenuShowing;
+
+        public event FocusedRowChangedEventHandler FocusedRowChanged;
+
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+        public event CellValueChangedEventHandler CellValueChanged;
+
+        public event EventHandler SelectionChanged;
+
+        /// <summary>The number of shown data rows.</summary>
+        public int DataRowCount => rows.Count;
+
+        public int GroupCount => Columns.Count(c => c.GroupIndex >= 0);
+
+        public int SelectedRowsCount => GetSelectedRows().Length;
+
+        public int FocusedRowHandle
+        {
+            get => focusedRowHandle;
+            set
+            {
+                var index = shownHandles.IndexOf(value);
+                if (Grid != null && index >= 0 && index < Grid.Rows.Count)
+                {
+                    Grid.ClearSelection();
+                    Grid.CurrentCell = Grid.Rows[index].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
+                    Grid.Rows[index].Selected = true;
+                }
+                SetFocusedRow(value);
+            }
+        }
+
+        private DataGridView Grid => GridControl?.InnerGrid;
+
+        public object GetRow(int rowHandle)
+        {
+            return IsDataRow(rowHandle) ? rows[rowHandle] : null;
+        }
+
+        public bool IsDataRow(int rowHandle)
+        {
+            return rowHandle >= 0 && rowHandle < rows.Count;
+        }
+
+        public bool IsValidDataRow(int rowHandle)
+        {
+            return IsDataRow(rowHandle);
+        }
+
+        public bool IsGroupRow(int rowHandle)
+        {
+            return rowHandle < 0 && -rowHandle <= groups.Count;
+        }
+
+        /// <summary>The data rows under a group row.</summary>
+        public IEnumerable<int> GetDataRowHandlesOfGroup(int groupRowHandle)
+        {
+            return IsGroupRow(groupRowHandle) ? groups[-groupRowHandle - 1].DataRows : Enumerable.Empty<int>();
+        }
+
+        public int[] GetSelectedRows()
+        {
+            if (Grid == null)
+                return new int[0];
+            var selected = Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i)
+                .Where(i => i < shownHandles.Count).Select(i => shownHandles[i]).ToArray();
+            if (selected.Length == 0 && focusedRowHandle != GridControl.InvalidRowHandle)
+                return new[] { focusedRowHandle };
+            return selected;
+        }
+
+        public void SelectRow(int rowHandle)
+        {
+            var index = shownHandles.IndexOf(rowHandle);
+            if (Grid != null && index >= 0)
+                Grid.Rows[index].Selected = true;
+        }
+
+        public void ClearSelection()
+        {
+            Grid?.ClearSelection();
+        }
+
+        public bool IsRowSelected(int rowHandle)
+        {
+            return GetSelectedRows().Contains(rowHandle);
+        }
+
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            var row = GetRow(rowHandle);
+            if (row == null || column == null)
+                return null;
+            if (column.UnboundType != UnboundColumnType.Bound)
+            {
+                var args = new CustomColumnDataEventArgs(column, rowHandle, row, null, true);
+                CustomUnboundColumnData?.Invoke(this, args);
+                return args.Value;
+            }
+            return GetFieldValue(row, column.FieldName);
+        }
+
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            return GetRowCellValue(rowHandle, Columns[fieldName]);
+        }
+
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            var row = GetRow(rowHandle);
+            if (row == null)
+                return;
+            if (column.UnboundType != UnboundColumnType.Bound)
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, rowHandle, row, value, false));
+            else
+                row.GetType().GetProperty(column.FieldName)?.SetValue(row, value);
+            CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            RefreshRow(rowHandle);
+        }
+
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            return column.DisplayFormat.GetDisplayText(GetRowCellValue(rowHandle, column));
+        }
+
+        public GridHitInfo CalcHitInfo(Point point)
+        {
+            var info = new GridHitInfo();
+            if (Grid == null)
+                return info;
+            var hit = Grid.HitTest(point.X, point.Y);
+            if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < shownHandles.Count)
+            {
+                info.HitTest = GridHitTest.RowCell;
+                info.RowHandle = shownHandles[hit.RowIndex];
+                info.Column = Grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+            }
+            else if (hit.Type == DataGridViewHitTestType.ColumnHeader)
+            {
+                info.HitTest = GridHitTest.Column;
+                info.Column = Grid.Columns[hit.ColumnIndex].Tag as GridColumn;
+            }
+            else if (hit.Type == DataGridViewHitTestType.None)
+                info.HitTest = GridHitTest.EmptyRow;
+            return info;
+        }
+
+        public void ExpandAllGroups()
+        {
+            collapsedGroups.Clear();
+            Fill();
+        }
+
+        public void CollapseAllGroups()
+        {
+            foreach (var group in groups)
+                collapsedGroups.Add(group.Key);
+            Fill();
+        }
+
+        public void BeginDataUpdate()
+        {
+            dataUpdateCount++;
+        }
+
+        public void EndDataUpdate()
+        {
+            if (--dataUpdateCount == 0)
+                RefreshData();
+        }
+
+        public void RefreshRow(int rowHandle)
+        {
+            var index = shownHandles.IndexOf(rowHandle);
+            if (Grid != null && index >= 0)
+                FillRow(Grid.Rows[index], rowHandle);
+        }
+
+        /// <summary>Reads the data source again and shows its rows.</summary>
+        public override void RefreshData()
+        {
+            if (dataUpdateCount > 0 || GridControl == null)
+                return;
+            rows.Clear();
+            if (GridControl.DataSource is IEnumerable source && !(source is string))
+                rows.AddRange(source.Cast<object>().Where(PassesFilter));
+            SortRows();
+            Fill();
+        }
+
+        internal void LayoutChanged()
+        {
+            if (GridControl != null && dataUpdateCount == 0)
+                Fill();
+        }
+
+        /// <summary>Shows the context menu of a point of the grid, as a right click does.</summary>
+        internal void ShowContextMenu(Point point)
+        {
+            var hitInfo = CalcHitInfo(point);
+            if (hitInfo.InRow && !IsRowSelected(hitInfo.RowHandle))
+                FocusedRowHandle = hitInfo.RowHandle;
+            var args = new GridMenuEventArgs(hitInfo.InRow ? GridMenuType.Row : GridMenuType.User, new DXPopupMenu(), hitInfo, point);
+            PopupMenuShowing?.Invoke(this, args);
+            ShowGridMenu?.Invoke(this, args);
+            if (args.Allow && args.Menu != null && args.Menu.Items.Count > 0)
+                args.Menu.CreateContextMenu().Show(GridControl, point);
+        }
+
+        /// <summary>The shown columns, in their order.</summary>
+        public IEnumerable<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && c.GroupIndex < 0).OrderBy(c => c.VisibleIndex);
+
+        /// <summary>The handle of a row object; invalid when it is not shown.</summary>
+        public int FindRowHandle(object row)
+        {
+            var index = rows.IndexOf(row);
+            return index < 0 ? GridControl.InvalidRowHandle : index;
+        }
+
+        private bool PassesFilter(object row)
+        {
+            return ActiveFilter.Criteria.All(c => Equals(Convert(GetFieldValue(row, c.Key)), c.Value));
+        }
+
+        private static string Convert(object value)
+        {
+            return value?.ToString().ToLowerInvariant();
+        }
+
+        private static object GetFieldValue(object row, string fieldName)
+        {
+            object value = row;
+            foreach (var part in fieldName.Split('.'))
+            {
+                if (value == null || part.Length == 0)
+                    return value;
+                value = value.GetType().GetProperty(part)?.GetValue(value);
+            }
+            return value;
+        }
+
+        private void SortRows()
+        {
+            var keys = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex)
+                .Select(c => new GridColumnSortInfo(c, c.SortOrder == ColumnSortOrder.Descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending))
+                .Concat(SortInfo.Where(s => s.Column.GroupIndex < 0))
+                .Concat(Columns.Where(c => c.SortOrder != ColumnSortOrder.None && c.GroupIndex < 0 && SortInfo.All(s => s.Column != c))
+                    .Select(c => new GridColumnSortInfo(c, c.SortOrder)))
+                .ToList();
+            if (keys.Count == 0)
+                return;
+            var values = rows.Select(r => keys.Select(k => k.Column.UnboundType != UnboundColumnType.Bound ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
+            var order = Enumerable.Range(0, rows.Count).ToList();
+            order.Sort((a, b) =>
+            {
+                for (var i = 0; i < keys.Count; i++)
+                {
+                    var result = Compare(values[a][i], values[b][i]);
+                    if (result != 0)
+                        return keys[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
+                }
+                return a.CompareTo(b);
+            });
+            var sorted = order.Select(i => rows[i]).ToList();
+            rows.Clear();
+            rows.AddRange(sorted);
+        }
+
+        private static int Compare(object x, object y)
+        {
+            if (x == null || y == null)
+                return x == null ? (y == null ? 0 : -1) : 1;
+            if (x is IComparable comparable && x.GetType() == y.GetType())
+                return comparable.CompareTo(y);
+            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
+        }
+
+        private void Fill()
+        {
+            var grid = Grid;
+            if (grid == null)
+                return;
+            filling = true;
+            var previousFocus = focusedRowHandle;
+            grid.Rows.Clear();
+            grid.Columns.Clear();
+            shownHandles.Clear();
+            grid.MultiSelect = OptionsSelection.MultiSelect;
+            grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
+            grid.ColumnHeadersVisible = true;
+            if (OptionsView.EnableAppearanceOddRow && !Appearance.OddRow.BackColor.IsEmpty)
+                grid.AlternatingRowsDefaultCellStyle.BackColor = Appearance.OddRow.BackColor;
+            if (!Appearance.SelectedRow.BackColor.IsEmpty)
+                grid.DefaultCellStyle.SelectionBackColor = Appearance.SelectedRow.BackColor;
+            if (!Appearance.SelectedRow.ForeColor.IsEmpty)
+                grid.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
+            foreach (var column in VisibleColumns)
+            {
+                var isCheck = IsBooleanColumn(column);
+                DataGridViewColumn gridColumn = isCheck ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                gridColumn.HeaderText = column.GetCaption();
+                gridColumn.Width = Math.Max(column.Width, 20);
+                gridColumn.Tag = column;
+                gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
+                gridColumn.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit;
+                if (column.SortOrder != ColumnSortOrder.None)
+                    gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
+                grid.Columns.Add(gridColumn);
+            }
+            if (OptionsView.ColumnAutoWidth && grid.Columns.Count > 0)
+                grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            BuildGroups();
+            if (grid.Columns.Count > 0)
+                AddShownRows(grid);
+            filling = false;
+            var focus = shownHandles.Contains(previousFocus) ? previousFocus : shownHandles.Cast<int?>().FirstOrDefault(h => h >= 0) ?? GridControl.InvalidRowHandle;
+            FocusedRowHandle = focus;
+        }
+
+        private void BuildGroups()
+        {
+            groups.Clear();
+            var groupColumns = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
+            if (groupColumns.Count == 0)
+                return;
+            for (var handle = 0; handle < rows.Count; handle++)
+            {
+                var values = groupColumns.Select(c => GetRowCellValue(handle, c)).ToList();
+                var key = string.Join("\u0001", values.Select(v => v?.ToString()));
+                if (groups.Count == 0 || groups[groups.Count - 1].Key != key)
+                    groups.Add(new GroupInfo
+                    {
+                        Key = key,
+                        Text = string.Join(" / ", groupColumns.Select((c, i) => c.GetCaption() + ": " + c.DisplayFormat.GetDisplayText(values[i])))
+                    });
+                groups[groups.Count - 1].DataRows.Add(handle);
+            }
+        }
+
+        private void AddShownRows(DataGridView grid)
+        {
+            if (groups.Count == 0)
+            {
+                for (var handle = 0; handle < rows.Count; handle++)
+                    AddRow(grid, handle);
+                return;
+            }
+            for (var i = 0; i < groups.Count; i++)
+            {
+                var group = groups[i];
+                var collapsed = collapsedGroups.Contains(group.Key);
+                var index = grid.Rows.Add();
+                var row = grid.Rows[index];
+                row.Cells[0].Value = (collapsed ? "+ " : "- ") + group.Text + " (" + group.DataRows.Count + ")";
+                row.DefaultCellStyle.Font = new Font(grid.Font, FontStyle.Bold);
+                row.DefaultCellStyle.BackColor = SystemColors.ControlLight;
+                shownHandles.Add(-i - 1);
+                if (!collapsed)
+                    foreach (var handle in group.DataRows)
+                        AddRow(grid, handle);
+            }
+        }
+
+        private void AddRow(DataGridView grid, int handle)
+        {
+            var index = grid.Rows.Add();
+            shownHandles.Add(handle);
+            FillRow(grid.Rows[index], handle);
+        }
+
+        private void FillRow(DataGridViewRow gridRow, int handle)
+        {
+            foreach (DataGridViewCell cell in gridRow.Cells)
+            {
+                var column = (GridColumn)cell.OwningColumn.Tag;
+                var value = GetRowCellValue(handle, column);
+                var args = new RowCellCustomDrawEventArgs(handle, column, cell is DataGridViewCheckBoxCell ? null : column.DisplayFormat.GetDisplayText(value));
+                RaiseCustomDrawCell(args);
+                cell.Value = cell is DataGridViewCheckBoxCell ? (object)(value is bool b && b) : args.DisplayText;
+                var style = new RowCellStyleEventArgs(handle, column);
+                RowCellStyle?.Invoke(this, style);
+                style.Appearance.ApplyTo(cell.Style);
+                args.Appearance.ApplyTo(cell.Style);
+            }
+        }
+
+        protected virtual void RaiseCustomDrawCell(RowCellCustomDrawEventArgs args)
+        {
+        }
+
+        private bool IsBooleanColumn(GridColumn column)
+        {
+            if (column.UnboundType == UnboundColumnType.Boolean)
+                return true;
+            return rows.Count > 0 && column.UnboundType == UnboundColumnType.Bound && GetFieldValue(rows[0], column.FieldName) is bool;
+        }
+
+        internal void Attach(DataGridView grid)
+        {
+            grid.CurrentCellChanged += (s, e) =>
+            {
+                if (!filling && grid.CurrentCell != null && grid.CurrentCell.RowIndex < shownHandles.Count)
+                    SetFocusedRow(shownHandles[grid.CurrentCell.RowIndex]);
+            };
+            grid.SelectionChanged += (s, e) =>
+            {
+                if (!filling)
+                    SelectionChanged?.Invoke(this, EventArgs.Empty);
+            };
+            grid.CellClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.RowIndex < shownHandles.Count && IsGroupRow(shownHandles[e.RowIndex]))
+                {
+                    var key = groups[-shownHandles[e.RowIndex] - 1].Key;
+                    if (!collapsedGroups.Remove(key))
+                        collapsedGroups.Add(key);
+                    Fill();
+                }
+            };
+            grid.ColumnHeaderMouseClick += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Left || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+                    return;
+                var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
+                SortInfo.Clear();
+                foreach (var other in Columns)
+                    other.SetSortOrder(ColumnSortOrder.None);
+                SortInfo.Add(new GridColumnSortInfo(column, order));
+                RefreshData();
+            };
+            grid.CellEndEdit += (s, e) =>
+            {
+                if (e.RowIndex < shownHandles.Count && grid.Columns[e.ColumnIndex].Tag is GridColumn column)
+                    SetRowCellValue(shownHandles[e.RowIndex], column, ParseCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, column));
+            };
+        }
+
+        private object ParseCell(object value, GridColumn column)
+        {
+            var current = GetRowCellValue(FocusedRowHandle, column);
+            if (value is string text && (current is decimal || column.UnboundType == UnboundColumnType.Decimal))
+                return decimal.TryParse(text, out var number) ? (object)number : null;
+            return value;
+        }
+
+        private void SetFocusedRow(int handle)
+        {
+            if (handle == focusedRowHandle)
+                return;
+            var previous = focusedRowHandle;
+            focusedRowHandle = handle;
+            FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, handle));
+        }
+
+        protected override void OnGridControlChanged()
+        {
+            Attach(GridControl.InnerGrid);
+        }
+    }
+
+    /// <summary>The filter of a view: column criteria of the form [Field] = value.</summary>
+    public class ViewFilter
+    {
+        private int updateCount;
+
+        internal Dictionary<string, string> Criteria { get; } = new Dictionary<string, string>();
+
+        internal event EventHandler Changed;
+
+        public void BeginUpdate()
+        {
+            updateCount++;
+        }
+
+        public void EndUpdate()
+        {
+            if (--updateCount == 0)
+                Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Clear()
+        {
+            Criteria.Clear();
+            if (updateCount == 0)
+                Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Add(GridColumn column, ColumnFilterInfo filter)
+        {
+            foreach (Match match in Regex.Matches(filter.FilterString, @"\[([^\]]+)\]\s*=\s*'?([^'\s]*)'?"))
+                Criteria[match.Groups[1].Value] = match.Groups[2].Value.ToLowerInvariant();
+            if (updateCount == 0)
+                Changed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+
+    public class RowCellCustomDrawEventArgs : CustomRowCellEventArgs
+    {
+        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, string displayText) : base(rowHandle, column)
+        {
+            DisplayText = displayText;
+        }
+
+        public string DisplayText { get; set; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    public enum GridHitTest { None, RowCell, EmptyRow, Column, RowIndicator, GroupPanel }
+
+    public class GridHitInfo
+    {
+        public GridHitTest HitTest { get; set; }
+
+        public int RowHandle { get; set; } = GridControl.InvalidRowHandle;
+
+        public GridColumn Column { get; set; }
+
+        public bool InRowCell => HitTest == GridHitTest.RowCell;
+
+        public bool InRow => HitTest == GridHitTest.RowCell && RowHandle != GridControl.InvalidRowHandle;
+    }
+}
+
+namespace DevExpress.Utils.Menu
+{
+    public class DXMenuItem
+    {
+        public DXMenuItem(string caption, EventHandler click)
+        {
+            Caption = caption;
+            Click = click;
+        }
+
+        public string Caption { get; }
+
+        public EventHandler Click { get; }
+    }
+
+    public class DXPopupMenu
+    {
+        public List<DXMenuItem> Items { get; } = new List<DXMenuItem>();
+
+        public ContextMenuStrip CreateContextMenu()
+        {
+            var menu = new ContextMenuStrip();
+            foreach (var item in Items)
+                menu.Items.Add(item.Caption, null, item.Click);
+            return menu;
+        }
+    }
+}

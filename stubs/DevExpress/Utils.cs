@@ -1,0 +1,116 @@
+// Stand-in for DevExpress.Utils and DevExpress.Data: enums, appearance and format settings.
+using System;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum DefaultBoolean { Default, True, False }
+
+    public enum FormatType { None, Numeric, DateTime, Custom }
+
+    public enum HorzAlignment { Default, Near, Center, Far }
+
+    public enum VertAlignment { Default, Top, Center, Bottom }
+
+    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+
+    public enum WordWrap { Default, Wrap, NoWrap }
+
+    /// <summary>How a value is formatted for display.</summary>
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+
+        public string FormatString { get; set; } = string.Empty;
+
+        public string GetDisplayText(object value)
+        {
+            if (value == null)
+                return string.Empty;
+            if (FormatType == FormatType.None || string.IsNullOrEmpty(FormatString) || !(value is IFormattable formattable))
+                return value.ToString();
+            return FormatString.Contains("{") ? string.Format(FormatString, value) : formattable.ToString(FormatString, null);
+        }
+    }
+
+    public class AppearanceOptions
+    {
+        public bool UseBackColor { get; set; }
+        public bool UseForeColor { get; set; }
+        public bool UseFont { get; set; }
+        public bool UseTextOptions { get; set; }
+    }
+
+    public class TextOptions
+    {
+        public HorzAlignment HAlignment { get; set; }
+        public VertAlignment VAlignment { get; set; }
+        public Trimming Trimming { get; set; }
+        public WordWrap WordWrap { get; set; }
+    }
+
+    /// <summary>Colours and font of a part of a control; a control applies it when it changes.</summary>
+    public class AppearanceObject
+    {
+        private Color backColor = Color.Empty, foreColor = Color.Empty;
+        private Font font;
+
+        public event EventHandler Changed;
+
+        public Color BackColor { get => backColor; set { backColor = value; Options.UseBackColor = true; OnChanged(); } }
+
+        public Color ForeColor { get => foreColor; set { foreColor = value; Options.UseForeColor = true; OnChanged(); } }
+
+        public Font Font { get => font; set { font = value; Options.UseFont = value != null; OnChanged(); } }
+
+        public LinearGradientMode GradientMode { get; set; }
+
+        public AppearanceOptions Options { get; } = new AppearanceOptions();
+
+        public TextOptions TextOptions { get; } = new TextOptions();
+
+        /// <summary>Writes the set colours and font into a control.</summary>
+        public void ApplyTo(Control control)
+        {
+            if (Options.UseBackColor && !backColor.IsEmpty)
+                control.BackColor = backColor;
+            if (Options.UseForeColor && !foreColor.IsEmpty)
+                control.ForeColor = foreColor;
+            if (Options.UseFont && font != null)
+                control.Font = font;
+        }
+
+        /// <summary>Writes the set colours and font into a cell style.</summary>
+        public void ApplyTo(DataGridViewCellStyle style)
+        {
+            if (Options.UseBackColor && !backColor.IsEmpty)
+                style.BackColor = backColor;
+            if (Options.UseForeColor && !foreColor.IsEmpty)
+                style.ForeColor = foreColor;
+            if (Options.UseFont && font != null)
+                style.Font = font;
+        }
+
+        private void OnChanged()
+        {
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+    }
+}
+
+namespace DevExpress.Data
+{
+    public enum ColumnSortOrder { None, Ascending, Descending }
+
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+}
+
+namespace DevExpress.XtraPrinting
+{
+    /// <summary>Something that can be printed or exported.</summary>
+    public interface IPrintable
+    {
+    }
+}

@@ -1,0 +1,142 @@
+// Stand-in for DevExpress.XtraLayout: a LayoutControl places its items' controls and captions where the items'
+// locations and sizes put them.
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+
+namespace DevExpress.XtraLayout
+{
+    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoSizeInGroups }
+
+    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+
+    public class OptionsCustomizationForm
+    {
+        public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
+    }
+
+    public class BaseLayoutItem : Component, ISupportInitialize
+    {
+        public string Name { get; set; }
+
+        public string Text { get; set; }
+
+        public bool TextVisible { get; set; } = true;
+
+        public Size TextSize { get; set; }
+
+        public int TextToControlDistance { get; set; } = 5;
+
+        public TextAlignModeItem TextAlignMode { get; set; }
+
+        public Point Location { get; set; }
+
+        public Size Size { get; set; }
+
+        public Size MinSize { get; set; }
+
+        public SizeConstraintsType SizeConstraintsType { get; set; }
+
+        public bool AllowHotTrack { get; set; }
+
+        public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
+
+        /// <summary>The label that shows the item's caption.</summary>
+        internal Label CaptionLabel { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    public class LayoutControlItem : BaseLayoutItem
+    {
+        public Control Control { get; set; }
+    }
+
+    public class SimpleLabelItem : BaseLayoutItem
+    {
+        private bool contentVisible = true;
+
+        public bool ContentVisible
+        {
+            get => contentVisible;
+            set
+            {
+                contentVisible = value;
+                if (CaptionLabel != null)
+                    CaptionLabel.Visible = value;
+            }
+        }
+    }
+
+    public class EmptySpaceItem : BaseLayoutItem
+    {
+    }
+
+    public class LayoutControlGroup : BaseLayoutItem
+    {
+        public List<BaseLayoutItem> Items { get; } = new List<BaseLayoutItem>();
+
+        public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
+
+        public bool GroupBordersVisible { get; set; } = true;
+    }
+
+    public class LayoutControl : Panel, ISupportInitialize, IStyleController
+    {
+        public LayoutControlGroup Root { get; set; }
+
+        public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            ArrangeItems();
+        }
+
+        /// <summary>Puts each item's caption and control into the item's rectangle.</summary>
+        public void ArrangeItems()
+        {
+            if (Root == null)
+                return;
+            var indent = Root.GroupBordersVisible || Root.EnableIndentsWithoutBorders == DefaultBoolean.True ? 10 : 2;
+            foreach (var item in Root.Items.Where(i => !(i is EmptySpaceItem)))
+            {
+                var bounds = new Rectangle(item.Location.X + indent, item.Location.Y + indent, item.Size.Width, item.Size.Height);
+                var textWidth = 0;
+                if (item.TextVisible && !string.IsNullOrEmpty(item.Text))
+                {
+                    if (item.CaptionLabel == null)
+                    {
+                        item.CaptionLabel = new Label { AutoSize = false, BackColor = Color.Transparent };
+                        Controls.Add(item.CaptionLabel);
+                    }
+                    item.CaptionLabel.Text = item.Text;
+                    item.AppearanceItemCaption.ApplyTo(item.CaptionLabel);
+                    item.CaptionLabel.TextAlign = item.AppearanceItemCaption.TextOptions.HAlignment == HorzAlignment.Far
+                        ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
+                    textWidth = item is LayoutControlItem ? item.TextSize.Width : bounds.Width;
+                    item.CaptionLabel.Bounds = new Rectangle(bounds.X, bounds.Y, textWidth, bounds.Height);
+                    if (item is SimpleLabelItem label)
+                        item.CaptionLabel.Visible = label.ContentVisible;
+                    textWidth += item.TextToControlDistance;
+                }
+                if (item is LayoutControlItem controlItem && controlItem.Control != null)
+                    controlItem.Control.Bounds = new Rectangle(bounds.X + textWidth + 2, bounds.Y + 2,
+                        bounds.Width - textWidth - 4, bounds.Height - 4);
+            }
+        }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Brarovo.Office.Tests
+{
+    /// <summary>Finds the controls of a screen by name and answers its dialogs, as a user would.</summary>
+    public static class Ui
+    {
+        public static T Find<T>(Control root, string name) where T : class
+        {
+            var field = root.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (field != null)
+                return (T)field.GetValue(root);
+            return root.Controls.Find(name, true).OfType<T>().First();
+        }
+
+        /// <summary>Runs an action and, while it waits on a modal dialog of type T, handles that dialog.</summary>
+        public static void WithDialog<T>(Action action, Action<T> handle) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            var ticks = 0;
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Stop();
+                    handle(dialog);
+                    if (dialog.DialogResult == DialogResult.None)
+                        dialog.DialogResult = DialogResult.Cancel;
+                }
+                else if (++ticks > 100)
+                    timer.Stop();
+            };
+            timer.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                timer.Dispose();
+            }
+        }
+    }
+}
