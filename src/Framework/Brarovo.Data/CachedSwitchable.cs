@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+
+namespace Brarovo.Data
+{
+    /// <summary>A value that is switched on or off; equal when both the switch and the value are.</summary>
+    public class CachedSwitchable<T>
+    {
+        public CachedSwitchable(bool enabled, T value)
+        {
+            Enabled = enabled;
+            Value = value;
+        }
+
+        public bool Enabled { get; }
+
+        public T Value { get; }
+
+        public override bool Equals(object obj)
+        {
+            return obj is CachedSwitchable<T> other && other.Enabled == Enabled && EqualityComparer<T>.Default.Equals(other.Value, Value);
+        }
+
+        public override int GetHashCode()
+        {
+            return Enabled.GetHashCode() ^ EqualityComparer<T>.Default.GetHashCode(Value);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Brarovo.Data
+{
+    /// <summary>A schedule as a document keeps it: the Id and name of its <see cref="DiscountPeriod"/> and its periods.</summary>
+    public class PeriodScheduleInfo
+    {
+        public PeriodScheduleInfo(Guid? id, string name, IEnumerable<PeriodScheduleItem> periods)
+        {
+            Id = id;
+            Name = name;
+            Periods = periods.ToArray();
+        }
+
+        public Guid? Id { get; }
+
+        public string Name { get; }
+
+        public IEnumerable<PeriodScheduleItem> Periods { get; }
+
+        public bool IsActiveAt(DateTime moment)
+        {
+            return Periods.Any(period => period.IsActiveAt(moment));
+        }
+
+        /// <summary>Equal when the schedule, its name and its periods are: a changed schedule is not equal to its old copy.</summary>
+        public override bool Equals(object obj)
+        {
+            return obj is PeriodScheduleInfo other && other.Id == Id && other.Name == Name && other.Periods.SequenceEqual(Periods);
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
+        }
+    }
+}

@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Brarovo.Data
+{
+    /// <summary>A period of a schedule: from Begin to End on each of its days.</summary>
+    public class PeriodScheduleItem
+    {
+        public PeriodScheduleItem(IEnumerable<DayOfWeek> daysOfWeek, TimeSpan begin, TimeSpan end)
+        {
+            DaysOfWeek = daysOfWeek.Select(day => new WeekDays(day)).ToArray();
+            Begin = begin;
+            End = end;
+        }
+
+        public IEnumerable<WeekDays> DaysOfWeek { get; }
+
+        public TimeSpan Begin { get; }
+
+        public TimeSpan End { get; }
+
+        public bool IsActiveAt(DateTime moment)
+        {
+            return DaysOfWeek.Any(day => day.Equals(moment.DayOfWeek)) && Begin <= moment.TimeOfDay && moment.TimeOfDay < End;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is PeriodScheduleItem other && other.Begin == Begin && other.End == End && other.DaysOfWeek.SequenceEqual(DaysOfWeek);
+        }
+
+        public override int GetHashCode()
+        {
+            return Begin.GetHashCode() ^ End.GetHashCode();
+        }
+    }
+}

@@ -1,0 +1,50 @@
+using System;
+
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// What a price of the price list is for: a product (size, combo) in a department, and, for a price bound to a
+    /// schedule, the menu order that set it. Equal by value.
+    /// </summary>
+    public class PriceListItemKey
+    {
+        public PriceListItemKey(DepartmentEntity department, Product product, ProductSize productSize, ProductSize comboSize,
+            ComboGroup comboGroup, Guid? scheduledDocumentId = null)
+        {
+            Department = department;
+            Product = product;
+            ProductSize = productSize;
+            ComboSize = comboSize;
+            ComboGroup = comboGroup;
+            ScheduledDocumentId = scheduledDocumentId;
+        }
+
+        public DepartmentEntity Department { get; }
+
+        public Product Product { get; }
+
+        public ProductSize ProductSize { get; }
+
+        public ProductSize ComboSize { get; }
+
+        public ComboGroup ComboGroup { get; }
+
+        /// <summary>The menu order bound to a schedule that set the price; null for a price not bound to a schedule.</summary>
+        public Guid? ScheduledDocumentId { get; }
+
+        public ProductSizeKey ProductSizeKey => new ProductSizeKey(Product, ProductSize);
+
+        public ProductSizeComboKey ProductSizeComboKey => new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
+
+        public override bool Equals(object obj)
+        {
+            return obj is PriceListItemKey other && Equals(other.Department, Department) && Equals(other.ProductSizeComboKey, ProductSizeComboKey)
+                   && other.ScheduledDocumentId == ScheduledDocumentId;
+        }
+
+        public override int GetHashCode()
+        {
+            return (Department?.GetHashCode() ?? 0) ^ ProductSizeComboKey.GetHashCode() ^ ScheduledDocumentId.GetHashCode();
+        }
+    }
+}

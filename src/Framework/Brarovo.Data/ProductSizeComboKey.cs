@@ -1,0 +1,48 @@
+namespace Brarovo.Data
+{
+    /// <summary>
+    /// A product in one of its sizes, or in a combo: its combo group and the size in the combo. Equal by value, so it
+    /// keys prices.
+    /// </summary>
+    public class ProductSizeComboKey
+    {
+        public ProductSizeComboKey(Product product, ProductSize productSize = null, ProductSize comboSize = null,
+            ComboGroup comboGroup = null)
+        {
+            Product = product;
+            ProductSize = productSize;
+            ComboSize = comboSize;
+            ComboGroup = comboGroup;
+        }
+
+        public Product Product { get; }
+
+        public ProductSize ProductSize { get; }
+
+        public ProductSize ComboSize { get; }
+
+        public ComboGroup ComboGroup { get; }
+
+        public static ProductSizeComboKey FromProductSizeKey(ProductSizeKey key)
+        {
+            return new ProductSizeComboKey(key.Product, key.ProductSize);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is ProductSizeComboKey other && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize)
+                   && Equals(other.ComboSize, ComboSize) && Equals(other.ComboGroup, ComboGroup);
+        }
+
+        public override int GetHashCode()
+        {
+            unchecked
+            {
+                var hash = Product?.GetHashCode() ?? 0;
+                hash = hash * 397 ^ (ProductSize?.GetHashCode() ?? 0);
+                hash = hash * 397 ^ (ComboSize?.GetHashCode() ?? 0);
+                return hash * 397 ^ (ComboGroup?.GetHashCode() ?? 0);
+            }
+        }
+    }
+}

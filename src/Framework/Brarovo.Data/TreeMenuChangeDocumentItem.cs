@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+
+namespace Brarovo.Data
+{
+    /// <summary>A line of a menu order: the price and inclusion of a product (size) in the line's departments.</summary>
+    public class TreeMenuChangeDocumentItem : PersistedEntity, IComparable<TreeMenuChangeDocumentItem>
+    {
+        private TreeMenuChangeDocumentItem()
+        {
+            TaxCategory = new CachedSwitchable<TaxCategory>(false, null);
+        }
+
+        public TreeMenuChangeDocumentItem(Guid id, TreeMenuChangeDocument document, int num, Product product,
+            ProductSize productSize, Combo combo, ProductSize comboSize, ComboGroup comboGroup, bool including,
+            decimal? newPrice, CachedSwitchable<TaxCategory> taxCategory, CookingPlaceType cookingPlaceType) : base(id)
+        {
+            Document = document;
+            Num = num;
+            Product = product;
+            ProductSize = productSize;
+            Combo = combo;
+            ComboSize = comboSize;
+            ComboGroup = comboGroup;
+            Including = including;
+            NewPrice = newPrice;
+            TaxCategory = taxCategory;
+            CookingPlaceType = cookingPlaceType;
+        }
+
+        public TreeMenuChangeDocument Document { get; internal set; }
+
+        /// <summary>The position of the line in the order.</summary>
+        public int Num { get; set; }
+
+        public Product Product { get; private set; }
+
+        public ProductSize ProductSize { get; private set; }
+
+        public Combo Combo { get; private set; }
+
+        public ProductSize ComboSize { get; private set; }
+
+        public ComboGroup ComboGroup { get; private set; }
+
+        /// <summary>Whether the product is on sale (in the menu).</summary>
+        public bool Including { get; private set; }
+
+        public decimal? NewPrice { get; private set; }
+
+        public CachedSwitchable<TaxCategory> TaxCategory { get; private set; }
+
+        public CookingPlaceType CookingPlaceType { get; private set; }
+
+        public bool? IsDishOfDay { get; set; }
+
+        public bool? IsFlyerProgram { get; set; }
+
+        public Guid? ContainerId { get; set; }
+
+        /// <summary>The inclusion for a price category, where it differs from <see cref="Including"/>.</summary>
+        public IDictionary<ClientPriceCategory, bool> IncludeForCategories { get; } = new Dictionary<ClientPriceCategory, bool>();
+
+        /// <summary>The price for a price category, where it differs from <see cref="NewPrice"/>.</summary>
+        public IDictionary<ClientPriceCategory, decimal> PricesForCategories { get; } = new Dictionary<ClientPriceCategory, decimal>();
+
+        /// <summary>The category prices as the data file lists them.</summary>
+        public IEnumerable<MenuOrderCategoryPrice> CategoryPrices
+        {
+            set
+            {
+                foreach (var categoryPrice in value)
+                {
+                    IncludeForCategories[categoryPrice.Category] = categoryPrice.Included;
+                    if (categoryPrice.Price.HasValue)
+                        PricesForCategories[categoryPrice.Category] = categoryPrice.Price.Value;
+                }
+            }
+        }
+
+        public HashSet<DepartmentEntity> Departments { get; } = new HashSet<DepartmentEntity>();
+
+        public ProductSizeComboKey ProductSizeComboKey => new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
+
+        public int CompareTo(TreeMenuChangeDocumentItem other)
+        {
+            return Num.CompareTo(other.Num);
+        }
+
+        /// <summary>A copy of the line for a copy of its order.</summary>
+        internal TreeMenuChangeDocumentItem CopyFor(TreeMenuChangeDocument document)
+        {
+            var copy = new TreeMenuChangeDocumentItem(Id, document, Num, Product, ProductSize, Combo, ComboSize, ComboGroup,
+                Including, NewPrice, TaxCategory, CookingPlaceType)
+            {
+                IsDishOfDay = IsDishOfDay,
+                IsFlyerProgram = IsFlyerProgram,
+                ContainerId = ContainerId
+            };
+            copy.Departments.UnionWith(Departments);
+            foreach (var pair in IncludeForCategories)
+                copy.IncludeForCategories.Add(pair);
+            foreach (var pair in PricesForCategories)
+                copy.PricesForCategories.Add(pair);
+            return copy;
+        }
+    }
+}

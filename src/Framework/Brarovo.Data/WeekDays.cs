@@ -1,0 +1,35 @@
+using System;
+
+namespace Brarovo.Data
+{
+    /// <summary>A day of the week of a schedule; equal to the <see cref="DayOfWeek"/> it stands for.</summary>
+    public struct WeekDays : IEquatable<WeekDays>
+    {
+        public WeekDays(DayOfWeek day)
+        {
+            Day = day;
+        }
+
+        public DayOfWeek Day { get; }
+
+        public bool Equals(DayOfWeek day)
+        {
+            return Day == day;
+        }
+
+        public bool Equals(WeekDays other)
+        {
+            return Day == other.Day;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is WeekDays other && Equals(other);
+        }
+
+        public override int GetHashCode()
+        {
+            return (int)Day;
+        }
+    }
+}
