@@ -13,6 +13,8 @@ namespace Brarovo.Server
             Data = data;
             EntitiesService = new EntitiesService(data);
             SessionService = new SessionService(data);
+            PriceListUpdateService = new PriceListUpdateService(data);
+            ProductsService = new ProductsService(data);
         }
 
         public ServerData Data { get; }
@@ -20,6 +22,10 @@ namespace Brarovo.Server
         public EntitiesService EntitiesService { get; }
 
         public SessionService SessionService { get; }
+
+        public PriceListUpdateService PriceListUpdateService { get; }
+
+        public ProductsService ProductsService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

@@ -9,10 +9,16 @@ namespace Brarovo.Data
 
         public static SessionService SessionService { get; private set; }
 
+        public static PriceListUpdateService PriceListUpdateService { get; private set; }
+
+        public static ProductsService ProductsService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
             SessionService = server.SessionService;
+            PriceListUpdateService = server.PriceListUpdateService;
+            ProductsService = server.ProductsService;
         }
     }
 }

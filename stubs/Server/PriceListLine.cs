@@ -1,0 +1,85 @@
+// Part of the back-office server stand-in: the price list computed from the processed menu orders.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Data;
+
+namespace Brarovo.Server
+{
+    /// <summary>
+    /// The prices of one product (size) in one department under one schedule (Guid.Empty: not bound to a schedule), in
+    /// the order they come into force. At any moment the price in force is the one of the latest processed, not deleted
+    /// menu order that is valid then (date incoming ≤ moment &lt; date-to) and has a line for it.
+    /// </summary>
+    public class PriceListLine
+    {
+        private PriceListLine(DepartmentEntity department, ProductSizeComboKey product, Guid scheduleId, List<PriceVersion> versions)
+        {
+            Department = department;
+            Product = product;
+            ScheduleId = scheduleId;
+            Versions = versions;
+        }
+
+        public DepartmentEntity Department { get; }
+
+        public ProductSizeComboKey Product { get; }
+
+        public Guid ScheduleId { get; }
+
+        /// <summary>The prices one after the other; between two of them there may be a time without a price.</summary>
+        public IReadOnlyList<PriceVersion> Versions { get; }
+
+        public PriceVersion At(DateTime date)
+        {
+            return Versions.FirstOrDefault(version => version.IsInForceWithin(date, date));
+        }
+
+        /// <summary>The first price that comes into force after the date.</summary>
+        public PriceVersion NextAfter(DateTime date)
+        {
+            return Versions.FirstOrDefault(version => version.From > date);
+        }
+
+        /// <summary>The lines of the stored menu orders.</summary>
+        public static IEnumerable<PriceListLine> Compute(ServerData data)
+        {
+            // Each order line sets its price in each of its departments for the whole time its order is valid.
+            return from order in data.All<TreeMenuChangeDocument>()
+                   where order.Status == DocumentStatus.Processed && !order.Deleted
+                   from item in order.Items
+                   from department in item.Departments
+                   group new PriceVersion(order, item, department, order.DateIncoming, order.NullableDateTo)
+                       by new { department, item.ProductSizeComboKey, ScheduleId = order.Schedule?.Id ?? Guid.Empty }
+                   into settings
+                   select new PriceListLine(settings.Key.department, settings.Key.ProductSizeComboKey, settings.Key.ScheduleId,
+                       Timeline(settings.ToList()));
+        }
+
+        /// <summary>
+        /// Cuts time at each date an order of the line starts or ends, and takes for each piece the setting of the latest
+        /// order valid in it; neighbouring pieces of the same order line make one price.
+        /// </summary>
+        private static List<PriceVersion> Timeline(List<PriceVersion> settings)
+        {
+            var dates = settings.Select(setting => setting.From)
+                .Concat(settings.Where(setting => setting.To.HasValue).Select(setting => setting.To.Value))
+                .Distinct().OrderBy(date => date).ToList();
+            var versions = new List<PriceVersion>();
+            for (var i = 0; i < dates.Count; i++)
+            {
+                var from = dates[i];
+                var to = i + 1 < dates.Count ? dates[i + 1] : (DateTime?)null;
+                var setting = settings.Where(s => s.IsInForceWithin(from, from)).OrderBy(s => s.From).LastOrDefault();
+                if (setting == null)
+                    continue;
+                var last = versions.LastOrDefault();
+                if (last != null && last.Item == setting.Item && last.To == from)
+                    last.To = to;
+                else
+                    versions.Add(new PriceVersion(setting.Order, setting.Item, setting.Department, from, to));
+            }
+            return versions;
+        }
+    }
+}
