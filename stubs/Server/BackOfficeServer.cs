@@ -13,6 +13,8 @@ namespace Brarovo.Server
             EntitiesService = new EntitiesService(data);
             SessionService = new SessionService(data);
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
+            PriceListUpdateService = new PriceListUpdateService(data);
+            ProductsService = new ProductsService(data);
         }
 
         public ServerData Data { get; }
@@ -22,6 +24,9 @@ namespace Brarovo.Server
         public SessionService SessionService { get; }
 
         public ClientPriceCategoryService ClientPriceCategoryService { get; }
+        public PriceListUpdateService PriceListUpdateService { get; }
+
+        public ProductsService ProductsService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

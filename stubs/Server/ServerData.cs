@@ -92,7 +92,7 @@ namespace Brarovo.Server
             }
         }
 
-        /// <summary>An entity written as its Id is the entity of that Id loaded before it.</summary>
+        /// <summary>An entity written as its Id is the entity of that Id loaded before it; one written whole is read whole.</summary>
         private class EntityReferenceConverter : JsonConverter
         {
             private readonly ServerData data;
@@ -109,6 +109,8 @@ namespace Brarovo.Server
 
             public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
             {
+                if (reader.TokenType == JsonToken.StartObject)
+                    return serializer.Deserialize(reader, objectType);
                 return reader.TokenType == JsonToken.Null ? null : data.Entities[Guid.Parse((string)reader.Value)];
             }
 
