@@ -36,6 +36,7 @@ namespace Brarovo.UI
             ServerSession.Login(server.Data.UserLogin);
             VisualConfiguration.Init(ServiceClientFactory.SessionService.GetEdition().CallSync());
             EntityManager.INSTANCE.Load();
+            CompanySetup.Init(ServiceClientFactory.SessionService.GetDepartment().CallSync());
             var mainForm = new MainForm();
             MainFormInstance.MainForm = mainForm;
             return mainForm;

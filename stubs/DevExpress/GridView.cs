@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
@@ -125,6 +126,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private readonly List<GroupInfo> groups = new List<GroupInfo>();
         private readonly HashSet<string> collapsedGroups = new HashSet<string>();
         private int dataUpdateCount;
+        private int groupCount;
         private int focusedRowHandle = GridControl.InvalidRowHandle;
         private bool filling;
 
@@ -175,10 +177,29 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event EventHandler SelectionChanged;
 
+        public event RowCellCustomDrawEventHandler CustomDrawCell;
+
         /// <summary>The number of shown data rows.</summary>
         public int DataRowCount => rows.Count;
 
-        public int GroupCount => Columns.Count(c => c.GroupIndex >= 0);
+        /// <summary>The number of grouped columns; setting it groups by the first sorted columns.</summary>
+        public int GroupCount
+        {
+            get => GroupedColumns.Count;
+            set => groupCount = value;
+        }
+
+        public object DataSource => GridControl?.DataSource;
+
+        /// <summary>The grouped columns: those with a group index, else the first GroupCount sorted columns.</summary>
+        private List<GridColumn> GroupedColumns
+        {
+            get
+            {
+                var grouped = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
+                return grouped.Count > 0 ? grouped : SortInfo.Take(groupCount).Select(s => s.Column).ToList();
+            }
+        }
 
         public int SelectedRowsCount => GetSelectedRows().Length;
 
@@ -203,6 +224,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetRow(int rowHandle)
         {
             return IsDataRow(rowHandle) ? rows[rowHandle] : null;
+        }
+
+        /// <summary>The index in the data source of the row of a handle.</summary>
+        public int GetDataSourceRowIndex(int rowHandle)
+        {
+            return GridControl.DataSource is IList list && IsDataRow(rowHandle) ? list.IndexOf(rows[rowHandle]) : GridControl.InvalidRowHandle;
         }
 
         public bool IsDataRow(int rowHandle)
@@ -350,6 +377,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (dataUpdateCount > 0 || GridControl == null)
                 return;
             rows.Clear();
+            if (OptionsBehavior.AutoExpandAllGroups)
+                collapsedGroups.Clear();
             if (GridControl.DataSource is IEnumerable source && !(source is string))
                 rows.AddRange(source.Cast<object>().Where(PassesFilter));
             SortRows();
@@ -376,7 +405,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The shown columns, in their order.</summary>
-        public IEnumerable<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && c.GroupIndex < 0).OrderBy(c => c.VisibleIndex);
+        public IEnumerable<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && !GroupedColumns.Contains(c)).OrderBy(c => c.VisibleIndex);
 
         /// <summary>The handle of a row object; invalid when it is not shown.</summary>
         public int FindRowHandle(object row)
@@ -409,10 +438,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void SortRows()
         {
-            var keys = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex)
-                .Select(c => new GridColumnSortInfo(c, c.SortOrder == ColumnSortOrder.Descending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending))
-                .Concat(SortInfo.Where(s => s.Column.GroupIndex < 0))
-                .Concat(Columns.Where(c => c.SortOrder != ColumnSortOrder.None && c.GroupIndex < 0 && SortInfo.All(s => s.Column != c))
+            var grouped = GroupedColumns;
+            var keys = grouped
+                .Select(c => SortInfo.FirstOrDefault(s => s.Column == c) ?? new GridColumnSortInfo(c, ColumnSortOrder.Ascending))
+                .Concat(SortInfo.Where(s => !grouped.Contains(s.Column)))
+                .Concat(Columns.Where(c => c.SortOrder != ColumnSortOrder.None && !grouped.Contains(c) && SortInfo.All(s => s.Column != c))
                     .Select(c => new GridColumnSortInfo(c, c.SortOrder)))
                 .ToList();
             if (keys.Count == 0)
@@ -464,8 +494,17 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
             foreach (var column in VisibleColumns)
             {
-                var isCheck = IsBooleanColumn(column);
-                DataGridViewColumn gridColumn = isCheck ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                DataGridViewColumn gridColumn;
+                if (column.ColumnEdit is RepositoryItemComboBox comboEdit)
+                {
+                    var comboColumn = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton };
+                    comboColumn.Items.AddRange(comboEdit.Items.ToArray());
+                    gridColumn = comboColumn;
+                }
+                else if (IsBooleanColumn(column))
+                    gridColumn = new DataGridViewCheckBoxColumn();
+                else
+                    gridColumn = new DataGridViewTextBoxColumn();
                 gridColumn.HeaderText = column.GetCaption();
                 gridColumn.Width = Math.Max(column.Width, 20);
                 gridColumn.Tag = column;
@@ -488,7 +527,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void BuildGroups()
         {
             groups.Clear();
-            var groupColumns = Columns.Where(c => c.GroupIndex >= 0).OrderBy(c => c.GroupIndex).ToList();
+            var groupColumns = GroupedColumns;
             if (groupColumns.Count == 0)
                 return;
             for (var handle = 0; handle < rows.Count; handle++)
@@ -519,9 +558,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var collapsed = collapsedGroups.Contains(group.Key);
                 var index = grid.Rows.Add();
                 var row = grid.Rows[index];
-                row.Cells[0].Value = (collapsed ? "+ " : "- ") + group.Text + " (" + group.DataRows.Count + ")";
-                row.DefaultCellStyle.Font = new Font(grid.Font, FontStyle.Bold);
-                row.DefaultCellStyle.BackColor = SystemColors.ControlLight;
+                row.Tag = (collapsed ? "+ " : "- ") + group.Text + " (" + group.DataRows.Count + ")";
+                row.ReadOnly = true;
                 shownHandles.Add(-i - 1);
                 if (!collapsed)
                     foreach (var handle in group.DataRows)
@@ -543,8 +581,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var column = (GridColumn)cell.OwningColumn.Tag;
                 var value = GetRowCellValue(handle, column);
                 var args = new RowCellCustomDrawEventArgs(handle, column, cell is DataGridViewCheckBoxCell ? null : column.DisplayFormat.GetDisplayText(value));
+                args.Appearance.Font = cell.InheritedStyle.Font;
+                args.Appearance.Options.UseFont = false;
                 RaiseCustomDrawCell(args);
-                cell.Value = cell is DataGridViewCheckBoxCell ? (object)(value is bool b && b) : args.DisplayText;
+                if (cell is DataGridViewComboBoxCell combo)
+                    cell.Value = combo.Items.Contains(value) ? value : null;
+                else
+                    cell.Value = cell is DataGridViewCheckBoxCell ? (object)(value is bool b && b) : args.DisplayText;
                 var style = new RowCellStyleEventArgs(handle, column);
                 RowCellStyle?.Invoke(this, style);
                 style.Appearance.ApplyTo(cell.Style);
@@ -552,8 +595,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        protected virtual void RaiseCustomDrawCell(RowCellCustomDrawEventArgs args)
+        private void RaiseCustomDrawCell(RowCellCustomDrawEventArgs args)
         {
+            CustomDrawCell?.Invoke(this, args);
         }
 
         private bool IsBooleanColumn(GridColumn column)
@@ -596,9 +640,34 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SortInfo.Add(new GridColumnSortInfo(column, order));
                 RefreshData();
             };
+            grid.DataError += (s, e) => e.ThrowException = false;
+            grid.RowPostPaint += (s, e) =>
+            {
+                if (!(grid.Rows[e.RowIndex].Tag is string groupText))
+                    return;
+                var bounds = new Rectangle(e.RowBounds.X, e.RowBounds.Y, e.RowBounds.Width - 1, e.RowBounds.Height - 1);
+                var selected = grid.Rows[e.RowIndex].Selected;
+                using (var back = new SolidBrush(selected ? grid.DefaultCellStyle.SelectionBackColor : SystemColors.ControlLight))
+                    e.Graphics.FillRectangle(back, bounds);
+                using (var font = new Font(grid.Font, FontStyle.Bold))
+                    TextRenderer.DrawText(e.Graphics, groupText, font, bounds,
+                        selected ? grid.DefaultCellStyle.SelectionForeColor : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
+            };
+            grid.CurrentCellDirtyStateChanged += (s, e) =>
+            {
+                if (grid.CurrentCell is DataGridViewComboBoxCell && grid.IsCurrentCellDirty)
+                    grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+            };
+            grid.CellValueChanged += (s, e) =>
+            {
+                if (!filling && e.RowIndex >= 0 && grid.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell cell &&
+                    grid.Columns[e.ColumnIndex].Tag is GridColumn column)
+                    SetRowCellValue(shownHandles[e.RowIndex], column, cell.Value);
+            };
             grid.CellEndEdit += (s, e) =>
             {
-                if (e.RowIndex < shownHandles.Count && grid.Columns[e.ColumnIndex].Tag is GridColumn column)
+                if (e.RowIndex < shownHandles.Count && grid.Columns[e.ColumnIndex].Tag is GridColumn column &&
+                    !(grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn))
                     SetRowCellValue(shownHandles[e.RowIndex], column, ParseCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, column));
             };
         }
@@ -662,15 +731,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    public class RowCellCustomDrawEventArgs : CustomRowCellEventArgs
-    {
-        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, string displayText) : base(rowHandle, column)
-        {
-            DisplayText = displayText;
-        }
-
-        public string DisplayText { get; set; }
-    }
 }
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo

@@ -84,6 +84,8 @@ namespace DevExpress.XtraGrid
 
         public GridEmbeddedNavigator EmbeddedNavigator { get; } = new GridEmbeddedNavigator();
 
+        public GridLevelNode LevelTree { get; } = new GridLevelNode();
+
         public override bool Focused => base.Focused || InnerGrid.Focused;
 
         /// <summary>Strikes out the text of a cell whose font says so, which Mono's grid does not draw.</summary>
@@ -130,6 +132,14 @@ namespace DevExpress.XtraGrid
     }
 
     public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+
+    /// <summary>A level of master-detail views; the grid shows its main view only.</summary>
+    public class GridLevelNode
+    {
+        public string RelationName { get; set; }
+
+        public List<GridLevelNode> Nodes { get; } = new List<GridLevelNode>();
+    }
 }
 
 namespace DevExpress.XtraGrid.Columns
@@ -141,11 +151,16 @@ namespace DevExpress.XtraGrid.Columns
         public bool AllowEdit { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool ShowInCustomizationForm { get; set; } = true;
+        public bool AllowFocus { get; set; } = true;
         public DefaultBoolean AllowSort { get; set; }
     }
 
+    public enum AutoFilterCondition { Default, Like, Equals, Contains }
+
     public class OptionsColumnFilter
     {
+        public AutoFilterCondition AutoFilterCondition { get; set; }
+
         public bool AllowAutoFilter { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
     }
@@ -412,5 +427,17 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
+    }
+
+    public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
+
+    public class RowCellCustomDrawEventArgs : CustomRowCellEventArgs
+    {
+        public RowCellCustomDrawEventArgs(int rowHandle, GridColumn column, string displayText) : base(rowHandle, column)
+        {
+            DisplayText = displayText;
+        }
+
+        public string DisplayText { get; set; }
     }
 }

@@ -15,6 +15,9 @@ namespace Brarovo.Server
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
             PriceListUpdateService = new PriceListUpdateService(data);
             ProductsService = new ProductsService(data);
+            ProductsAssemblyService = new ProductsAssemblyService(data);
+            MenuService = new MenuService(data);
+            ImageService = new ImageService(data);
         }
 
         public ServerData Data { get; }
@@ -24,9 +27,17 @@ namespace Brarovo.Server
         public SessionService SessionService { get; }
 
         public ClientPriceCategoryService ClientPriceCategoryService { get; }
+
         public PriceListUpdateService PriceListUpdateService { get; }
 
         public ProductsService ProductsService { get; }
+
+        /// <summary>The recipes and yields of the products, reached by the client as two services.</summary>
+        public ProductsAssemblyService ProductsAssemblyService { get; }
+
+        public MenuService MenuService { get; }
+
+        public ImageService ImageService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

@@ -18,6 +18,12 @@ namespace Brarovo.Server
         /// <summary>Login of the user the program signs in as.</summary>
         public string UserLogin { get; set; }
 
+        /// <summary>The restaurant whose server this is in the RMS edition.</summary>
+        public Guid? Department { get; set; }
+
+        /// <summary>Whether a user edits the menus of only the departments he is responsible for.</summary>
+        public bool LimitMenuRightsByDepartments { get; set; }
+
         /// <summary>The entities by Id, in the order of the data file.</summary>
         public Dictionary<Guid, PersistedEntity> Entities { get; } = new Dictionary<Guid, PersistedEntity>();
 
@@ -32,7 +38,9 @@ namespace Brarovo.Server
             var data = new ServerData
             {
                 Edition = (Edition)Enum.Parse(typeof(Edition), (string)root["edition"]),
-                UserLogin = (string)root["user"]
+                UserLogin = (string)root["user"],
+                Department = (Guid?)root["department"],
+                LimitMenuRightsByDepartments = (bool?)root["limitMenuRightsByDepartments"] ?? false
             };
             var serializer = JsonSerializer.Create(new JsonSerializerSettings
             {

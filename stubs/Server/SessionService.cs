@@ -20,6 +20,13 @@ namespace Brarovo.Server
                                                  ?? throw new BrarovoException("Unknown user: " + login));
         }
 
+        /// <summary>The restaurant of the RMS edition; null in the Chain edition.</summary>
+        public IServiceMethodCall<DepartmentEntity> GetDepartment()
+        {
+            return new InProcessCall<DepartmentEntity>(() =>
+                data.Edition == Edition.RMS && data.Department.HasValue ? (DepartmentEntity)data.Entities[data.Department.Value] : null);
+        }
+
         public IServiceMethodCall<Edition> GetEdition()
         {
             return new InProcessCall<Edition>(() => data.Edition);

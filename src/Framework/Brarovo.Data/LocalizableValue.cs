@@ -1,7 +1,9 @@
+using System;
+
 namespace Brarovo.Data
 {
     /// <summary>A text shown in the user's language.</summary>
-    public class LocalizableValue
+    public class LocalizableValue : IComparable
     {
         public LocalizableValue(string value)
         {
@@ -13,6 +15,11 @@ namespace Brarovo.Data
         public override string ToString()
         {
             return Value;
+        }
+
+        public int CompareTo(object obj)
+        {
+            return string.Compare(Value, obj?.ToString(), StringComparison.CurrentCulture);
         }
 
         public static implicit operator string(LocalizableValue value)

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Framework.Data;
 
 namespace Brarovo.Data
 {
@@ -24,5 +26,54 @@ namespace Brarovo.Data
 
         /// <summary>The sizes the product is sold in: one null size when it has no scale.</summary>
         public IEnumerable<ProductSize> ProductSizes => Scale == null ? new ProductSize[] { null } : Scale.Sizes;
+
+        /// <summary>The price of the product card.</summary>
+        public decimal? SalePrice => DefaultSalePrice;
+
+        public string Description { get; set; }
+
+        public string DescriptionEnglish { get; set; }
+
+        public bool IsDishOfDay { get; set; }
+
+        public bool IsFlyerProgram { get; set; }
+
+        public TaxCategory TaxCategory { get; set; }
+
+        /// <summary>The barcodes of the product by barcode.</summary>
+        public Dictionary<string, BarcodeContainer> Barcodes { get; set; }
+
+        /// <summary>The departments the product is sold in; empty when it is sold in all of them.</summary>
+        public List<DepartmentEntity> VisibleIn { get; set; } = new List<DepartmentEntity>();
+
+        /// <summary>The planned markup of the product's price over its cost, in percent.</summary>
+        public decimal? MarkupPercent { get; set; }
+
+        public NutritionValue Nutrition { get; set; } = new NutritionValue();
+
+        public List<AllergenGroup> AllergenGroups { get; set; } = new List<AllergenGroup>();
+
+        public bool IsVisibleFor(DepartmentEntity department)
+        {
+            return VisibleIn.Count == 0 || VisibleIn.Contains(department);
+        }
+
+        public decimal? GetMarkupForDepartment(DepartmentEntity department)
+        {
+            return MarkupPercent;
+        }
+
+        /// <summary>The food value of a portion of the product.</summary>
+        public NutritionValue GetNutritionValue(ProductSize size, DepartmentEntity department)
+        {
+            return Nutrition;
+        }
+
+        /// <summary>Each size of each product of this nomenclature that is not deleted.</summary>
+        public static IEnumerable<ProductSizeKey> GetAllNotDeletedNativeProductsWithSizes()
+        {
+            return EntityManager.INSTANCE.GetAllNotDeleted<Product>().Where(p => p.Type != ProductType.OUTER)
+                .SelectMany(p => p.ProductSizes.Select(size => new ProductSizeKey(p, size)));
+        }
     }
 }

@@ -15,13 +15,18 @@ namespace Brarovo.Data
             ComboGroup = comboGroup;
         }
 
-        public Product Product { get; }
+        public Product Product { get; set; }
 
-        public ProductSize ProductSize { get; }
+        public ProductSize ProductSize { get; set; }
 
         public ProductSize ComboSize { get; }
 
         public ComboGroup ComboGroup { get; }
+
+        public ProductSizeComboKey Copy()
+        {
+            return new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
+        }
 
         public static ProductSizeComboKey FromProductSizeKey(ProductSizeKey key)
         {

@@ -13,6 +13,17 @@ namespace Brarovo.Data
 
         public ProductSize ProductSize { get; }
 
+        /// <summary>The product's name, with its size in parentheses when it has one.</summary>
+        public static string AsString(Product product, ProductSize productSize)
+        {
+            return productSize == null ? product.NameLocal : string.Format("{0} ({1})", product.NameLocal, productSize.NameLocal);
+        }
+
+        public override string ToString()
+        {
+            return AsString(Product, ProductSize);
+        }
+
         public override bool Equals(object obj)
         {
             return obj is ProductSizeKey other && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize);

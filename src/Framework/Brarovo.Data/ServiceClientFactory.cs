@@ -10,9 +10,18 @@ namespace Brarovo.Data
         public static SessionService SessionService { get; private set; }
 
         public static ClientPriceCategoryService ClientPriceCategoryService { get; private set; }
+
         public static PriceListUpdateService PriceListUpdateService { get; private set; }
 
         public static ProductsService ProductsService { get; private set; }
+
+        public static ProductsAssemblyService ProductsAssemblyChartService { get; private set; }
+
+        public static ProductsAssemblyService ProductsAssemblyInfoService { get; private set; }
+
+        public static MenuService MenuService { get; private set; }
+
+        public static ImageService ImageService { get; private set; }
 
         public static void Connect(BackOfficeServer server)
         {
@@ -21,6 +30,10 @@ namespace Brarovo.Data
             ClientPriceCategoryService = server.ClientPriceCategoryService;
             PriceListUpdateService = server.PriceListUpdateService;
             ProductsService = server.ProductsService;
+            ProductsAssemblyChartService = server.ProductsAssemblyService;
+            ProductsAssemblyInfoService = server.ProductsAssemblyService;
+            MenuService = server.MenuService;
+            ImageService = server.ImageService;
         }
     }
 }

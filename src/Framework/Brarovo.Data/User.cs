@@ -9,6 +9,9 @@ namespace Brarovo.Data
         /// <summary>Names of the permissions the user has.</summary>
         public List<string> Permissions { get; set; } = new List<string>();
 
+        /// <summary>The departments the user is responsible for.</summary>
+        public List<DepartmentEntity> Departments { get; set; } = new List<DepartmentEntity>();
+
         public bool HasPermission(Permission permission)
         {
             return Permissions.Contains(permission.Name);

@@ -13,6 +13,12 @@ namespace Brarovo.Framework.Common.Currency
             return 0.01m;
         }
 
+        /// <summary>The layout of an amount for string.Format.</summary>
+        public static string GetFormatLayout()
+        {
+            return "{0:n2}";
+        }
+
         /// <summary>The format of an amount.</summary>
         public static string GetFormat()
         {

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using Brarovo.Data;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -11,6 +13,29 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
             if (deletable != null && deletable.Deleted)
                 e.Appearance.Font = new Font(SystemFonts.DefaultFont, FontStyle.Strikeout);
+        }
+
+        public static T GetRow<T>(this GridView view, int rowHandle)
+        {
+            return (T)view.GetRow(rowHandle);
+        }
+
+        /// <summary>The selected data rows and the rows of the selected groups.</summary>
+        public static IEnumerable<int> GetSelectedRowHandlesHierarchy(this GridView view)
+        {
+            return view.GetSelectedRows().SelectMany(h => view.IsGroupRow(h) ? view.GetDataRowHandlesOfGroup(h) : h.AsSequence())
+                .Where(view.IsDataRow).Distinct().ToList();
+        }
+
+        /// <summary>The records of the selected rows and of the selected groups' rows.</summary>
+        public static IEnumerable<T> GetSelectedRecordsHierarchy<T>(this GridView view)
+        {
+            return view.GetSelectedRowHandlesHierarchy().Select(view.GetRow).OfType<T>().ToList();
+        }
+
+        public static IEnumerable<T> GetSelectedRecords<T>(this GridView view)
+        {
+            return view.GetSelectedRows().Where(view.IsDataRow).Select(view.GetRow).OfType<T>().ToList();
         }
     }
 }

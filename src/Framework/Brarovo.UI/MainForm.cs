@@ -39,6 +39,7 @@ namespace Brarovo.UI
             Controls.Add(menu);
             MainMenuStrip = menu;
 
+            AddScreen(Resources.MenuReportTabCaption, () => new MenuReportTab());
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
         }
 

@@ -162,7 +162,7 @@ namespace Brarovo.UI
                     this, priceListDate.Value,
                     new[] { productDepartment },
                     UserSelectedPriceCategory, GetCheckedPeriodScheduleInfos(true),
-                    isExcelFile: false, isPrintMode: false);
+                    isSync: false, skipNextPrices: false);
                 var productsPrice = menuReportRepository.GetMenuReportRecordsSingle();
 
                 if (productsPrice != null)

@@ -1,0 +1,20 @@
+using System;
+
+namespace Brarovo.Data
+{
+    /// <summary>A barcode of a product, for the product itself or for one of its containers.</summary>
+    public class BarcodeContainer
+    {
+        public string Barcode { get; set; }
+
+        public Guid? ContainerId { get; set; }
+    }
+
+    public static class BarcodeContainerExtensions
+    {
+        public static Guid GetContainerIdOrDefault(this BarcodeContainer barcode)
+        {
+            return barcode?.ContainerId ?? Guid.Empty;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace Brarovo.Framework.Common
+{
+    public static class CollectionHelper
+    {
+        public static void AddRange<T>(ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
+        }
+    }
+}

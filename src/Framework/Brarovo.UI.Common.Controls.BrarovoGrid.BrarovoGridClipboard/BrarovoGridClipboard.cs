@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+
+namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
+{
+    public enum BrarovoClipboardOperationType
+    {
+        Copy,
+        Cut
+    }
+
+    /// <summary>The records a grid put on the clipboard, each a dictionary of its values.</summary>
+    public class BrarovoClipboardData
+    {
+        public List<Dictionary<string, object>> DataSource { get; } = new List<Dictionary<string, object>>();
+    }
+
+    /// <summary>A column whose text goes to the clipboard with a copied row.</summary>
+    public interface IBrarovoGridClipboardColumn
+    {
+        GridColumn Column { get; }
+    }
+
+    /// <summary>Turns the selected records of a grid into clipboard data.</summary>
+    public abstract class BrarovoGridClipboardDataFormer
+    {
+        /// <summary>The view whose records were formed last.</summary>
+        protected GridView gridView;
+
+        public abstract BrarovoClipboardData FormClipboardData(BrarovoClipboardOperationType operationType, BrarovoGridClipboard clipboard,
+            GridView view);
+
+        /// <summary>Removes the rows of a cut from the grid's data source.</summary>
+        protected void RemoveDataFromDataSource(int[] rowHandles, BrarovoGridClipboard clipboard)
+        {
+            var view = clipboard.Grid.MainView as GridView;
+            if (view?.DataSource is System.Collections.IList list)
+            {
+                foreach (var row in rowHandles.Select(view.GetRow).Where(r => r != null).ToList())
+                    list.Remove(row);
+                view.RefreshData();
+            }
+        }
+    }
+
+    /// <summary>Makes the records of a grid out of clipboard data.</summary>
+    public abstract class BrarovoGridClipboardDataLoader
+    {
+        protected abstract object CreateObject(Type gridDataSourceType, Dictionary<string, object> record);
+
+        public IEnumerable<object> LoadRecords(Type gridDataSourceType, BrarovoClipboardData data)
+        {
+            return data.DataSource.Select(record => CreateObject(gridDataSourceType, record)).Where(o => o != null).ToList();
+        }
+    }
+
+    /// <summary>
+    /// The clipboard of a grid: copied records stay in the program for a paste into another grid, and their text goes to
+    /// the system clipboard.
+    /// </summary>
+    public class BrarovoGridClipboard
+    {
+        public BrarovoGridClipboard(DevExpress.XtraGrid.GridControl grid)
+        {
+            Grid = grid;
+        }
+
+        /// <summary>The records copied last in the program.</summary>
+        public static BrarovoClipboardData Data { get; private set; }
+
+        public DevExpress.XtraGrid.GridControl Grid { get; }
+
+        public BrarovoGridClipboardDataFormer CilpboardDataFormer { get; set; }
+
+        public BrarovoGridClipboardDataLoader ClipboardDataLoader { get; set; }
+
+        public void CopyToClipboard()
+        {
+            var view = (GridView)Grid.MainView;
+            Data = CilpboardDataFormer.FormClipboardData(BrarovoClipboardOperationType.Copy, this, view);
+            var columns = view.VisibleColumns.ToList();
+            var text = string.Join(Environment.NewLine, view.GetSelectedRows().Where(view.IsDataRow)
+                .Select(h => string.Join("\t", columns.Select(c => view.GetRowCellDisplayText(h, c)))));
+            if (text.Length > 0)
+                Clipboard.SetText(text);
+        }
+    }
+}

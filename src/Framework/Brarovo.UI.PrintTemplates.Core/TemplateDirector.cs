@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+
+namespace Brarovo.UI.PrintTemplates.Core
+{
+    /// <summary>Prints the documents of a window's templates.</summary>
+    public class TemplateDirector
+    {
+        public TemplateDirector(Control owner)
+        {
+            Owner = owner;
+        }
+
+        public Control Owner { get; }
+
+        public void Print(TemplatePresenterData presenterData)
+        {
+            PrintTemplateProvider.Instance.ShowReport(presenterData.CreateContainer(), false);
+        }
+    }
+}

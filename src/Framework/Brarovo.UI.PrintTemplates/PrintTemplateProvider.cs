@@ -1,0 +1,64 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using Brarovo.UI.Common;
+using DevExpress.XtraReports.UI;
+
+namespace Brarovo.UI.PrintTemplates
+{
+    /// <summary>Prints a document, or exports it to Excel, into a file of the reports folder and shows it.</summary>
+    public class PrintTemplateProvider
+    {
+        public static readonly PrintTemplateProvider Instance = new PrintTemplateProvider();
+
+        /// <summary>Writes every header field and row of the document and shows it; returns the file.</summary>
+        public string ShowReport(IPrintTemplateContainer container, bool inExcel)
+        {
+            var report = new XtraReport { Name = container.Title };
+            if (container.Properties != null)
+                report.HeaderFields.AddRange(Fields(container.Properties.GetType())
+                    .Select(p => new KeyValuePair<string, string>(p.Name, Display(p.GetValue(container.Properties)))));
+            var items = container.Items.Cast<object>().ToList();
+            var columns = items.Count == 0 ? new List<PropertyInfo>() : Fields(items[0].GetType()).ToList();
+            report.Columns.AddRange(columns.Select(c => c.Name));
+            report.Rows.AddRange(items.Select(item => columns.Select(c => Display(c.GetValue(item))).ToArray()));
+            var file = ExcelExport.NewFile(container.Title, inExcel ? ".csv" : ".html");
+            if (inExcel)
+                report.ExportToXlsx(file);
+            else
+                report.ExportToHtml(file);
+            report.ShowPreview(file);
+            return file;
+        }
+
+        private static IEnumerable<PropertyInfo> Fields(Type type)
+        {
+            return type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.CanRead && p.GetIndexParameters().Length == 0);
+        }
+
+        private static string Display(object value)
+        {
+            switch (value)
+            {
+                case null:
+                    return string.Empty;
+                case Image image:
+                    return string.Format("(image {0}x{1})", image.Width, image.Height);
+                case DateTime date:
+                    return date.TimeOfDay == TimeSpan.Zero ? date.ToShortDateString() : date.ToString(CultureInfo.CurrentCulture);
+                case decimal number:
+                    return number.ToString("n2");
+                case string text:
+                    return text;
+                case IEnumerable sequence:
+                    return string.Join(", ", sequence.Cast<object>().Select(Display));
+                default:
+                    return value.ToString();
+            }
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Brarovo
+{
+    /// <summary>Small helpers on sequences, collections and nullable values, visible to all of the program.</summary>
+    public static class CollectionExtensions
+    {
+        public static bool IsEmpty<T>(this IEnumerable<T> sequence)
+        {
+            return !sequence.Any();
+        }
+
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            foreach (var item in items)
+                collection.Add(item);
+        }
+
+        public static void ForEach<T>(this IEnumerable<T> sequence, Action<T> action)
+        {
+            foreach (var item in sequence)
+                action(item);
+        }
+
+        /// <summary>A sequence of the one item.</summary>
+        public static IEnumerable<T> AsSequence<T>(this T item)
+        {
+            yield return item;
+        }
+
+        public static string Join(this IEnumerable<string> sequence, string separator)
+        {
+            return string.Join(separator, sequence);
+        }
+
+        /// <summary>The value, or the default of its type when there is none.</summary>
+        public static T GetValueOrFakeDefault<T>(this T? value) where T : struct
+        {
+            return value.GetValueOrDefault();
+        }
+    }
+}

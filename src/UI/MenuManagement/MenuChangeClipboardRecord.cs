@@ -1,0 +1,18 @@
+using Brarovo.Data;
+
+namespace Brarovo.UI.MenuManagement
+{
+    /// <summary>A record of a menu order put on the clipboard: its product (size) and price.</summary>
+    public class MenuChangeClipboardRecord
+    {
+        public MenuChangeClipboardRecord(MenuChangeRecord record)
+        {
+            ProductSizeComboKey = record.ProductSizeComboKey?.Copy();
+            Price = record.Price;
+        }
+
+        public ProductSizeComboKey ProductSizeComboKey { get; }
+
+        public decimal? Price { get; set; }
+    }
+}

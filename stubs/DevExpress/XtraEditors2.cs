@@ -1,0 +1,257 @@
+// Stand-in for more editors of DevExpress.XtraEditors: date editor, check-list drop-down, drop-down button, panel.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
+
+    public class PanelControl : Panel, ISupportInitialize
+    {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    /// <summary>A date editor; its value is the date.</summary>
+    public class DateEdit : DateTimePicker
+    {
+        public DateEdit()
+        {
+            Format = DateTimePickerFormat.Short;
+            Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
+        }
+
+        public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
+
+        public event EventHandler EditValueChanged;
+
+        public DateTime DateTime
+        {
+            get => Value;
+            set => Value = value;
+        }
+
+        public object EditValue
+        {
+            get => Value;
+            set => Value = value is DateTime date ? date : DateTime.Today;
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            base.OnValueChanged(eventargs);
+            EditValueChanged?.Invoke(this, eventargs);
+        }
+    }
+
+    /// <summary>A button that shows a menu under itself when clicked.</summary>
+    public class DropDownButton : SimpleButton
+    {
+        public PopupMenu DropDownControl { get; set; }
+
+        public DropDownArrowStyle DropDownArrowStyle { get; set; }
+
+        public BarManager MenuManager { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            DropDownControl?.ShowPopup(PointToScreen(new Point(0, Height)));
+        }
+    }
+
+    /// <summary>An editor whose drop-down is a list of check boxes; it shows the checked items.</summary>
+    public class CheckedComboBoxEdit : UserControl
+    {
+        private readonly TextBox text = new TextBox { ReadOnly = true, Dock = DockStyle.Fill, BackColor = SystemColors.Window };
+        private readonly Button button = new Button { Text = "▼", Dock = DockStyle.Right, Width = 22 };
+
+        public CheckedComboBoxEdit()
+        {
+            Height = 21;
+            Controls.Add(text);
+            Controls.Add(button);
+            button.Click += (s, e) => ShowPopup();
+            text.Click += (s, e) => ShowPopup();
+            Properties.Items.Changed += (s, e) => UpdateText();
+        }
+
+        public RepositoryItemCheckedComboBoxEdit Properties { get; } = new RepositoryItemCheckedComboBoxEdit();
+
+        public event EventHandler EditValueChanged;
+
+        public event CustomDisplayTextEventHandler CustomDisplayText;
+
+        /// <summary>The descriptions of the checked items.</summary>
+        public override string Text
+        {
+            get => text.Text;
+            set => text.Text = value;
+        }
+
+        /// <summary>The values of the checked items.</summary>
+        public object EditValue => Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
+
+        /// <summary>Checks or unchecks an item, as the user does in the drop-down.</summary>
+        public void SetItemChecked(int index, bool isChecked)
+        {
+            Properties.Items[index].CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked;
+            UpdateText();
+            EditValueChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        private void UpdateText()
+        {
+            var args = new CustomDisplayTextEventArgs(EditValue,
+                string.Join(", ", Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString())));
+            CustomDisplayText?.Invoke(this, args);
+            text.Text = args.DisplayText;
+        }
+
+        private void ShowPopup()
+        {
+            var list = new CheckedListBox { CheckOnClick = true, Width = Math.Max(Width, 180), BorderStyle = BorderStyle.None };
+            list.Items.Add(Properties.SelectAllItemCaption ?? "(Select all)", Properties.Items.All(i => i.CheckState == CheckState.Checked));
+            foreach (var item in Properties.Items)
+                list.Items.Add(item, item.CheckState == CheckState.Checked);
+            list.Height = Math.Min(list.ItemHeight * (list.Items.Count + 1) + 4, 300);
+            list.ItemCheck += (s, e) =>
+            {
+                if (e.Index == 0)
+                {
+                    for (var i = 0; i < Properties.Items.Count; i++)
+                    {
+                        Properties.Items[i].CheckState = e.NewValue;
+                        list.SetItemCheckState(i + 1, e.NewValue);
+                    }
+                }
+                else
+                    Properties.Items[e.Index - 1].CheckState = e.NewValue;
+                UpdateText();
+                EditValueChanged?.Invoke(this, EventArgs.Empty);
+            };
+            var dropDown = new ToolStripDropDown { Padding = Padding.Empty };
+            dropDown.Items.Add(new ToolStripControlHost(list) { Padding = Padding.Empty, AutoSize = false, Size = list.Size });
+            dropDown.Show(this, new Point(0, Height));
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Controls
+{
+    public delegate void CustomDisplayTextEventHandler(object sender, CustomDisplayTextEventArgs e);
+
+    public class CustomDisplayTextEventArgs : EventArgs
+    {
+        public CustomDisplayTextEventArgs(object value, string displayText)
+        {
+            Value = value;
+            DisplayText = displayText;
+        }
+
+        public object Value { get; }
+
+        public string DisplayText { get; set; }
+    }
+
+    /// <summary>An item of a check list: its value, shown by its text, and whether it is checked.</summary>
+    public class CheckedListBoxItem
+    {
+        public CheckedListBoxItem(object value, CheckState checkState)
+        {
+            Value = value;
+            CheckState = checkState;
+        }
+
+        public CheckedListBoxItem(object value, bool isChecked) : this(value, isChecked ? CheckState.Checked : CheckState.Unchecked)
+        {
+        }
+
+        public object Value { get; }
+
+        public CheckState CheckState { get; set; }
+
+        public override string ToString()
+        {
+            return Value?.ToString() ?? string.Empty;
+        }
+    }
+
+    public class CheckedListBoxItemCollection : IEnumerable<CheckedListBoxItem>
+    {
+        private readonly List<CheckedListBoxItem> items = new List<CheckedListBoxItem>();
+
+        public event EventHandler Changed;
+
+        public int Count => items.Count;
+
+        public CheckedListBoxItem this[int index] => items[index];
+
+        public void Add(CheckedListBoxItem item)
+        {
+            items.Add(item);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Adds a value, checked or not.</summary>
+        public void Add(object value, bool isChecked)
+        {
+            Add(new CheckedListBoxItem(value, isChecked));
+        }
+
+        public void AddRange(CheckedListBoxItem[] newItems)
+        {
+            items.AddRange(newItems);
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public void Clear()
+        {
+            items.Clear();
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        public IEnumerator<CheckedListBoxItem> GetEnumerator()
+        {
+            return items.GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    public class RepositoryItemDateEdit : RepositoryItemTextEdit
+    {
+        public bool AllowNull { get; set; }
+
+        public bool ShowClearButton { get; set; }
+
+        public RepositoryItem CalendarTimeProperties { get; } = new RepositoryItem();
+    }
+
+    public class RepositoryItemCheckedComboBoxEdit : RepositoryItem
+    {
+        public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
+
+        public string SelectAllItemCaption { get; set; }
+    }
+}
