@@ -257,11 +257,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (Grid == null)
                 return new int[0];
-            var selected = Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i)
+            if (!OptionsSelection.MultiSelect)
+                return focusedRowHandle == GridControl.InvalidRowHandle ? new int[0] : new[] { focusedRowHandle };
+            return Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i)
                 .Where(i => i < shownHandles.Count).Select(i => shownHandles[i]).ToArray();
-            if (selected.Length == 0 && focusedRowHandle != GridControl.InvalidRowHandle)
-                return new[] { focusedRowHandle };
-            return selected;
         }
 
         public void SelectRow(int rowHandle)

@@ -1,0 +1,165 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Data;
+using Brarovo.UI;
+using Brarovo.UI.Common;
+using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard;
+using Brarovo.UI.MenuTemplates.Clipboard;
+using Brarovo.UI.PriceTags;
+using Brarovo.UI.ReportUtils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using Xunit;
+
+namespace Brarovo.Office.Tests
+{
+    public class MenuReportTest
+    {
+        private static MenuReportControl OpenReport(Form mainForm)
+        {
+            mainForm.Show();
+            TabManager.INSTANCE.AddOrSelectPage(new MenuReportTab());
+            return (MenuReportControl)TabManager.INSTANCE.GetControlById(MenuReportTab.Id);
+        }
+
+        private static BrarovoGridView View(MenuReportControl report)
+        {
+            return (BrarovoGridView)Ui.Find<BrarovoGrid>(report, "brarovoGrid").MainView;
+        }
+
+        private static MenuReportRecord[] Rows(MenuReportControl report)
+        {
+            return Ui.Find<BrarovoGrid>(report, "brarovoGrid").GetRows<MenuReportRecord>(false).ToArray();
+        }
+
+        private static void Refresh(MenuReportControl report)
+        {
+            Ui.Find<SimpleButton>(report, "activeButton").PerformClick();
+        }
+
+        /// <summary>The newest file the program wrote into its reports folder.</summary>
+        private static string NewestReport()
+        {
+            return new DirectoryInfo(ExcelExport.ReportsFolder).GetFiles().OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
+        }
+
+        [Fact]
+        public void TheRmsReportShowsThePricesInForceOnTheDateForTheCategory()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var report = OpenReport(mainForm);
+                var beef = Rows(report).Single(r => r.Name == "Beef stroganoff" && r.ScheduleName == "");
+                Assert.Equal(new object[] { 12.90m, 13.90m, new DateTime(2027, 1, 15), "1", "Hot dishes" },
+                    new object[] { beef.Price, beef.NextPrice, beef.NextPriceDate, beef.DocumentNumber, beef.Group });
+                var lunch = Rows(report).Single(r => r.Name == "Beef stroganoff" && r.ScheduleName == "Lunch");
+                Assert.Equal(new object[] { 10.90m, "3" }, new object[] { lunch.Price, lunch.DocumentNumber });
+
+                Ui.Find<BrarovoCompletion>(report, "completionPriceCategory").EditValue =
+                    EntityManager.INSTANCE.GetAll<ClientPriceCategory>().Single(c => c.NameLocal == "Students");
+                Refresh(report);
+                Assert.Equal(10.90m, Rows(report).Single(r => r.Name == "Beef stroganoff" && r.ScheduleName == "").Price);
+
+                report.Date = new DateTime(2026, 10, 1);
+                Refresh(report);
+                Assert.Empty(Rows(report));
+            }
+        }
+
+        [Fact]
+        public void TheChainReportShowsTheChosenDepartmentAndSchedules()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var report = OpenReport(mainForm);
+                Assert.Empty(Rows(report));
+                var departments = Ui.Find<ComboBoxEdit>(report, "comboDepartment");
+                departments.SelectedItem = departments.Properties.Items.Cast<Department>().Single(d => d.NameLocal == "Park Cafe");
+                var schedules = Ui.Find<CheckedComboBoxEdit>(report, "cmbSchedules");
+                for (var i = 0; i < schedules.Properties.Items.Count; i++)
+                    schedules.SetItemChecked(i, schedules.Properties.Items[i].ToString() == "Lunch");
+                Refresh(report);
+                Assert.Equal("Lunch", schedules.Text);
+                Assert.Empty(Rows(report));
+
+                schedules.SetItemChecked(0, true);
+                Refresh(report);
+                Assert.Contains(Rows(report), r => r.Name == "Beef stroganoff" && r.Price == 12.90m);
+                Assert.DoesNotContain(Rows(report), r => r.Name == "Chicken curry");
+            }
+        }
+
+        [Fact]
+        public void PrintExcelAndTemplatesWriteTheReportsRows()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var report = OpenReport(mainForm);
+                Ui.Find<BarButtonItem>(report, "barButtonItemPrint").PerformClick();
+                var printed = File.ReadAllText(NewestReport());
+                Assert.Contains("Margherita (Large)", printed);
+                Assert.Contains("Maria Lopez", printed);
+
+                Ui.Find<BarButtonItem>(report, "barButtonItemExcel").PerformClick();
+                Assert.EndsWith(".csv", NewestReport());
+                Assert.Contains(File.ReadAllLines(NewestReport()), l => l.Contains("Chicken curry") && l.Contains("9.90") && l.Contains("Lunch"));
+
+                var view = View(report);
+                view.ClearSelection();
+                view.SelectRow(view.FindRowHandle(Rows(report).Single(r => r.Name == "Olives")));
+                Ui.Find<BarButtonItem>(report, "barButtonItemPrintSelected").PerformClick();
+                var selected = File.ReadAllText(NewestReport());
+                Assert.Contains("Olives", selected);
+                Assert.DoesNotContain("Parmesan", selected);
+
+                Ui.Find<DropDownButton>(report, "buttonActions").PerformClick();
+                Ui.Find<BarSubItem>(report, "barCustomTemplates").ItemLinks.Single().Item.PerformClick();
+                Assert.Contains("Menu board", NewestReport());
+                Assert.Contains("250 g", File.ReadAllText(NewestReport()));
+            }
+        }
+
+        [Fact]
+        public void PriceTagsCopyAndGroupsWorkOnTheSelectedRows()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var report = OpenReport(mainForm);
+                var view = View(report);
+                view.ClearSelection();
+                XtraMessageBox.TestAnswer = DialogResult.OK;
+                Ui.Find<BarButtonItem>(report, "barButtonItemPrintPrice").PerformClick();
+                Assert.Equal(UI.Properties.Resources.MenuChangesDocumentEditorSelectElements, XtraMessageBox.LastText);
+                XtraMessageBox.TestAnswer = null;
+
+                foreach (var name in new[] { "Beef stroganoff", "Olives" })
+                    view.SelectRow(view.FindRowHandle(Rows(report).First(r => r.Name == name)));
+                Ui.WithDialog<PriceTagsForm>(() => Ui.Find<BarButtonItem>(report, "barButtonItemPrintPrice").PerformClick(), form =>
+                {
+                    var tags = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Find<BrarovoGrid>(form, "grid").MainView;
+                    Assert.Equal(2, tags.DataRowCount);
+                    tags.SelectRow(0);
+                    tags.SelectRow(1);
+                    Ui.Find<CheckEdit>(form, "printCompositionCheckEdit").Checked = true;
+                    Ui.Find<SimpleButton>(form, "btnPrint").PerformClick();
+                });
+                var printed = File.ReadAllText(NewestReport());
+                Assert.Contains("Beef, Mushrooms, Sour cream", printed);
+                Assert.Contains("18.50 EUR", printed);
+
+                Ui.Find<BarButtonItem>(report, "barButtonItemCopy").PerformClick();
+                var copied = (MenuTemplateClipboardItem)BrarovoGridClipboard.Data.DataSource.Last()["record"];
+                Assert.Equal(new object[] { "Olives", 18.50m }, new object[] { copied.ProductSizeComboKey.Product.NameLocal, copied.PriceForBaseCategory });
+
+                Ui.Find<BarButtonItem>(report, "barButtonItemCollapseAll").PerformClick();
+                Assert.Equal(4, Ui.Find<BrarovoGrid>(report, "brarovoGrid").InnerGrid.Rows.Count);
+                Ui.Find<BarButtonItem>(report, "barButtonItemExpandAll").PerformClick();
+                Assert.Equal(4 + Rows(report).Length, Ui.Find<BrarovoGrid>(report, "brarovoGrid").InnerGrid.Rows.Count);
+            }
+        }
+    }
+}
