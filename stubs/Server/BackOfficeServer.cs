@@ -15,6 +15,7 @@ namespace Brarovo.Server
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
             PriceListUpdateService = new PriceListUpdateService(data);
             ProductsService = new ProductsService(data);
+            AgentService = new AgentService(data);
         }
 
         public ServerData Data { get; }
@@ -27,6 +28,8 @@ namespace Brarovo.Server
         public PriceListUpdateService PriceListUpdateService { get; }
 
         public ProductsService ProductsService { get; }
+
+        public AgentService AgentService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

@@ -14,6 +14,8 @@ namespace Brarovo.Data
 
         public static ProductsService ProductsService { get; private set; }
 
+        public static AgentService AgentService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
@@ -21,6 +23,7 @@ namespace Brarovo.Data
             ClientPriceCategoryService = server.ClientPriceCategoryService;
             PriceListUpdateService = server.PriceListUpdateService;
             ProductsService = server.ProductsService;
+            AgentService = server.AgentService;
         }
     }
 }
