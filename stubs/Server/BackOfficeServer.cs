@@ -18,6 +18,7 @@ namespace Brarovo.Server
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
             ImageService = new ImageService(data);
+            AgentService = new AgentService(data);
         }
 
         public ServerData Data { get; }
@@ -38,6 +39,7 @@ namespace Brarovo.Server
         public MenuService MenuService { get; }
 
         public ImageService ImageService { get; }
+        public AgentService AgentService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

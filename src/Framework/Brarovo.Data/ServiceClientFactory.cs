@@ -22,6 +22,7 @@ namespace Brarovo.Data
         public static MenuService MenuService { get; private set; }
 
         public static ImageService ImageService { get; private set; }
+        public static AgentService AgentService { get; private set; }
 
         public static void Connect(BackOfficeServer server)
         {
@@ -34,6 +35,7 @@ namespace Brarovo.Data
             ProductsAssemblyInfoService = server.ProductsAssemblyService;
             MenuService = server.MenuService;
             ImageService = server.ImageService;
+            AgentService = server.AgentService;
         }
     }
 }
