@@ -77,6 +77,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum GridMenuType { User, Column, Group, Row, Footer, Summary }
 
+    /// <summary>Where the focus frame is drawn; the inner grid selects whole rows, so it is always the row.</summary>
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
     public class PopupMenuShowingEventArgs : EventArgs
@@ -160,6 +163,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridOptionsSelection OptionsSelection { get; } = new GridOptionsSelection();
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
+
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
 
         public ViewFilter ActiveFilter { get; } = new ViewFilter();
 
@@ -491,6 +496,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 grid.DefaultCellStyle.SelectionBackColor = Appearance.SelectedRow.BackColor;
             if (!Appearance.SelectedRow.ForeColor.IsEmpty)
                 grid.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
+            if (!Appearance.HorzLine.ForeColor.IsEmpty)
+                grid.GridColor = Appearance.HorzLine.ForeColor;
             foreach (var column in VisibleColumns)
             {
                 DataGridViewColumn gridColumn;
@@ -506,6 +513,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     gridColumn = new DataGridViewTextBoxColumn();
                 gridColumn.HeaderText = column.GetCaption();
                 gridColumn.Width = Math.Max(column.Width, 20);
+                gridColumn.FillWeight = gridColumn.Width;
                 gridColumn.Tag = column;
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
                 gridColumn.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit;

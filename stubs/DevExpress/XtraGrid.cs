@@ -28,7 +28,7 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            InnerGrid = new DataGridView
+            InnerGrid = new InnerDataGridView
             {
                 Dock = DockStyle.Fill,
                 AllowUserToAddRows = false,

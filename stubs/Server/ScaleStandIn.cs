@@ -1,7 +1,9 @@
 // Stand-in for the weighing scales: keeps the PLU items a scale is sent within the limits of its ScaleDevice
-// (PLU numbers, name length, price) and answers each item's result computed from the item and those limits.
+// (PLU numbers, name length, price) and answers each item's result computed from the item and those limits. Like a
+// scale, it takes its ScaleDevice's write time for each item it writes.
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using Brarovo.Data;
 
 namespace Brarovo.Server
@@ -49,6 +51,7 @@ namespace Brarovo.Server
         /// <summary>Stores an item within the limits; an item with a PLU number in memory replaces the one there.</summary>
         private SendPluItemResult Store(SendPluItem item)
         {
+            Thread.Sleep(device.PluWriteTime);
             if (item.ItemNo < device.MinPluNumber || item.ItemNo > device.MaxPluNumber)
                 return Result(item, PluStatus.ERROR, string.Format("PLU number {0} is outside {1}-{2}", item.ItemNo, device.MinPluNumber, device.MaxPluNumber));
             if (item.Price > device.MaxPrice)

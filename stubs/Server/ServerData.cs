@@ -64,15 +64,17 @@ namespace Brarovo.Server
 
         /// <summary>
         /// Reads camel-case names into properties, also those with a non-public setter; a member that holds entities
-        /// holds them by their Id.
+        /// holds them by their Id. Its contracts are its own (those of CamelCasePropertyNamesContractResolver are shared
+        /// by all its instances, and would refer to the entities of the first data loaded).
         /// </summary>
-        private class WritableContractResolver : CamelCasePropertyNamesContractResolver
+        private class WritableContractResolver : DefaultContractResolver
         {
             private readonly JsonConverter entityReference;
 
             public WritableContractResolver(JsonConverter entityReference)
             {
                 this.entityReference = entityReference;
+                NamingStrategy = new CamelCaseNamingStrategy();
             }
 
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)

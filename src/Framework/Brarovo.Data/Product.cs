@@ -24,6 +24,9 @@ namespace Brarovo.Data
         /// <summary>Sold by weight.</summary>
         public bool UseBalanceForSell { get; set; }
 
+        /// <summary>The size the product is sold in when none is chosen: the first of its scale; null when it has no scale.</summary>
+        public ProductSize DefaultSize => Scale?.Sizes.FirstOrDefault();
+
         /// <summary>The sizes the product is sold in: one null size when it has no scale.</summary>
         public IEnumerable<ProductSize> ProductSizes => Scale == null ? new ProductSize[] { null } : Scale.Sizes;
 
@@ -48,6 +51,12 @@ namespace Brarovo.Data
 
         /// <summary>The planned markup of the product's price over its cost, in percent.</summary>
         public decimal? MarkupPercent { get; set; }
+
+        /// <summary>The containers the product is sold or stored in.</summary>
+        public List<ProductContainer> Containers { get; set; } = new List<ProductContainer>();
+
+        /// <summary>The shelf life, in days; null when it has none.</summary>
+        public int? ExpirationDate { get; set; }
 
         public NutritionValue Nutrition { get; set; } = new NutritionValue();
 

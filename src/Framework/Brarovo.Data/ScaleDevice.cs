@@ -24,6 +24,9 @@ namespace Brarovo.Data
         /// <summary>The highest price the scale accepts, ×100.</summary>
         public long MaxPrice { get; set; }
 
+        /// <summary>The time the scale takes to write one PLU item into its memory, in milliseconds.</summary>
+        public int PluWriteTime { get; set; }
+
         public override string ToString()
         {
             return NameLocal;

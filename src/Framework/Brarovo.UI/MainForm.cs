@@ -7,12 +7,16 @@ using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
 using Brarovo.UI.MenuManagement.PriceCategories;
 using Brarovo.UI.Properties;
+using Brarovo.UI.UploadNomenclatureToScales;
 
 namespace Brarovo.UI
 {
     /// <summary>The main window: one menu that opens the module's screens as tabs.</summary>
     public class MainForm : Form
     {
+        /// <summary>The caption of the upload to scales: no resource of the module names that screen.</summary>
+        private const string UploadToScalesCaption = "Upload to scales";
+
         private readonly ToolStripMenuItem screensMenu = new ToolStripMenuItem("Menu management");
 
         public MainForm()
@@ -40,6 +44,7 @@ namespace Brarovo.UI
             MainMenuStrip = menu;
 
             AddScreen(Resources.MenuReportTabCaption, () => new MenuReportTab());
+            AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
         }
 

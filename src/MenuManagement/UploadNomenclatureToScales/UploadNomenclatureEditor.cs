@@ -120,7 +120,7 @@ namespace Brarovo.UI.UploadNomenclatureToScales
             brarovoGridGoods.DataSource = null;
             gridRecords.Clear();
 
-            var priceList = MenuReportHelper.GetPriceList(this, DateTime.Now, CompanySetup.INSTANCE.Department, true);
+            var priceList = MenuReportHelper.GetPriceList(this, DateTime.Now, CompanySetup.INSTANCE.Department, true, null);
             if (priceList != null)
             {
                 // Do not show deleted products

@@ -1,0 +1,17 @@
+using System.Linq;
+using Brarovo.Framework.Data;
+
+namespace Brarovo.Data
+{
+    /// <summary>The settings of the restaurants' front: one a corporation.</summary>
+    public class CafeSetup : PersistedEntity
+    {
+        public static CafeSetup INSTANCE => EntityManager.INSTANCE.GetAll<CafeSetup>().Single();
+
+        /// <summary>The first digits of the barcodes that scales print for weight goods.</summary>
+        public string PrefixBarcodeWeightGoods { get; set; }
+
+        /// <summary>The first digits of the barcodes that scales print for piece goods.</summary>
+        public string PrefixBarcodePieceGoods { get; set; }
+    }
+}

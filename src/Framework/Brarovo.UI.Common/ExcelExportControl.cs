@@ -1,0 +1,34 @@
+using System;
+using System.Windows.Forms;
+using Brarovo.UI.Common.Helpers;
+using Brarovo.UI.Properties;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
+
+namespace Brarovo.UI.Common
+{
+    /// <summary>A button that exports the rows its data source shows to a spreadsheet file, under the header.</summary>
+    public class ExcelExportControl : SimpleButton
+    {
+        /// <summary>The grid whose visible columns and rows are exported.</summary>
+        public IPrintable DataSource { get; set; }
+
+        /// <summary>The caption of the exported sheet, also the name of the file.</summary>
+        public string Header { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (DataSource == null)
+                return;
+            if (DataSource is GridControl grid && grid.MainView is GridView view && view.DataRowCount == 0)
+            {
+                GuiUtil.ShowInfoMessage(FindForm(), Resources.ExcelExportControlNoDataForExport);
+                return;
+            }
+            ExcelExport.Export(new ExcelExportParams { DataSource = DataSource, Header = Header, Owner = FindForm() });
+        }
+    }
+}
