@@ -55,3 +55,31 @@ namespace StoreCommon.Gui
     {
     }
 }
+
+namespace Brarovo.Framework.Remote.ApiExceptions
+{
+    internal static class ImportedNamespace
+    {
+    }
+}
+
+namespace Brarovo.Framework.Remote.Json
+{
+    internal static class ImportedNamespace
+    {
+    }
+}
+
+namespace Brarovo.Framework.Remote.Navigation
+{
+    internal static class ImportedNamespace
+    {
+    }
+}
+
+namespace Brarovo.Framework.UI.ReportUtils.Models
+{
+    internal static class ImportedNamespace
+    {
+    }
+}

@@ -73,6 +73,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowAutoFilterRow { get; set; }
         public Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
         public bool ShowGroupPanel { get; set; } = true;
+        public bool ShowColumnHeaders { get; set; } = true;
+        public bool ShowIndicator { get; set; } = true;
+    }
+
+    /// <summary>The find panel's settings; the inner grid has no find panel.</summary>
+    public class GridOptionsFind
+    {
+        public bool AlwaysVisible { get; set; }
+        public bool ShowCloseButton { get; set; } = true;
+        public bool ShowFindButton { get; set; } = true;
+    }
+
+    public class GridOptionsPrint
+    {
+        public bool PrintHeader { get; set; } = true;
     }
 
     public enum GridMenuType { User, Column, Group, Row, Footer, Summary }
@@ -161,6 +176,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
 
+        public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
+
+        public GridOptionsPrint OptionsPrint { get; } = new GridOptionsPrint();
+
         public ViewFilter ActiveFilter { get; } = new ViewFilter();
 
         public event RowCellStyleEventHandler RowCellStyle;
@@ -179,6 +198,9 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
+        /// <summary>Raised when a column's group index changes, before the rows are grouped again.</summary>
+        public event EventHandler StartGrouping;
+
         /// <summary>The number of shown data rows.</summary>
         public int DataRowCount => rows.Count;
 
@@ -192,7 +214,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object DataSource => GridControl?.DataSource;
 
         /// <summary>The grouped columns: those with a group index, else the first GroupCount sorted columns.</summary>
-        private List<GridColumn> GroupedColumns
+        public List<GridColumn> GroupedColumns
         {
             get
             {
@@ -219,7 +241,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        private DataGridView Grid => GridControl?.InnerGrid;
+        /// <summary>Whether the inner grid shows the header row.</summary>
+        protected virtual bool HeadersVisible => OptionsView.ShowColumnHeaders;
+
+        /// <summary>The inner grid, when this view is the one the control shows.</summary>
+        private DataGridView Grid => GridControl?.MainView == this ? GridControl.InnerGrid : null;
 
         public object GetRow(int rowHandle)
         {
@@ -287,7 +313,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return null;
             if (column.UnboundType != UnboundColumnType.Bound)
             {
-                var args = new CustomColumnDataEventArgs(column, rowHandle, row, null, true);
+                var args = new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, null, true);
                 CustomUnboundColumnData?.Invoke(this, args);
                 return args.Value;
             }
@@ -305,7 +331,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (row == null)
                 return;
             if (column.UnboundType != UnboundColumnType.Bound)
-                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, rowHandle, row, value, false));
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, value, false));
             else
                 row.GetType().GetProperty(column.FieldName)?.SetValue(row, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
@@ -384,6 +410,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             Fill();
         }
 
+        /// <summary>The index of a row in the data source.</summary>
+        private int ListSourceRowIndex(object row)
+        {
+            return GridControl?.DataSource is IList list ? list.IndexOf(row) : rows.IndexOf(row);
+        }
+
+        /// <summary>Groups the rows again after a column's group index changed.</summary>
+        internal void GroupingChanged()
+        {
+            StartGrouping?.Invoke(this, EventArgs.Empty);
+            RefreshData();
+        }
+
         internal void LayoutChanged()
         {
             if (GridControl != null && dataUpdateCount == 0)
@@ -404,7 +443,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>The shown columns, in their order.</summary>
-        public IEnumerable<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && !GroupedColumns.Contains(c)).OrderBy(c => c.VisibleIndex);
+        public virtual IEnumerable<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && !GroupedColumns.Contains(c)).OrderBy(c => c.VisibleIndex);
 
         /// <summary>The handle of a row object; invalid when it is not shown.</summary>
         public int FindRowHandle(object row)
@@ -484,7 +523,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             shownHandles.Clear();
             grid.MultiSelect = OptionsSelection.MultiSelect;
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
-            grid.ColumnHeadersVisible = true;
+            grid.ColumnHeadersVisible = HeadersVisible;
             if (OptionsView.EnableAppearanceOddRow && !Appearance.OddRow.BackColor.IsEmpty)
                 grid.AlternatingRowsDefaultCellStyle.BackColor = Appearance.OddRow.BackColor;
             if (!Appearance.SelectedRow.BackColor.IsEmpty)

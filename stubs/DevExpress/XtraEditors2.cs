@@ -31,11 +31,12 @@ namespace DevExpress.XtraEditors
     {
         public DateEdit()
         {
+            Properties = CreateProperties();
             Format = DateTimePickerFormat.Short;
             Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
         }
 
-        public RepositoryItemDateEdit Properties { get; } = new RepositoryItemDateEdit();
+        public RepositoryItemDateEdit Properties { get; }
 
         public event EventHandler EditValueChanged;
 
@@ -49,6 +50,11 @@ namespace DevExpress.XtraEditors
         {
             get => Value;
             set => Value = value is DateTime date ? date : DateTime.Today;
+        }
+
+        protected virtual RepositoryItemDateEdit CreateProperties()
+        {
+            return new RepositoryItemDateEdit();
         }
 
         protected override void OnValueChanged(EventArgs eventargs)
@@ -75,7 +81,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>An editor whose drop-down is a list of check boxes; it shows the checked items.</summary>
-    public class CheckedComboBoxEdit : UserControl
+    public class CheckedComboBoxEdit : PopupContainerEdit
     {
         private readonly TextBox text = new TextBox { ReadOnly = true, Dock = DockStyle.Fill, BackColor = SystemColors.Window };
         private readonly Button button = new Button { Text = "▼", Dock = DockStyle.Right, Width = 22 };
@@ -122,7 +128,7 @@ namespace DevExpress.XtraEditors
             text.Text = args.DisplayText;
         }
 
-        private void ShowPopup()
+        public override void ShowPopup()
         {
             var list = new CheckedListBox { CheckOnClick = true, Width = Math.Max(Width, 180), BorderStyle = BorderStyle.None };
             list.Items.Add(Properties.SelectAllItemCaption ?? "(Select all)", Properties.Items.All(i => i.CheckState == CheckState.Checked));
@@ -139,8 +145,10 @@ namespace DevExpress.XtraEditors
                         list.SetItemCheckState(i + 1, e.NewValue);
                     }
                 }
-                else
+                else if (Properties.Items[e.Index - 1].Enabled)
                     Properties.Items[e.Index - 1].CheckState = e.NewValue;
+                else
+                    e.NewValue = e.CurrentValue;
                 UpdateText();
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             };
@@ -181,13 +189,24 @@ namespace DevExpress.XtraEditors.Controls
         {
         }
 
+        public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled) : this(value, checkState)
+        {
+            Description = description;
+            Enabled = enabled;
+        }
+
         public object Value { get; }
+
+        /// <summary>The text shown for the value; the value's own text when null.</summary>
+        public string Description { get; }
+
+        public bool Enabled { get; } = true;
 
         public CheckState CheckState { get; set; }
 
         public override string ToString()
         {
-            return Value?.ToString() ?? string.Empty;
+            return Description ?? Value?.ToString() ?? string.Empty;
         }
     }
 
@@ -211,6 +230,12 @@ namespace DevExpress.XtraEditors.Controls
         public void Add(object value, bool isChecked)
         {
             Add(new CheckedListBoxItem(value, isChecked));
+        }
+
+        /// <summary>Adds a value shown by its description.</summary>
+        public void Add(object value, string description, CheckState checkState, bool enabled)
+        {
+            Add(new CheckedListBoxItem(value, description, checkState, enabled));
         }
 
         public void AddRange(CheckedListBoxItem[] newItems)
@@ -246,6 +271,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ShowClearButton { get; set; }
 
         public RepositoryItem CalendarTimeProperties { get; } = new RepositoryItem();
+
+        public RepositoryItem VistaTimeProperties { get; } = new RepositoryItem();
     }
 
     public class RepositoryItemCheckedComboBoxEdit : RepositoryItem
@@ -253,5 +280,8 @@ namespace DevExpress.XtraEditors.Repository
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
 
         public string SelectAllItemCaption { get; set; }
+
+        /// <summary>Whether the drop-down has OK and Cancel buttons; the stand-in's drop-down applies each check at once.</summary>
+        public bool ShowButtons { get; set; } = true;
     }
 }

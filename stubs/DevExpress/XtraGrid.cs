@@ -101,6 +101,17 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
+        /// <summary>Stops drawing the inner grid until EndUpdate.</summary>
+        public void BeginUpdate()
+        {
+            InnerGrid.SuspendLayout();
+        }
+
+        public void EndUpdate()
+        {
+            InnerGrid.ResumeLayout();
+        }
+
         public void RefreshDataSource()
         {
             MainView?.RefreshData();
@@ -170,6 +181,7 @@ namespace DevExpress.XtraGrid.Columns
         private bool visible;
         private int visibleIndex = -1;
         private ColumnSortOrder sortOrder;
+        private int groupIndex = -1;
 
         public string Name { get; set; }
 
@@ -178,6 +190,9 @@ namespace DevExpress.XtraGrid.Columns
         public string Caption { get; set; }
 
         public int Width { get; set; } = 75;
+
+        /// <summary>Any object the program keeps with the column.</summary>
+        public object Tag { get; set; }
 
         public GridView View { get; internal set; }
 
@@ -229,9 +244,19 @@ namespace DevExpress.XtraGrid.Columns
             sortOrder = order;
         }
 
-        public int GroupIndex { get; set; } = -1;
+        public int GroupIndex
+        {
+            get => groupIndex;
+            set
+            {
+                if (groupIndex == value)
+                    return;
+                groupIndex = value;
+                View?.GroupingChanged();
+            }
+        }
 
-        public string GetCaption()
+        public virtual string GetCaption()
         {
             return string.IsNullOrEmpty(Caption) ? FieldName : Caption;
         }

@@ -19,6 +19,7 @@ namespace Brarovo.Server
             MenuService = new MenuService(data);
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
+            StoreService = new StoreService(data);
         }
 
         public ServerData Data { get; }
@@ -40,6 +41,8 @@ namespace Brarovo.Server
 
         public ImageService ImageService { get; }
         public AgentService AgentService { get; }
+
+        public StoreService StoreService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

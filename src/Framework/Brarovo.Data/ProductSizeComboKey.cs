@@ -33,6 +33,12 @@ namespace Brarovo.Data
             return new ProductSizeComboKey(key.Product, key.ProductSize);
         }
 
+        /// <summary>The product's name, with its size in parentheses when it has one.</summary>
+        public override string ToString()
+        {
+            return ProductSizeKey.AsString(Product, ProductSize);
+        }
+
         public override bool Equals(object obj)
         {
             return obj is ProductSizeComboKey other && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize)

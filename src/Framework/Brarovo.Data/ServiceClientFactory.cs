@@ -24,6 +24,8 @@ namespace Brarovo.Data
         public static ImageService ImageService { get; private set; }
         public static AgentService AgentService { get; private set; }
 
+        public static StoreService StoreService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
@@ -36,6 +38,7 @@ namespace Brarovo.Data
             MenuService = server.MenuService;
             ImageService = server.ImageService;
             AgentService = server.AgentService;
+            StoreService = server.StoreService;
         }
     }
 }

@@ -6,7 +6,8 @@ namespace Brarovo.Framework.UI.Common
     public enum ActiveButtonType
     {
         Apply,
-        Refresh
+        Refresh,
+        Normal
     }
 
     /// <summary>A button that shows, in bold, that the data it loads no longer fits the filters the user changed.</summary>

@@ -1,9 +1,16 @@
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
 
 namespace Brarovo.UI.Common
 {
     /// <summary>The program's date editor.</summary>
     public class BrarovoDateEdit : DateEdit
     {
+        public new RepositoryItemBrarovoDateEdit Properties => (RepositoryItemBrarovoDateEdit)base.Properties;
+
+        protected override RepositoryItemDateEdit CreateProperties()
+        {
+            return new RepositoryItemBrarovoDateEdit();
+        }
     }
 }

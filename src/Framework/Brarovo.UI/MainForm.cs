@@ -5,6 +5,7 @@ using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
+using Brarovo.UI.ConsolidatedPriceList;
 using Brarovo.UI.MenuManagement.PriceCategories;
 using Brarovo.UI.Properties;
 
@@ -40,6 +41,7 @@ namespace Brarovo.UI
             MainMenuStrip = menu;
 
             AddScreen(Resources.MenuReportTabCaption, () => new MenuReportTab());
+            AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
         }
 

@@ -1,0 +1,16 @@
+namespace Brarovo.Framework.Common
+{
+    /// <summary>Two values that go together.</summary>
+    public class Pair<TFirst, TSecond>
+    {
+        public Pair(TFirst first, TSecond second)
+        {
+            First = first;
+            Second = second;
+        }
+
+        public TFirst First { get; }
+
+        public TSecond Second { get; }
+    }
+}

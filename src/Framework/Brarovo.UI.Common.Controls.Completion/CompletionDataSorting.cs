@@ -1,0 +1,21 @@
+using System;
+
+namespace Brarovo.UI.Common.Controls.Completion
+{
+    /// <summary>One key of the sorting of a completion list: the text of an item it sorts by, and the direction.</summary>
+    public class CompletionDataSorting<T>
+    {
+        public CompletionDataSorting(Func<object, string> key, CompletionSortOrder sortOrder, bool ascending)
+        {
+            Key = key;
+            SortOrder = sortOrder;
+            Ascending = ascending;
+        }
+
+        public Func<object, string> Key { get; }
+
+        public CompletionSortOrder SortOrder { get; }
+
+        public bool Ascending { get; }
+    }
+}

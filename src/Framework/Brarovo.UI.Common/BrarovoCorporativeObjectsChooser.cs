@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Data;
+using DevExpress.XtraEditors;
+
+namespace Brarovo.UI.Common
+{
+    /// <summary>
+    /// A drop-down of the corporation's objects of the available types (departments), each with a check box; it shows the
+    /// checked ones.
+    /// </summary>
+    public class BrarovoCorporativeObjectsChooser : CheckedComboBoxEdit
+    {
+        /// <summary>The types of the objects offered.</summary>
+        public List<Type> AvailableTypes { get; set; } = new List<Type>();
+
+        /// <summary>Whether several objects can be checked; the drop-down is a list of check boxes.</summary>
+        public bool MultiCheck { get; set; }
+
+        /// <summary>
+        /// Offers the objects of the available types: in the RMS edition and in a chain of one department only that
+        /// department. Checks the departments of the current user when asked; in that single-department mode the one
+        /// department is checked and cannot be changed when asked.
+        /// </summary>
+        public void SetDefaultDepartmentsAndMode(bool checkDefaultDepartments, bool lockSingleDepartment)
+        {
+            var single = MultiDepartments.Instance.ChainOrRmsSingleDepartment;
+            var objects = single != null
+                ? new List<PersistedEntity> { single }
+                : EntityManager.INSTANCE.GetAllNotDeleted<PersistedEntity>()
+                    .Where(entity => AvailableTypes.Any(type => type.IsInstanceOfType(entity))).ToList();
+            Properties.Items.Clear();
+            foreach (var entity in objects.OrderBy(entity => entity.ToString()))
+            {
+                var isChecked = checkDefaultDepartments && (Equals(entity, single) || entity is DepartmentEntity department && department.IsAssignedToCurrentUser);
+                Properties.Items.Add(entity, entity.ToString(), isChecked ? CheckState.Checked : CheckState.Unchecked, true);
+            }
+            Enabled = !(lockSingleDepartment && single != null);
+        }
+
+        /// <summary>Checks these objects and unchecks the others.</summary>
+        public void CheckItems<T>(IEnumerable<T> items)
+        {
+            var toCheck = items.Cast<object>().ToList();
+            for (var i = 0; i < Properties.Items.Count; i++)
+                SetItemChecked(i, toCheck.Contains(Properties.Items[i].Value));
+        }
+
+        public IEnumerable<T> GetCheckedItems<T>()
+        {
+            return Properties.Items.Where(item => item.CheckState == CheckState.Checked).Select(item => item.Value).OfType<T>().ToList();
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using DevExpress.XtraEditors;
+using DevExpress.XtraPrinting;
+
+namespace Brarovo.UI.Common
+{
+    /// <summary>A button that exports the rows its data source shows to a spreadsheet file, under the header.</summary>
+    public class ExcelExportControl : SimpleButton
+    {
+        /// <summary>The grid whose visible columns and rows are exported.</summary>
+        public IPrintable DataSource { get; set; }
+
+        /// <summary>The caption of the exported sheet, also the name of the file.</summary>
+        public string Header { get; set; }
+
+        /// <summary>
+        /// Cells are exported as the texts the grid shows; the spreadsheet writer writes texts only, so the export is in this
+        /// mode whatever it is set to.
+        /// </summary>
+        public bool TextExportMode { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (DataSource != null)
+                ExcelExport.Export(new ExcelExportParams { DataSource = DataSource, Header = Header, Owner = FindForm() });
+        }
+    }
+}

@@ -1,0 +1,20 @@
+// Stand-in for DevExpress.XtraEditors.PopupContainerEdit, the base of the editors that open a drop-down of their own
+// under themselves (check lists, choosers).
+using System.Windows.Forms;
+
+namespace DevExpress.XtraEditors
+{
+    public abstract class PopupContainerEdit : UserControl
+    {
+        /// <summary>Opens the drop-down under the editor.</summary>
+        public abstract void ShowPopup();
+    }
+}
+
+namespace DevExpress.XtraEditors.DXErrorProvider
+{
+    /// <summary>The namespace of the editors' error provider, which the program imports and takes nothing from.</summary>
+    internal static class ImportedNamespace
+    {
+    }
+}
