@@ -73,8 +73,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public int Count => bands.Count;
 
-        public GridBand this[int index] => bands[index];
-
         public GridBand Add()
         {
             var band = new GridBand(view, parentBand);
