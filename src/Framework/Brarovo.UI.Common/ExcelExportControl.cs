@@ -18,6 +18,12 @@ namespace Brarovo.UI.Common
         /// <summary>The caption of the exported sheet, also the name of the file.</summary>
         public string Header { get; set; }
 
+        /// <summary>
+        /// Cells are exported as the texts the grid shows; the spreadsheet writer writes texts only, so the export is in this
+        /// mode whatever it is set to.
+        /// </summary>
+        public bool TextExportMode { get; set; }
+
         protected override void OnClick(EventArgs e)
         {
             base.OnClick(e);
