@@ -163,7 +163,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridColumnCollection Columns { get; }
 
-        public GridColumnSortInfoCollection SortInfo { get; } = new GridColumnSortInfoCollection();
+        public List<GridColumnSortInfo> SortInfo { get; } = new List<GridColumnSortInfo>();
 
         public GridViewAppearances Appearance { get; } = new GridViewAppearances();
 

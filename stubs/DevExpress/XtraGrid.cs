@@ -306,14 +306,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortOrder SortOrder { get; }
     }
 
-    public class GridColumnSortInfoCollection : List<GridColumnSortInfo>
-    {
-        public void AddRange(GridColumnSortInfo[] infos)
-        {
-            base.AddRange(infos);
-        }
-    }
-
     /// <summary>A filter of one column: a value the column must equal, or a criteria string.</summary>
     public class ColumnFilterInfo
     {

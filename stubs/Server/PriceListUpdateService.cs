@@ -8,9 +8,6 @@ namespace Brarovo.Server
 {
     public class PriceListUpdateService
     {
-        /// <summary>The stand-in keeps no revisions: each update is the full price list.</summary>
-        private const int NoRevision = -1;
-
         private readonly ServerData data;
 
         public PriceListUpdateService(ServerData data)
@@ -31,18 +28,11 @@ namespace Brarovo.Server
                 Compute(date ?? DateTime.Today, withNextPrices, departments, products, scheduleIds));
         }
 
-        /// <summary>The same as <see cref="GetPriceListUpdate"/>: the stand-in stores each change at once.</summary>
-        public IServiceMethodCall<PriceListUpdateDto> GetPriceListUpdateFlushed(int knownRevision, DateTime? knownDate,
-            DateTime? date, bool withNextPrices, HashSet<DepartmentEntity> departments, HashSet<Product> products,
-            HashSet<Guid> scheduleIds)
-        {
-            return GetPriceListUpdate(knownRevision, knownDate, date, withNextPrices, departments, products, scheduleIds);
-        }
 
         private PriceListUpdateDto Compute(DateTime date, bool withNextPrices, HashSet<DepartmentEntity> departments,
             HashSet<Product> products, HashSet<Guid> scheduleIds)
         {
-            var update = new PriceListUpdateDto { UpdateType = PriceListUpdateType.FULL, RevisionTo = NoRevision, TargetDay = date };
+            var update = new PriceListUpdateDto();
             var lines = PriceListLine.Compute(data).Where(line => (departments == null || departments.Contains(line.Department))
                                                                   && (products == null || products.Contains(line.Product.Product))
                                                                   && (scheduleIds == null || scheduleIds.Contains(line.ScheduleId)));

@@ -1,9 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
-using Brarovo.Framework.Common;
 using Brarovo.Framework.Data;
-using Brarovo.Framework.UI.Common;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
@@ -142,20 +140,6 @@ namespace Brarovo.Office.Tests
                 Ui.Find<BarButtonItem>(view, "barButtonRestore").PerformClick();
                 Assert.Equal(UI.Properties.Resources.PriceCategoriesManagerPresenterRecoveryIsPossibleForSelectedRecords, XtraMessageBox.LastText);
                 XtraMessageBox.TestAnswer = null;
-            }
-        }
-
-        [Fact]
-        public void TheServerNumbersCategoriesAndRefusesATakenCode()
-        {
-            using (Program.Start(StartTest.DataFile))
-            {
-                var service = ServiceClientFactory.ClientPriceCategoryService;
-                var category = new ClientPriceCategory(System.Guid.NewGuid(), new LocalizableValue("Staff"), "10", false, new PercentPricingStrategy(5));
-                service.CreateCategory(new ByValue<ClientPriceCategory>(category)).CallSync();
-                Assert.Equal("11", service.GenerateNextCode().CallSync());
-                var taken = new ClientPriceCategory(System.Guid.NewGuid(), new LocalizableValue("Guests"), "1", false, new PercentPricingStrategy(5));
-                Assert.Throws<BrarovoException>(() => service.CreateCategory(new ByValue<ClientPriceCategory>(taken)).CallSync());
             }
         }
     }

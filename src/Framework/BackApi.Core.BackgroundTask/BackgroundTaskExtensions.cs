@@ -33,10 +33,7 @@ namespace BackApi.Core.BackgroundTask
         /// <summary>Runs the action on the control's thread and waits for it.</summary>
         public static void InvokeAction(this Control control, Action action)
         {
-            if (control.InvokeRequired)
-                control.Invoke(action);
-            else
-                action();
+            control.InvokeIfNeeded(action);
         }
     }
 }

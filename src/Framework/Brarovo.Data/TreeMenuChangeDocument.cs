@@ -27,20 +27,8 @@ namespace Brarovo.Data
             set { Schedule = value?.ExtractPeriodScheduleInfo(); }
         }
 
-        /// <summary>Whether the order removes from the menu what it does not list.</summary>
-        public bool? DeletePreviousMenu { get; set; }
-
         public List<TreeMenuChangeDocumentItem> Items { get; private set; } = new List<TreeMenuChangeDocumentItem>();
 
-        public override string DocumentFullCaption => $"Menu order {DocumentNumber} of {DateIncoming:d}";
-
-        public override AbstractDocument DeepClone(Guid id)
-        {
-            var clone = (TreeMenuChangeDocument)MemberwiseClone();
-            clone.Id = id;
-            clone.Items = Items.Select(item => item.CopyFor(clone)).ToList();
-            return clone;
-        }
 
         [OnDeserialized]
         private void SetItemsDocument(StreamingContext context)

@@ -86,23 +86,5 @@ namespace Brarovo.Data
         {
             return Num.CompareTo(other.Num);
         }
-
-        /// <summary>A copy of the line for a copy of its order.</summary>
-        internal TreeMenuChangeDocumentItem CopyFor(TreeMenuChangeDocument document)
-        {
-            var copy = new TreeMenuChangeDocumentItem(Id, document, Num, Product, ProductSize, Combo, ComboSize, ComboGroup,
-                Including, NewPrice, TaxCategory, CookingPlaceType)
-            {
-                IsDishOfDay = IsDishOfDay,
-                IsFlyerProgram = IsFlyerProgram,
-                ContainerId = ContainerId
-            };
-            copy.Departments.UnionWith(Departments);
-            foreach (var pair in IncludeForCategories)
-                copy.IncludeForCategories.Add(pair);
-            foreach (var pair in PricesForCategories)
-                copy.PricesForCategories.Add(pair);
-            return copy;
-        }
     }
 }

@@ -6,8 +6,7 @@ namespace Brarovo.Framework.Common
     {
         public static void AddRange<T>(ICollection<T> collection, IEnumerable<T> items)
         {
-            foreach (var item in items)
-                collection.Add(item);
+            collection.AddRange(items);
         }
     }
 }
