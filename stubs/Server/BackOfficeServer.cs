@@ -20,6 +20,7 @@ namespace Brarovo.Server
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
+            BraratroBizCloud = new BraratroBizCloud(data);
         }
 
         public ServerData Data { get; }
@@ -43,6 +44,9 @@ namespace Brarovo.Server
         public AgentService AgentService { get; }
 
         public StoreService StoreService { get; }
+
+        /// <summary>The BraratroBiz cloud that the server registers with and uploads the external menu to.</summary>
+        public BraratroBizCloud BraratroBizCloud { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)
