@@ -40,6 +40,8 @@ namespace Brarovo.Server
             {
                 if (!(data.Entities.TryGetValue(category.Value.Id, out var stored) && stored is ClientPriceCategory))
                     throw new BrarovoException("The price category does not exist.");
+                // Deleting and restoring are SetCategoriesDeleted's: an update keeps the stored state.
+                category.Value.Deleted = stored.Deleted;
                 Store(category.Value);
             });
         }

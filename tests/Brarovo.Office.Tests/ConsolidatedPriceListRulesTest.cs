@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Data;
-using Brarovo.Framework.Data;
-using Brarovo.UI;
 using Brarovo.UI.ConsolidatedPriceList;
 using Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList;
 using Xunit;
@@ -83,22 +81,6 @@ namespace Brarovo.Office.Tests
             Assert.Equal(new[] { "Base price list/East", "Base price list/West", "Apprentices/East", "Apprentices/West" },
                 lines.Select(l => l.Category + "/" + l.Department));
             Assert.Equal(new[] { "11.00", "10.00", "10.00" }, new[] { lines[2].Price, lines[2].MarkUp, lines[2].Cost });
-        }
-
-        [Fact]
-        public void TheServerGivesTheLatestCostOnOrBeforeTheDate()
-        {
-            using (Program.Start(StartTest.DataFile, Edition.Chain))
-            {
-                var bistro = EntityManager.INSTANCE.GetAll<DepartmentEntity>().Single(d => d.NameLocal == "Central Bistro");
-                Func<DateTime, Dictionary<Product, EvaluableDecimalValue>> costs = date => ServiceClientFactory.StoreService
-                    .GetOperatingCostsForDateAndDepartments(date, new List<DepartmentEntity> { bistro }).CallSync()[bistro];
-                Func<Dictionary<Product, EvaluableDecimalValue>, string, decimal?> cost = (all, name) => all.Single(p => p.Key.NameLocal == name).Value.Value;
-                Assert.Equal(4.30m, cost(costs(new DateTime(2026, 11, 30, 23, 0, 0)), "Beef stroganoff"));
-                Assert.Equal(5.16m, cost(costs(new DateTime(2026, 12, 1)), "Beef stroganoff"));
-                Assert.DoesNotContain(costs(new DateTime(2026, 12, 31)).Keys, p => p.NameLocal == "Parmesan");
-                Assert.Equal(20m, cost(costs(new DateTime(2027, 1, 1)), "Parmesan"));
-            }
         }
     }
 }

@@ -64,6 +64,14 @@ namespace Brarovo.Office.Tests
                 Refresh(report);
                 Assert.Equal(10.90m, Rows(report).Single(r => r.Name == "Beef stroganoff" && r.ScheduleName == "").Price);
 
+                // Orange juice has no price of its own for the category: the base price of the order valid from 20 to
+                // 27 November, then again the earlier order's.
+                report.Date = new DateTime(2026, 11, 25);
+                Refresh(report);
+                var juice = Rows(report).Single(r => r.Name == "Orange juice");
+                Assert.Equal(new object[] { 2.50m, "2", 3.20m, new DateTime(2026, 11, 27) },
+                    new object[] { juice.Price, juice.DocumentNumber, juice.NextPrice, juice.NextPriceDate });
+
                 report.Date = new DateTime(2026, 10, 1);
                 Refresh(report);
                 Assert.Empty(Rows(report));

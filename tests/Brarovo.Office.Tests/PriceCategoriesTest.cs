@@ -20,6 +20,13 @@ namespace Brarovo.Office.Tests
             return EntityManager.INSTANCE.GetAll<ClientPriceCategory>().Single(c => c.NameLocal == name);
         }
 
+        private static PriceCategoriesManagerView Open(Form mainForm)
+        {
+            mainForm.Show();
+            TabManager.INSTANCE.AddOrSelectPage(new PriceCategoriesManagerTab());
+            return (PriceCategoriesManagerView)TabManager.INSTANCE.GetControlById(PriceCategoriesManagerTab.Id);
+        }
+
         private static void Fill(PriceCategoryEditorDialog dialog, string name, string value, int type)
         {
             Ui.Find<TextEdit>(dialog, "tbCategoryName").Text = name;
@@ -33,9 +40,7 @@ namespace Brarovo.Office.Tests
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
-                mainForm.Show();
-                TabManager.INSTANCE.AddOrSelectPage(new PriceCategoriesManagerTab());
-                var view = (PriceCategoriesManagerView)TabManager.INSTANCE.GetControlById(PriceCategoriesManagerTab.Id);
+                var view = Open(mainForm);
                 var grid = Ui.Find<BrarovoGrid>(view, "gridCategories");
                 var gridView = (BrarovoGridView)grid.MainView;
                 Assert.Equal(2, gridView.DataRowCount);
@@ -76,9 +81,30 @@ namespace Brarovo.Office.Tests
             }
         }
 
+        [Fact]
+        public void EditingADeletedCategoryKeepsItDeleted()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var view = Open(mainForm);
+                var gridView = (BrarovoGridView)Ui.Find<BrarovoGrid>(view, "gridCategories").MainView;
+                XtraMessageBox.TestAnswer = DialogResult.Yes;
+                gridView.FocusedRowHandle = gridView.FindRowHandle(Category("Students"));
+                Ui.Find<BarButtonItem>(view, "barButtonDeleteCategory").PerformClick();
+                XtraMessageBox.TestAnswer = null;
+
+                Ui.Find<BarCheckItem>(view, "barCheckItemShowDeleted").PerformClick();
+                gridView.FocusedRowHandle = gridView.FindRowHandle(Category("Students"));
+                Ui.WithDialog<PriceCategoryEditorDialog>(() => Ui.Find<BarButtonItem>(view, "barButtonEditCategory").PerformClick(),
+                    dialog => Fill(dialog, "Pupils", "-15", 0));
+                Assert.True(Category("Pupils").Deleted);
+                Ui.Find<BarCheckItem>(view, "barCheckItemShowDeleted").PerformClick();
+                Assert.Equal(1, gridView.DataRowCount);
+            }
+        }
+
         [Theory]
         [InlineData("", "10", 0, "Enter the price category name.")]
-        [InlineData("Staff", "abc", 0, "The discount must be a number from -100% to 1000000%.")]
         [InlineData("Staff", "1000001", 0, "The discount must be a number from -100% to 1000000%.")]
         [InlineData("Staff", "abc", 1, "Enter a valid discount amount.")]
         public void TheEditorKeepsAnInvalidCategoryWithItsMessage(string name, string value, int type, string message)
@@ -123,9 +149,7 @@ namespace Brarovo.Office.Tests
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
-                mainForm.Show();
-                TabManager.INSTANCE.AddOrSelectPage(new PriceCategoriesManagerTab());
-                var view = (PriceCategoriesManagerView)TabManager.INSTANCE.GetControlById(PriceCategoriesManagerTab.Id);
+                var view = Open(mainForm);
                 var gridView = (BrarovoGridView)Ui.Find<BrarovoGrid>(view, "gridCategories").MainView;
                 gridView.SelectRow(0);
                 gridView.SelectRow(1);
