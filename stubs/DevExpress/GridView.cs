@@ -75,6 +75,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowGroupPanel { get; set; } = true;
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
+        public bool ShowDetailButtons { get; set; } = true;
+    }
+
+    /// <summary>The master-detail settings; the stand-in shows no detail views.</summary>
+    public class GridOptionsDetail
+    {
+        public bool EnableMasterViewMode { get; set; } = true;
     }
 
     /// <summary>The find panel's settings; the inner grid has no find panel.</summary>
@@ -179,6 +186,8 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public GridOptionsView OptionsView { get; } = new GridOptionsView();
 
+        public GridOptionsDetail OptionsDetail { get; } = new GridOptionsDetail();
+
         public DrawFocusRectStyle FocusRectStyle { get; set; }
 
         public GridOptionsFind OptionsFind { get; } = new GridOptionsFind();
@@ -255,6 +264,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         public object GetRow(int rowHandle)
         {
             return IsDataRow(rowHandle) ? rows[rowHandle] : null;
+        }
+
+        /// <summary>The record of the focused row; null when a group row or no row is focused.</summary>
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        /// <summary>Writes the value being edited in a cell into the row, as leaving the cell does.</summary>
+        public void PostEditor()
+        {
+            if (Grid != null && Grid.IsCurrentCellInEditMode)
+            {
+                Grid.EndEdit();
+            }
         }
 
         /// <summary>The index in the data source of the row of a handle.</summary>

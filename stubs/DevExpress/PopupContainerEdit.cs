@@ -10,11 +10,3 @@ namespace DevExpress.XtraEditors
         public abstract void ShowPopup();
     }
 }
-
-namespace DevExpress.XtraEditors.DXErrorProvider
-{
-    /// <summary>The namespace of the editors' error provider, which the program imports and takes nothing from.</summary>
-    internal static class ImportedNamespace
-    {
-    }
-}

@@ -41,6 +41,7 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
         public bool UseFont { get; set; }
         public bool UseTextOptions { get; set; }
+        public bool UseBorderColor { get; set; }
     }
 
     public class TextOptions
@@ -66,6 +67,8 @@ namespace DevExpress.Utils
         public Font Font { get => font; set { font = value; Options.UseFont = value != null; OnChanged(); } }
 
         public LinearGradientMode GradientMode { get; set; }
+
+        public Color BorderColor { get; set; }
 
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 
@@ -97,6 +100,30 @@ namespace DevExpress.Utils
         {
             Changed?.Invoke(this, EventArgs.Empty);
         }
+    }
+}
+
+namespace DevExpress.Utils
+{
+    /// <summary>An appearance that designers keep for an editor button.</summary>
+    public class SerializableAppearanceObject : AppearanceObject
+    {
+    }
+
+    /// <summary>A rich tool tip; the stand-in shows plain tool tips only.</summary>
+    public class SuperToolTip
+    {
+    }
+
+    /// <summary>The keys that press an editor button.</summary>
+    public class KeyShortcut
+    {
+        public KeyShortcut(Keys key)
+        {
+            Key = key;
+        }
+
+        public Keys Key { get; }
     }
 }
 

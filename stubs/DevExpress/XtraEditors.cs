@@ -79,8 +79,8 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.IsInitializing)
                 return;
-            base.OnCheckedChanged(e);
             EditValueChanged?.Invoke(this, e);
+            base.OnCheckedChanged(e);
         }
     }
 
@@ -94,6 +94,16 @@ namespace DevExpress.XtraEditors
         {
             Properties = CreateProperties();
             Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                var binding = e.Element as Binding;
+                if (binding != null)
+                {
+                    // An emptied editor writes null into the bound property (Mono's binding would write DBNull, which
+                    // no property of the program takes).
+                    binding.DataSourceNullValue = null;
+                }
+            };
         }
 
         public RepositoryItemTextEdit Properties { get; }
@@ -129,13 +139,15 @@ namespace DevExpress.XtraEditors
             return text;
         }
 
+        /// <summary>Takes the typed text as the value and raises EditValueChanged before TextChanged, as DevExpress does.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
+            if (!settingText)
+            {
+                editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+                EditValueChanged?.Invoke(this, e);
+            }
             base.OnTextChanged(e);
-            if (settingText)
-                return;
-            editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
-            EditValueChanged?.Invoke(this, e);
         }
 
         protected override void OnCreateControl()
@@ -215,6 +227,24 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+    /// <summary>Raised before an editor's value changes; a handler may refuse the new value.</summary>
+    public class ChangingEventArgs : CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; }
+
+        public object NewValue { get; set; }
+    }
+
     public class EditorButton
     {
         public EditorButton()
@@ -226,7 +256,39 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
+        /// <summary>A button as the designers describe it in full.</summary>
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag,
+            SuperToolTip superTip, bool enableImageTransparency)
+        {
+            Kind = kind;
+            Caption = caption;
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            Image = image;
+            Shortcut = shortcut;
+            ToolTip = toolTip;
+            Tag = tag;
+        }
+
         public ButtonPredefines Kind { get; set; }
+
+        public string Caption { get; set; }
+
+        public int Width { get; set; } = -1;
+
+        public bool Enabled { get; set; } = true;
+
+        public bool Visible { get; set; } = true;
+
+        public Image Image { get; set; }
+
+        public KeyShortcut Shortcut { get; set; }
+
+        public string ToolTip { get; set; }
+
+        public object Tag { get; set; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -305,6 +367,30 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool IsInitializing { get; private set; }
 
+        /// <summary>Raised before the value of an editor of these settings changes; a handler may cancel it.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        public event EventHandler EditValueChanged;
+
+        /// <summary>Raises EditValueChanging for an editor; false when a handler refused the new value.</summary>
+        internal bool RaiseEditValueChanging(object editor, object oldValue, object newValue)
+        {
+            var args = new ChangingEventArgs(oldValue, newValue);
+            if (EditValueChanging != null)
+            {
+                EditValueChanging(editor, args);
+            }
+            return !args.Cancel;
+        }
+
+        internal void RaiseEditValueChanged(object editor)
+        {
+            if (EditValueChanged != null)
+            {
+                EditValueChanged(editor, EventArgs.Empty);
+            }
+        }
+
         public void BeginInit()
         {
             IsInitializing = true;
@@ -358,6 +444,17 @@ namespace DevExpress.XtraEditors.Repository
         {
             get => owner?.Text;
             set { if (owner != null) owner.Text = value; }
+        }
+
+        /// <summary>Raised when an editor of these settings is checked or unchecked; the sender is the editor.</summary>
+        public event EventHandler CheckedChanged;
+
+        internal void RaiseCheckedChanged(object editor)
+        {
+            if (CheckedChanged != null)
+            {
+                CheckedChanged(editor, EventArgs.Empty);
+            }
         }
     }
 }

@@ -17,6 +17,21 @@ namespace DevExpress.XtraEditors
 
     public class PanelControl : Panel, ISupportInitialize
     {
+        private BorderStyles borderStyle;
+
+        public new BorderStyles BorderStyle
+        {
+            get
+            {
+                return borderStyle;
+            }
+            set
+            {
+                borderStyle = value;
+                base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle;
+            }
+        }
+
         public void BeginInit()
         {
         }

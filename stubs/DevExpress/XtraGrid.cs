@@ -89,7 +89,7 @@ namespace DevExpress.XtraGrid
         public override bool Focused => base.Focused || InnerGrid.Focused;
 
         /// <summary>Strikes out the text of a cell whose font says so, which Mono's grid does not draw.</summary>
-        private static void PaintStrikeout(object sender, DataGridViewCellPaintingEventArgs e)
+        internal static void PaintStrikeout(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout || !(e.FormattedValue is string))
                 return;

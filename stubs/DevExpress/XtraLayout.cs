@@ -43,6 +43,9 @@ namespace DevExpress.XtraLayout
 
         public bool AllowHotTrack { get; set; }
 
+        /// <summary>The space between the item's edges and its caption and control.</summary>
+        public Utils.Padding Padding { get; set; } = new Utils.Padding(2, 2, 2, 2);
+
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
         /// <summary>The label that shows the item's caption.</summary>
@@ -134,9 +137,32 @@ namespace DevExpress.XtraLayout
                     textWidth += item.TextToControlDistance;
                 }
                 if (item is LayoutControlItem controlItem && controlItem.Control != null)
-                    controlItem.Control.Bounds = new Rectangle(bounds.X + textWidth + 2, bounds.Y + 2,
-                        bounds.Width - textWidth - 4, bounds.Height - 4);
+                    controlItem.Control.Bounds = new Rectangle(bounds.X + textWidth + item.Padding.Left, bounds.Y + item.Padding.Top,
+                        bounds.Width - textWidth - item.Padding.Left - item.Padding.Right, bounds.Height - item.Padding.Top - item.Padding.Bottom);
             }
         }
+    }
+}
+
+namespace DevExpress.XtraLayout.Utils
+{
+    /// <summary>The space inside a layout item on each side, given as left, right, top, bottom.</summary>
+    public struct Padding
+    {
+        public Padding(int left, int right, int top, int bottom)
+        {
+            Left = left;
+            Right = right;
+            Top = top;
+            Bottom = bottom;
+        }
+
+        public int Left { get; }
+
+        public int Right { get; }
+
+        public int Top { get; }
+
+        public int Bottom { get; }
     }
 }

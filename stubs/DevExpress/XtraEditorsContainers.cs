@@ -1,0 +1,123 @@
+// Stand-in for the container controls of DevExpress.XtraEditors: a group box with a caption (GroupControl) and a
+// split container whose two panels may be shown side by side or one above the other (SplitContainerControl).
+using System;
+using System.ComponentModel;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors
+{
+    public enum SplitFixedPanel { None, Panel1, Panel2 }
+
+    public enum SplitPanelVisibility { Both, Panel1, Panel2 }
+
+    /// <summary>A panel with a caption (its Text) above the controls it holds.</summary>
+    public class GroupControl : GroupBox, ISupportInitialize
+    {
+        public AppearanceObject Appearance { get; } = new AppearanceObject();
+
+        public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    /// <summary>
+    /// Two panels with a splitter between them: side by side when Horizontal, else one above the other. The splitter
+    /// position is kept until the control is large enough to take it.
+    /// </summary>
+    public class SplitContainerControl : SplitContainer, ISupportInitialize
+    {
+        private int splitterPosition = -1;
+        private SplitPanelVisibility panelVisibility;
+
+        public SplitContainerControl()
+        {
+            FixedPanel = SplitFixedPanel.Panel1;
+            SplitterMoved += (s, e) => splitterPosition = SplitterDistance;
+        }
+
+        public bool Horizontal
+        {
+            get
+            {
+                return Orientation == Orientation.Vertical;
+            }
+            set
+            {
+                Orientation = value ? Orientation.Vertical : Orientation.Horizontal;
+                ApplySplitterPosition();
+            }
+        }
+
+        public new SplitFixedPanel FixedPanel
+        {
+            get
+            {
+                return (SplitFixedPanel)(int)base.FixedPanel;
+            }
+            set
+            {
+                base.FixedPanel = (FixedPanel)(int)value;
+            }
+        }
+
+        /// <summary>The size of the first panel.</summary>
+        public int SplitterPosition
+        {
+            get
+            {
+                return splitterPosition < 0 ? SplitterDistance : splitterPosition;
+            }
+            set
+            {
+                splitterPosition = value;
+                ApplySplitterPosition();
+            }
+        }
+
+        /// <summary>Which panels are shown; the other one is collapsed.</summary>
+        public SplitPanelVisibility PanelVisibility
+        {
+            get
+            {
+                return panelVisibility;
+            }
+            set
+            {
+                panelVisibility = value;
+                Panel1Collapsed = value == SplitPanelVisibility.Panel2;
+                Panel2Collapsed = value == SplitPanelVisibility.Panel1;
+            }
+        }
+
+        public new void BeginInit()
+        {
+        }
+
+        public new void EndInit()
+        {
+            ApplySplitterPosition();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            ApplySplitterPosition();
+        }
+
+        private void ApplySplitterPosition()
+        {
+            var length = Orientation == Orientation.Vertical ? Width : Height;
+            if (splitterPosition >= Panel1MinSize && splitterPosition <= length - Panel2MinSize - SplitterWidth)
+            {
+                SplitterDistance = splitterPosition;
+            }
+        }
+    }
+}
