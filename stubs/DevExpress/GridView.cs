@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
+using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
@@ -154,6 +155,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int groupCount;
         private int focusedRowHandle = GridControl.InvalidRowHandle;
         private bool filling;
+        private CellValueChangedEventArgs pendingEdit;
 
         private class GroupInfo
         {
@@ -208,7 +210,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event CellValueChangedEventHandler CellValueChanged;
 
-        public event EventHandler SelectionChanged;
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>Raised before a cell's editor opens; a handler may keep it closed.</summary>
+        public event CancelEventHandler ShowingEditor;
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
@@ -275,9 +280,33 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Writes the value being edited in a cell into the row, as leaving the cell does.</summary>
         public void PostEditor()
         {
-            if (Grid != null && Grid.IsCurrentCellInEditMode)
+            var edit = pendingEdit;
+            pendingEdit = null;
+            if (edit != null)
+            {
+                SetRowCellValue(edit.RowHandle, edit.Column, edit.Value);
+            }
+            else if (Grid != null && Grid.IsCurrentCellInEditMode)
             {
                 Grid.EndEdit();
+            }
+        }
+
+        /// <summary>The column of the current cell; setting it moves the current cell to the column in the focused row.</summary>
+        public GridColumn FocusedColumn
+        {
+            get
+            {
+                return Grid == null || Grid.CurrentCell == null ? null : Grid.CurrentCell.OwningColumn.Tag as GridColumn;
+            }
+            set
+            {
+                var index = shownHandles.IndexOf(focusedRowHandle);
+                var gridColumn = Grid == null ? null : Grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Tag == value);
+                if (index >= 0 && gridColumn != null)
+                {
+                    Grid.CurrentCell = Grid.Rows[index].Cells[gridColumn.Index];
+                }
             }
         }
 
@@ -422,7 +451,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var index = shownHandles.IndexOf(rowHandle);
             if (Grid != null && index >= 0)
+            {
+                var wasFilling = filling;
+                filling = true;
                 FillRow(Grid.Rows[index], rowHandle);
+                filling = wasFilling;
+            }
         }
 
         /// <summary>Reads the data source again and shows its rows.</summary>
@@ -564,10 +598,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (var column in VisibleColumns)
             {
                 DataGridViewColumn gridColumn;
-                if (column.ColumnEdit is RepositoryItemComboBox comboEdit)
+                var items = column.ColumnEdit == null ? null : column.ColumnEdit.GetItems();
+                if (items != null)
                 {
                     var comboColumn = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.DropDownButton };
-                    comboColumn.Items.AddRange(comboEdit.Items.ToArray());
+                    comboColumn.Items.AddRange(items.ToArray());
                     gridColumn = comboColumn;
                 }
                 else if (IsBooleanColumn(column))
@@ -579,7 +614,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.FillWeight = gridColumn.Width;
                 gridColumn.Tag = column;
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-                gridColumn.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit;
+                // A check box is toggled by the view itself (CellMouseClick): Mono's grid misses the first click of a row.
+                gridColumn.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit || gridColumn is DataGridViewCheckBoxColumn;
                 if (column.SortOrder != ColumnSortOrder.None)
                     gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
                 grid.Columns.Add(gridColumn);
@@ -672,7 +708,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private bool IsBooleanColumn(GridColumn column)
         {
-            if (column.UnboundType == UnboundColumnType.Boolean)
+            if (column.UnboundType == UnboundColumnType.Boolean || column.ColumnEdit is RepositoryItemCheckEdit)
                 return true;
             return rows.Count > 0 && column.UnboundType == UnboundColumnType.Bound && GetFieldValue(rows[0], column.FieldName) is bool;
         }
@@ -687,7 +723,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.SelectionChanged += (s, e) =>
             {
                 if (!filling)
-                    SelectionChanged?.Invoke(this, EventArgs.Empty);
+                    SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
             };
             grid.CellClick += (s, e) =>
             {
@@ -725,21 +761,113 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
             grid.CurrentCellDirtyStateChanged += (s, e) =>
             {
-                if (grid.CurrentCell is DataGridViewComboBoxCell && grid.IsCurrentCellDirty)
+                if (IsChoiceCell(grid.CurrentCell) && grid.IsCurrentCellDirty)
                     grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
             };
             grid.CellValueChanged += (s, e) =>
             {
-                if (!filling && e.RowIndex >= 0 && grid.Rows[e.RowIndex].Cells[e.ColumnIndex] is DataGridViewComboBoxCell cell &&
-                    grid.Columns[e.ColumnIndex].Tag is GridColumn column)
-                    SetRowCellValue(shownHandles[e.RowIndex], column, cell.Value);
+                var column = e.ColumnIndex < 0 ? null : grid.Columns[e.ColumnIndex].Tag as GridColumn;
+                if (!filling && e.RowIndex >= 0 && column != null && IsChoiceCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex]))
+                {
+                    EditCell(shownHandles[e.RowIndex], column, grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+                }
+            };
+            grid.CellMouseClick += (s, e) =>
+            {
+                var column = e.ColumnIndex < 0 ? null : grid.Columns[e.ColumnIndex].Tag as GridColumn;
+                if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.RowIndex >= shownHandles.Count || column == null ||
+                    !IsDataRow(shownHandles[e.RowIndex]) || grid.ReadOnly || column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit)
+                {
+                    return;
+                }
+                if (grid.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn)
+                {
+                    var args = new CancelEventArgs();
+                    if (ShowingEditor != null)
+                    {
+                        ShowingEditor(this, args);
+                    }
+                    var value = GetRowCellValue(shownHandles[e.RowIndex], column);
+                    if (!args.Cancel)
+                    {
+                        EditCell(shownHandles[e.RowIndex], column, !(value is bool && (bool)value));
+                    }
+                }
+                else if (grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn && grid.BeginEdit(true))
+                {
+                    var comboBox = grid.EditingControl as ComboBox;
+                    if (comboBox != null)
+                    {
+                        comboBox.DroppedDown = true;
+                    }
+                }
+            };
+            grid.CellBeginEdit += (s, e) =>
+            {
+                var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
+                var args = new CancelEventArgs();
+                if (ShowingEditor != null)
+                {
+                    ShowingEditor(this, args);
+                }
+                var combo = grid.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewComboBoxCell;
+                if (!args.Cancel && combo != null && column != null && column.ColumnEdit != null)
+                {
+                    // The editor's items may have changed since the column was built (e.g. the sizes of the row's product).
+                    combo.Items.Clear();
+                    combo.Items.AddRange(column.ColumnEdit.GetItems().ToArray());
+                }
+                e.Cancel = args.Cancel;
             };
             grid.CellEndEdit += (s, e) =>
             {
-                if (e.RowIndex < shownHandles.Count && grid.Columns[e.ColumnIndex].Tag is GridColumn column &&
-                    !(grid.Columns[e.ColumnIndex] is DataGridViewComboBoxColumn))
-                    SetRowCellValue(shownHandles[e.RowIndex], column, ParseCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, column));
+                var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
+                if (e.RowIndex < shownHandles.Count && column != null && !IsChoiceCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex]))
+                {
+                    EditCell(shownHandles[e.RowIndex], column, ParseCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, column));
+                }
             };
+        }
+
+        /// <summary>A cell whose value the user chooses (a check box, a list), which takes the value at once.</summary>
+        private static bool IsChoiceCell(DataGridViewCell cell)
+        {
+            return cell is DataGridViewComboBoxCell || cell is DataGridViewCheckBoxCell;
+        }
+
+        /// <summary>
+        /// Does what the user's edit of a cell does: the column editor's EditValueChanging (a refusal keeps the old value),
+        /// CheckedChanged for a check box and EditValueChanged, then the value goes into the row, unless a handler posted it
+        /// already (PostEditor).
+        /// </summary>
+        public void EditCell(int rowHandle, GridColumn column, object value)
+        {
+            var item = column.ColumnEdit;
+            if (item != null)
+            {
+                value = item.ParseEditValue(value);
+                if (!item.RaiseEditValueChanging(this, GetRowCellValue(rowHandle, column), value))
+                {
+                    RefreshRow(rowHandle);
+                    return;
+                }
+                pendingEdit = new CellValueChangedEventArgs(rowHandle, column, value);
+                var checkEdit = item as RepositoryItemCheckEdit;
+                if (checkEdit != null)
+                {
+                    using (var editor = new CheckEdit { Checked = value is bool && (bool)value })
+                    {
+                        checkEdit.RaiseCheckedChanged(editor);
+                    }
+                }
+                item.RaiseEditValueChanged(this);
+                if (pendingEdit == null)
+                {
+                    return;
+                }
+                pendingEdit = null;
+            }
+            SetRowCellValue(rowHandle, column, value);
         }
 
         private object ParseCell(object value, GridColumn column)

@@ -808,63 +808,42 @@ namespace DevExpress.XtraTreeList
             return !args.Cancel;
         }
 
-        /// <summary>Toggles the value of a check cell as a click on it does: the editor's events, then the node's value.</summary>
-        private void ToggleValue(TreeListNode node, TreeListColumn column)
+        /// <summary>
+        /// Does what the user's edit of a cell does: the column editor's EditValueChanging (a refusal keeps the old value),
+        /// CheckedChanged for a check box and EditValueChanged, then the value goes into the node's record (CellValueChanged).
+        /// </summary>
+        public void EditCell(TreeListNode node, TreeListColumn column, object value)
         {
-            if (!IsEditable(column) || !AllowEditor())
-            {
-                return;
-            }
-            var oldValue = node.GetValue(column);
-            var newValue = !(oldValue is bool && (bool)oldValue);
-            var checkEdit = column.ColumnEdit as RepositoryItemCheckEdit;
-            if (checkEdit != null)
-            {
-                using (var editor = new CheckEdit { Checked = newValue })
-                {
-                    if (!checkEdit.RaiseEditValueChanging(editor, oldValue, newValue))
-                    {
-                        return;
-                    }
-                    checkEdit.RaiseCheckedChanged(editor);
-                    checkEdit.RaiseEditValueChanged(editor);
-                }
-            }
-            node.SetValue(column, newValue);
-        }
-
-        /// <summary>Writes a text typed into a cell into the node's record, with the events of the column's editor.</summary>
-        private void CommitEdit(TreeListNode node, TreeListColumn column, string text)
-        {
-            var oldValue = node.GetValue(column);
-            var newValue = ParseText(column, text);
             var item = column.ColumnEdit;
             if (item != null)
             {
-                if (!item.RaiseEditValueChanging(this, oldValue, newValue))
+                value = item.ParseEditValue(value);
+                if (!item.RaiseEditValueChanging(this, node.GetValue(column), value))
                 {
                     RefreshRow(node);
                     return;
                 }
+                var checkEdit = item as RepositoryItemCheckEdit;
+                if (checkEdit != null)
+                {
+                    using (var editor = new CheckEdit { Checked = value is bool && (bool)value })
+                    {
+                        checkEdit.RaiseCheckedChanged(editor);
+                    }
+                }
                 item.RaiseEditValueChanged(this);
             }
-            node.SetValue(column, newValue);
+            node.SetValue(column, value);
         }
 
-        private static object ParseText(TreeListColumn column, string text)
+        /// <summary>Toggles the value of a check cell, as a click on it does.</summary>
+        private void ToggleValue(TreeListNode node, TreeListColumn column)
         {
-            var textEdit = column.ColumnEdit as RepositoryItemTextEdit;
-            if (string.IsNullOrEmpty(text))
+            var oldValue = node.GetValue(column);
+            if (IsEditable(column) && AllowEditor())
             {
-                return textEdit != null && textEdit.AllowNullInput == DefaultBoolean.False ? string.Empty : null;
+                EditCell(node, column, !(oldValue is bool && (bool)oldValue));
             }
-            decimal number;
-            if (textEdit != null && textEdit.Mask.MaskType == XtraEditors.Mask.MaskType.Numeric &&
-                decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
-            {
-                return number;
-            }
-            return text;
         }
 
         /// <summary>Writes a value into a field of a record, converted to the field's type; a value that does not convert is dropped.</summary>
@@ -1059,7 +1038,7 @@ namespace DevExpress.XtraTreeList
                     RefreshRow(node);
                     return;
                 }
-                BeginInvoke(new Action(() => CommitEdit(node, column, text)));
+                BeginInvoke(new Action(() => EditCell(node, column, text)));
             };
         }
 

@@ -131,6 +131,13 @@ namespace DevExpress.Data
 {
     public enum ColumnSortOrder { None, Ascending, Descending }
 
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+
+    /// <summary>Tells that the selected rows changed.</summary>
+    public class SelectionChangedEventArgs : EventArgs
+    {
+    }
+
     public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
 }
 

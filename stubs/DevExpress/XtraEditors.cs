@@ -84,8 +84,14 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>The base of the text editors: a control whose value the user edits.</summary>
+    public abstract class BaseEdit : TextBox
+    {
+        public abstract object EditValue { get; set; }
+    }
+
     /// <summary>A text editor whose value may be a number when its mask or data type says so.</summary>
-    public class TextEdit : TextBox
+    public class TextEdit : BaseEdit
     {
         private object editValue;
         private bool settingText;
@@ -112,7 +118,7 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
-        public object EditValue
+        public override object EditValue
         {
             get => editValue;
             set
@@ -156,6 +162,16 @@ namespace DevExpress.XtraEditors
             ReadOnly = Properties.ReadOnly;
             if (Properties.MaxLength > 0)
                 MaxLength = Properties.MaxLength;
+        }
+    }
+
+    /// <summary>A text editor of several lines.</summary>
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit()
+        {
+            Multiline = true;
+            ScrollBars = ScrollBars.Vertical;
         }
     }
 
@@ -391,6 +407,18 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
+        /// <summary>The values a grid cell of these settings offers in a list; null for a cell the user types into.</summary>
+        public virtual IEnumerable<object> GetItems()
+        {
+            return null;
+        }
+
+        /// <summary>The value of what the user typed or chose in a grid cell of these settings.</summary>
+        public virtual object ParseEditValue(object value)
+        {
+            return value;
+        }
+
         public void BeginInit()
         {
             IsInitializing = true;
@@ -413,6 +441,22 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get; set; }
 
         public DefaultBoolean AllowNullInput { get; set; }
+
+        /// <summary>A typed number of a numeric editor is a decimal; an emptied cell is null when null input is allowed.</summary>
+        public override object ParseEditValue(object value)
+        {
+            var text = value as string;
+            decimal number;
+            if (text == null || Mask.MaskType != MaskType.Numeric)
+            {
+                return value;
+            }
+            if (decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
+            {
+                return number;
+            }
+            return text.Length == 0 && AllowNullInput != DefaultBoolean.False ? null : value;
+        }
     }
 
     public class RepositoryItemComboBox : RepositoryItemTextEdit
@@ -420,6 +464,11 @@ namespace DevExpress.XtraEditors.Repository
         private TextEditStyles textEditStyle;
 
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+        public override IEnumerable<object> GetItems()
+        {
+            return Items.ToArray();
+        }
 
         public event EventHandler TextEditStyleChanged;
 

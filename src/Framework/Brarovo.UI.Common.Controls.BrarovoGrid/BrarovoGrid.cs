@@ -68,6 +68,12 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
     {
         public string BoundedDataId { get; set; }
 
+        /// <summary>Whether the column's values go to the clipboard when rows are copied.</summary>
+        public bool AllowCopy { get; set; } = true;
+
+        /// <summary>Whether pasted rows bring their values of this column.</summary>
+        public bool AllowPaste { get; set; } = true;
+
         public GridColumn Column => this;
     }
 }
