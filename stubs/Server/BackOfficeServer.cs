@@ -17,6 +17,7 @@ namespace Brarovo.Server
             ProductsService = new ProductsService(data);
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
+            PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
@@ -39,6 +40,9 @@ namespace Brarovo.Server
         public ProductsAssemblyService ProductsAssemblyService { get; }
 
         public MenuService MenuService { get; }
+
+        /// <summary>Makes category prices from base prices.</summary>
+        public PricingService PricingService { get; }
 
         public ImageService ImageService { get; }
         public AgentService AgentService { get; }

@@ -12,6 +12,11 @@ namespace Brarovo.Data
 
         public decimal Delta { get; }
 
+        public override decimal Apply(decimal price)
+        {
+            return price + Delta;
+        }
+
         /// <summary>The strategy of a typed amount; null when the text is not an amount.</summary>
         public static AbsoluteValuePricingStrategy TryParse(string text)
         {

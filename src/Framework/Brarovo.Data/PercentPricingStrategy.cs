@@ -15,6 +15,11 @@ namespace Brarovo.Data
 
         public decimal Percent { get; }
 
+        public override decimal Apply(decimal price)
+        {
+            return price + price * Percent / 100m;
+        }
+
         /// <summary>The strategy of a typed percentage; null when the text is not a percentage in the range.</summary>
         public static PercentPricingStrategy TryParse(string text)
         {

@@ -49,6 +49,11 @@ namespace Brarovo.Data
         /// <summary>The departments the product is sold in; empty when it is sold in all of them.</summary>
         public List<DepartmentEntity> VisibleIn { get; set; } = new List<DepartmentEntity>();
 
+        /// <summary>The kind of place where the product is cooked; null when none is set.</summary>
+        public CookingPlaceType CookingPlaceType { get; set; }
+
+        public bool HasCookingPlace => CookingPlaceType != null;
+
         /// <summary>The planned markup of the product's price over its cost, in percent.</summary>
         public decimal? MarkupPercent { get; set; }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Globalization;
 
 namespace Brarovo.Data
@@ -20,6 +21,12 @@ namespace Brarovo.Data
         public RoundMode Mode { get; }
 
         public decimal Precision { get; }
+
+        /// <summary>The amount rounded to the nearest multiple of the precision.</summary>
+        public decimal Round(decimal amount)
+        {
+            return Math.Round(amount / Precision, MidpointRounding.AwayFromZero) * Precision;
+        }
 
         /// <summary>The rule of a typed precision; null when the text is not a positive amount.</summary>
         public static RoundRule TryParse(RoundMode mode, string text)

@@ -12,5 +12,10 @@ namespace Brarovo.Data
         public PricingStrategy Strategy { get; }
 
         public RoundRule RoundRule { get; }
+
+        public override decimal Apply(decimal price)
+        {
+            return RoundRule.Round(Strategy.Apply(price));
+        }
     }
 }

@@ -21,6 +21,8 @@ namespace Brarovo.Data
 
         public static MenuService MenuService { get; private set; }
 
+        public static PricingService PricingService { get; private set; }
+
         public static ImageService ImageService { get; private set; }
         public static AgentService AgentService { get; private set; }
 
@@ -36,6 +38,7 @@ namespace Brarovo.Data
             ProductsAssemblyChartService = server.ProductsAssemblyService;
             ProductsAssemblyInfoService = server.ProductsAssemblyService;
             MenuService = server.MenuService;
+            PricingService = server.PricingService;
             ImageService = server.ImageService;
             AgentService = server.AgentService;
             StoreService = server.StoreService;

@@ -1,0 +1,140 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Common.Currency;
+using Brarovo.UI.Common.Helpers;
+using Brarovo.UI.Properties;
+using DevExpress.XtraEditors;
+
+namespace Brarovo.UI.Pricing
+{
+    /// <summary>
+    /// Asks how prices are calculated from the products' costs: the markup (each product's planned markup or one for all)
+    /// and the rounding; for a menu template also the department whose costs are used and which of the selected cells get
+    /// the prices.
+    /// </summary>
+    public class PricingOptionsDialog : XtraForm
+    {
+        private const int LabelLeft = 12;
+        private const int EditorLeft = 200;
+
+        private readonly VisualMode mode;
+        private readonly RadioButton radioPlannedMarkup = new RadioButton { Text = "Planned markup of each product", Checked = true, AutoSize = true };
+        private readonly RadioButton radioMarkup = new RadioButton { Text = "Markup, %:", AutoSize = true };
+        private readonly TextEdit textEditMarkup = new TextEdit { Width = 100, Enabled = false };
+        private readonly LabelControl labelRound = new LabelControl { Text = "Round to:" };
+        private readonly TextEdit textEditRound = new TextEdit { Width = 100 };
+        private readonly LabelControl labelDepartment = new LabelControl { Text = "Costs of the department:" };
+        private readonly ComboBoxEdit comboBoxDepartment = new ComboBoxEdit { Width = 200 };
+        private readonly RadioButton radioAllCells = new RadioButton { Text = "All selected cells", Checked = true, AutoSize = true };
+        private readonly RadioButton radioCellsWithPrice = new RadioButton { Text = "Only selected cells that have a price", AutoSize = true };
+        private readonly SimpleButton buttonOk = new SimpleButton { Text = "OK", Width = 90 };
+        private readonly SimpleButton buttonCancel = new SimpleButton { Text = "Cancel", Width = 90, DialogResult = DialogResult.Cancel };
+
+        /// <summary>What the prices are calculated for.</summary>
+        public enum VisualMode
+        {
+            /// <summary>The rows of a menu order.</summary>
+            EvalMarkup,
+
+            /// <summary>The selected cells of a menu template.</summary>
+            MenuTemplateMode
+        }
+
+        public PricingOptionsDialog(VisualMode mode)
+        {
+            this.mode = mode;
+            Text = "Pricing options";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            AcceptButton = buttonOk;
+            CancelButton = buttonCancel;
+            textEditRound.EditValue = CurrencyHelper.CurrencyMinPrecision();
+            radioMarkup.CheckedChanged += (sender, e) => textEditMarkup.Enabled = radioMarkup.Checked;
+            buttonOk.Click += buttonOk_Click;
+
+            var top = 12;
+            Place(radioPlannedMarkup, null, ref top);
+            Place(radioMarkup, textEditMarkup, ref top);
+            Place(labelRound, textEditRound, ref top);
+            if (mode == VisualMode.MenuTemplateMode)
+            {
+                var departments = MultiDepartments.Instance.ChainDepartments.OrderBy(department => department.NameLocal).ToArray<object>();
+                comboBoxDepartment.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+                comboBoxDepartment.Properties.Items.AddRange(departments);
+                comboBoxDepartment.EditValue = MultiDepartments.Instance.ChainOrRmsSingleDepartment ?? departments.FirstOrDefault();
+                Place(labelDepartment, comboBoxDepartment, ref top);
+                var cells = new Panel { Left = LabelLeft, Top = top, Width = 400, Height = 50 };
+                radioCellsWithPrice.Top = 25;
+                cells.Controls.Add(radioAllCells);
+                cells.Controls.Add(radioCellsWithPrice);
+                Controls.Add(cells);
+                top += cells.Height + 8;
+            }
+            buttonOk.Location = new Point(EditorLeft + 110 - buttonOk.Width - 8, top + 8);
+            buttonCancel.Location = new Point(EditorLeft + 110, top + 8);
+            Controls.Add(buttonOk);
+            Controls.Add(buttonCancel);
+            ClientSize = new Size(EditorLeft + 220, buttonOk.Bottom + 12);
+        }
+
+        /// <summary>The options chosen; set when the user confirmed them.</summary>
+        public PricingOptionsDialogModel Result { get; private set; }
+
+        /// <summary>For a menu template: whether all the selected cells get prices, or only those that have one; else null.</summary>
+        public bool? IsForAllMenuTemplateItems { get; private set; }
+
+        /// <summary>For a menu template: the department whose costs are used.</summary>
+        public DepartmentEntity Department { get; private set; }
+
+        private void Place(Control label, Control editor, ref int top)
+        {
+            label.Location = new Point(LabelLeft, top + 3);
+            Controls.Add(label);
+            if (editor != null)
+            {
+                editor.Location = new Point(EditorLeft, top);
+                Controls.Add(editor);
+            }
+            top += 30;
+        }
+
+        private void buttonOk_Click(object sender, EventArgs e)
+        {
+            var model = new PricingOptionsDialogModel();
+            if (radioMarkup.Checked)
+            {
+                var markup = PercentPricingStrategy.TryParse(textEditMarkup.Text);
+                if (markup == null)
+                {
+                    GuiUtil.ShowErrorMessage(this, string.Format("The markup must be a number from {0}% to {1}%.", -100m, 1000000m));
+                    return;
+                }
+                model.MarkupPercent = markup.Percent;
+            }
+            model.RoundRule = RoundRule.TryParse(RoundMode.MATH, textEditRound.Text);
+            if (model.RoundRule == null)
+            {
+                GuiUtil.ShowErrorMessage(this, Resources.PricingStrategyParamsDialogValidationMessageForInvalidPrecisionValue);
+                return;
+            }
+            if (mode == VisualMode.MenuTemplateMode)
+            {
+                Department = comboBoxDepartment.EditValue as DepartmentEntity;
+                if (Department == null)
+                {
+                    GuiUtil.ShowErrorMessage(this, "Select the department whose costs are used.");
+                    return;
+                }
+                IsForAllMenuTemplateItems = radioAllCells.Checked;
+            }
+            Result = model;
+            DialogResult = DialogResult.OK;
+        }
+    }
+}
