@@ -14,7 +14,7 @@ namespace Brarovo.Server
             SessionService = new SessionService(data);
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
             PriceListUpdateService = new PriceListUpdateService(data);
-            ProductsService = new ProductsService(data);
+            ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
             PricingService = new PricingService();

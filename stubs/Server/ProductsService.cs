@@ -3,16 +3,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Data;
+using Brarovo.Framework.Common;
 
 namespace Brarovo.Server
 {
     public class ProductsService
     {
         private readonly ServerData data;
+        private readonly EntitiesService entities;
 
-        public ProductsService(ServerData data)
+        public ProductsService(ServerData data, EntitiesService entities)
         {
             this.data = data;
+            this.entities = entities;
+        }
+
+        /// <summary>Stores a product changed in its editor and tells the client.</summary>
+        public IServiceMethodCall UpdateProduct(ByValue<Product> product)
+        {
+            return new InProcessCall(() => entities.Store(product.Value));
         }
 
         /// <summary>The prices not bound to a schedule that are in force in the department at the moment.</summary>
@@ -34,6 +43,17 @@ namespace Brarovo.Server
             return new InProcessCall<Dictionary<PriceListItemKey, List<PriceListItem>>>(() =>
                 Versions(departments, from, to, withScheduledPrices).GroupBy(version => version.Key)
                     .ToDictionary(group => group.Key, group => group.Select(version => version.ToPriceListItem()).ToList()));
+        }
+
+        /// <summary>Sets the kind of place where the product is cooked and tells the client.</summary>
+        public IServiceMethodCall SetCookingPlaceType(Product product, CookingPlaceType cookingPlaceType)
+        {
+            return new InProcessCall(() =>
+            {
+                var stored = (Product)data.Entities[product.Id];
+                stored.CookingPlaceType = cookingPlaceType;
+                entities.Store(stored);
+            });
         }
 
         private IEnumerable<PriceVersion> Versions(ICollection<DepartmentEntity> departments, DateTime from, DateTime to,

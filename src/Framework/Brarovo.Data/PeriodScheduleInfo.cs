@@ -35,5 +35,11 @@ namespace Brarovo.Data
         {
             return Id.GetHashCode();
         }
+
+        /// <summary>The name of the schedule.</summary>
+        public override string ToString()
+        {
+            return Name;
+        }
     }
 }

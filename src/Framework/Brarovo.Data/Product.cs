@@ -54,6 +54,15 @@ namespace Brarovo.Data
 
         public bool HasCookingPlace => CookingPlaceType != null;
 
+        /// <summary>The modifiers offered with the product (extra portions, sauces).</summary>
+        public List<Product> Modifiers { get; set; } = new List<Product>();
+
+        /// <summary>The modifiers that are not deleted.</summary>
+        public List<Product> ActualModifiers => Modifiers.Where(modifier => !modifier.Deleted).ToList();
+
+        /// <summary>The scale of sizes of the product, whose sizes it is sold in; null when it has no sizes.</summary>
+        public ProductScale ScaleOfProductOrModifierSchema => Scale;
+
         /// <summary>The planned markup of the product's price over its cost, in percent.</summary>
         public decimal? MarkupPercent { get; set; }
 
@@ -66,6 +75,12 @@ namespace Brarovo.Data
         public NutritionValue Nutrition { get; set; } = new NutritionValue();
 
         public List<AllergenGroup> AllergenGroups { get; set; } = new List<AllergenGroup>();
+
+        /// <summary>The products of the actual modifiers.</summary>
+        public IEnumerable<Product> GetModifiersProducts()
+        {
+            return ActualModifiers;
+        }
 
         public bool IsVisibleFor(DepartmentEntity department)
         {

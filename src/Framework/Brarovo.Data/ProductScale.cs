@@ -8,5 +8,11 @@ namespace Brarovo.Data
         public LocalizableValue Name { get; set; }
 
         public List<ProductSize> Sizes { get; set; } = new List<ProductSize>();
+
+        /// <summary>The sizes the product is sold in on this scale.</summary>
+        public IEnumerable<ProductSize> GetSizes(Product product)
+        {
+            return Sizes;
+        }
     }
 }

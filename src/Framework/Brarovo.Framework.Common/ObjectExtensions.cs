@@ -9,5 +9,11 @@ namespace Brarovo.Framework.Common
         {
             return set.Contains(value);
         }
+
+        /// <summary>Whether the value equals none of the values of the set.</summary>
+        public static bool NotIn<T>(this T value, params T[] set)
+        {
+            return !value.In(set);
+        }
     }
 }

@@ -12,11 +12,17 @@ namespace Brarovo.Framework.Data
 
         private readonly Dictionary<Guid, PersistedEntity> entities = new Dictionary<Guid, PersistedEntity>();
 
+        /// <summary>Raised with each entity the cache gets from the server after it was filled, and what became of it.</summary>
+        public event Action<PersistedEntity, EntityEventType> EntityChanged;
+
         /// <summary>Fills the cache from the server and follows its changes.</summary>
         public void Load()
         {
             entities.Clear();
-            Update(ServiceClientFactory.EntitiesService.GetAllEntities().CallSync());
+            foreach (var entity in ServiceClientFactory.EntitiesService.GetAllEntities().CallSync())
+            {
+                entities[entity.Id] = entity;
+            }
             ServiceClientFactory.EntitiesService.EntitiesChanged += Update;
         }
 
@@ -38,7 +44,11 @@ namespace Brarovo.Framework.Data
         private void Update(IEnumerable<PersistedEntity> changed)
         {
             foreach (var entity in changed)
+            {
+                var eventType = entities.ContainsKey(entity.Id) ? EntityEventType.Updated : EntityEventType.Created;
                 entities[entity.Id] = entity;
+                EntityChanged?.Invoke(entity, eventType);
+            }
         }
     }
 }

@@ -18,6 +18,23 @@ namespace Brarovo
                 collection.Add(item);
         }
 
+        /// <summary>Replaces the items of the collection with the items given.</summary>
+        public static void Set<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            var newItems = items.ToList();
+            collection.Clear();
+            collection.AddRange(newItems);
+        }
+
+        /// <summary>Removes the items that match the condition.</summary>
+        public static void RemoveAll<T>(this ICollection<T> collection, Func<T, bool> match)
+        {
+            foreach (var item in collection.Where(match).ToList())
+            {
+                collection.Remove(item);
+            }
+        }
+
         public static void ForEach<T>(this IEnumerable<T> sequence, Action<T> action)
         {
             foreach (var item in sequence)
