@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
@@ -78,6 +79,18 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
 
         public BrarovoGridClipboardDataLoader ClipboardDataLoader { get; set; }
 
+        /// <summary>Raised before a paste; a handler may cancel it.</summary>
+        public event Action<BrarovoClipboardOperationInfo> BeforePasteFromClipBoard;
+
+        /// <summary>Raised before each record of a paste is added; a handler may skip it.</summary>
+        public event Action<BrarovoClipboardOperationInfo> BeforePasteRecord;
+
+        /// <summary>Raised after a paste with the indexes of the records it added.</summary>
+        public event Action<BrarovoClipboardOperationDataInfo> AfterPasteFromClipBoard;
+
+        /// <summary>Raised after a cut removed the selected records.</summary>
+        public event Action<BrarovoClipboardOperationDataInfo> AfterCuttingRecord;
+
         public void CopyToClipboard()
         {
             var view = (GridView)Grid.MainView;
@@ -87,6 +100,46 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
                 .Select(h => string.Join("\t", columns.Select(c => view.GetRowCellDisplayText(h, c)))));
             if (text.Length > 0)
                 Clipboard.SetText(text);
+        }
+
+        /// <summary>Copies the selected records and removes them from the grid.</summary>
+        public void CutToClipBoard()
+        {
+            var view = (GridView)Grid.MainView;
+            var list = (IList)view.DataSource;
+            var indexes = view.GetSelectedRows().Where(view.IsDataRow).Select(handle => list.IndexOf(view.GetRow(handle))).ToList();
+            Data = CilpboardDataFormer.FormClipboardData(BrarovoClipboardOperationType.Cut, this, view);
+            AfterCuttingRecord?.Invoke(new BrarovoClipboardOperationDataInfo(indexes));
+        }
+
+        /// <summary>Adds the records copied last in the program to the end of the grid's data source.</summary>
+        public void PasteFromClipBoard()
+        {
+            var view = (GridView)Grid.MainView;
+            var list = view.DataSource as IList;
+            if (Data == null || ClipboardDataLoader == null || list == null)
+            {
+                return;
+            }
+            var pasteInfo = new BrarovoClipboardOperationInfo(null);
+            BeforePasteFromClipBoard?.Invoke(pasteInfo);
+            if (pasteInfo.Cancel)
+            {
+                return;
+            }
+            var recordType = list.GetType().GetGenericArguments().FirstOrDefault() ?? typeof(object);
+            var indexes = new List<int>();
+            foreach (var record in ClipboardDataLoader.LoadRecords(recordType, Data))
+            {
+                var recordInfo = new BrarovoClipboardOperationInfo(record);
+                BeforePasteRecord?.Invoke(recordInfo);
+                if (!recordInfo.Cancel)
+                {
+                    indexes.Add(list.Add(record));
+                }
+            }
+            view.RefreshData();
+            AfterPasteFromClipBoard?.Invoke(new BrarovoClipboardOperationDataInfo(indexes));
         }
     }
 }

@@ -1,0 +1,50 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Brarovo.Common;
+using Brarovo.Data;
+using Brarovo.Framework.Data;
+using Brarovo.UI.Common.Controls.Completion;
+
+namespace Brarovo.UI.Common
+{
+    /// <summary>The products a product editor offers by name: those not deleted that pass its filters, in its sort order.</summary>
+    public class ProductCompletionModel : ICompletionDataModel
+    {
+        private readonly Dictionary<string, Func<Product, bool>> filters = new Dictionary<string, Func<Product, bool>>();
+        private readonly List<IComparer<Product>> sortOrders = new List<IComparer<Product>>();
+
+        /// <summary>Offers only the products that pass the filter; a filter of the same key is replaced.</summary>
+        public void AddSoftFilter(string key, Func<Product, bool> filter)
+        {
+            filters[key] = filter;
+        }
+
+        /// <summary>Sorts the products by this order before the orders added later, and by name last.</summary>
+        public void AddSortOrder(IComparer<Product> sortOrder)
+        {
+            sortOrders.Add(sortOrder);
+        }
+
+        public IEnumerable<ValueWithDescription<object>> GetItems()
+        {
+            return EntityManager.INSTANCE.GetAllNotDeleted<Product>()
+                .Where(product => product.Type != ProductType.OUTER && filters.Values.All(filter => filter(product)))
+                .OrderBy(product => product, Comparer<Product>.Create(Compare))
+                .Select(product => new ValueWithDescription<object>(product.NameLocal, product));
+        }
+
+        private int Compare(Product x, Product y)
+        {
+            foreach (var sortOrder in sortOrders)
+            {
+                var result = sortOrder.Compare(x, y);
+                if (result != 0)
+                {
+                    return result;
+                }
+            }
+            return string.Compare(x.NameLocal, y.NameLocal, StringComparison.CurrentCulture);
+        }
+    }
+}
