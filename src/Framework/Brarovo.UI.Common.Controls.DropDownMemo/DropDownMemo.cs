@@ -12,7 +12,11 @@ namespace Brarovo.UI.Common.Controls.DropDownMemo
     /// </summary>
     public class DropDownMemo : TextEdit
     {
-        private readonly Button dropDownButton = new Button { Text = "...", Dock = DockStyle.Right, Width = 22, TabStop = false, Cursor = Cursors.Default };
+        private readonly Button dropDownButton = new Button
+        {
+            Text = "...", Dock = DockStyle.Right, Width = 20, TabStop = false, Cursor = Cursors.Default, FlatStyle = FlatStyle.Flat,
+            Padding = Padding.Empty, Font = new Font(FontFamily.GenericSansSerif, 6f)
+        };
 
         public DropDownMemo()
         {
@@ -40,6 +44,7 @@ namespace Brarovo.UI.Common.Controls.DropDownMemo
                 ReadOnly = ReadOnly,
                 MaxLength = Properties.MaxLength > 0 ? Properties.MaxLength : short.MaxValue,
                 Text = Text,
+                Font = Font,
                 Size = new Size(Math.Max(Width, 200), 120)
             };
             var host = new ToolStripControlHost(memo) { Padding = Padding.Empty, Margin = Padding.Empty, AutoSize = false, Size = memo.Size };
