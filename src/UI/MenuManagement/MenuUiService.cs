@@ -1,6 +1,7 @@
 using System.Drawing;
 using DevExpress.Utils;
 using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraTreeList;
 
 namespace Brarovo.UI.MenuManagement
 {
@@ -44,6 +45,16 @@ namespace Brarovo.UI.MenuManagement
         public void DrawIncludedInCategoryColumn(RowCellCustomDrawEventArgs e, bool isChecked, string text)
         {
             e.DisplayText = text;
+            if (!isChecked)
+            {
+                e.Appearance.ForeColor = NonDocumentItemForeColor;
+            }
+        }
+
+        /// <summary>Shows whether a department is included in the price category: its text, in grey when it is not.</summary>
+        public void DrawIncludedInCategoryColumn(CustomDrawNodeCellEventArgs e, bool isChecked, string text)
+        {
+            e.CellText = text;
             if (!isChecked)
             {
                 e.Appearance.ForeColor = NonDocumentItemForeColor;
