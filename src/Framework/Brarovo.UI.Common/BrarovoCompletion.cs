@@ -36,6 +36,7 @@ namespace Brarovo.UI.Common
         public bool HotTrackItems { get; set; }
         public bool ImmediatePopup { get; set; }
         public bool ShowAddButton { get; set; }
+        public bool ShowClearButton { get; set; }
         public bool ShowEditButton { get; set; }
         public bool ShowFooter { get; set; }
         public bool ShowHeader { get; set; }
