@@ -100,6 +100,7 @@ namespace DevExpress.XtraEditors
         {
             Properties = CreateProperties();
             Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
+            Properties.PasswordCharChanged += (s, e) => PasswordChar = Properties.PasswordChar;
             DataBindings.CollectionChanged += (s, e) =>
             {
                 var binding = e.Element as Binding;
@@ -123,9 +124,9 @@ namespace DevExpress.XtraEditors
             get => editValue;
             set
             {
-                editValue = value;
+                editValue = value == DBNull.Value ? null : value;
                 settingText = true;
-                Text = value == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(value);
+                Text = editValue == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(editValue);
                 settingText = false;
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -457,6 +458,21 @@ namespace DevExpress.XtraEditors.Repository
             }
             return text.Length == 0 && AllowNullInput != DefaultBoolean.False ? null : value;
         }
+
+        private char passwordChar;
+
+        /// <summary>The character shown for each one typed; '\0' shows the text.</summary>
+        public char PasswordChar
+        {
+            get => passwordChar;
+            set
+            {
+                passwordChar = value;
+                PasswordCharChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        internal event EventHandler PasswordCharChanged;
     }
 
     public class RepositoryItemComboBox : RepositoryItemTextEdit

@@ -25,6 +25,13 @@ namespace DevExpress.XtraEditors
         public void EndInit()
         {
         }
+
+        /// <summary>Lays its docked contents out in the bounds that its layout item gave it while its layout was held.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
     }
 
     /// <summary>

@@ -62,7 +62,23 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControlItem : BaseLayoutItem
     {
+        private bool contentVisible = true;
+
         public Control Control { get; set; }
+
+        /// <summary>Whether the item's control shows.</summary>
+        public bool ContentVisible
+        {
+            get => contentVisible;
+            set
+            {
+                contentVisible = value;
+                if (Control != null)
+                {
+                    Control.Visible = value;
+                }
+            }
+        }
     }
 
     public class SimpleLabelItem : BaseLayoutItem
@@ -92,6 +108,8 @@ namespace DevExpress.XtraLayout
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
         public bool GroupBordersVisible { get; set; } = true;
+
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
     }
 
     public class LayoutControl : Panel, ISupportInitialize, IStyleController

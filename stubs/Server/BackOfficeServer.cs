@@ -22,6 +22,7 @@ namespace Brarovo.Server
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
             BraratroBizCloud = new BraratroBizCloud(data);
+            BraratroBizRegistrationService = new BraratroBizRegistrationService(BraratroBizCloud);
         }
 
         public ServerData Data { get; }
@@ -51,6 +52,8 @@ namespace Brarovo.Server
 
         /// <summary>The BraratroBiz cloud that the server registers with and uploads the external menu to.</summary>
         public BraratroBizCloud BraratroBizCloud { get; }
+
+        public BraratroBizRegistrationService BraratroBizRegistrationService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

@@ -24,6 +24,9 @@ namespace Brarovo.Server
         /// <summary>Whether a user edits the menus of only the departments he is responsible for.</summary>
         public bool LimitMenuRightsByDepartments { get; set; }
 
+        /// <summary>The BraratroBiz cloud's starting state, as the data file holds it; null when the file has none.</summary>
+        public JObject BraratroBizCloud { get; set; }
+
         /// <summary>The entities by Id, in the order of the data file.</summary>
         public Dictionary<Guid, PersistedEntity> Entities { get; } = new Dictionary<Guid, PersistedEntity>();
 
@@ -40,7 +43,8 @@ namespace Brarovo.Server
                 Edition = (Edition)Enum.Parse(typeof(Edition), (string)root["edition"]),
                 UserLogin = (string)root["user"],
                 Department = (Guid?)root["department"],
-                LimitMenuRightsByDepartments = (bool?)root["limitMenuRightsByDepartments"] ?? false
+                LimitMenuRightsByDepartments = (bool?)root["limitMenuRightsByDepartments"] ?? false,
+                BraratroBizCloud = (JObject)root["braratroBizCloud"]
             };
             var serializer = JsonSerializer.Create(new JsonSerializerSettings
             {

@@ -18,6 +18,10 @@ namespace Brarovo.Data
 
         public static Corporation Corporation => EntityManager.INSTANCE.GetAll<Corporation>().Single();
 
+        public string CompanyName => Corporation.NameLocal;
+
+        public string LegalAddress => Corporation.LegalAddress;
+
         /// <summary>The restaurant of the RMS edition; null in the Chain edition.</summary>
         public DepartmentEntity Department { get; }
 

@@ -28,6 +28,8 @@ namespace Brarovo.Data
 
         public static StoreService StoreService { get; private set; }
 
+        public static BraratroBizRegistrationService BraratroBizRegistrationService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
@@ -42,6 +44,7 @@ namespace Brarovo.Data
             ImageService = server.ImageService;
             AgentService = server.AgentService;
             StoreService = server.StoreService;
+            BraratroBizRegistrationService = server.BraratroBizRegistrationService;
         }
     }
 }

@@ -7,7 +7,8 @@ namespace Brarovo.Framework.UI.Common
     {
         Apply,
         Refresh,
-        Normal
+        Normal,
+        Defult
     }
 
     /// <summary>A button that shows, in bold, that the data it loads no longer fits the filters the user changed.</summary>

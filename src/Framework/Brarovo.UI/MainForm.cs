@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
+using Brarovo.UI.BraratroBizConnection;
 using Brarovo.UI.Common;
 using Brarovo.UI.ConsolidatedPriceList;
 using Brarovo.UI.MenuManagement.PriceCategories;
@@ -48,6 +49,9 @@ namespace Brarovo.UI
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
+            var braratroBizConnection = new ToolStripMenuItem(BraratroBizConnectionStatusController.Caption);
+            braratroBizConnection.Click += (s, e) => new BraratroBizConnectionStatusController().Open();
+            screensMenu.DropDownItems.Add(braratroBizConnection);
         }
 
         /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>

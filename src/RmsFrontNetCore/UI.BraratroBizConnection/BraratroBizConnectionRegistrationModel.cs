@@ -130,7 +130,7 @@ namespace Brarovo.UI.BraratroBizConnection
         {
             if (propertyName == "OrganizationName" && string.IsNullOrEmpty(OrganizationName))
             {
-                info.ErrorText = string.Format(Resources.EmptyOrganizationAddress);
+                info.ErrorText = string.Format(Resources.EmptyOrganizationName);
             }
             else if (propertyName == "Address" && string.IsNullOrEmpty(Address))
             {

@@ -184,7 +184,15 @@ namespace Brarovo.UI.BraratroBizConnection
 
         private void linkLabelOrganization_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            Process.Start(@"https://cards.example");
+            try
+            {
+                Process.Start(@"https://cards.example");
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                Brarovo.UI.Common.Helpers.GuiUtil.ShowInfoMessage(this,
+                    string.Format(global::Brarovo.GuiCommon.Properties.Resources.WebLinkCannotBeOpened, "https://cards.example"));
+            }
         }
 
         private void InitializeComponent()

@@ -1,0 +1,13 @@
+namespace Brarovo.GuiCommon.Properties
+{
+    /// <summary>The texts of the common user interface library that this module uses.</summary>
+    public static class Resources
+    {
+        public static string BraratroBizTestConnectionOk => "OK";
+
+        public static string BraratroBizTestConnectionFailed => "Failed";
+
+        /// <summary>{0} is the address that no web browser opened.</summary>
+        public static string WebLinkCannotBeOpened => "No web browser could open {0}.";
+    }
+}
