@@ -1,7 +1,9 @@
 // Stand-in for DevExpress.XtraEditors.DXErrorProvider: an error provider that asks the bound object
-// (IDXDataErrorInfo) for the error of each property that a control of its container is bound to, and shows it
-// beside the control with the Windows Forms error provider.
+// (IDXDataErrorInfo) for the error of each property that a control of its container is bound to, and shows it as an
+// icon with a tool tip at the right of the control. The icons sit on the container itself, above the panels and
+// tables, so that no table lays them out in its cells (as Mono's ErrorProvider has a table do).
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -28,12 +30,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
     public class DXErrorProvider : Component, ISupportInitialize
     {
-        private readonly ErrorProvider errors = new ErrorProvider { BlinkStyle = ErrorBlinkStyle.NeverBlink };
-        private readonly ErrorProvider informations = new ErrorProvider
-        {
-            BlinkStyle = ErrorBlinkStyle.NeverBlink,
-            Icon = new Icon(SystemIcons.Information, 16, 16)
-        };
+        private static readonly Image ErrorImage = new Icon(SystemIcons.Error, 16, 16).ToBitmap();
+        private static readonly Image InformationImage = new Icon(SystemIcons.Information, 16, 16).ToBitmap();
+        private readonly Dictionary<Control, PictureBox> icons = new Dictionary<Control, PictureBox>();
+        private readonly ToolTip toolTip = new ToolTip();
         private object dataSource;
         private ContainerControl containerControl;
         private INotifyPropertyChanged boundObject;
@@ -81,17 +81,23 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public void UpdateBinding()
         {
             WatchBoundObject();
-            if (containerControl != null && dataSource != null)
+            if (containerControl == null || dataSource == null)
             {
-                UpdateControls(containerControl.Controls);
+                return;
+            }
+            var boundControls = new List<KeyValuePair<Control, string>>();
+            FindBoundControls(containerControl.Controls, boundControls);
+            foreach (var bound in boundControls)
+            {
+                ShowError(bound.Key, GetPropertyError(bound.Value));
             }
         }
 
         /// <summary>The error (or information) text shown beside a control; empty when there is none.</summary>
         public string GetError(Control control)
         {
-            var error = errors.GetError(control);
-            return string.IsNullOrEmpty(error) ? informations.GetError(control) : error;
+            PictureBox icon;
+            return icons.TryGetValue(control, out icon) ? toolTip.GetToolTip(icon) : string.Empty;
         }
 
         public void BeginInit()
@@ -103,7 +109,8 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             UpdateBinding();
         }
 
-        private void UpdateControls(Control.ControlCollection controls)
+        /// <summary>The controls bound to the data source, each with its bound property.</summary>
+        private void FindBoundControls(Control.ControlCollection controls, List<KeyValuePair<Control, string>> boundControls)
         {
             foreach (Control control in controls)
             {
@@ -111,10 +118,10 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 {
                     if (binding.DataSource == dataSource)
                     {
-                        ShowError(control, GetPropertyError(binding.BindingMemberInfo.BindingField));
+                        boundControls.Add(new KeyValuePair<Control, string>(control, binding.BindingMemberInfo.BindingField));
                     }
                 }
-                UpdateControls(control.Controls);
+                FindBoundControls(control.Controls, boundControls);
             }
         }
 
@@ -165,10 +172,40 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 
         private void ShowError(Control control, ErrorInfo info)
         {
-            var hasText = !string.IsNullOrEmpty(info.ErrorText);
-            var isInformation = info.ErrorType == ErrorType.Information;
-            errors.SetError(control, hasText && !isInformation ? info.ErrorText : string.Empty);
-            informations.SetError(control, hasText && isInformation ? info.ErrorText : string.Empty);
+            PictureBox icon;
+            if (!icons.TryGetValue(control, out icon))
+            {
+                icon = new PictureBox { Size = new Size(16, 16), SizeMode = PictureBoxSizeMode.StretchImage };
+                icons[control] = icon;
+                containerControl.Controls.Add(icon);
+                icon.BringToFront();
+                control.SizeChanged += (s, e) => PlaceIcons();
+                control.VisibleChanged += (s, e) => PlaceIcons();
+                for (var moving = control; moving != null && moving != containerControl; moving = moving.Parent)
+                {
+                    moving.LocationChanged += (s, e) => PlaceIcons();
+                }
+            }
+            icon.Image = info.ErrorType == ErrorType.Information ? InformationImage : ErrorImage;
+            toolTip.SetToolTip(icon, info.ErrorText ?? string.Empty);
+            PlaceIcons();
+        }
+
+        /// <summary>Puts each icon at the right of its control, in the container's coordinates.</summary>
+        private void PlaceIcons()
+        {
+            foreach (var pair in icons)
+            {
+                var control = pair.Key;
+                var point = new Point(control.Right + 2, control.Top + (control.Height - 16) / 2);
+                for (var parent = control.Parent; parent != null && parent != containerControl; parent = parent.Parent)
+                {
+                    var border = new Size((parent.Width - parent.ClientSize.Width) / 2, (parent.Height - parent.ClientSize.Height) / 2);
+                    point.Offset(parent.Left + border.Width, parent.Top + border.Height);
+                }
+                pair.Value.Location = point;
+                pair.Value.Visible = control.Visible && toolTip.GetToolTip(pair.Value).Length > 0;
+            }
         }
 
         private void Subscribe(object source, bool subscribe)
@@ -202,8 +239,7 @@ namespace DevExpress.XtraEditors.DXErrorProvider
                 {
                     boundObject.PropertyChanged -= OnDataChanged;
                 }
-                errors.Dispose();
-                informations.Dispose();
+                toolTip.Dispose();
             }
             base.Dispose(disposing);
         }
