@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Common;
@@ -44,6 +45,24 @@ namespace Brarovo.UI.Common
         public bool SortData { get; set; }
         public TextEditStyles TextEditStyle { get; set; }
         public bool ValidateOnEnterKey { get; set; }
+
+        /// <summary>The items of the data model, which a grid cell of these settings offers.</summary>
+        public override IEnumerable<object> GetItems()
+        {
+            return DataModel == null ? null : DataModel.GetItems().Where(item => item.Value != null).Select(item => item.Value).ToList();
+        }
+
+        /// <summary>The item chosen, or the item whose text was typed (any case); null when no item has that text.</summary>
+        public override object ParseEditValue(object value)
+        {
+            var text = value as string;
+            if (text == null || DataModel == null)
+            {
+                return value;
+            }
+            var item = DataModel.GetItems().FirstOrDefault(i => string.Equals(i.Description, text.Trim(), StringComparison.CurrentCultureIgnoreCase));
+            return item == null ? null : item.Value;
+        }
     }
 
     /// <summary>An editor that offers the items of its data model; its value is the chosen item.</summary>
