@@ -79,13 +79,19 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.IsInitializing)
                 return;
-            base.OnCheckedChanged(e);
             EditValueChanged?.Invoke(this, e);
+            base.OnCheckedChanged(e);
         }
     }
 
+    /// <summary>The base of the text editors: a control whose value the user edits.</summary>
+    public abstract class BaseEdit : TextBox
+    {
+        public abstract object EditValue { get; set; }
+    }
+
     /// <summary>A text editor whose value may be a number when its mask or data type says so.</summary>
-    public class TextEdit : TextBox
+    public class TextEdit : BaseEdit
     {
         private object editValue;
         private bool settingText;
@@ -94,6 +100,17 @@ namespace DevExpress.XtraEditors
         {
             Properties = CreateProperties();
             Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
+            Properties.PasswordCharChanged += (s, e) => PasswordChar = Properties.PasswordChar;
+            DataBindings.CollectionChanged += (s, e) =>
+            {
+                var binding = e.Element as Binding;
+                if (binding != null)
+                {
+                    // An emptied editor writes null into the bound property (Mono's binding would write DBNull, which
+                    // no property of the program takes).
+                    binding.DataSourceNullValue = null;
+                }
+            };
         }
 
         public RepositoryItemTextEdit Properties { get; }
@@ -102,14 +119,14 @@ namespace DevExpress.XtraEditors
 
         public event EventHandler EditValueChanged;
 
-        public object EditValue
+        public override object EditValue
         {
             get => editValue;
             set
             {
-                editValue = value;
+                editValue = value == DBNull.Value ? null : value;
                 settingText = true;
-                Text = value == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(value);
+                Text = editValue == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(editValue);
                 settingText = false;
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -129,13 +146,15 @@ namespace DevExpress.XtraEditors
             return text;
         }
 
+        /// <summary>Takes the typed text as the value and raises EditValueChanged before TextChanged, as DevExpress does.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
+            if (!settingText)
+            {
+                editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+                EditValueChanged?.Invoke(this, e);
+            }
             base.OnTextChanged(e);
-            if (settingText)
-                return;
-            editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
-            EditValueChanged?.Invoke(this, e);
         }
 
         protected override void OnCreateControl()
@@ -144,6 +163,16 @@ namespace DevExpress.XtraEditors
             ReadOnly = Properties.ReadOnly;
             if (Properties.MaxLength > 0)
                 MaxLength = Properties.MaxLength;
+        }
+    }
+
+    /// <summary>A text editor of several lines.</summary>
+    public class MemoEdit : TextEdit
+    {
+        public MemoEdit()
+        {
+            Multiline = true;
+            ScrollBars = ScrollBars.Vertical;
         }
     }
 
@@ -215,6 +244,24 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+    /// <summary>Raised before an editor's value changes; a handler may refuse the new value.</summary>
+    public class ChangingEventArgs : CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; }
+
+        public object NewValue { get; set; }
+    }
+
     public class EditorButton
     {
         public EditorButton()
@@ -226,7 +273,39 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
+        /// <summary>A button as the designers describe it in full.</summary>
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag,
+            SuperToolTip superTip, bool enableImageTransparency)
+        {
+            Kind = kind;
+            Caption = caption;
+            Width = width;
+            Enabled = enabled;
+            Visible = visible;
+            Image = image;
+            Shortcut = shortcut;
+            ToolTip = toolTip;
+            Tag = tag;
+        }
+
         public ButtonPredefines Kind { get; set; }
+
+        public string Caption { get; set; }
+
+        public int Width { get; set; } = -1;
+
+        public bool Enabled { get; set; } = true;
+
+        public bool Visible { get; set; } = true;
+
+        public Image Image { get; set; }
+
+        public KeyShortcut Shortcut { get; set; }
+
+        public string ToolTip { get; set; }
+
+        public object Tag { get; set; }
     }
 
     public class EditorButtonCollection : List<EditorButton>
@@ -305,6 +384,42 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool IsInitializing { get; private set; }
 
+        /// <summary>Raised before the value of an editor of these settings changes; a handler may cancel it.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        public event EventHandler EditValueChanged;
+
+        /// <summary>Raises EditValueChanging for an editor; false when a handler refused the new value.</summary>
+        internal bool RaiseEditValueChanging(object editor, object oldValue, object newValue)
+        {
+            var args = new ChangingEventArgs(oldValue, newValue);
+            if (EditValueChanging != null)
+            {
+                EditValueChanging(editor, args);
+            }
+            return !args.Cancel;
+        }
+
+        internal void RaiseEditValueChanged(object editor)
+        {
+            if (EditValueChanged != null)
+            {
+                EditValueChanged(editor, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>The values a grid cell of these settings offers in a list; null for a cell the user types into.</summary>
+        public virtual IEnumerable<object> GetItems()
+        {
+            return null;
+        }
+
+        /// <summary>The value of what the user typed or chose in a grid cell of these settings.</summary>
+        public virtual object ParseEditValue(object value)
+        {
+            return value;
+        }
+
         public void BeginInit()
         {
             IsInitializing = true;
@@ -327,6 +442,37 @@ namespace DevExpress.XtraEditors.Repository
         public int MaxLength { get; set; }
 
         public DefaultBoolean AllowNullInput { get; set; }
+
+        /// <summary>A typed number of a numeric editor is a decimal; an emptied cell is null when null input is allowed.</summary>
+        public override object ParseEditValue(object value)
+        {
+            var text = value as string;
+            decimal number;
+            if (text == null || Mask.MaskType != MaskType.Numeric)
+            {
+                return value;
+            }
+            if (decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number))
+            {
+                return number;
+            }
+            return text.Length == 0 && AllowNullInput != DefaultBoolean.False ? null : value;
+        }
+
+        private char passwordChar;
+
+        /// <summary>The character shown for each one typed; '\0' shows the text.</summary>
+        public char PasswordChar
+        {
+            get => passwordChar;
+            set
+            {
+                passwordChar = value;
+                PasswordCharChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        internal event EventHandler PasswordCharChanged;
     }
 
     public class RepositoryItemComboBox : RepositoryItemTextEdit
@@ -334,6 +480,11 @@ namespace DevExpress.XtraEditors.Repository
         private TextEditStyles textEditStyle;
 
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
+
+        public override IEnumerable<object> GetItems()
+        {
+            return Items.ToArray();
+        }
 
         public event EventHandler TextEditStyleChanged;
 
@@ -358,6 +509,17 @@ namespace DevExpress.XtraEditors.Repository
         {
             get => owner?.Text;
             set { if (owner != null) owner.Text = value; }
+        }
+
+        /// <summary>Raised when an editor of these settings is checked or unchecked; the sender is the editor.</summary>
+        public event EventHandler CheckedChanged;
+
+        internal void RaiseCheckedChanged(object editor)
+        {
+            if (CheckedChanged != null)
+            {
+                CheckedChanged(editor, EventArgs.Empty);
+            }
         }
     }
 }

@@ -43,6 +43,9 @@ namespace DevExpress.XtraLayout
 
         public bool AllowHotTrack { get; set; }
 
+        /// <summary>The space between the item's edges and its caption and control.</summary>
+        public Utils.Padding Padding { get; set; } = new Utils.Padding(2, 2, 2, 2);
+
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
         /// <summary>The label that shows the item's caption.</summary>
@@ -59,7 +62,23 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControlItem : BaseLayoutItem
     {
+        private bool contentVisible = true;
+
         public Control Control { get; set; }
+
+        /// <summary>Whether the item's control shows.</summary>
+        public bool ContentVisible
+        {
+            get => contentVisible;
+            set
+            {
+                contentVisible = value;
+                if (Control != null)
+                {
+                    Control.Visible = value;
+                }
+            }
+        }
     }
 
     public class SimpleLabelItem : BaseLayoutItem
@@ -89,6 +108,8 @@ namespace DevExpress.XtraLayout
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
         public bool GroupBordersVisible { get; set; } = true;
+
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
     }
 
     public class LayoutControl : Panel, ISupportInitialize, IStyleController
@@ -134,9 +155,32 @@ namespace DevExpress.XtraLayout
                     textWidth += item.TextToControlDistance;
                 }
                 if (item is LayoutControlItem controlItem && controlItem.Control != null)
-                    controlItem.Control.Bounds = new Rectangle(bounds.X + textWidth + 2, bounds.Y + 2,
-                        bounds.Width - textWidth - 4, bounds.Height - 4);
+                    controlItem.Control.Bounds = new Rectangle(bounds.X + textWidth + item.Padding.Left, bounds.Y + item.Padding.Top,
+                        bounds.Width - textWidth - item.Padding.Left - item.Padding.Right, bounds.Height - item.Padding.Top - item.Padding.Bottom);
             }
         }
+    }
+}
+
+namespace DevExpress.XtraLayout.Utils
+{
+    /// <summary>The space inside a layout item on each side, given as left, right, top, bottom.</summary>
+    public struct Padding
+    {
+        public Padding(int left, int right, int top, int bottom)
+        {
+            Left = left;
+            Right = right;
+            Top = top;
+            Bottom = bottom;
+        }
+
+        public int Left { get; }
+
+        public int Right { get; }
+
+        public int Top { get; }
+
+        public int Bottom { get; }
     }
 }

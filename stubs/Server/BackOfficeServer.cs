@@ -14,13 +14,15 @@ namespace Brarovo.Server
             SessionService = new SessionService(data);
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
             PriceListUpdateService = new PriceListUpdateService(data);
-            ProductsService = new ProductsService(data);
+            ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
+            PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
             BraratroBizCloud = new BraratroBizCloud(data);
+            BraratroBizRegistrationService = new BraratroBizRegistrationService(BraratroBizCloud);
         }
 
         public ServerData Data { get; }
@@ -40,6 +42,9 @@ namespace Brarovo.Server
 
         public MenuService MenuService { get; }
 
+        /// <summary>Makes category prices from base prices.</summary>
+        public PricingService PricingService { get; }
+
         public ImageService ImageService { get; }
         public AgentService AgentService { get; }
 
@@ -47,6 +52,8 @@ namespace Brarovo.Server
 
         /// <summary>The BraratroBiz cloud that the server registers with and uploads the external menu to.</summary>
         public BraratroBizCloud BraratroBizCloud { get; }
+
+        public BraratroBizRegistrationService BraratroBizRegistrationService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

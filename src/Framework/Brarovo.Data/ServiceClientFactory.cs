@@ -21,10 +21,14 @@ namespace Brarovo.Data
 
         public static MenuService MenuService { get; private set; }
 
+        public static PricingService PricingService { get; private set; }
+
         public static ImageService ImageService { get; private set; }
         public static AgentService AgentService { get; private set; }
 
         public static StoreService StoreService { get; private set; }
+
+        public static BraratroBizRegistrationService BraratroBizRegistrationService { get; private set; }
 
         public static void Connect(BackOfficeServer server)
         {
@@ -36,9 +40,11 @@ namespace Brarovo.Data
             ProductsAssemblyChartService = server.ProductsAssemblyService;
             ProductsAssemblyInfoService = server.ProductsAssemblyService;
             MenuService = server.MenuService;
+            PricingService = server.PricingService;
             ImageService = server.ImageService;
             AgentService = server.AgentService;
             StoreService = server.StoreService;
+            BraratroBizRegistrationService = server.BraratroBizRegistrationService;
         }
     }
 }
