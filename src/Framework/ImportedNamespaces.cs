@@ -83,3 +83,10 @@ namespace Brarovo.Framework.UI.ReportUtils.Models
     {
     }
 }
+
+namespace Brarovo.UI.Common.Nomenclature
+{
+    internal static class ImportedNamespace
+    {
+    }
+}

@@ -46,6 +46,8 @@ namespace Brarovo.Server
             {
                 ContractResolver = new WritableContractResolver(new EntityReferenceConverter(data)),
                 Converters = { new LocalizableValueConverter() },
+                // A type's private parameterless constructor is the one for the data file, before its public ones.
+                ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
                 MissingMemberHandling = MissingMemberHandling.Error,
                 TypeNameHandling = TypeNameHandling.Auto
             });

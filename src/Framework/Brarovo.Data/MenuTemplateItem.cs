@@ -1,16 +1,81 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Brarovo.Data
 {
     /// <summary>A line of a menu template: a product (size), its base price and its prices per category.</summary>
     public class MenuTemplateItem
     {
+        public MenuTemplateItem()
+        {
+        }
+
+        public MenuTemplateItem(MenuTemplateItem item)
+        {
+            Num = item.Num;
+            Product = item.Product;
+            ProductSize = item.ProductSize;
+            PriceForBaseCategory = item.PriceForBaseCategory;
+            PricesForCategories = new Dictionary<ClientPriceCategory, decimal>(item.PricesForCategories ?? new Dictionary<ClientPriceCategory, decimal>());
+        }
+
+        public MenuTemplateItem(int num, Product product, ProductSize productSize, decimal? priceForBaseCategory)
+        {
+            Num = num;
+            Product = product;
+            ProductSize = productSize;
+            PriceForBaseCategory = priceForBaseCategory;
+        }
+
+        /// <summary>The position of the line in the template.</summary>
+        public int Num { get; set; }
+
         public Product Product { get; set; }
+
+        /// <summary>The product as its article editor shows and sets it.</summary>
+        public ProductNumCompletionData ProductNum
+        {
+            get { return Product == null ? null : new ProductNumCompletionData(Product); }
+            set { Product = value?.Product; }
+        }
 
         public ProductSize ProductSize { get; set; }
 
+        /// <summary>The name of the product's group.</summary>
+        public string Group => Product?.Parent?.NameLocal;
+
         public decimal? PriceForBaseCategory { get; set; }
 
+        /// <summary>The price of each category the product is sold to; a category without a price is excluded.</summary>
         public Dictionary<ClientPriceCategory, decimal> PricesForCategories { get; set; }
+
+        /// <summary>The category prices as the data file lists them.</summary>
+        public IEnumerable<MenuOrderCategoryPrice> CategoryPrices
+        {
+            set { PricesForCategories = value.ToDictionary(price => price.Category, price => price.Price.GetValueOrDefault()); }
+        }
+
+        /// <summary>Sets the price of a category; null excludes the category.</summary>
+        public void SetPriceForCategory(ClientPriceCategory category, decimal? price)
+        {
+            if (price.HasValue)
+            {
+                PricesForCategories[category] = price.Value;
+            }
+            else
+            {
+                PricesForCategories.Remove(category);
+            }
+        }
+
+        public bool EqualByProduct(MenuTemplateItem item)
+        {
+            return Equals(Product, item.Product);
+        }
+
+        public bool EqualByProductAndSize(MenuTemplateItem item)
+        {
+            return EqualByProduct(item) && Equals(ProductSize, item.ProductSize);
+        }
     }
 }

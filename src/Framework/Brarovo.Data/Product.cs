@@ -62,6 +62,9 @@ namespace Brarovo.Data
 
         public List<AllergenGroup> AllergenGroups { get; set; } = new List<AllergenGroup>();
 
+        /// <summary>The product category; null when the product has none.</summary>
+        public ProductCategory Category { get; set; }
+
         public bool IsVisibleFor(DepartmentEntity department)
         {
             return VisibleIn.Count == 0 || VisibleIn.Contains(department);

@@ -9,6 +9,12 @@ namespace Brarovo.Data
         {
         }
 
+        /// <summary>A size of a scale; its short name, place in the scale and scale are not kept by this module.</summary>
+        public ProductSize(Guid id, LocalizableValue name, string shortName, int priority, ProductScale scale) : base(id)
+        {
+            Name = name;
+        }
+
         public LocalizableValue Name { get; set; }
 
         public string NameLocal => Name?.ToString();

@@ -15,6 +15,16 @@ namespace Brarovo.Data
         {
         }
 
+        /// <summary>A new order; a date-to of DateTime.MaxValue means that the order does not stop taking effect.</summary>
+        public TreeMenuChangeDocument(Guid id, DateTime dateIncoming, string documentNumber, DocumentStatus status, DateTime dateTo)
+        {
+            Id = id;
+            DateIncoming = dateIncoming;
+            DocumentNumber = documentNumber;
+            Status = status;
+            NullableDateTo = dateTo == DateTime.MaxValue ? (DateTime?)null : dateTo;
+        }
+
         /// <summary>The date the order stops taking effect; null when it does not.</summary>
         public DateTime? NullableDateTo { get; set; }
 

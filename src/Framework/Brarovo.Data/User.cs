@@ -16,5 +16,11 @@ namespace Brarovo.Data
         {
             return Permissions.Contains(permission.Name);
         }
+
+        /// <summary>Whether the user has the permission in the departments he is responsible for; rights here are the user's own.</summary>
+        public bool HasPermissionWhereResponsible(Permission permission)
+        {
+            return HasPermission(permission);
+        }
     }
 }

@@ -14,7 +14,18 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public BrarovoGrid()
         {
             Clipboard = new BrarovoGridClipboard.BrarovoGridClipboard(this);
+            InnerGrid.CellDoubleClick += (s, e) =>
+            {
+                var view = MainView as GridView;
+                if (view != null && e.RowIndex >= 0 && view.IsDataRow(view.FocusedRowHandle))
+                {
+                    RowDoubleClicked?.Invoke(this, view.FocusedRowHandle);
+                }
+            };
         }
+
+        /// <summary>Raised when the user double-clicks a data row, with its handle.</summary>
+        public event RowDoubleClicked RowDoubleClicked;
 
         public bool ColumnsRemovingAvailable { get; set; }
         public bool RestoreLayout { get; set; }
@@ -42,6 +53,20 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
         }
 
+        /// <summary>Applies the user's saved layout of the grid under a name; the grid keeps its designed layout here.</summary>
+        public void UpdateSettings(string layoutName)
+        {
+        }
+
+        /// <summary>Puts the currency into a caption that holds {0} and shows the column's values as amounts.</summary>
+        public void SetCurrencyCaption(GridColumn column, string currency, string moneyFormat)
+        {
+            column.Caption = string.Format(column.GetCaption(), currency);
+            column.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+            column.DisplayFormat.FormatString = moneyFormat;
+            (MainView as GridView)?.RefreshData();
+        }
+
         /// <summary>The rows shown, or only the selected ones, as T.</summary>
         public IEnumerable<T> GetRows<T>(bool onlySelected)
         {
@@ -50,6 +75,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             return handles.Select(view.GetRow).OfType<T>().ToList();
         }
     }
+
+    /// <summary>Handles a double click on a data row of a grid.</summary>
+    public delegate void RowDoubleClicked(object sender, int rowIndex);
 
     /// <summary>Makes the items of the grid's own context menu.</summary>
     public class DefaultMenuItemsFactory

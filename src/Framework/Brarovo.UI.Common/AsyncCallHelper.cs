@@ -26,7 +26,13 @@ namespace Brarovo.UI.Common
             return Run(call.CallSync);
         }
 
-        protected bool Run(Action call)
+        /// <summary>Runs the call; false when it failed, which is shown only when asked.</summary>
+        public bool Call(IServiceMethodCall call, bool showWarning)
+        {
+            return Run(call.CallSync, showWarning);
+        }
+
+        protected bool Run(Action call, bool showWarning = true)
         {
             try
             {
@@ -35,7 +41,10 @@ namespace Brarovo.UI.Common
             }
             catch (Exception e)
             {
-                GuiUtil.ShowErrorMessage(owner ?? MainFormInstance.MainForm, e.Message);
+                if (showWarning)
+                {
+                    GuiUtil.ShowErrorMessage(owner ?? MainFormInstance.MainForm, e.Message);
+                }
                 return false;
             }
         }
@@ -58,6 +67,15 @@ namespace Brarovo.UI.Common
         public bool Call(IServiceMethodCall<T> call)
         {
             return Run(() => Value = call.CallSync());
+        }
+
+        /// <summary>
+        /// Runs the call and keeps its result in Value; a failure is shown only when asked. The call runs in the program's
+        /// process at once, so there is no progress to show.
+        /// </summary>
+        public bool Call(IServiceMethodCall<T> call, bool showWarning, bool showProgress)
+        {
+            return Run(() => Value = call.CallSync(), showWarning);
         }
     }
 }
