@@ -14,9 +14,10 @@ namespace Brarovo.Server
             SessionService = new SessionService(data);
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
             PriceListUpdateService = new PriceListUpdateService(data);
-            ProductsService = new ProductsService(data);
+            ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
+            PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
@@ -39,6 +40,9 @@ namespace Brarovo.Server
         public ProductsAssemblyService ProductsAssemblyService { get; }
 
         public MenuService MenuService { get; }
+
+        /// <summary>Makes category prices from base prices.</summary>
+        public PricingService PricingService { get; }
 
         public ImageService ImageService { get; }
         public AgentService AgentService { get; }

@@ -49,6 +49,20 @@ namespace Brarovo.Data
         /// <summary>The departments the product is sold in; empty when it is sold in all of them.</summary>
         public List<DepartmentEntity> VisibleIn { get; set; } = new List<DepartmentEntity>();
 
+        /// <summary>The kind of place where the product is cooked; null when none is set.</summary>
+        public CookingPlaceType CookingPlaceType { get; set; }
+
+        public bool HasCookingPlace => CookingPlaceType != null;
+
+        /// <summary>The modifiers offered with the product (extra portions, sauces).</summary>
+        public List<Product> Modifiers { get; set; } = new List<Product>();
+
+        /// <summary>The modifiers that are not deleted.</summary>
+        public List<Product> ActualModifiers => Modifiers.Where(modifier => !modifier.Deleted).ToList();
+
+        /// <summary>The scale of sizes of the product, whose sizes it is sold in; null when it has no sizes.</summary>
+        public ProductScale ScaleOfProductOrModifierSchema => Scale;
+
         /// <summary>The planned markup of the product's price over its cost, in percent.</summary>
         public decimal? MarkupPercent { get; set; }
 
@@ -64,6 +78,12 @@ namespace Brarovo.Data
 
         /// <summary>The product category; null when the product has none.</summary>
         public ProductCategory Category { get; set; }
+
+        /// <summary>The products of the actual modifiers.</summary>
+        public IEnumerable<Product> GetModifiersProducts()
+        {
+            return ActualModifiers;
+        }
 
         public bool IsVisibleFor(DepartmentEntity department)
         {
