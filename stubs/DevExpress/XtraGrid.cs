@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid
 
         private object dataSource;
         private BaseView mainView;
+        private ToolTipController toolTipController;
 
         public GridControl()
         {
@@ -51,6 +52,17 @@ namespace DevExpress.XtraGrid
 
         /// <summary>The Windows Forms grid that shows the rows.</summary>
         public DataGridView InnerGrid { get; }
+
+        /// <summary>Gives the tips of the cells under the mouse.</summary>
+        public ToolTipController ToolTipController
+        {
+            get => toolTipController;
+            set
+            {
+                toolTipController = value;
+                value?.Attach(this, InnerGrid);
+            }
+        }
 
         public object DataSource
         {

@@ -1,0 +1,171 @@
+// Stand-in for the parts of the DevExpress grid view that the menu template editor uses: selected cells, the row for a
+// new item, the events of a row's editing and of the column filter's value list, and the rows shown.
+using System;
+using System.Collections.Generic;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Columns;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>A value offered by a column's filter list.</summary>
+    public class FilterItem
+    {
+        public FilterItem(string text, object value)
+        {
+            Text = text;
+            Value = value;
+        }
+
+        public string Text { get; }
+
+        public object Value { get; }
+
+        public override string ToString()
+        {
+            return Text;
+        }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    /// <summary>A cell of a view: its row and column.</summary>
+    public class GridCell
+    {
+        public GridCell(int rowHandle, GridColumn column)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+        }
+
+        public int RowHandle { get; }
+
+        public GridColumn Column { get; }
+    }
+
+    /// <summary>The object of a cell's tip.</summary>
+    public class CellToolTipInfo
+    {
+        public CellToolTipInfo(int rowHandle, GridColumn column, string cellName)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            CellName = cellName;
+        }
+
+        public int RowHandle { get; }
+
+        public GridColumn Column { get; }
+
+        public string CellName { get; }
+    }
+
+    public delegate void RowObjectEventHandler(object sender, RowObjectEventArgs e);
+
+    public class RowObjectEventArgs : EventArgs
+    {
+        public RowObjectEventArgs(int rowHandle, object row)
+        {
+            RowHandle = rowHandle;
+            Row = row;
+        }
+
+        public int RowHandle { get; }
+
+        public object Row { get; }
+    }
+
+    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+    public class FocusedColumnChangedEventArgs : EventArgs
+    {
+        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        {
+            PrevFocusedColumn = prevFocusedColumn;
+            FocusedColumn = focusedColumn;
+        }
+
+        public GridColumn PrevFocusedColumn { get; }
+
+        public GridColumn FocusedColumn { get; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    public enum GridMultiSelectMode { RowSelect, CellSelect, CheckBoxRowSelect }
+
+    public enum NewItemRowPosition { None, Top, Bottom }
+
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+
+    public class InitNewRowEventArgs : EventArgs
+    {
+        public InitNewRowEventArgs(int rowHandle)
+        {
+            RowHandle = rowHandle;
+        }
+
+        public int RowHandle { get; }
+    }
+
+    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
+    /// <summary>Asks which editor edits a cell; the column's editor unless the handler gives another.</summary>
+    public class CustomRowCellEditEventArgs : EventArgs
+    {
+        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            RepositoryItem = repositoryItem;
+        }
+
+        public int RowHandle { get; }
+
+        public GridColumn Column { get; }
+
+        public RepositoryItem RepositoryItem { get; set; }
+    }
+
+    public delegate void FilterPopupListBoxEventHandler(object sender, FilterPopupListBoxEventArgs e);
+
+    /// <summary>The values a column's filter list offers, which the handler may reorder.</summary>
+    public class FilterPopupListBoxEventArgs : EventArgs
+    {
+        public FilterPopupListBoxEventArgs(GridColumn column, RepositoryItemComboBox comboBox)
+        {
+            Column = column;
+            ComboBox = comboBox;
+        }
+
+        public GridColumn Column { get; }
+
+        public RepositoryItemComboBox ComboBox { get; }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
+{
+    /// <summary>A row the view shows.</summary>
+    public class GridRowInfo
+    {
+        public GridRowInfo(int rowHandle)
+        {
+            RowHandle = rowHandle;
+        }
+
+        public int RowHandle { get; }
+    }
+
+    /// <summary>What the view shows: its rows, in their order.</summary>
+    public class GridViewInfo
+    {
+        public GridViewInfo(List<GridRowInfo> rowsInfo)
+        {
+            RowsInfo = rowsInfo;
+        }
+
+        public List<GridRowInfo> RowsInfo { get; }
+    }
+}

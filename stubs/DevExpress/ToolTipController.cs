@@ -1,0 +1,97 @@
+// Stand-in for DevExpress.Utils.ToolTipController: asks its owner, as the mouse moves over a control, for the tip of the
+// object under the mouse and shows it.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public enum ToolTipIconType { None, Application, Error, Exclamation, Hand, Information, Question, Warning }
+
+    /// <summary>The tip of an object: its text and title.</summary>
+    public class ToolTipControlInfo
+    {
+        public ToolTipControlInfo(object obj, string text, string title, ToolTipIconType iconType)
+        {
+            Object = obj;
+            Text = text;
+            Title = title;
+            IconType = iconType;
+        }
+
+        public object Object { get; }
+
+        public string Text { get; }
+
+        public string Title { get; }
+
+        public ToolTipIconType IconType { get; }
+    }
+
+    public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
+
+    public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
+    {
+        public ToolTipControllerGetActiveObjectInfoEventArgs(Control selectedControl, Point controlMousePosition)
+        {
+            SelectedControl = selectedControl;
+            ControlMousePosition = controlMousePosition;
+        }
+
+        public Control SelectedControl { get; }
+
+        public Point ControlMousePosition { get; }
+
+        /// <summary>The tip to show; none when it stays null.</summary>
+        public ToolTipControlInfo Info { get; set; }
+    }
+
+    public class ToolTipController : Component
+    {
+        private readonly ToolTip toolTip = new ToolTip();
+        private string shownText;
+
+        public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
+
+        /// <summary>Shows the tips of a control for the mouse moving over the area that shows its content.</summary>
+        public void Attach(Control control, Control mouseArea)
+        {
+            mouseArea.MouseMove += (s, e) => ShowTip(control, mouseArea, e.Location);
+            mouseArea.MouseLeave += (s, e) => HideTip(mouseArea);
+        }
+
+        /// <summary>The tip of a point of a control, as the mouse there gets it; null when there is none.</summary>
+        public ToolTipControlInfo GetInfo(Control control, Point point)
+        {
+            var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, point);
+            GetActiveObjectInfo?.Invoke(this, args);
+            return args.Info;
+        }
+
+        private void ShowTip(Control control, Control mouseArea, Point point)
+        {
+            var text = GetInfo(control, point)?.Text;
+            if (text == shownText)
+            {
+                return;
+            }
+
+            shownText = text;
+            if (text == null)
+            {
+                toolTip.Hide(mouseArea);
+            }
+            else
+            {
+                toolTip.Show(text, mouseArea, point.X + 12, point.Y + 18);
+            }
+        }
+
+        private void HideTip(Control mouseArea)
+        {
+            shownText = null;
+            toolTip.Hide(mouseArea);
+        }
+    }
+}
