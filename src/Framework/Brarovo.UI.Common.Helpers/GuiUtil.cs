@@ -21,6 +21,14 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        /// <summary>Asks a question that Yes goes on with and Cancel leaves.</summary>
+        public static DialogResult ShowYesCancelMessageBox(IWin32Window owner, string text)
+        {
+            return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
+                ? DialogResult.Yes
+                : DialogResult.Cancel;
+        }
+
         /// <summary>A message box whose default button is the one given (the stand-in's boxes keep the first).</summary>
         public static DialogResult ShowMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons,
             MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
