@@ -21,6 +21,7 @@ using Brarovo.UI.Common.Nomenclature;
 using Brarovo.UI.DocumentManager;
 using Brarovo.UI.Properties;
 using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuTemplates
 {

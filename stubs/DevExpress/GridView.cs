@@ -36,6 +36,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool Editable { get; set; } = true;
         public bool ReadOnly { get; set; }
         public bool AutoExpandAllGroups { get; set; }
+
+        /// <summary>Whether the view shows the row for a new item (where NewItemRowPosition puts it).</summary>
+        public DefaultBoolean AllowAddRows { get; set; }
     }
 
     public class GridOptionsCustomization
@@ -65,6 +68,23 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool EnableAppearanceFocusedRow { get; set; } = true;
         public bool EnableAppearanceHideSelection { get; set; } = true;
         public bool MultiSelect { get; set; }
+
+        private GridMultiSelectMode multiSelectMode;
+
+        /// <summary>Whether the user selects rows or cells; the view follows a change at once.</summary>
+        public GridMultiSelectMode MultiSelectMode
+        {
+            get => multiSelectMode;
+            set
+            {
+                multiSelectMode = value;
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        public int CheckBoxSelectorColumnWidth { get; set; }
+
+        internal event EventHandler Changed;
     }
 
     public class GridOptionsView
@@ -77,6 +97,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowColumnHeaders { get; set; } = true;
         public bool ShowIndicator { get; set; } = true;
         public bool ShowDetailButtons { get; set; } = true;
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+        public DefaultBoolean ShowHorizontalLines { get; set; }
+        public DefaultBoolean ShowVerticalLines { get; set; }
     }
 
     /// <summary>The master-detail settings; the stand-in shows no detail views.</summary>
@@ -89,6 +112,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsFind
     {
         public bool AlwaysVisible { get; set; }
+        public int FindDelay { get; set; } = 1000;
         public bool ShowCloseButton { get; set; } = true;
         public bool ShowFindButton { get; set; } = true;
     }
@@ -156,6 +180,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         private int focusedRowHandle = GridControl.InvalidRowHandle;
         private bool filling;
         private CellValueChangedEventArgs pendingEdit;
+        private object newItemRow;
+        private GridColumn focusedColumn;
 
         private class GroupInfo
         {
@@ -168,6 +194,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Columns = new GridColumnCollection(this);
             ActiveFilter.Changed += (s, e) => RefreshData();
+            OptionsSelection.Changed += (s, e) => ApplySelectionMode();
         }
 
         public GridColumnCollection Columns { get; }
@@ -220,6 +247,20 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Raised when a column's group index changes, before the rows are grouped again.</summary>
         public event EventHandler StartGrouping;
 
+        /// <summary>Asks for the editor of a cell; the column's editor unless the handler gives another.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEdit;
+
+        /// <summary>Raised when the user starts a new item in the new item row, with the item made.</summary>
+        public event InitNewRowEventHandler InitNewRow;
+
+        /// <summary>Raised when a row's changes are taken, as when the new item row becomes a row of the data.</summary>
+        public event RowObjectEventHandler RowUpdated;
+
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+
+        /// <summary>Raised when a column's filter list opens; the stand-in's columns have no filter list.</summary>
+        public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
+
         /// <summary>The number of shown data rows.</summary>
         public int DataRowCount => rows.Count;
 
@@ -254,7 +295,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     Grid.ClearSelection();
                     Grid.CurrentCell = Grid.Rows[index].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
-                    Grid.Rows[index].Selected = true;
+                    // Where the user selects cells, the current cell is the one selected.
+                    if (Grid.SelectionMode != DataGridViewSelectionMode.CellSelect)
+                    {
+                        Grid.Rows[index].Selected = true;
+                    }
                 }
                 SetFocusedRow(value);
             }
@@ -268,6 +313,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public object GetRow(int rowHandle)
         {
+            if (IsNewItemRow(rowHandle))
+            {
+                return newItemRow;
+            }
             return IsDataRow(rowHandle) ? rows[rowHandle] : null;
         }
 
@@ -343,8 +392,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return new int[0];
             if (!OptionsSelection.MultiSelect)
                 return focusedRowHandle == GridControl.InvalidRowHandle ? new int[0] : new[] { focusedRowHandle };
-            return Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).OrderBy(i => i)
-                .Where(i => i < shownHandles.Count).Select(i => shownHandles[i]).ToArray();
+            var indexes = Grid.SelectionMode == DataGridViewSelectionMode.CellSelect
+                ? Grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()
+                : Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index);
+            return indexes.OrderBy(i => i).Where(i => i < shownHandles.Count).Select(i => shownHandles[i]).ToArray();
         }
 
         public void SelectRow(int rowHandle)
@@ -468,7 +519,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (OptionsBehavior.AutoExpandAllGroups)
                 collapsedGroups.Clear();
             if (GridControl.DataSource is IEnumerable source && !(source is string))
-                rows.AddRange(source.Cast<object>().Where(PassesFilter));
+                rows.AddRange(source.Cast<object>().Where(row => row != newItemRow && PassesFilter(row)));
             SortRows();
             Fill();
         }
@@ -585,6 +636,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.Columns.Clear();
             shownHandles.Clear();
             grid.MultiSelect = OptionsSelection.MultiSelect;
+            ApplySelectionMode();
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             grid.ColumnHeadersVisible = HeadersVisible;
             if (OptionsView.EnableAppearanceOddRow && !Appearance.OddRow.BackColor.IsEmpty)
@@ -625,6 +677,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             BuildGroups();
             if (grid.Columns.Count > 0)
                 AddShownRows(grid);
+            if (grid.Columns.Count > 0 && ShowsNewItemRow)
+            {
+                AddRow(grid, GridControl.NewItemRowHandle);
+            }
             filling = false;
             var focus = shownHandles.Contains(previousFocus) ? previousFocus : shownHandles.Cast<int?>().FirstOrDefault(h => h >= 0) ?? GridControl.InvalidRowHandle;
             FocusedRowHandle = focus;
@@ -691,7 +747,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 args.Appearance.Options.UseFont = false;
                 RaiseCustomDrawCell(args);
                 if (cell is DataGridViewComboBoxCell combo)
-                    cell.Value = combo.Items.Contains(value) ? value : null;
+                {
+                    // A row's value may be none of the items offered for the focused row (e.g. another product's size).
+                    if (value != null && !combo.Items.Contains(value))
+                    {
+                        combo.Items.Add(value);
+                    }
+                    cell.Value = value;
+                }
                 else
                     cell.Value = cell is DataGridViewCheckBoxCell ? (object)(value is bool b && b) : args.DisplayText;
                 var style = new RowCellStyleEventArgs(handle, column);
@@ -719,6 +782,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (!filling && grid.CurrentCell != null && grid.CurrentCell.RowIndex < shownHandles.Count)
                     SetFocusedRow(shownHandles[grid.CurrentCell.RowIndex]);
+                if (!filling && FocusedColumn != null && FocusedColumn != focusedColumn)
+                {
+                    var previous = focusedColumn;
+                    focusedColumn = FocusedColumn;
+                    FocusedColumnChanged?.Invoke(this, new FocusedColumnChangedEventArgs(previous, focusedColumn));
+                }
             };
             grid.SelectionChanged += (s, e) =>
             {
@@ -811,11 +880,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                     ShowingEditor(this, args);
                 }
                 var combo = grid.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewComboBoxCell;
-                if (!args.Cancel && combo != null && column != null && column.ColumnEdit != null)
+                var editor = column == null || e.RowIndex >= shownHandles.Count ? null : GetCellEditor(shownHandles[e.RowIndex], column);
+                args.Cancel = args.Cancel || (editor != null && editor.ReadOnly);
+                if (!args.Cancel && combo != null && editor != null && editor.GetItems() != null)
                 {
                     // The editor's items may have changed since the column was built (e.g. the sizes of the row's product).
                     combo.Items.Clear();
-                    combo.Items.AddRange(column.ColumnEdit.GetItems().ToArray());
+                    combo.Items.AddRange(editor.GetItems().ToArray());
                 }
                 e.Cancel = args.Cancel;
             };
@@ -842,7 +913,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public void EditCell(int rowHandle, GridColumn column, object value)
         {
-            var item = column.ColumnEdit;
+            var item = GetCellEditor(rowHandle, column);
+            if (item != null && item.ReadOnly)
+            {
+                RefreshRow(rowHandle);
+                return;
+            }
+            if (IsNewItemRow(rowHandle) && newItemRow == null)
+            {
+                StartNewItem();
+            }
             if (item != null)
             {
                 value = item.ParseEditValue(value);
@@ -891,6 +971,124 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Attach(GridControl.InnerGrid);
         }
+
+        /// <summary>Whether the view shows the row for a new item under the data rows.</summary>
+        private bool ShowsNewItemRow => OptionsBehavior.AllowAddRows == DefaultBoolean.True && OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom
+                                        && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && GridControl.DataSource is IBindingList;
+
+        public bool IsNewItemRow(int rowHandle)
+        {
+            return rowHandle == GridControl.NewItemRowHandle;
+        }
+
+        /// <summary>Takes the new item the user is entering into the data: it becomes a row, and the new item row is empty again.</summary>
+        public void UpdateCurrentRow()
+        {
+            if (!IsNewItemRow(FocusedRowHandle) || newItemRow == null)
+            {
+                return;
+            }
+            var row = newItemRow;
+            newItemRow = null;
+            RowUpdated?.Invoke(this, new RowObjectEventArgs(GridControl.NewItemRowHandle, row));
+            RefreshData();
+            if (FindRowHandle(row) != GridControl.InvalidRowHandle)
+            {
+                FocusedRowHandle = FindRowHandle(row);
+            }
+        }
+
+        /// <summary>The selected cells: those the user selected, or each shown cell of the selected rows.</summary>
+        public GridCell[] GetSelectedCells()
+        {
+            if (Grid == null)
+            {
+                return new GridCell[0];
+            }
+            if (Grid.SelectionMode != DataGridViewSelectionMode.CellSelect)
+            {
+                return GetSelectedRows().SelectMany(handle => VisibleColumns.Select(column => new GridCell(handle, column))).ToArray();
+            }
+            return Grid.SelectedCells.Cast<DataGridViewCell>().Where(cell => cell.RowIndex < shownHandles.Count)
+                .OrderBy(cell => cell.RowIndex).ThenBy(cell => cell.ColumnIndex)
+                .Select(cell => new GridCell(shownHandles[cell.RowIndex], (GridColumn)cell.OwningColumn.Tag)).ToArray();
+        }
+
+        /// <summary>Selects the cells between two cells (the rows between them, when the user selects rows).</summary>
+        public void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
+        {
+            var firstRow = shownHandles.IndexOf(startRowHandle);
+            var lastRow = shownHandles.IndexOf(endRowHandle);
+            var columns = Grid == null ? new List<int>() : Grid.Columns.Cast<DataGridViewColumn>()
+                .Where(c => c.Tag == startColumn || c.Tag == endColumn).Select(c => c.Index).ToList();
+            if (firstRow < 0 || lastRow < 0 || columns.Count == 0)
+            {
+                return;
+            }
+            for (var row = Math.Min(firstRow, lastRow); row <= Math.Max(firstRow, lastRow); row++)
+            {
+                if (Grid.SelectionMode != DataGridViewSelectionMode.CellSelect)
+                {
+                    Grid.Rows[row].Selected = true;
+                    continue;
+                }
+                for (var column = columns.Min(); column <= columns.Max(); column++)
+                {
+                    Grid.Rows[row].Cells[column].Selected = true;
+                }
+            }
+        }
+
+        /// <summary>The rows the view shows, in their order.</summary>
+        public GridViewInfo GetViewInfo()
+        {
+            return new GridViewInfo(shownHandles.Select(handle => new GridRowInfo(handle)).ToList());
+        }
+
+        /// <summary>Removes the items of the selected rows from the data source.</summary>
+        public void DeleteSelectedRows()
+        {
+            var list = GridControl.DataSource as IList;
+            var items = GetSelectedRows().Where(IsDataRow).Select(GetRow).ToList();
+            if (list == null)
+            {
+                return;
+            }
+            foreach (var item in items)
+            {
+                list.Remove(item);
+            }
+            RefreshData();
+        }
+
+        /// <summary>The editor of a cell: the column's, or the one a CustomRowCellEdit handler gives.</summary>
+        private RepositoryItem GetCellEditor(int rowHandle, GridColumn column)
+        {
+            var args = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
+            CustomRowCellEdit?.Invoke(this, args);
+            return args.RepositoryItem;
+        }
+
+        /// <summary>Makes the item of the new item row, as the user's first edit there does.</summary>
+        private void StartNewItem()
+        {
+            dataUpdateCount++;
+            newItemRow = ((IBindingList)GridControl.DataSource).AddNew();
+            dataUpdateCount--;
+            InitNewRow?.Invoke(this, new InitNewRowEventArgs(GridControl.NewItemRowHandle));
+        }
+
+        /// <summary>Lets the inner grid select cells or whole rows, as the selection mode says.</summary>
+        private void ApplySelectionMode()
+        {
+            var mode = OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect
+                ? DataGridViewSelectionMode.CellSelect
+                : DataGridViewSelectionMode.FullRowSelect;
+            if (Grid != null && Grid.SelectionMode != mode)
+            {
+                Grid.SelectionMode = mode;
+            }
+        }
     }
 
     /// <summary>The filter of a view: column criteria of the form [Field] = value.</summary>
@@ -918,6 +1116,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             Criteria.Clear();
             if (updateCount == 0)
                 Changed?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>Puts the column's filter in place of the one it had.</summary>
+        internal void SetColumnFilter(GridColumn column, ColumnFilterInfo filter)
+        {
+            Criteria.Remove(column.FieldName);
+            if (!string.IsNullOrEmpty(filter.FilterString))
+            {
+                Add(column, filter);
+            }
+            else if (updateCount == 0)
+            {
+                Changed?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public void Add(GridColumn column, ColumnFilterInfo filter)

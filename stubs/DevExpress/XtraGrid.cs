@@ -69,9 +69,25 @@ namespace DevExpress.XtraGrid
             get => dataSource;
             set
             {
+                var oldList = dataSource as IBindingList;
+                if (oldList != null)
+                {
+                    oldList.ListChanged -= DataSourceListChanged;
+                }
                 dataSource = value;
+                var list = value as IBindingList;
+                if (list != null)
+                {
+                    list.ListChanged += DataSourceListChanged;
+                }
                 MainView?.RefreshData();
             }
+        }
+
+        /// <summary>A list that tells its changes is shown again when it changes.</summary>
+        private void DataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            MainView?.RefreshData();
         }
 
         public BaseView MainView
@@ -194,6 +210,7 @@ namespace DevExpress.XtraGrid.Columns
         private int visibleIndex = -1;
         private ColumnSortOrder sortOrder;
         private int groupIndex = -1;
+        private ColumnFilterInfo filterInfo = new ColumnFilterInfo();
 
         public string Name { get; set; }
 
@@ -242,6 +259,17 @@ namespace DevExpress.XtraGrid.Columns
         public UnboundColumnType UnboundType { get; set; }
 
         public RepositoryItem ColumnEdit { get; set; }
+
+        /// <summary>The column's filter: the view shows only the rows whose value in the column it names.</summary>
+        public ColumnFilterInfo FilterInfo
+        {
+            get => filterInfo;
+            set
+            {
+                filterInfo = value;
+                View?.ActiveFilter.SetColumnFilter(this, value);
+            }
+        }
 
         public ColumnSortMode SortMode { get; set; }
 

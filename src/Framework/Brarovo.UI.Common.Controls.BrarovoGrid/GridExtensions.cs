@@ -20,6 +20,12 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             return (T)view.GetRow(rowHandle);
         }
 
+        /// <summary>The record of the focused row as T; the default when no data row is focused.</summary>
+        public static T GetFocusedRow<T>(this GridView view)
+        {
+            return view.GetRow<T>(view.FocusedRowHandle);
+        }
+
         /// <summary>The selected data rows and the rows of the selected groups.</summary>
         public static IEnumerable<int> GetSelectedRowHandlesHierarchy(this GridView view)
         {

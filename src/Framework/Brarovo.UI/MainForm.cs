@@ -7,6 +7,7 @@ using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
 using Brarovo.UI.ConsolidatedPriceList;
 using Brarovo.UI.MenuManagement.PriceCategories;
+using Brarovo.UI.MenuTemplates;
 using Brarovo.UI.Properties;
 using Brarovo.UI.UploadNomenclatureToScales;
 
@@ -48,6 +49,7 @@ namespace Brarovo.UI
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
+            AddScreen(Resources.ManuTemplateGridTabCaption, () => new MenuTemplateGridTab());
         }
 
         /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>

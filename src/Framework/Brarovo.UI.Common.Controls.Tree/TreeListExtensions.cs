@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
+
+namespace Brarovo.UI.Common.Controls.Tree
+{
+    public static class TreeListExtensions
+    {
+        /// <summary>The nodes of the tree, at every level, whose check box is in the state given.</summary>
+        public static IEnumerable<TreeListNode> GetNodesByCheckState(this TreeList treeList, CheckState checkState)
+        {
+            return treeList.GetNodeList().Where(node => node.CheckState == checkState).ToList();
+        }
+    }
+}
