@@ -182,6 +182,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private CellValueChangedEventArgs pendingEdit;
         private object newItemRow;
         private GridColumn focusedColumn;
+        private object editStartValue;
 
         private class GroupInfo
         {
@@ -546,9 +547,21 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Shows the context menu of a point of the grid, as a right click does.</summary>
         internal void ShowContextMenu(Point point)
         {
+            if (Grid != null && Grid.IsCurrentCellInEditMode)
+            {
+                Grid.EndEdit();
+            }
             var hitInfo = CalcHitInfo(point);
             if (hitInfo.InRow && !IsRowSelected(hitInfo.RowHandle))
                 FocusedRowHandle = hitInfo.RowHandle;
+            if (hitInfo.InRow && Grid != null && Grid.SelectionMode == DataGridViewSelectionMode.CellSelect &&
+                !GetSelectedCells().Any(cell => cell.RowHandle == hitInfo.RowHandle && cell.Column == hitInfo.Column))
+            {
+                // Where the user selects cells, a right click selects the cell it is on, unless that cell is selected.
+                Grid.ClearSelection();
+                FocusedRowHandle = hitInfo.RowHandle;
+                FocusedColumn = hitInfo.Column;
+            }
             var args = new GridMenuEventArgs(hitInfo.InRow ? GridMenuType.Row : GridMenuType.User, new DXPopupMenu(), hitInfo, point);
             PopupMenuShowing?.Invoke(this, args);
             ShowGridMenu?.Invoke(this, args);
@@ -828,6 +841,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                     TextRenderer.DrawText(e.Graphics, groupText, font, bounds,
                         selected ? grid.DefaultCellStyle.SelectionForeColor : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             };
+            // Mono's list cell does not tell that the user chose an item until the cell is left: the choice is taken at once.
+            grid.EditingControlShowing += (s, e) =>
+            {
+                var comboBox = e.Control as ComboBox;
+                if (comboBox != null)
+                {
+                    comboBox.SelectedIndexChanged -= ListItemChosen;
+                    comboBox.SelectedIndexChanged += ListItemChosen;
+                }
+            };
             grid.CurrentCellDirtyStateChanged += (s, e) =>
             {
                 if (IsChoiceCell(grid.CurrentCell) && grid.IsCurrentCellDirty)
@@ -838,14 +861,14 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var column = e.ColumnIndex < 0 ? null : grid.Columns[e.ColumnIndex].Tag as GridColumn;
                 if (!filling && e.RowIndex >= 0 && column != null && IsChoiceCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex]))
                 {
-                    EditCell(shownHandles[e.RowIndex], column, grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
+                    EditCellLater(grid, shownHandles[e.RowIndex], column, grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value);
                 }
             };
             grid.CellMouseClick += (s, e) =>
             {
                 var column = e.ColumnIndex < 0 ? null : grid.Columns[e.ColumnIndex].Tag as GridColumn;
                 if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.RowIndex >= shownHandles.Count || column == null ||
-                    !IsDataRow(shownHandles[e.RowIndex]) || grid.ReadOnly || column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit)
+                    !(IsDataRow(shownHandles[e.RowIndex]) || IsNewItemRow(shownHandles[e.RowIndex])) || grid.ReadOnly || column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit)
                 {
                     return;
                 }
@@ -873,6 +896,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
             grid.CellBeginEdit += (s, e) =>
             {
+                editStartValue = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
                 var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
                 var args = new CancelEventArgs();
                 if (ShowingEditor != null)
@@ -893,11 +917,51 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CellEndEdit += (s, e) =>
             {
                 var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
-                if (e.RowIndex < shownHandles.Count && column != null && !IsChoiceCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex]))
+                var edited = !filling && !Equals(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, editStartValue);
+                if (edited && e.RowIndex < shownHandles.Count && column != null && !IsChoiceCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex])
+                    && !grid.Columns[e.ColumnIndex].ReadOnly)
                 {
-                    EditCell(shownHandles[e.RowIndex], column, ParseCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, column));
+                    EditCellLater(grid, shownHandles[e.RowIndex], column, ParseCell(grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value, column));
                 }
             };
+        }
+
+        /// <summary>Shows the row's own values again in place of the refused one, also in a cell still being edited.</summary>
+        private void RefuseEdit(int rowHandle)
+        {
+            if (Grid != null && Grid.IsCurrentCellInEditMode)
+            {
+                Grid.CancelEdit();
+                Grid.EndEdit();
+            }
+            RefreshRow(rowHandle);
+        }
+
+        private void ListItemChosen(object sender, EventArgs e)
+        {
+            var chosen = ((ComboBox)sender).Text;
+            var shown = Grid == null || Grid.CurrentCell == null ? null : Grid.CurrentCell.FormattedValue as string;
+            if (Grid != null && Grid.IsCurrentCellInEditMode && chosen != (shown ?? string.Empty))
+            {
+                Grid.NotifyCurrentCellDirty(true);
+                Grid.EndEdit();
+            }
+        }
+
+        /// <summary>
+        /// Edits a cell once the inner grid has ended its own handling of the user's edit: what the edit does may show the
+        /// rows again (a new item, rows added).
+        /// </summary>
+        private void EditCellLater(DataGridView grid, int rowHandle, GridColumn column, object value)
+        {
+            if (grid.IsHandleCreated)
+            {
+                grid.BeginInvoke((Action)(() => EditCell(rowHandle, column, value)));
+            }
+            else
+            {
+                EditCell(rowHandle, column, value);
+            }
         }
 
         /// <summary>A cell whose value the user chooses (a check box, a list), which takes the value at once.</summary>
@@ -916,7 +980,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var item = GetCellEditor(rowHandle, column);
             if (item != null && item.ReadOnly)
             {
-                RefreshRow(rowHandle);
+                RefuseEdit(rowHandle);
                 return;
             }
             if (IsNewItemRow(rowHandle) && newItemRow == null)
@@ -928,7 +992,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 value = item.ParseEditValue(value);
                 if (!item.RaiseEditValueChanging(this, GetRowCellValue(rowHandle, column), value))
                 {
-                    RefreshRow(rowHandle);
+                    RefuseEdit(rowHandle);
                     return;
                 }
                 pendingEdit = new CellValueChangedEventArgs(rowHandle, column, value);
@@ -953,7 +1017,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         private object ParseCell(object value, GridColumn column)
         {
             var current = GetRowCellValue(FocusedRowHandle, column);
-            if (value is string text && (current is decimal || column.UnboundType == UnboundColumnType.Decimal))
+            var row = GetRow(FocusedRowHandle);
+            var property = row == null ? null : row.GetType().GetProperty(column.FieldName);
+            var isDecimal = property != null && (property.PropertyType == typeof(decimal) || property.PropertyType == typeof(decimal?));
+            if (value is string text && (current is decimal || isDecimal || column.UnboundType == UnboundColumnType.Decimal))
                 return decimal.TryParse(text, out var number) ? (object)number : null;
             return value;
         }

@@ -470,6 +470,14 @@ namespace DevExpress.XtraEditors.Repository
             return Items.ToArray();
         }
 
+        /// <summary>The item whose text was chosen or typed; other values as the text editor takes them.</summary>
+        public override object ParseEditValue(object value)
+        {
+            var text = value as string;
+            var item = text == null ? null : Items.Cast<object>().FirstOrDefault(i => i != null && i.ToString() == text);
+            return item ?? base.ParseEditValue(value);
+        }
+
         public event EventHandler TextEditStyleChanged;
 
         public TextEditStyles TextEditStyle
