@@ -84,6 +84,21 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        /// <summary>A list filled after it became the data source is shown when the grid appears.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            BeginInvoke((Action)(() =>
+            {
+                var view = MainView as GridView;
+                var list = DataSource as IList;
+                if (view != null && view.DataRowCount == 0 && list != null && list.Count > 0)
+                {
+                    view.RefreshData();
+                }
+            }));
+        }
+
         /// <summary>A list that tells its changes is shown again when it changes.</summary>
         private void DataSourceListChanged(object sender, ListChangedEventArgs e)
         {
