@@ -1,15 +1,19 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.Common.Controls.Buttons;
 using Brarovo.UI.MenuTemplates;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
 
 namespace Brarovo.Office.Tests
 {
@@ -44,6 +48,7 @@ namespace Brarovo.Office.Tests
         /// <summary>Focuses a template of the list and clicks a button.</summary>
         public static void Click(MenuTemplateGrid list, string name, string button)
         {
+            TabManager.INSTANCE.AddOrSelectPage(new MenuTemplateGridTab());
             var view = View(list);
             view.FocusedRowHandle = Enumerable.Range(0, view.DataRowCount).First(h => (string)view.GetRowCellValue(h, "Name") == name);
             Ui.Find<SimpleButton>(list, button).PerformClick();
@@ -84,6 +89,26 @@ namespace Brarovo.Office.Tests
             view.EditCell(view.FocusedRowHandle, Column(editor, column), value);
         }
 
+        /// <summary>Right-clicks the cell of a product's row in a column, which opens the cell menu.</summary>
+        public static void RightClick(MenuTemplateForm editor, string product, string column)
+        {
+            var view = View(editor);
+            var grid = Ui.Find<BrarovoGrid>(editor, "gridControl").InnerGrid;
+            var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Column(editor, column)).Index,
+                Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].Cells[2].FormattedValue as string == product), false);
+            typeof(GridView).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(view, new object[] { new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2) });
+        }
+
+        /// <summary>Selects the cells of a product's row from one column to another.</summary>
+        public static void SelectCells(MenuTemplateForm editor, string product, string fromColumn, string toColumn)
+        {
+            var view = View(editor);
+            view.FocusedColumn = Column(editor, toColumn);
+            view.ClearSelection();
+            view.SelectCells(Row(editor, product), Column(editor, fromColumn), Row(editor, product), Column(editor, toColumn));
+        }
+
         public static int Row(MenuTemplateForm editor, string product, string size = null)
         {
             var view = View(editor);
@@ -99,9 +124,14 @@ namespace Brarovo.Office.Tests
                 .Select(h => string.Join("|", columns.Select(c => view.GetRowCellDisplayText(h, Column(editor, c))))).ToArray();
         }
 
+        public static ButtonsPanelControl Buttons(MenuTemplateForm editor)
+        {
+            return Ui.Find<ButtonsPanelControl>(editor, "buttonsPanelControl");
+        }
+
         public static void Save(MenuTemplateForm editor)
         {
-            Ui.Find<Brarovo.UI.Common.Controls.Buttons.ButtonsPanelControl>(editor, "buttonsPanelControl").ButtonSave.PerformClick();
+            Buttons(editor).ButtonSave.PerformClick();
         }
 
         public static MenuTemplate Stored(string name)
