@@ -16,7 +16,7 @@ namespace Brarovo.Server
             PriceListUpdateService = new PriceListUpdateService(data);
             ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
-            MenuService = new MenuService(data);
+            MenuService = new MenuService(data, EntitiesService);
             PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);

@@ -9,6 +9,14 @@ namespace Brarovo.Server
 {
     public partial class MenuService
     {
+        private readonly EntitiesService entities;
+
+        /// <summary>The service that also tells the client's cache of the menu orders it makes.</summary>
+        public MenuService(ServerData data, EntitiesService entities) : this(data)
+        {
+            this.entities = entities;
+        }
+
         /// <summary>The templates created within the period, the deleted ones too.</summary>
         public IServiceMethodCall<List<MenuTemplate>> GetMenuTemplates(DateTime from, DateTime to)
         {
@@ -52,8 +60,7 @@ namespace Brarovo.Server
                 var template = Copy(StoredTemplate(templateId));
                 foreach (var department in departments)
                 {
-                    var order = CreateMenuOrder(template, department, dateFrom, dateTo);
-                    data.Entities[order.Id] = order;
+                    entities.Store(CreateMenuOrder(template, department, dateFrom, dateTo));
                 }
             });
         }

@@ -1,6 +1,12 @@
+using System;
+using System.Globalization;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
+using Brarovo.Framework.Common;
+using Brarovo.Framework.Data;
+using Brarovo.Server;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
@@ -193,6 +199,125 @@ namespace Brarovo.Office.Tests
                 Assert.True(rows[2].Cells[2].Style.BackColor.IsEmpty);
                 Assert.Equal(new[] { "Weekday menu", "Business lunch" }, Names(list));
             }
+        }
+    
+        [Fact]
+        public void ACopyOfATemplateOpensUnsavedWithTheCopyMark()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var list = OpenList(mainForm);
+                Click(list, "Business lunch", "buttonCopy");
+                var copy = Editor();
+                Assert.Equal("Business lunch (copy)", Ui.Find<TextEdit>(copy, "textEditName").Text);
+                Assert.Equal(new[] { "Beef stroganoff|11.00", "Orange juice|2.80" }, Rows(copy, "Product", "PriceForBaseCategory"));
+                Assert.True(Buttons(copy).ButtonSave.Enabled);
+                Assert.Equal(new[] { "Weekday menu", "Business lunch" }, Names(list));
+
+                Save(copy);
+                Assert.Equal("Lunch", Stored("Business lunch (copy)").PeriodSchedule.NameLocal);
+            }
+        }
+
+        [Fact]
+        public void ATemplateIsDeletedAndRestored()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var list = OpenList(mainForm);
+                Click(list, "Business lunch", "buttonDeleteOrRestore");
+                Assert.Equal(new[] { "Weekday menu" }, Names(list));
+                Assert.True(Stored("Business lunch").Deleted);
+
+                Ui.Find<CheckEdit>(list, "checkShowDeleted").Checked = true;
+                Click(list, "Business lunch", "buttonDeleteOrRestore");
+                Assert.Equal("Delete", Ui.Find<SimpleButton>(list, "buttonDeleteOrRestore").Text);
+                Assert.False(Stored("Business lunch").Deleted);
+                Ui.Find<CheckEdit>(list, "checkShowDeleted").Checked = false;
+                Assert.Equal(new[] { "Weekday menu", "Business lunch" }, Names(list));
+            }
+        }
+    
+        [Fact]
+        public void MenuOrdersAreCreatedFromATemplateForTheDepartmentsAndDatesChosen()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var list = OpenList(mainForm);
+                XtraMessageBox.TestAnswer = DialogResult.OK;
+                Ui.WithDialog<CreateMenuOrdersDialog>(() => Click(list, "Business lunch", "buttonCreateOrders"), dialog =>
+                {
+                    Ui.Find<BrarovoCorporativeObjectsChooser>(dialog, "departments").CheckItems(
+                        EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => d.NameLocal != "Park Cafe"));
+                    Ui.Find<DateEdit>(dialog, "dateFrom").DateTime = new DateTime(2027, 2, 1);
+                    Ui.Find<DateEdit>(dialog, "dateTo").Checked = true;
+                    Ui.Find<DateEdit>(dialog, "dateTo").DateTime = new DateTime(2027, 3, 1);
+                    dialog.AcceptButton.PerformClick();
+                });
+                Assert.Equal(UI.Properties.Resources.MenuTemplateCreateOrdersResult, XtraMessageBox.LastText);
+                XtraMessageBox.TestAnswer = null;
+
+                var orders = EntityManager.INSTANCE.GetAll<TreeMenuChangeDocument>().Where(o => o.DateIncoming == new DateTime(2027, 2, 1))
+                    .OrderBy(o => o.DocumentNumber).ToList();
+                Assert.Equal(new[] { "7 New Lunch 03/01/2027 Central Bistro", "8 New Lunch 03/01/2027 Harbour Grill" }, orders.Select(o =>
+                    string.Join(" ", o.DocumentNumber, o.Status, o.Schedule.Name, o.NullableDateTo.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
+                        o.Items.First().Departments.Single().NameLocal)));
+                Assert.Equal(new[] { "Beef stroganoff 11 9.9 True False", "Orange juice 2.8  True False" }, orders[0].Items.Select(i =>
+                    string.Join(" ", i.Product.NameLocal, i.NewPrice, string.Join(",", i.PricesForCategories.Values), i.Including,
+                        i.IncludeForCategories.Values.Any(included => included))));
+            }
+        }
+    
+        [Fact]
+        public void TheListIsExportedToASpreadsheet()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var list = OpenList(mainForm);
+                XtraMessageBox.TestAnswer = DialogResult.OK;
+                Ui.Find<ExcelExportControl>(list, "excelExportControl").PerformClick();
+                XtraMessageBox.TestAnswer = null;
+
+                var lines = File.ReadAllLines(XtraMessageBox.LastText.Substring("Exported to ".Length));
+                Assert.Equal("Menu templates", lines[0]);
+                Assert.Equal("Name,Schedule,Comment,Created,Created by", lines[1]);
+                Assert.StartsWith("Business lunch,Lunch,Lunch prices on weekdays,", lines[3]);
+                Assert.Equal(4, lines.Length);
+            }
+        }
+    
+        [Fact]
+        public void ThePeriodChosenIsTheListsPeriodAgainWhenItIsOpenedNextTime()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                Ui.Find<PeriodControl>(OpenList(mainForm), "periodControl").SetPeriod(DatePeriod.CurrentMonth);
+                TabManager.INSTANCE.CloseCurrentTab();
+                TabManager.INSTANCE.AddOrSelectPage(new MenuTemplateGridTab());
+                var period = Ui.Find<PeriodControl>(TabManager.INSTANCE.GetControlById(MenuTemplateGridTab.Id), "periodControl");
+                Assert.Equal(DatePeriod.CurrentMonth, period.DatePeriod);
+                Assert.Equal(new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1), period.DateFrom.Date);
+
+                period.SetPeriod(DatePeriod.Custom);
+                TabManager.INSTANCE.CloseCurrentTab();
+            }
+        }
+    
+        [Fact]
+        public void TheServerListsThePeriodsTemplatesAndStoresCopiesThatKeepTheirCreation()
+        {
+            var menu = BackOfficeServer.Start(StartTest.DataFile).MenuService;
+            var week = menu.GetMenuTemplates(new DateTime(2026, 11, 20), new DateTime(2026, 12, 4)).CallSync();
+            Assert.Equal(new[] { "Weekday menu", "Autumn menu" }, week.Select(t => t.Name));
+
+            var weekday = menu.GetMenuTemplate(week[0].Id).CallSync();
+            weekday.Name = "Renamed";
+            Assert.Equal("Weekday menu", menu.GetMenuTemplate(weekday.Id).CallSync().Name);
+            menu.SaveOrUpdateMenuTemplate(new ByValue<MenuTemplate>(weekday)).CallSync();
+            weekday.PriceTable.Clear();
+            var stored = menu.GetMenuTemplate(weekday.Id).CallSync();
+            Assert.Equal(new object[] { "Renamed", new DateTime(2026, 12, 1, 10, 0, 0), "Anna Admin", 5, true },
+                new object[] { stored.Name, stored.Created, stored.UserCreated.NameLocal, stored.PriceTable.Count, stored.IsSavedEntity });
         }
     }
 }
