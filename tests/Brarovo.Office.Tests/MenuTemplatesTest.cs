@@ -214,7 +214,11 @@ namespace Brarovo.Office.Tests
                 Assert.True(Buttons(copy).ButtonSave.Enabled);
                 Assert.Equal(new[] { "Weekday menu", "Business lunch" }, Names(list));
 
-                Save(copy);
+                XtraMessageBox.TestAnswer = DialogResult.Yes;
+                TabManager.INSTANCE.CloseCurrentTab();
+                XtraMessageBox.TestAnswer = null;
+                Assert.Equal(MenuTemplateGridTab.Id, TabManager.INSTANCE.GetCurrentTabId());
+                Assert.Equal(new[] { "Weekday menu", "Business lunch", "Business lunch (copy)" }, Names(list));
                 Assert.Equal("Lunch", Stored("Business lunch (copy)").PeriodSchedule.NameLocal);
             }
         }
