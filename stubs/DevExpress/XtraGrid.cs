@@ -25,6 +25,7 @@ namespace DevExpress.XtraGrid
 
         private object dataSource;
         private BaseView mainView;
+        private ToolTipController toolTipController;
 
         public GridControl()
         {
@@ -52,14 +53,56 @@ namespace DevExpress.XtraGrid
         /// <summary>The Windows Forms grid that shows the rows.</summary>
         public DataGridView InnerGrid { get; }
 
+        /// <summary>Gives the tips of the cells under the mouse.</summary>
+        public ToolTipController ToolTipController
+        {
+            get => toolTipController;
+            set
+            {
+                toolTipController = value;
+                value?.Attach(this, InnerGrid);
+            }
+        }
+
         public object DataSource
         {
             get => dataSource;
             set
             {
+                var oldList = dataSource as IBindingList;
+                if (oldList != null)
+                {
+                    oldList.ListChanged -= DataSourceListChanged;
+                }
                 dataSource = value;
+                var list = value as IBindingList;
+                if (list != null)
+                {
+                    list.ListChanged += DataSourceListChanged;
+                }
                 MainView?.RefreshData();
             }
+        }
+
+        /// <summary>A list filled after it became the data source is shown when the grid appears.</summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            BeginInvoke((Action)(() =>
+            {
+                var view = MainView as GridView;
+                var list = DataSource as IList;
+                if (view != null && view.DataRowCount == 0 && list != null && list.Count > 0)
+                {
+                    view.RefreshData();
+                }
+            }));
+        }
+
+        /// <summary>A list that tells its changes is shown again when it changes.</summary>
+        private void DataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            MainView?.RefreshData();
         }
 
         public BaseView MainView
@@ -182,6 +225,7 @@ namespace DevExpress.XtraGrid.Columns
         private int visibleIndex = -1;
         private ColumnSortOrder sortOrder;
         private int groupIndex = -1;
+        private ColumnFilterInfo filterInfo = new ColumnFilterInfo();
 
         public string Name { get; set; }
 
@@ -230,6 +274,17 @@ namespace DevExpress.XtraGrid.Columns
         public UnboundColumnType UnboundType { get; set; }
 
         public RepositoryItem ColumnEdit { get; set; }
+
+        /// <summary>The column's filter: the view shows only the rows whose value in the column it names.</summary>
+        public ColumnFilterInfo FilterInfo
+        {
+            get => filterInfo;
+            set
+            {
+                filterInfo = value;
+                View?.ActiveFilter.SetColumnFilter(this, value);
+            }
+        }
 
         public ColumnSortMode SortMode { get; set; }
 

@@ -76,6 +76,9 @@ namespace Brarovo.Data
 
         public List<AllergenGroup> AllergenGroups { get; set; } = new List<AllergenGroup>();
 
+        /// <summary>The product category; null when the product has none.</summary>
+        public ProductCategory Category { get; set; }
+
         /// <summary>The products of the actual modifiers.</summary>
         public IEnumerable<Product> GetModifiersProducts()
         {

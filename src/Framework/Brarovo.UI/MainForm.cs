@@ -8,6 +8,7 @@ using Brarovo.UI.BraratroBizConnection;
 using Brarovo.UI.Common;
 using Brarovo.UI.ConsolidatedPriceList;
 using Brarovo.UI.MenuManagement.PriceCategories;
+using Brarovo.UI.MenuTemplates;
 using Brarovo.UI.Properties;
 using Brarovo.UI.UploadNomenclatureToScales;
 
@@ -49,6 +50,7 @@ namespace Brarovo.UI
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
+            AddScreen(Resources.ManuTemplateGridTabCaption, () => new MenuTemplateGridTab());
             var braratroBizConnection = new ToolStripMenuItem(BraratroBizConnectionStatusController.Caption);
             braratroBizConnection.Click += (s, e) => new BraratroBizConnectionStatusController().Open();
             screensMenu.DropDownItems.Add(braratroBizConnection);
