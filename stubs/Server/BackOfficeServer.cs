@@ -17,6 +17,8 @@ namespace Brarovo.Server
             ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
+            DocumentService = new DocumentService(data, EntitiesService);
+            CorporationService = new CorporationService();
             PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
@@ -40,6 +42,10 @@ namespace Brarovo.Server
         public ProductsAssemblyService ProductsAssemblyService { get; }
 
         public MenuService MenuService { get; }
+
+        public DocumentService DocumentService { get; }
+
+        public CorporationService CorporationService { get; }
 
         /// <summary>Makes category prices from base prices.</summary>
         public PricingService PricingService { get; }

@@ -47,6 +47,7 @@ namespace Brarovo.Server
                 ContractResolver = new WritableContractResolver(new EntityReferenceConverter(data)),
                 Converters = { new LocalizableValueConverter() },
                 MissingMemberHandling = MissingMemberHandling.Error,
+                ConstructorHandling = ConstructorHandling.AllowNonPublicDefaultConstructor,
                 TypeNameHandling = TypeNameHandling.Auto
             });
             // Each section holds the entities of one type of Brarovo.Data; an entity refers to another by its Id.

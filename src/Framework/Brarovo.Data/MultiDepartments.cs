@@ -21,5 +21,24 @@ namespace Brarovo.Data
             VisualConfiguration.INSTANCE.IsRMS ? CompanySetup.INSTANCE.Department : ChainSingleDepartment;
 
         public bool IsRmsOrSingleDepartmentMode => ChainOrRmsSingleDepartment != null;
+
+        /// <summary>A chain with several departments.</summary>
+        public bool IsMultiDepartmentMode => VisualConfiguration.INSTANCE.IsChain && !IsChainSingleDepartmentMode;
+
+        /// <summary>The chain's departments, or the restaurant of the RMS edition.</summary>
+        public ICollection<DepartmentEntity> ChainOrRmsDepartments =>
+            VisualConfiguration.INSTANCE.IsRMS ? new List<DepartmentEntity> { CompanySetup.INSTANCE.Department } : ChainDepartments.ToList<DepartmentEntity>();
+
+        /// <summary>The restaurant of the RMS edition; null in a chain, for all its departments.</summary>
+        public ICollection<DepartmentEntity> ChainOrRmsDepartmentsNullable()
+        {
+            return VisualConfiguration.INSTANCE.IsRMS ? ChainOrRmsDepartments : null;
+        }
+
+        /// <summary>Whether the department is one of those the program manages.</summary>
+        public bool IsDepartmentVisible(DepartmentEntity department)
+        {
+            return ChainOrRmsDepartments.Contains(department);
+        }
     }
 }

@@ -23,6 +23,10 @@ namespace Brarovo.Data
 
         public static PricingService PricingService { get; private set; }
 
+        public static DocumentService DocumentService { get; private set; }
+
+        public static CorporationService CorporationService { get; private set; }
+
         public static ImageService ImageService { get; private set; }
         public static AgentService AgentService { get; private set; }
 
@@ -39,6 +43,8 @@ namespace Brarovo.Data
             ProductsAssemblyInfoService = server.ProductsAssemblyService;
             MenuService = server.MenuService;
             PricingService = server.PricingService;
+            DocumentService = server.DocumentService;
+            CorporationService = server.CorporationService;
             ImageService = server.ImageService;
             AgentService = server.AgentService;
             StoreService = server.StoreService;

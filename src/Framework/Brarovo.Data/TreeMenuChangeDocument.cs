@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.Serialization;
+using Brarovo.Framework.Common;
 
 namespace Brarovo.Data
 {
@@ -15,8 +16,20 @@ namespace Brarovo.Data
         {
         }
 
+        /// <summary>A new order; a date-to of DateTime.MaxValue means that the order does not stop taking effect.</summary>
+        public TreeMenuChangeDocument(Guid id, DateTime dateIncoming, string documentNumber, DocumentStatus status, DateTime dateTo) : base(id)
+        {
+            DateIncoming = dateIncoming;
+            DocumentNumber = documentNumber;
+            Status = status;
+            NullableDateTo = dateTo == DateTime.MaxValue ? (DateTime?)null : dateTo;
+        }
+
         /// <summary>The date the order stops taking effect; null when it does not.</summary>
         public DateTime? NullableDateTo { get; set; }
+
+        /// <summary>The date the order stops taking effect; the latest date when it does not.</summary>
+        public DateTime DateTo => NullableDateTo ?? DateTimeServerConstants.MAX_DATE.DateTime;
 
         /// <summary>The schedule the order's prices apply in; null when they apply all day.</summary>
         public PeriodScheduleInfo Schedule { get; set; }
@@ -27,8 +40,27 @@ namespace Brarovo.Data
             set { Schedule = value?.ExtractPeriodScheduleInfo(); }
         }
 
+        /// <summary>Whether the products that the order does not list leave the menu from its date.</summary>
+        public bool? DeletePreviousMenu { get; set; }
+
+        public string Comment { get; set; }
+
+        /// <summary>The name of the order that the front shows.</summary>
+        public string ShortName { get; set; }
+
         public List<TreeMenuChangeDocumentItem> Items { get; private set; } = new List<TreeMenuChangeDocumentItem>();
 
+        public override DocumentType DocumentType => DocumentType.MENU_CHANGE;
+
+        public override string DocumentFullCaption => string.Format("Menu order {0} of {1:d}", DocumentNumber, DateIncoming);
+
+        public override AbstractDocument DeepClone(Guid id)
+        {
+            var copy = (TreeMenuChangeDocument)MemberwiseClone();
+            copy.Id = id;
+            copy.Items = Items.Select(item => item.Copy(copy, id == Id ? item.Id : Guid.NewGuid())).ToList();
+            return copy;
+        }
 
         [OnDeserialized]
         private void SetItemsDocument(StreamingContext context)

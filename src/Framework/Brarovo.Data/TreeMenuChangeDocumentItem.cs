@@ -82,6 +82,22 @@ namespace Brarovo.Data
 
         public ProductSizeComboKey ProductSizeComboKey => new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
 
+        /// <summary>A copy of the line for a copy of its order.</summary>
+        public TreeMenuChangeDocumentItem Copy(TreeMenuChangeDocument document, Guid id)
+        {
+            var copy = new TreeMenuChangeDocumentItem(id, document, Num, Product, ProductSize, Combo, ComboSize, ComboGroup, Including,
+                NewPrice, TaxCategory, CookingPlaceType)
+            {
+                IsDishOfDay = IsDishOfDay,
+                IsFlyerProgram = IsFlyerProgram,
+                ContainerId = ContainerId
+            };
+            copy.IncludeForCategories.AddRange(IncludeForCategories);
+            copy.PricesForCategories.AddRange(PricesForCategories);
+            copy.Departments.AddRange(Departments);
+            return copy;
+        }
+
         public int CompareTo(TreeMenuChangeDocumentItem other)
         {
             return Num.CompareTo(other.Num);

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Brarovo.Framework.Common.Currency;
 using Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard;
 using DevExpress.XtraGrid;
@@ -14,7 +16,15 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public BrarovoGrid()
         {
             Clipboard = new BrarovoGridClipboard.BrarovoGridClipboard(this);
+            InnerGrid.MouseClick += (s, e) => OnMouseClick(e);
+            InnerGrid.MouseUp += (s, e) => ShowContextMenuAt(e);
         }
+
+        /// <summary>Raised when the user chooses an action of the grid's own context menu, such as Delete.</summary>
+        public event ContextActionDelegate ContextAction;
+
+        /// <summary>Raised while the context menu is built: a handler adds its own items.</summary>
+        public event ContexMenuShowedDelegate OnPopulateContextMenu;
 
         public bool ColumnsRemovingAvailable { get; set; }
         public bool RestoreLayout { get; set; }
@@ -42,6 +52,26 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
         }
 
+        /// <summary>Shows the grid's context menu under a right click: the items the handlers add, then Delete if shown.</summary>
+        private void ShowContextMenuAt(MouseEventArgs e)
+        {
+            var view = MainView as GridView;
+            if (e.Button != MouseButtons.Right || !ShowContextMenu || view == null)
+            {
+                return;
+            }
+            var menu = new ContextMenuStrip();
+            OnPopulateContextMenu?.Invoke(this, e, menu.Items);
+            if (ShowDeleteMenuItem)
+            {
+                menu.Items.Add("Delete", null, (s, a) => ContextAction?.Invoke(this, new ContextMenuActionArgs(view.FocusedRowHandle, ActionType.Delete)));
+            }
+            if (menu.Items.Count > 0)
+            {
+                menu.Show(this, e.Location);
+            }
+        }
+
         /// <summary>The rows shown, or only the selected ones, as T.</summary>
         public IEnumerable<T> GetRows<T>(bool onlySelected)
         {
@@ -49,6 +79,41 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             var handles = onlySelected ? view.GetSelectedRows().Where(view.IsDataRow) : Enumerable.Range(0, view.DataRowCount);
             return handles.Select(view.GetRow).OfType<T>().ToList();
         }
+    }
+
+    /// <summary>An action of a grid's own context menu.</summary>
+    public enum ActionType
+    {
+        Delete
+    }
+
+    /// <summary>The action chosen in a grid's context menu and the row it was chosen on.</summary>
+    public class ContextMenuActionArgs : EventArgs
+    {
+        public ContextMenuActionArgs(int rowHandle, ActionType action)
+        {
+            RowHandle = rowHandle;
+            Action = action;
+        }
+
+        public int RowHandle { get; }
+
+        public ActionType Action { get; }
+    }
+
+    public delegate void ContextActionDelegate(object sender, ContextMenuActionArgs arg);
+
+    public delegate void ContexMenuShowedDelegate(object sender, EventArgs e, ToolStripItemCollection toolStrip);
+
+    /// <summary>The record that has come into focus.</summary>
+    public class FocusedDataRecordChangedEventArgs : EventArgs
+    {
+        public FocusedDataRecordChangedEventArgs(object record)
+        {
+            Record = record;
+        }
+
+        public object Record { get; }
     }
 
     /// <summary>Makes the items of the grid's own context menu.</summary>
@@ -59,6 +124,17 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
     /// <summary>The view of the program's grid.</summary>
     public class BrarovoGridView : GridView
     {
+        public BrarovoGridView()
+        {
+            FocusedRowChanged += (s, e) => FocusedDataRecordChanged?.Invoke(this, new FocusedDataRecordChangedEventArgs(GetRow(e.FocusedRowHandle)));
+        }
+
+        /// <summary>Raised when another record comes into focus.</summary>
+        public event EventHandler<FocusedDataRecordChangedEventArgs> FocusedDataRecordChanged;
+
+        /// <summary>The header of the sheet when the view is exported to Excel.</summary>
+        public string ExcelExportGridHeader { get; set; }
+
         public bool AllowCopy { get; set; }
         public bool AllowCut { get; set; }
         public bool AllowPaste { get; set; }

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using Brarovo.Data;
+using DevExpress.Utils;
+using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
 namespace Brarovo.UI.Common.Controls.BrarovoGrid
@@ -13,6 +15,30 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
             if (deletable != null && deletable.Deleted)
                 e.Appearance.Font = new Font(SystemFonts.DefaultFont, FontStyle.Strikeout);
+        }
+
+        /// <summary>Strikes out the cell of a deleted entity.</summary>
+        public static void StrikeOutDeletable(this RowCellCustomDrawEventArgs e, IDeletable deletable)
+        {
+            e.Appearance.StrikeOutDeletable(deletable);
+        }
+
+        /// <summary>Strikes out the text of a deleted entity.</summary>
+        public static void StrikeOutDeletable(this AppearanceObject appearance, IDeletable deletable)
+        {
+            if (deletable != null && deletable.Deleted)
+            {
+                appearance.Font = new Font(appearance.Font ?? SystemFonts.DefaultFont, FontStyle.Strikeout);
+            }
+        }
+
+        /// <summary>Takes the strike-out off the text when the condition holds.</summary>
+        public static void ResetStrikeOutIf(this AppearanceObject appearance, bool condition)
+        {
+            if (condition && appearance.Font != null && appearance.Font.Strikeout)
+            {
+                appearance.Font = new Font(appearance.Font, appearance.Font.Style & ~FontStyle.Strikeout);
+            }
         }
 
         public static T GetRow<T>(this GridView view, int rowHandle)

@@ -52,6 +52,23 @@ namespace Brarovo
             return string.Join(separator, sequence);
         }
 
+        public static string JoinWithComma(this IEnumerable<string> sequence)
+        {
+            return string.Join(", ", sequence);
+        }
+
+        /// <summary>The items as a list of lines that begin with a dash; past the count given, the list ends with an ellipsis.</summary>
+        public static string JoinWithDash(this IEnumerable<string> sequence, int maxCount)
+        {
+            var items = sequence.ToList();
+            var lines = items.Take(maxCount).Select(item => "- " + item).ToList();
+            if (items.Count > maxCount)
+            {
+                lines.Add("- ...");
+            }
+            return string.Join(Environment.NewLine, lines);
+        }
+
         /// <summary>The value, or the default of its type when there is none.</summary>
         public static T GetValueOrFakeDefault<T>(this T? value) where T : struct
         {

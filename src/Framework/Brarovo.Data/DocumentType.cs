@@ -1,0 +1,8 @@
+namespace Brarovo.Data
+{
+    /// <summary>The kinds of documents the server stores.</summary>
+    public enum DocumentType
+    {
+        MENU_CHANGE
+    }
+}
