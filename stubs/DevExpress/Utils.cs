@@ -115,6 +115,23 @@ namespace DevExpress.Utils
     {
     }
 
+    /// <summary>Shows the tool tips of controls; the stand-in keeps the rich ones given, which it does not show.</summary>
+    public class ToolTipController : System.ComponentModel.Component
+    {
+        private readonly System.Collections.Generic.Dictionary<Control, SuperToolTip> superTips =
+            new System.Collections.Generic.Dictionary<Control, SuperToolTip>();
+
+        /// <summary>Gives the control a rich tool tip; null takes it away.</summary>
+        public void SetSuperTip(Control control, SuperToolTip superTip)
+        {
+            superTips.Remove(control);
+            if (superTip != null)
+            {
+                superTips.Add(control, superTip);
+            }
+        }
+    }
+
     /// <summary>The keys that press an editor button.</summary>
     public class KeyShortcut
     {

@@ -3,7 +3,7 @@ using Brarovo.Data;
 
 namespace Brarovo.Server
 {
-    public class MenuService
+    public partial class MenuService
     {
         private readonly ServerData data;
 

@@ -1,4 +1,4 @@
-// Part of the back-office server stand-in: the store's figures, here the operating costs of the products.
+// Part of the back-office server stand-in: the store's figures, here the operating costs and the stock movements of the products.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,6 +28,15 @@ namespace Brarovo.Server
                     .Where(cost => !cost.Deleted && cost.Department.Equals(department) && cost.DateFrom <= date)
                     .GroupBy(cost => cost.Product)
                     .ToDictionary(costs => costs.Key, costs => new EvaluableDecimalValue(costs.OrderBy(cost => cost.DateFrom).Last().Cost))));
+        }
+
+        /// <summary>The movements of the product in the department (in all of them when null) up to the date, the earliest first.</summary>
+        public IServiceMethodCall<List<StockMovement>> GetProductMovements(Product product, DepartmentEntity department, DateTime to)
+        {
+            return new InProcessCall<List<StockMovement>>(() => data.All<StockMovement>()
+                .Where(movement => !movement.Deleted && movement.Product.Equals(product) && movement.Date <= to
+                                   && (department == null || movement.Department.Equals(department)))
+                .OrderBy(movement => movement.Date).ToList());
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 namespace Brarovo.Data
 {
     /// <summary>A document as the lists of documents show it.</summary>
-    public class AbstractDocumentListRecord
+    public class AbstractDocumentListRecord : IDeletable
     {
         public Guid? DocumentID { get; set; }
 

@@ -8,6 +8,8 @@ namespace Brarovo.Data
     {
         public JurPerson JurPerson { get; set; }
 
+        public string Address { get; set; }
+
         /// <summary>The user logged in is responsible for the department.</summary>
         public bool IsAssignedToCurrentUser => ServerSession.CurrentSession.GetCurrentUser().Departments.Contains(this);
 

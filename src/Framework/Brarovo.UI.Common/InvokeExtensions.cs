@@ -13,5 +13,15 @@ namespace Brarovo.UI.Common
             else
                 action();
         }
+
+        /// <summary>Runs the function on the control's thread and returns its result.</summary>
+        public static T InvokeIfNeeded<T>(this Control control, Func<T> function)
+        {
+            if (control.InvokeRequired)
+            {
+                return (T)control.Invoke(function);
+            }
+            return function();
+        }
     }
 }

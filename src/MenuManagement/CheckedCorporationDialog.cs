@@ -1,0 +1,65 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Data;
+using DevExpress.XtraEditors;
+
+namespace Brarovo.UI.MenuManagement
+{
+    /// <summary>Lets the user tick entities of the corporation, of the types available: one, or several when allowed.</summary>
+    public class CheckedCorporationDialog : XtraForm
+    {
+        private readonly bool showDeleted;
+        private Type[] availableTypes = new Type[0];
+        private readonly CheckedListBox listEntities = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, Name = "listEntities" };
+
+        public CheckedCorporationDialog(bool showDeleted)
+        {
+            this.showDeleted = showDeleted;
+            Text = "Choose departments";
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            Size = new Size(320, 400);
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
+            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Name = "buttonOk" };
+            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
+            Controls.Add(listEntities);
+            Controls.Add(buttons);
+            AcceptButton = buttonOk;
+            CancelButton = buttonCancel;
+            listEntities.ItemCheck += (s, e) =>
+            {
+                if (!MultiCheckAllowed && e.NewValue == CheckState.Checked)
+                {
+                    foreach (var index in listEntities.CheckedIndices.Cast<int>().Where(index => index != e.Index).ToList())
+                    {
+                        listEntities.SetItemChecked(index, false);
+                    }
+                }
+            };
+        }
+
+        /// <summary>The types of the entities offered.</summary>
+        public Type[] AvailableTypes
+        {
+            get { return availableTypes; }
+            set
+            {
+                availableTypes = value;
+                listEntities.Items.Clear();
+                listEntities.Items.AddRange(EntityManager.INSTANCE.GetAll<CorporatedEntity>()
+                    .Where(entity => value.Contains(entity.GetType()) && (showDeleted || !entity.Deleted))
+                    .OrderBy(entity => entity.NameLocal).ToArray<object>());
+            }
+        }
+
+        public bool MultiCheckAllowed { get; set; }
+
+        /// <summary>The entities ticked.</summary>
+        public IEnumerable CheckedEntities => listEntities.CheckedItems.Cast<object>().ToList();
+    }
+}

@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.UI.Pricing;
+using DevExpress.XtraEditors;
+
+namespace Brarovo.UI.MenuManagement
+{
+    /// <summary>
+    /// Offers prices from the deliveries of the products: the unit cost each product came in at on the date, in the
+    /// restaurant. The user ticks the products to take and may change their prices.
+    /// </summary>
+    public class FillByDeliveryData : XtraForm
+    {
+        private readonly DataGridView grid = new DataGridView
+        {
+            Dock = DockStyle.Fill, AllowUserToAddRows = false, AllowUserToDeleteRows = false, RowHeadersVisible = false,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, Name = "grid"
+        };
+
+        public FillByDeliveryData(DateTime date) : this(DeliveryPrices(date))
+        {
+        }
+
+        protected FillByDeliveryData(IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> prices)
+        {
+            Text = "Fill by delivery data";
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            Size = new Size(500, 400);
+            grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Take", FillWeight = 20 });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Product", ReadOnly = true, FillWeight = 60 });
+            grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Price", ValueType = typeof(decimal), FillWeight = 30 });
+            foreach (var price in prices.OrderBy(p => p.Key.ToString()))
+            {
+                var row = grid.Rows[grid.Rows.Add(true, price.Key.ToString(), price.Value)];
+                row.Tag = price.Key;
+            }
+            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
+            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Name = "buttonOk" };
+            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
+            Controls.Add(grid);
+            Controls.Add(buttons);
+            AcceptButton = buttonOk;
+            CancelButton = buttonCancel;
+        }
+
+        /// <summary>The products ticked, with their prices.</summary>
+        public IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> ProductsPrices =>
+            grid.Rows.Cast<DataGridViewRow>()
+                .Where(row => Equals(row.Cells[0].Value, true) && row.Cells[2].Value != null)
+                .Select(row => new KeyValuePair<ProductSizeComboKey, decimal>((ProductSizeComboKey)row.Tag, Convert.ToDecimal(row.Cells[2].Value)))
+                .ToList();
+
+        /// <summary>The unit costs of the products in the restaurant on the date.</summary>
+        private static IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> DeliveryPrices(DateTime date)
+        {
+            var department = MultiDepartments.Instance.ChainOrRmsSingleDepartment;
+            var costs = ProductPricesMarkupCalculator.GetCostsFromServer(date);
+            if (costs == null)
+            {
+                return new KeyValuePair<ProductSizeComboKey, decimal>[0];
+            }
+            return ProductPricesMarkupCalculator.ReformatCalculatedPrices(costs)
+                .Where(cost => cost.Value.ContainsKey(department) && cost.Value[department].Value.HasValue)
+                .Select(cost => new KeyValuePair<ProductSizeComboKey, decimal>(cost.Key, cost.Value[department].Value.Value))
+                .ToList();
+        }
+    }
+}

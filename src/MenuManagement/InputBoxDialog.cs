@@ -1,0 +1,76 @@
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using Brarovo.Framework.Common;
+using Brarovo.Framework.UI.Common;
+using DevExpress.Utils;
+using DevExpress.XtraEditors;
+
+namespace Brarovo.UI.MenuManagement
+{
+    /// <summary>Asks the user for one value.</summary>
+    public class InputBoxDialog : XtraForm
+    {
+        private readonly DataType dataType;
+        private readonly bool required;
+        private readonly TextBox textValue = new TextBox { Location = new Point(12, 36), Width = 276, Name = "textValue" };
+
+        private InputBoxDialog(string prompt, string title, DataType dataType, string text, bool required)
+        {
+            this.dataType = dataType;
+            this.required = required;
+            Text = title;
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            ShowInTaskbar = false;
+            ClientSize = new Size(300, 104);
+            textValue.Text = text;
+            var label = new LabelControl { Text = prompt, Location = new Point(12, 12) };
+            var buttonOk = new SimpleButton { Text = "OK", Location = new Point(120, 68), Name = "buttonOk" };
+            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(205, 68) };
+            buttonOk.Click += (s, e) =>
+            {
+                if (Value != null || !required && textValue.Text.Trim().Length == 0)
+                {
+                    DialogResult = DialogResult.OK;
+                }
+            };
+            AcceptButton = buttonOk;
+            CancelButton = buttonCancel;
+            Controls.AddRange(new Control[] { label, textValue, buttonOk, buttonCancel });
+        }
+
+        /// <summary>The value entered: a decimal for decimal data; null when there is none or it is not of the data type.</summary>
+        private object Value
+        {
+            get
+            {
+                var text = textValue.Text.Trim();
+                if (text.Length == 0)
+                {
+                    return null;
+                }
+                if (dataType == DataType.String)
+                {
+                    return text;
+                }
+                decimal number;
+                return decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out number) ? (object)number : null;
+            }
+        }
+
+        /// <summary>Asks for a value, showing the one given in the format given; null when the user cancelled or entered none.</summary>
+        public static object Show(string prompt, string title, DataType dataType, object value, FormatType formatType, string formatString,
+            bool required)
+        {
+            var text = value == null ? string.Empty
+                : formatType == FormatType.None ? value.ToString() : string.Format("{0:" + formatString + "}", value);
+            using (var dialog = new InputBoxDialog(prompt, title, dataType, text, required))
+            {
+                return dialog.ShowDialog(MainFormInstance.MainForm) == DialogResult.OK ? dialog.Value : null;
+            }
+        }
+    }
+}
