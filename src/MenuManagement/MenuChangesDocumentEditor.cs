@@ -516,7 +516,7 @@ namespace Brarovo.UI
         }
 
         #region helping classes 
-        private void ShowColumn(GridColumn column, bool condition, int index)
+        private void ShowColumn(GridColumn column, bool condition, int index = -1)
         {
             column.VisibleIndex = condition ? index : -1;
         }
@@ -670,7 +670,7 @@ namespace Brarovo.UI
             UpdateView(recordUpdated);
         }
 
-        public void UpdateView(MenuChangeRecord updatedRecord)
+        public void UpdateView(MenuChangeRecord updatedRecord = null)
         {
             if (MultiDepartments.Instance.IsRmsOrSingleDepartmentMode)
             {

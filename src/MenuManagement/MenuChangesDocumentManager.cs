@@ -111,14 +111,14 @@ namespace Brarovo.UI
         {
             var tabId = GuidGenerator.Next().ToString();
             var control = MenuChangesDocumentEditor.CreateNewEmpty();
-            TabManager.INSTANCE.AddOrSelectPage(control, Resources.MenuChangesDocumentManagerNewOrder, tabId, ControlExtentions.ControlExtensions.CheckForClose, null, 801);
+            TabManager.INSTANCE.AddOrSelectPage(control, Resources.MenuChangesDocumentManagerNewOrder, tabId, Common.ControlExtentions.ControlExtensions.CheckForClose, null, 801);
         }
 
         protected override void OpenDocument(Guid id, DocumentType docType)
         {
             var control = MenuChangesDocumentEditor.CreateFromGuid(id);
 			string tabKey = id != Guid.Empty ? id.ToString() : Guid.NewGuid().ToString();
-            TabManager.INSTANCE.AddOrSelectPage(control, control.DocumentFullCaption, tabKey, ControlExtentions.ControlExtensions.CheckForClose, null, 801);
+            TabManager.INSTANCE.AddOrSelectPage(control, control.DocumentFullCaption, tabKey, Common.ControlExtentions.ControlExtensions.CheckForClose, null, 801);
         }
 
         protected override void OpenDuplicatedDocument(AbstractDocument document)
@@ -130,7 +130,7 @@ namespace Brarovo.UI
             }
             var control = MenuChangesDocumentEditor.CreateFromDocument(document as TreeMenuChangeDocument);
             control.Changed(true);
-            TabManager.INSTANCE.AddOrSelectPage(control, control.DocumentFullCaption, document.Id.ToString(), ControlExtentions.ControlExtensions.CheckForClose, null, 801);
+            TabManager.INSTANCE.AddOrSelectPage(control, control.DocumentFullCaption, document.Id.ToString(), Common.ControlExtentions.ControlExtensions.CheckForClose, null, 801);
         }
         #endregion
 

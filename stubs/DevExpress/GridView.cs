@@ -43,6 +43,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
+
+        /// <summary>Whether the user may sort by clicking a column's header.</summary>
+        public bool AllowSort { get; set; } = true;
     }
 
     public class GridOptionsFilter
@@ -554,7 +557,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 for (var i = 0; i < keys.Count; i++)
                 {
-                    var result = Compare(values[a][i], values[b][i]);
+                    var result = CompareCustom(keys[i], rows[a], rows[b]) ?? Compare(values[a][i], values[b][i]);
                     if (result != 0)
                         return keys[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
                 }
@@ -563,6 +566,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             var sorted = order.Select(i => rows[i]).ToList();
             rows.Clear();
             rows.AddRange(sorted);
+        }
+
+        /// <summary>The order a handler of CustomColumnSort gives two rows in a column sorted its own way; null when it gives none.</summary>
+        private int? CompareCustom(GridColumnSortInfo key, object row1, object row2)
+        {
+            if (key.Column.SortMode != ColumnSortMode.Custom || CustomColumnSort == null)
+            {
+                return null;
+            }
+            var args = new CustomColumnSortEventArgs(key.Column, row1, row2, key.SortOrder);
+            CustomColumnSort(this, args);
+            if (!args.Handled)
+            {
+                return null;
+            }
+            return key.SortOrder == ColumnSortOrder.Descending ? -args.Result : args.Result;
         }
 
         private static int Compare(object x, object y)
@@ -686,7 +705,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var column = (GridColumn)cell.OwningColumn.Tag;
                 var value = GetRowCellValue(handle, column);
-                var args = new RowCellCustomDrawEventArgs(handle, column, cell is DataGridViewCheckBoxCell ? null : column.DisplayFormat.GetDisplayText(value));
+                var args = new RowCellCustomDrawEventArgs(handle, column, cell is DataGridViewCheckBoxCell ? null : column.DisplayFormat.GetDisplayText(value))
+                {
+                    Cell = new GridCellInfo(cell == gridRow.DataGridView?.CurrentCell ? GridRowCellState.Focused : GridRowCellState.Default)
+                };
                 args.Appearance.Font = cell.InheritedStyle.Font;
                 args.Appearance.Options.UseFont = false;
                 RaiseCustomDrawCell(args);
@@ -891,6 +913,47 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             Attach(GridControl.InnerGrid);
         }
+
+        /// <summary>Raised to compare two rows in a column whose SortMode is Custom.</summary>
+        public event CustomColumnSortEventHandler CustomColumnSort;
+
+        /// <summary>Closes the cell editor, dropping what was typed in it.</summary>
+        public void HideEditor()
+        {
+            if (Grid != null && Grid.IsCurrentCellInEditMode)
+            {
+                Grid.CancelEdit();
+                Grid.EndEdit();
+            }
+        }
+
+        public void MakeRowVisible(int rowHandle)
+        {
+            MakeRowVisible(rowHandle, false);
+        }
+
+        /// <summary>Scrolls the row into view.</summary>
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            var index = shownHandles.IndexOf(rowHandle);
+            if (Grid != null && index >= 0 && index < Grid.Rows.Count && !Grid.Rows[index].Displayed)
+            {
+                Grid.FirstDisplayedScrollingRowIndex = index;
+            }
+        }
+
+        /// <summary>Whether the handle is of a row: a data row or a group row.</summary>
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return IsDataRow(rowHandle) || IsGroupRow(rowHandle);
+        }
+
+        /// <summary>The handle of the row of the data source's record at the index.</summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            var list = GridControl.DataSource as IList;
+            return list != null && dataSourceIndex >= 0 && dataSourceIndex < list.Count ? FindRowHandle(list[dataSourceIndex]) : GridControl.InvalidRowHandle;
+        }
     }
 
     /// <summary>The filter of a view: column criteria of the form [Field] = value.</summary>
@@ -933,6 +996,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
+    [Flags]
+    public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2 }
+
+    /// <summary>The state of a cell being drawn.</summary>
+    public class GridCellInfo
+    {
+        public GridCellInfo(GridRowCellState state)
+        {
+            State = state;
+        }
+
+        public GridRowCellState State { get; }
+    }
+
     public enum GridHitTest { None, RowCell, EmptyRow, Column, RowIndicator, GroupPanel }
 
     public class GridHitInfo

@@ -70,6 +70,9 @@ namespace DevExpress.Utils
 
         public Color BorderColor { get; set; }
 
+        /// <summary>The second colour of a gradient background; the stand-in fills with the first.</summary>
+        public Color BackColor2 { get; set; }
+
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 
         public TextOptions TextOptions { get; } = new TextOptions();

@@ -47,6 +47,9 @@ namespace DevExpress.XtraEditors
         public ImageLocation ImageLocation { get; set; }
 
         public IStyleController StyleController { get; set; }
+
+        /// <summary>Whether the button shows its tool tip.</summary>
+        public bool ShowToolTips { get; set; } = true;
     }
 
     public class LabelControl : Label
@@ -145,12 +148,23 @@ namespace DevExpress.XtraEditors
             return text;
         }
 
+        /// <summary>Raised before a typed text becomes the value; a handler that cancels keeps the old value.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
         /// <summary>Takes the typed text as the value and raises EditValueChanged before TextChanged, as DevExpress does.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
             if (!settingText)
             {
-                editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+                var newValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+                var changing = new ChangingEventArgs(editValue, newValue);
+                EditValueChanging?.Invoke(this, changing);
+                if (changing.Cancel)
+                {
+                    EditValue = editValue;
+                    return;
+                }
+                editValue = newValue;
                 EditValueChanged?.Invoke(this, e);
             }
             base.OnTextChanged(e);
@@ -242,6 +256,9 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Undo, Redo, Search, Clear, Separator, Delete, Ellipsis, Combo, DropDown, SpinUp, SpinDown, SpinRight, SpinLeft }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    /// <summary>When an editor's drop-down opens.</summary>
+    public enum ShowDropDown { Never, SingleClick, DoubleClick }
 
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
 

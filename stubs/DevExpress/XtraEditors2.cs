@@ -61,10 +61,32 @@ namespace DevExpress.XtraEditors
             set => Value = value;
         }
 
+        /// <summary>The date; null when the editor allows none and is empty (its check box is cleared).</summary>
         public object EditValue
         {
-            get => Value;
-            set => Value = value is DateTime date ? date : DateTime.Today;
+            get => ShowCheckBox && !Checked ? null : (object)Value;
+            set
+            {
+                if (value == null && Properties.AllowNull)
+                {
+                    ShowCheckBox = true;
+                    Checked = false;
+                    EditValueChanged?.Invoke(this, EventArgs.Empty);
+                    return;
+                }
+                Value = value is DateTime date ? date : DateTime.Today;
+                if (ShowCheckBox)
+                {
+                    Checked = true;
+                }
+            }
+        }
+
+        /// <summary>The date as shown; empty when there is none.</summary>
+        public override string Text
+        {
+            get => EditValue == null ? string.Empty : base.Text;
+            set => base.Text = value;
         }
 
         protected virtual RepositoryItemDateEdit CreateProperties()
@@ -76,6 +98,22 @@ namespace DevExpress.XtraEditors
         {
             base.OnValueChanged(eventargs);
             EditValueChanged?.Invoke(this, eventargs);
+        }
+
+        /// <summary>The calendar offers no date before the editor's minimum; a date set by the program may be earlier.</summary>
+        protected override void OnDropDown(EventArgs eventargs)
+        {
+            if (Properties.MinValue > MinDate && Properties.MinValue <= Value)
+            {
+                MinDate = Properties.MinValue;
+            }
+            base.OnDropDown(eventargs);
+        }
+
+        protected override void OnCloseUp(EventArgs eventargs)
+        {
+            base.OnCloseUp(eventargs);
+            MinDate = DateTimePicker.MinimumDateTime;
         }
     }
 
@@ -282,6 +320,9 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemTextEdit
     {
         public bool AllowNull { get; set; }
+
+        /// <summary>The earliest date the user may choose.</summary>
+        public DateTime MinValue { get; set; }
 
         public bool ShowClearButton { get; set; }
 

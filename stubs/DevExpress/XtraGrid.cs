@@ -456,5 +456,34 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public string DisplayText { get; set; }
+
+        /// <summary>The cell drawn: a <see cref="Grid.ViewInfo.GridCellInfo"/>.</summary>
+        public object Cell { get; set; } = new Grid.ViewInfo.GridCellInfo(Grid.ViewInfo.GridRowCellState.Default);
+    }
+
+    public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
+
+    /// <summary>Asks how two rows compare in a column sorted its own way; unless handled, the values are compared.</summary>
+    public class CustomColumnSortEventArgs : EventArgs
+    {
+        public CustomColumnSortEventArgs(GridColumn column, object rowObject1, object rowObject2, ColumnSortOrder sortOrder)
+        {
+            Column = column;
+            RowObject1 = rowObject1;
+            RowObject2 = rowObject2;
+            SortOrder = sortOrder;
+        }
+
+        public GridColumn Column { get; }
+
+        public object RowObject1 { get; }
+
+        public object RowObject2 { get; }
+
+        public ColumnSortOrder SortOrder { get; }
+
+        public int Result { get; set; }
+
+        public bool Handled { get; set; }
     }
 }

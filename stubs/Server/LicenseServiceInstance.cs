@@ -9,5 +9,10 @@ namespace Brarovo.Common.Licensing
         {
             return false;
         }
+
+        public bool IsModulePresent(LicenseTypeEnum module)
+        {
+            return IsModulePresent((int)module);
+        }
     }
 }

@@ -13,6 +13,12 @@ namespace Brarovo.Common
 
         public T Value { get; }
 
+        /// <summary>The value of a described value; the default of its type when there is none.</summary>
+        public static T GetValueOrNull(ValueWithDescription<T> valueWithDescription)
+        {
+            return valueWithDescription == null ? default(T) : valueWithDescription.Value;
+        }
+
         public override string ToString()
         {
             return Description;

@@ -82,6 +82,19 @@ namespace Brarovo.Data
             return ActualModifiers;
         }
 
+        /// <summary>Each size the product is sold in: one key without a size when it has no sizes.</summary>
+        public IEnumerable<ProductSizeKey> WithSizes()
+        {
+            return ProductSizes.Select(size => new ProductSizeKey(this, size));
+        }
+
+        /// <summary>The products of this nomenclature that are not deleted, of the types given (of all types when none is given).</summary>
+        public static ICollection<Product> GetAllNotDeletedNativeProducts(params ProductType[] types)
+        {
+            return EntityManager.INSTANCE.GetAllNotDeleted<Product>()
+                .Where(p => p.Type != ProductType.OUTER && (types.Length == 0 || types.Contains(p.Type))).ToList();
+        }
+
         public bool IsVisibleFor(DepartmentEntity department)
         {
             return VisibleIn.Count == 0 || VisibleIn.Contains(department);

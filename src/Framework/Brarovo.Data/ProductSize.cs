@@ -13,6 +13,9 @@ namespace Brarovo.Data
 
         public string NameLocal => Name?.ToString();
 
+        /// <summary>The place of the size in lists of sizes: the lower first.</summary>
+        public int Priority { get; set; }
+
         public override string ToString()
         {
             return NameLocal;

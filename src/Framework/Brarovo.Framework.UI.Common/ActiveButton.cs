@@ -7,7 +7,10 @@ namespace Brarovo.Framework.UI.Common
     {
         Apply,
         Refresh,
-        Normal
+        Normal,
+
+        /// <summary>A button that acts on the controls it is bound to.</summary>
+        Control
     }
 
     /// <summary>A button that shows, in bold, that the data it loads no longer fits the filters the user changed.</summary>

@@ -41,6 +41,12 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             }
         }
 
+        /// <summary>The record of the focused row as T; the default of T when no row is focused or it is not a T.</summary>
+        public static T GetFocusedRow<T>(this GridView view) where T : class
+        {
+            return view.GetFocusedRow() as T;
+        }
+
         public static T GetRow<T>(this GridView view, int rowHandle)
         {
             return (T)view.GetRow(rowHandle);

@@ -44,6 +44,7 @@ namespace Brarovo.UI.Common
         public bool SortData { get; set; }
         public TextEditStyles TextEditStyle { get; set; }
         public bool ValidateOnEnterKey { get; set; }
+        public ShowDropDown ShowDropDown { get; set; }
     }
 
     /// <summary>An editor that offers the items of its data model; its value is the chosen item.</summary>

@@ -14,5 +14,16 @@ namespace Brarovo.UI.MenuManagement
         public ProductSizeComboKey ProductSizeComboKey { get; }
 
         public decimal? Price { get; set; }
+
+        /// <summary>A new record of a menu order for the product (size), with the price, if any.</summary>
+        public MenuChangeRecord ToMenuChangeRecord(ICategoryProvider categoryProvider)
+        {
+            var record = MenuChangeRecordFactory.Create(ProductSizeComboKey, categoryProvider);
+            if (Price.HasValue)
+            {
+                record.ApplyPrice(Price);
+            }
+            return record;
+        }
     }
 }

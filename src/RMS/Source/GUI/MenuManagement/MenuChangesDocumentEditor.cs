@@ -401,7 +401,7 @@ namespace Brarovo.UI
             }
 
             PriceReportHelper.PrintPriceListAsync(this, brarovoDateEditappliedFromDate.DateTime.Date, BaseMenuChangesDocumentController.GetAllDepartments(), false,
-                                                  PriceCategory, new[] { GetSchedule() });
+                                                  PriceCategory, new[] { GetSchedule() }, null);
         }
 
         /// <summary>

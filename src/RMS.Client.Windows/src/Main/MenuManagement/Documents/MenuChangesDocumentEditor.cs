@@ -353,7 +353,7 @@ namespace Brarovo.UI
 
 		public void SetStatus( DocumentStatus documentStatus )
 		{
-			InvokeIfNeeded( () =>
+			this.InvokeIfNeeded( () =>
 			{
 				status = documentStatus;
 				checkEditStatus.Checked = documentStatus == DocumentStatus.CLOSED;
@@ -362,32 +362,32 @@ namespace Brarovo.UI
 
 		public bool GetDeletePreviousMenu()
 		{
-			return InvokeIfNeeded(() => checkEditDeleteMenu.Checked);
+			return this.InvokeIfNeeded(() => checkEditDeleteMenu.Checked);
 		}
 
 		public void SetDeletePreviousMenu(bool deletePreviousMenu)
 		{
-			InvokeIfNeeded(() => checkEditDeleteMenu.Checked = deletePreviousMenu);
+			this.InvokeIfNeeded(() => checkEditDeleteMenu.Checked = deletePreviousMenu);
 		}
 
 		public DateTime GetDateAppliedFrom()
 		{
-			return InvokeIfNeeded( () => brarovoDateEditappliedFromDate.DateTime.Date );
+			return this.InvokeIfNeeded( () => brarovoDateEditappliedFromDate.DateTime.Date );
 		}
 
 		public void SetDateAppliedFrom( DateTime dateTime )
 		{
-			InvokeIfNeeded( () => brarovoDateEditappliedFromDate.DateTime = dateTime.Date );
+			this.InvokeIfNeeded( () => brarovoDateEditappliedFromDate.DateTime = dateTime.Date );
 		}
 
 		public string GetDocumentNumber()
 		{
-			return InvokeIfNeeded( () => textEditDocNum.Text );
+			return this.InvokeIfNeeded( () => textEditDocNum.Text );
 		}
 
 		public void SetDocumentNumber( string number )
 		{
-			InvokeIfNeeded( () => textEditDocNum.Text = number );
+			this.InvokeIfNeeded( () => textEditDocNum.Text = number );
 		}
 
 		public string GetComment()
@@ -402,27 +402,27 @@ namespace Brarovo.UI
 
 		public void SetFocusOnppliedFromDate()
 		{
-			InvokeIfNeeded( brarovoDateEditappliedFromDate.Focus );
+			this.InvokeIfNeeded( brarovoDateEditappliedFromDate.Focus );
 		}
 
 		public void SetFocusOnAppliedToDate()
 		{
-			InvokeIfNeeded( brarovoDateEditAppliedToDate.Focus );
+			this.InvokeIfNeeded( brarovoDateEditAppliedToDate.Focus );
 		}
 
 		public void SetFocusOnItems()
 		{
-			InvokeIfNeeded( gridItems.Focus );
+			this.InvokeIfNeeded( gridItems.Focus );
 		}
 
 		public void SetFocusOnDepartmentTree()
 		{
-			InvokeIfNeeded( departmentPriceTree.Focus );
+			this.InvokeIfNeeded( departmentPriceTree.Focus );
 		}
 
 		public void SetChanges( bool changes )
 		{
-			InvokeIfNeeded( () => Changed( changes ) );
+			this.InvokeIfNeeded( () => Changed( changes ) );
 		}
 
 		public PeriodScheduleInfo GetSchedule()
@@ -457,7 +457,7 @@ namespace Brarovo.UI
 
 		public void SetItems( IEnumerable<MenuChangeRecord> list, bool isChanged = false )
 		{
-			InvokeIfNeeded( () =>
+			this.InvokeIfNeeded( () =>
 			{
 				records.Clear();
 				records.AddRange( list );
