@@ -372,7 +372,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(rowHandle);
             if (row == null || column == null)
                 return null;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column, row))
             {
                 var args = new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, null, true);
                 CustomUnboundColumnData?.Invoke(this, args);
@@ -391,12 +391,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(rowHandle);
             if (row == null)
                 return;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column, row))
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, value, false));
             else
-                row.GetType().GetProperty(column.FieldName)?.SetValue(row, value);
+                SetFieldValue(row, column.FieldName, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             RefreshRow(rowHandle);
+        }
+
+        /// <summary>Whether the column's values come from CustomUnboundColumnData: an unbound column whose field the row does not have.</summary>
+        private static bool IsUnbound(GridColumn column, object row)
+        {
+            return column.UnboundType != UnboundColumnType.Bound && row.GetType().GetProperty(column.FieldName) == null;
+        }
+
+        /// <summary>Sets a field of a row; a value of another type (a number the editor parsed for a text field) is converted to the field's.</summary>
+        private static void SetFieldValue(object row, string fieldName, object value)
+        {
+            var property = row.GetType().GetProperty(fieldName);
+            if (property == null)
+            {
+                return;
+            }
+            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (value is IConvertible && !type.IsInstanceOfType(value))
+            {
+                value = System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.CurrentCulture);
+            }
+            property.SetValue(row, value);
         }
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
@@ -551,7 +573,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 .ToList();
             if (keys.Count == 0)
                 return;
-            var values = rows.Select(r => keys.Select(k => k.Column.UnboundType != UnboundColumnType.Bound ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
+            var values = rows.Select(r => keys.Select(k => IsUnbound(k.Column, r) ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
             var order = Enumerable.Range(0, rows.Count).ToList();
             order.Sort((a, b) =>
             {

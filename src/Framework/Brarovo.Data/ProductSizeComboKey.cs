@@ -23,11 +23,6 @@ namespace Brarovo.Data
 
         public ComboGroup ComboGroup { get; }
 
-        public ProductSizeComboKey Copy()
-        {
-            return new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
-        }
-
         public static ProductSizeComboKey FromProductSizeKey(ProductSizeKey key)
         {
             return new ProductSizeComboKey(key.Product, key.ProductSize);

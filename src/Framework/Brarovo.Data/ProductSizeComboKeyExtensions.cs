@@ -7,5 +7,11 @@ namespace Brarovo.Data
         {
             return key?.Product == null;
         }
+
+        /// <summary>A copy of the key; null for null (the key of an empty row).</summary>
+        public static ProductSizeComboKey Copy(this ProductSizeComboKey key)
+        {
+            return key == null ? null : new ProductSizeComboKey(key.Product, key.ProductSize, key.ComboSize, key.ComboGroup);
+        }
     }
 }

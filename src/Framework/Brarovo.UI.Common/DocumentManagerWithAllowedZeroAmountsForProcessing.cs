@@ -69,6 +69,11 @@ namespace Brarovo.UI.Common
             {
                 column.OptionsColumn.AllowEdit = false;
             }
+            foreach (var column in new[] { columnDate, columnDateTo, columnDateCreated, columnDateModified })
+            {
+                column.DisplayFormat.FormatType = FormatType.DateTime;
+                column.DisplayFormat.FormatString = column == columnDate || column == columnDateTo ? "d" : "g";
+            }
             view.OptionsBehavior.Editable = false;
             view.FocusedRowChanged += (s, e) => UpdateButtons();
             view.RowCellStyle += (s, e) => e.StrikeOutDeletable(view.GetRow(e.RowHandle) as AbstractDocumentListRecord);

@@ -118,6 +118,12 @@ namespace Brarovo.UI.Common
 
         private void RemovePage(TabPage page)
         {
+            // The neighbouring tab is selected first: Mono's tab control fails when the selected tab, holding the focus, goes.
+            var index = tabControl.TabPages.IndexOf(page);
+            if (tabControl.SelectedTab == page && tabControl.TabPages.Count > 1)
+            {
+                tabControl.SelectedIndex = index > 0 ? index - 1 : 1;
+            }
             tabControl.TabPages.Remove(page);
             page.Dispose();
         }

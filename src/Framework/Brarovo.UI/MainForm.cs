@@ -44,6 +44,7 @@ namespace Brarovo.UI
             Controls.Add(menu);
             MainMenuStrip = menu;
 
+            AddScreen(Resources.MenuChangesDocumentTabCaption, () => new MenuChangesDocumentTab());
             AddScreen(Resources.MenuReportTabCaption, () => new MenuReportTab());
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
