@@ -36,7 +36,7 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
             GridView view);
 
         /// <summary>Removes the rows of a cut from the grid's data source.</summary>
-        protected void RemoveDataFromDataSource(int[] rowHandles, BrarovoGridClipboard clipboard)
+        protected void RemoveDataFromDataSource(IEnumerable<int> rowHandles, BrarovoGridClipboard clipboard)
         {
             var view = clipboard.Grid.MainView as GridView;
             if (view?.DataSource is System.Collections.IList list)

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Grid;
-using Brarovo.Windows.Forms.Controls.BrarovoGrid.BrarovoGridClipboard;
+using Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard;
 using Brarovo.Framework.Common;
 
 namespace Brarovo.UI.MenuManagement

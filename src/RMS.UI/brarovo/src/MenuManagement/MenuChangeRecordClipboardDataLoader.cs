@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
-using Brarovo.Windows.Forms.Controls.BrarovoGrid;
-using Brarovo.Windows.Forms.Controls.BrarovoGrid.BrarovoGridClipboard;
+using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard;
 using Brarovo.Framework.Common;
 
 namespace Brarovo.UI.MenuManagement
