@@ -735,7 +735,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 args.Appearance.Options.UseFont = false;
                 RaiseCustomDrawCell(args);
                 if (cell is DataGridViewComboBoxCell combo)
-                    cell.Value = combo.Items.Contains(value) ? value : null;
+                {
+                    // The row's own value shows even when the editor does not offer it (a size already used, a new item).
+                    if (value != null && !combo.Items.Contains(value))
+                        combo.Items.Add(value);
+                    cell.Value = value;
+                }
                 else
                     cell.Value = cell is DataGridViewCheckBoxCell ? (object)(value is bool b && b) : args.DisplayText;
                 var style = new RowCellStyleEventArgs(handle, column);

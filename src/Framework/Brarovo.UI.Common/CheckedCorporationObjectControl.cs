@@ -58,11 +58,18 @@ namespace Brarovo.UI.Common
         /// <summary>The kinds of the parts the user works with.</summary>
         public ICollection<Type> AvailableTypes { get; set; } = new List<Type>();
 
-        /// <summary>The records of the tree.</summary>
+        /// <summary>The records of the tree; an open tree shows them all expanded.</summary>
         public object DataSource
         {
             get { return TreeList.DataSource; }
-            set { TreeList.DataSource = value; }
+            set
+            {
+                TreeList.DataSource = value;
+                if (DataViewState == BrarovoDataViewState.Open)
+                {
+                    TreeList.ExpandAll();
+                }
+            }
         }
 
         public bool ColumnsRemovingAvailable { get; set; }
@@ -98,10 +105,6 @@ namespace Brarovo.UI.Common
         public virtual void RefreshDataSource()
         {
             TreeList.RefreshDataSource();
-            if (DataViewState == BrarovoDataViewState.Open)
-            {
-                TreeList.ExpandAll();
-            }
         }
 
         /// <summary>Remembers which nodes are expanded, by their keys.</summary>
