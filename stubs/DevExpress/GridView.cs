@@ -738,7 +738,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     // The row's own value shows even when the editor does not offer it (a size already used, a new item).
                     if (value != null && !combo.Items.Contains(value))
+                    {
                         combo.Items.Add(value);
+                    }
                     cell.Value = value;
                 }
                 else
