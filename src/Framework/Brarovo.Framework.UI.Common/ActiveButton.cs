@@ -8,6 +8,7 @@ namespace Brarovo.Framework.UI.Common
         Apply,
         Refresh,
         Normal,
+        Defult,
 
         /// <summary>A button that acts on the controls it is bound to.</summary>
         Control

@@ -10,5 +10,12 @@ namespace Brarovo.GuiCommon.Properties
         public static string CancelAction => "Cancel";
 
         public static string ContinueOperationActionCaption => "Continue";
+
+        public static string BraratroBizTestConnectionOk => "OK";
+
+        public static string BraratroBizTestConnectionFailed => "Failed";
+
+        /// <summary>{0} is the address that no web browser opened.</summary>
+        public static string WebLinkCannotBeOpened => "No web browser could open {0}.";
     }
 }
