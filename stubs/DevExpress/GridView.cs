@@ -46,6 +46,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool AllowColumnMoving { get; set; } = true;
         public bool AllowFilter { get; set; } = true;
         public bool AllowGroup { get; set; } = true;
+
+        /// <summary>Whether the user may sort by clicking a column's header.</summary>
+        public bool AllowSort { get; set; } = true;
     }
 
     public class GridOptionsFilter
@@ -421,7 +424,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(rowHandle);
             if (row == null || column == null)
                 return null;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column, row))
             {
                 var args = new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, null, true);
                 CustomUnboundColumnData?.Invoke(this, args);
@@ -440,12 +443,34 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(rowHandle);
             if (row == null)
                 return;
-            if (column.UnboundType != UnboundColumnType.Bound)
+            if (IsUnbound(column, row))
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, value, false));
             else
-                row.GetType().GetProperty(column.FieldName)?.SetValue(row, value);
+                SetFieldValue(row, column.FieldName, value);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             RefreshRow(rowHandle);
+        }
+
+        /// <summary>Whether the column's values come from CustomUnboundColumnData: an unbound column whose field the row does not have.</summary>
+        private static bool IsUnbound(GridColumn column, object row)
+        {
+            return column.UnboundType != UnboundColumnType.Bound && row.GetType().GetProperty(column.FieldName) == null;
+        }
+
+        /// <summary>Sets a field of a row; a value of another type (a number the editor parsed for a text field) is converted to the field's.</summary>
+        private static void SetFieldValue(object row, string fieldName, object value)
+        {
+            var property = row.GetType().GetProperty(fieldName);
+            if (property == null)
+            {
+                return;
+            }
+            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (value is IConvertible && !type.IsInstanceOfType(value))
+            {
+                value = System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.CurrentCulture);
+            }
+            property.SetValue(row, value);
         }
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
@@ -612,13 +637,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                 .ToList();
             if (keys.Count == 0)
                 return;
-            var values = rows.Select(r => keys.Select(k => k.Column.UnboundType != UnboundColumnType.Bound ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
+            var values = rows.Select(r => keys.Select(k => IsUnbound(k.Column, r) ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
             var order = Enumerable.Range(0, rows.Count).ToList();
             order.Sort((a, b) =>
             {
                 for (var i = 0; i < keys.Count; i++)
                 {
-                    var result = Compare(values[a][i], values[b][i]);
+                    var result = CompareCustom(keys[i], rows[a], rows[b]) ?? Compare(values[a][i], values[b][i]);
                     if (result != 0)
                         return keys[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
                 }
@@ -627,6 +652,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             var sorted = order.Select(i => rows[i]).ToList();
             rows.Clear();
             rows.AddRange(sorted);
+        }
+
+        /// <summary>The order a handler of CustomColumnSort gives two rows in a column sorted its own way; null when it gives none.</summary>
+        private int? CompareCustom(GridColumnSortInfo key, object row1, object row2)
+        {
+            if (key.Column.SortMode != ColumnSortMode.Custom || CustomColumnSort == null)
+            {
+                return null;
+            }
+            var args = new CustomColumnSortEventArgs(key.Column, row1, row2, key.SortOrder);
+            CustomColumnSort(this, args);
+            if (!args.Handled)
+            {
+                return null;
+            }
+            return key.SortOrder == ColumnSortOrder.Descending ? -args.Result : args.Result;
         }
 
         private static int Compare(object x, object y)
@@ -755,7 +796,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 var column = (GridColumn)cell.OwningColumn.Tag;
                 var value = GetRowCellValue(handle, column);
-                var args = new RowCellCustomDrawEventArgs(handle, column, cell is DataGridViewCheckBoxCell ? null : column.DisplayFormat.GetDisplayText(value));
+                var args = new RowCellCustomDrawEventArgs(handle, column, cell is DataGridViewCheckBoxCell ? null : column.DisplayFormat.GetDisplayText(value))
+                {
+                    Cell = new GridCellInfo(cell == gridRow.DataGridView?.CurrentCell ? GridRowCellState.Focused : GridRowCellState.Default)
+                };
                 args.Appearance.Font = cell.InheritedStyle.Font;
                 args.Appearance.Options.UseFont = false;
                 RaiseCustomDrawCell(args);
@@ -1156,6 +1200,47 @@ namespace DevExpress.XtraGrid.Views.Grid
                 Grid.SelectionMode = mode;
             }
         }
+
+        /// <summary>Raised to compare two rows in a column whose SortMode is Custom.</summary>
+        public event CustomColumnSortEventHandler CustomColumnSort;
+
+        /// <summary>Closes the cell editor, dropping what was typed in it.</summary>
+        public void HideEditor()
+        {
+            if (Grid != null && Grid.IsCurrentCellInEditMode)
+            {
+                Grid.CancelEdit();
+                Grid.EndEdit();
+            }
+        }
+
+        public void MakeRowVisible(int rowHandle)
+        {
+            MakeRowVisible(rowHandle, false);
+        }
+
+        /// <summary>Scrolls the row into view.</summary>
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            var index = shownHandles.IndexOf(rowHandle);
+            if (Grid != null && index >= 0 && index < Grid.Rows.Count && !Grid.Rows[index].Displayed)
+            {
+                Grid.FirstDisplayedScrollingRowIndex = index;
+            }
+        }
+
+        /// <summary>Whether the handle is of a row: a data row or a group row.</summary>
+        public bool IsValidRowHandle(int rowHandle)
+        {
+            return IsDataRow(rowHandle) || IsGroupRow(rowHandle);
+        }
+
+        /// <summary>The handle of the row of the data source's record at the index.</summary>
+        public int GetRowHandle(int dataSourceIndex)
+        {
+            var list = GridControl.DataSource as IList;
+            return list != null && dataSourceIndex >= 0 && dataSourceIndex < list.Count ? FindRowHandle(list[dataSourceIndex]) : GridControl.InvalidRowHandle;
+        }
     }
 
     /// <summary>The filter of a view: column criteria of the form [Field] = value.</summary>
@@ -1212,6 +1297,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
+    [Flags]
+    public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2 }
+
+    /// <summary>The state of a cell being drawn.</summary>
+    public class GridCellInfo
+    {
+        public GridCellInfo(GridRowCellState state)
+        {
+            State = state;
+        }
+
+        public GridRowCellState State { get; }
+    }
+
     public enum GridHitTest { None, RowCell, EmptyRow, Column, RowIndicator, GroupPanel }
 
     public class GridHitInfo

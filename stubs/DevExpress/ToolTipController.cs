@@ -69,6 +69,12 @@ namespace DevExpress.Utils
             return args.Info;
         }
 
+        /// <summary>Gives the control a rich tool tip, which has no plain text to show: the control's plain tip goes.</summary>
+        public void SetSuperTip(Control control, SuperToolTip superTip)
+        {
+            toolTip.SetToolTip(control, null);
+        }
+
         private void ShowTip(Control control, Control mouseArea, Point point)
         {
             var text = GetInfo(control, point)?.Text;

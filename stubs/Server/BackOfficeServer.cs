@@ -16,7 +16,9 @@ namespace Brarovo.Server
             PriceListUpdateService = new PriceListUpdateService(data);
             ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
-            MenuService = new MenuService(data, EntitiesService);
+            DocumentService = new DocumentService(data, EntitiesService);
+            MenuService = new MenuService(data, DocumentService);
+            CorporationService = new CorporationService();
             PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
@@ -41,6 +43,10 @@ namespace Brarovo.Server
         public ProductsAssemblyService ProductsAssemblyService { get; }
 
         public MenuService MenuService { get; }
+
+        public DocumentService DocumentService { get; }
+
+        public CorporationService CorporationService { get; }
 
         /// <summary>Makes category prices from base prices.</summary>
         public PricingService PricingService { get; }

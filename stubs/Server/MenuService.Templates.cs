@@ -9,12 +9,12 @@ namespace Brarovo.Server
 {
     public partial class MenuService
     {
-        private readonly EntitiesService entities;
+        private readonly DocumentService documents;
 
-        /// <summary>The service that also tells the client's cache of the menu orders it makes.</summary>
-        public MenuService(ServerData data, EntitiesService entities) : this(data)
+        /// <summary>The service that stores and numbers the menu orders it makes as any other document.</summary>
+        public MenuService(ServerData data, DocumentService documents) : this(data)
         {
-            this.entities = entities;
+            this.documents = documents;
         }
 
         /// <summary>The templates created within the period, the deleted ones too.</summary>
@@ -60,15 +60,15 @@ namespace Brarovo.Server
                 var template = Copy(StoredTemplate(templateId));
                 foreach (var department in departments)
                 {
-                    entities.Store(CreateMenuOrder(template, department, dateFrom, dateTo));
+                    documents.SaveOrUpdateDocumentWithNumberValidation(CreateMenuOrder(template, department, dateFrom, dateTo)).CallSync();
                 }
             });
         }
 
         private TreeMenuChangeDocument CreateMenuOrder(MenuTemplate template, DepartmentEntity department, DateTime dateFrom, DateTime? dateTo)
         {
-            var number = data.All<TreeMenuChangeDocument>().Select(d => int.TryParse(d.DocumentNumber, out var n) ? n : 0).DefaultIfEmpty(0).Max() + 1;
-            var order = new TreeMenuChangeDocument(Guid.NewGuid(), dateFrom.Date, number.ToString(), DocumentStatus.New, dateTo ?? DateTime.MaxValue);
+            var number = documents.GetNextDocumentNumber(DocumentType.MENU_CHANGE).CallSync();
+            var order = new TreeMenuChangeDocument(Guid.NewGuid(), dateFrom.Date, number, DocumentStatus.New, dateTo ?? DateTime.MaxValue);
             order.Schedule = template.PeriodSchedule?.ExtractPeriodScheduleInfo();
             foreach (var line in template.PriceTable)
             {

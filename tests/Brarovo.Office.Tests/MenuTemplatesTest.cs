@@ -263,8 +263,8 @@ namespace Brarovo.Office.Tests
 
                 var orders = EntityManager.INSTANCE.GetAll<TreeMenuChangeDocument>().Where(o => o.DateIncoming == new DateTime(2027, 2, 1))
                     .OrderBy(o => o.DocumentNumber).ToList();
-                Assert.Equal(new[] { "7 New Lunch 03/01/2027 Central Bistro", "8 New Lunch 03/01/2027 Harbour Grill" }, orders.Select(o =>
-                    string.Join(" ", o.DocumentNumber, o.Status, o.Schedule.Name, o.NullableDateTo.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
+                Assert.Equal(new[] { "7 True Lunch 03/01/2027 Central Bistro", "8 True Lunch 03/01/2027 Harbour Grill" }, orders.Select(o =>
+                    string.Join(" ", o.DocumentNumber, o.Status == DocumentStatus.New, o.Schedule.Name, o.NullableDateTo.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
                         o.Items.First().Departments.Single().NameLocal)));
                 Assert.Equal(new[] { "Beef stroganoff 11 9.9 True False", "Orange juice 2.8  True False" }, orders[0].Items.Select(i =>
                     string.Join(" ", i.Product.NameLocal, i.NewPrice, string.Join(",", i.PricesForCategories.Values), i.Including,

@@ -45,6 +45,7 @@ namespace Brarovo.UI.Common
         public bool SortData { get; set; }
         public TextEditStyles TextEditStyle { get; set; }
         public bool ValidateOnEnterKey { get; set; }
+        public ShowDropDown ShowDropDown { get; set; }
 
         /// <summary>The items of the data model, which a grid cell of these settings offers.</summary>
         public override IEnumerable<object> GetItems()
