@@ -252,7 +252,7 @@ namespace Brarovo.Office.Tests
                 Ui.WithDialog<CreateMenuOrdersDialog>(() => Click(list, "Business lunch", "buttonCreateOrders"), dialog =>
                 {
                     Ui.Find<BrarovoCorporativeObjectsChooser>(dialog, "departments").CheckItems(
-                        EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => d.NameLocal != "Park Cafe"));
+                        EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => d.NameLocal == "Central Bistro" || d.NameLocal == "Harbour Grill"));
                     Ui.Find<DateEdit>(dialog, "dateFrom").DateTime = new DateTime(2027, 2, 1);
                     Ui.Find<DateEdit>(dialog, "dateTo").Checked = true;
                     Ui.Find<DateEdit>(dialog, "dateTo").DateTime = new DateTime(2027, 3, 1);
