@@ -987,6 +987,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             var shown = Grid == null || Grid.CurrentCell == null ? null : Grid.CurrentCell.FormattedValue as string;
             if (Grid != null && Grid.IsCurrentCellInEditMode && chosen != (shown ?? string.Empty))
             {
+                // A key typed into the open list chooses an item too; Mono's list fails once the edit ends under it.
+                ((ComboBox)sender).DroppedDown = false;
                 Grid.NotifyCurrentCellDirty(true);
                 Grid.EndEdit();
             }
