@@ -14,13 +14,14 @@ namespace Brarovo.Server
             SessionService = new SessionService(data);
             ClientPriceCategoryService = new ClientPriceCategoryService(data, EntitiesService);
             PriceListUpdateService = new PriceListUpdateService(data);
-            ProductsService = new ProductsService(data);
+            ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
             MenuService = new MenuService(data);
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
             BraratroBizCloud = new BraratroBizCloud(data);
+            ExternalHierarchyService = new ExternalHierarchyService(data, EntitiesService, BraratroBizCloud);
         }
 
         public ServerData Data { get; }
@@ -47,6 +48,8 @@ namespace Brarovo.Server
 
         /// <summary>The BraratroBiz cloud that the server registers with and uploads the external menu to.</summary>
         public BraratroBizCloud BraratroBizCloud { get; }
+
+        public ExternalHierarchyService ExternalHierarchyService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

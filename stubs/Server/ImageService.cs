@@ -20,5 +20,11 @@ namespace Brarovo.Server
                 ? (StoredImage)entity
                 : throw new BrarovoException("No such image."));
         }
+
+        /// <summary>Stores an image under its Id.</summary>
+        public IServiceMethodCall SaveImage(StoredImage image)
+        {
+            return new InProcessCall(() => data.Entities[image.Id] = image);
+        }
     }
 }

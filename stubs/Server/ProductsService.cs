@@ -3,16 +3,25 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Brarovo.Data;
+using Brarovo.Framework.Common;
 
 namespace Brarovo.Server
 {
     public class ProductsService
     {
         private readonly ServerData data;
+        private readonly EntitiesService entities;
 
-        public ProductsService(ServerData data)
+        public ProductsService(ServerData data, EntitiesService entities)
         {
             this.data = data;
+            this.entities = entities;
+        }
+
+        /// <summary>Stores a product changed in its editor and tells the client.</summary>
+        public IServiceMethodCall UpdateProduct(ByValue<Product> product)
+        {
+            return new InProcessCall(() => entities.Store(product.Value));
         }
 
         /// <summary>The prices not bound to a schedule that are in force in the department at the moment.</summary>

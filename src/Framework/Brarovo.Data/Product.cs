@@ -33,6 +33,9 @@ namespace Brarovo.Data
         /// <summary>The price of the product card.</summary>
         public decimal? SalePrice => DefaultSalePrice;
 
+        /// <summary>The full name shown to guests; empty when it is the name.</summary>
+        public string FullName { get; set; }
+
         public string Description { get; set; }
 
         public string DescriptionEnglish { get; set; }
@@ -61,6 +64,11 @@ namespace Brarovo.Data
         public NutritionValue Nutrition { get; set; } = new NutritionValue();
 
         public List<AllergenGroup> AllergenGroups { get; set; } = new List<AllergenGroup>();
+
+        public string GetFullNameOrLocal()
+        {
+            return string.IsNullOrEmpty(FullName) ? NameLocal : FullName;
+        }
 
         public bool IsVisibleFor(DepartmentEntity department)
         {

@@ -26,6 +26,8 @@ namespace Brarovo.Data
 
         public static StoreService StoreService { get; private set; }
 
+        public static ExternalHierarchyService ExternalHierarchyService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
@@ -39,6 +41,7 @@ namespace Brarovo.Data
             ImageService = server.ImageService;
             AgentService = server.AgentService;
             StoreService = server.StoreService;
+            ExternalHierarchyService = server.ExternalHierarchyService;
         }
     }
 }

@@ -30,6 +30,13 @@ namespace Brarovo.Framework.Data
             return entities.Values.Where(e => !e.Deleted).OfType<T>().ToList();
         }
 
+        /// <summary>The one entity of the type; none gives the default when allowed.</summary>
+        public T GetSingleton<T>(bool allowNone)
+        {
+            var all = GetAll<T>();
+            return all.Count == 0 && allowNone ? default(T) : all.Single();
+        }
+
         public T Get<T>(Guid id) where T : PersistedEntity
         {
             return entities.TryGetValue(id, out var entity) ? entity as T : null;

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.IO;
+using Brarovo.Common.Ui.Helpers;
 using Brarovo.Data;
 
 namespace Brarovo.UI.Common.Helpers
@@ -11,17 +12,28 @@ namespace Brarovo.UI.Common.Helpers
         public static ImageData LoadImageFromServer(Guid? imageId)
         {
             var stored = ServiceClientFactory.ImageService.GetImage(imageId).CallSync();
-            return new ImageData(Image.FromStream(new MemoryStream(stored.Data)));
+            return new ImageData(Image.FromStream(new MemoryStream(stored.Data)), stored.Data);
+        }
+
+        /// <summary>Stores an image (its file's bytes when there are, else the image) in the server's image store under its Id.</summary>
+        public static void SaveImageToServer(Image image, byte[] rawData, string fileName, Guid? imageId, string ownerPath)
+        {
+            var stored = new StoredImage { Id = imageId.Value, Data = rawData ?? image.ToBytes() };
+            ServiceClientFactory.ImageService.SaveImage(stored).CallSync();
         }
 
         public class ImageData
         {
-            public ImageData(Image image)
+            public ImageData(Image image, byte[] rawData)
             {
                 Image = image;
+                RawData = rawData;
             }
 
             public Image Image { get; }
+
+            /// <summary>The image file's bytes.</summary>
+            public byte[] RawData { get; }
         }
     }
 }

@@ -1,0 +1,21 @@
+// Part of the BraratroBiz cloud stand-in: what the back office uploaded to it.
+using System.Collections.Generic;
+using Brarovo.Data;
+
+namespace Brarovo.Server
+{
+    public partial class BraratroBizCloud
+    {
+        /// <summary>The external menu as it was at the last upload.</summary>
+        public ExternalHierarchy UploadedHierarchy { get; private set; }
+
+        public int UploadCount { get; private set; }
+
+        /// <summary>Keeps the groups and dishes the hierarchy holds now.</summary>
+        public void Upload(ExternalHierarchy hierarchy)
+        {
+            UploadedHierarchy = new ExternalHierarchy { Id = hierarchy.Id, Hierarchy = new List<ExternalHierarchyTreeEntity>(hierarchy.Hierarchy) };
+            UploadCount++;
+        }
+    }
+}
