@@ -45,6 +45,17 @@ namespace Brarovo.Server
                     .ToDictionary(group => group.Key, group => group.Select(version => version.ToPriceListItem()).ToList()));
         }
 
+        /// <summary>Sets the kind of place where the product is cooked and tells the client.</summary>
+        public IServiceMethodCall SetCookingPlaceType(Product product, CookingPlaceType cookingPlaceType)
+        {
+            return new InProcessCall(() =>
+            {
+                var stored = (Product)data.Entities[product.Id];
+                stored.CookingPlaceType = cookingPlaceType;
+                entities.Store(stored);
+            });
+        }
+
         private IEnumerable<PriceVersion> Versions(ICollection<DepartmentEntity> departments, DateTime from, DateTime to,
             bool withScheduledPrices)
         {
