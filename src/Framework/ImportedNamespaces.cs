@@ -83,3 +83,17 @@ namespace Brarovo.Framework.UI.ReportUtils.Models
     {
     }
 }
+
+namespace Brarovo.Framework.Attributes.DataBinding
+{
+    internal static class ImportedNamespace
+    {
+    }
+}
+
+namespace Brarovo.Licensing
+{
+    internal static class ImportedNamespace
+    {
+    }
+}

@@ -32,6 +32,9 @@ namespace DevExpress.XtraTreeList
         private readonly List<TreeListNode> shownNodes = new List<TreeListNode>();
         private Dictionary<object, TreeListNode> nodesByRecord = new Dictionary<object, TreeListNode>(new ReferenceComparer());
         private object dataSource;
+        private BindingSource chainSource;
+        private IBindingList memberList;
+        private string chainMember;
         private string keyFieldName = "ID";
         private string parentFieldName = "ParentID";
         private TreeListNode focusedNode;
@@ -132,6 +135,12 @@ namespace DevExpress.XtraTreeList
                 if (list != null)
                 {
                     list.ListChanged += OnListChanged;
+                }
+                var source = dataSource as BindingSource;
+                if (source != null)
+                {
+                    chainMember = source.DataMember;
+                    source.DataMemberChanged += OnDataMemberChanged;
                 }
                 RefreshDataSource();
             }
@@ -476,14 +485,64 @@ namespace DevExpress.XtraTreeList
             RefreshDataSource();
         }
 
+        /// <summary>Keeps the member a binding source is given, which Mono's BindingSource forgets when its source does not offer it yet.</summary>
+        private void OnDataMemberChanged(object sender, EventArgs e)
+        {
+            var member = ((BindingSource)sender).DataMember;
+            if (!string.IsNullOrEmpty(member))
+            {
+                chainMember = member;
+            }
+        }
+
         private IEnumerable<object> Records()
         {
-            var records = dataSource as IEnumerable;
+            var records = MemberList() ?? dataSource as IEnumerable;
             if (records == null || dataSource is string)
             {
                 return Enumerable.Empty<object>();
             }
             return records.Cast<object>().Where(r => r != null).ToList();
+        }
+
+        /// <summary>
+        /// The list that a binding source bound to another binding source names by its DataMember, read from that source's
+        /// item as .NET does (Mono's BindingSource does not follow such a chain); null for another data source. Changes of
+        /// the source's item and of the list rebuild the nodes.
+        /// </summary>
+        private IEnumerable MemberList()
+        {
+            var source = dataSource as BindingSource;
+            var parent = source == null ? null : source.DataSource as BindingSource;
+            if (parent == null || string.IsNullOrEmpty(chainMember))
+            {
+                return null;
+            }
+            if (parent != chainSource)
+            {
+                if (chainSource != null)
+                {
+                    chainSource.ListChanged -= OnListChanged;
+                }
+                chainSource = parent;
+                chainSource.ListChanged += OnListChanged;
+            }
+            var item = parent.Count > 0 ? parent[0] : null;
+            var property = item == null ? null : TypeDescriptor.GetProperties(item)[chainMember];
+            var list = property == null ? null : property.GetValue(item) as IEnumerable;
+            if (list as IBindingList != memberList)
+            {
+                if (memberList != null)
+                {
+                    memberList.ListChanged -= OnListChanged;
+                }
+                memberList = list as IBindingList;
+                if (memberList != null)
+                {
+                    memberList.ListChanged += OnListChanged;
+                }
+            }
+            return list ?? Enumerable.Empty<object>();
         }
 
         private bool IsInTree(TreeListNode node)
@@ -970,6 +1029,11 @@ namespace DevExpress.XtraTreeList
                 var node = shownNodes[e.RowIndex];
                 var column = grid.Columns[e.ColumnIndex].Tag as TreeListColumn;
                 var part = CellPart(node, e.ColumnIndex, e.X);
+                if (OptionsSelection.MultiSelect && ModifierKeys == Keys.None)
+                {
+                    // A row clicked alone is the selection, also when the grid shows it selected already.
+                    Selection.Set(new[] { node });
+                }
                 if (part == HitInfoType.NodeCheckBox)
                 {
                     node.Checked = !node.Checked;
@@ -993,6 +1057,8 @@ namespace DevExpress.XtraTreeList
                     CellPart(shownNodes[e.RowIndex], e.ColumnIndex, e.X) == HitInfoType.Cell && grid.Columns[e.ColumnIndex].ReadOnly)
                 {
                     shownNodes[e.RowIndex].Expanded = !shownNodes[e.RowIndex].Expanded;
+                    // The rows shown again keep the focus, as the double click's own handlers expect.
+                    grid.Focus();
                 }
             };
             grid.ColumnHeaderMouseClick += (s, e) =>

@@ -8,6 +8,8 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { Default, True, False }
 
+    public enum Locations { Default, Left, Top, Right, Bottom }
+
     public enum FormatType { None, Numeric, DateTime, Custom }
 
     public enum HorzAlignment { Default, Near, Center, Far }

@@ -40,6 +40,29 @@ namespace DevExpress.XtraEditors
         public SimpleButton()
         {
             Appearance.Changed += (s, e) => Appearance.ApplyTo(this);
+            DataBindings.CollectionChanged += (s, e) => FollowSource(e.Element as Binding);
+        }
+
+        /// <summary>
+        /// Shows each change of the bound property of a binding source's item, as .NET does (Mono's binding shows it only
+        /// while the item is edited, an IEditableObject). A button only shows its value: nothing is written back, also
+        /// when Mono's modal dialog disables the button's window.
+        /// </summary>
+        private static void FollowSource(Binding binding)
+        {
+            var source = binding == null ? null : binding.DataSource as IBindingList;
+            if (source == null)
+            {
+                return;
+            }
+            binding.DataSourceUpdateMode = DataSourceUpdateMode.Never;
+            source.ListChanged += (s, e) =>
+            {
+                if (e.ListChangedType == ListChangedType.ItemChanged && binding.IsBinding)
+                {
+                    binding.ReadValue();
+                }
+            };
         }
 
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -233,6 +256,11 @@ namespace DevExpress.XtraEditors
         {
             LastText = text;
             return TestAnswer ?? MessageBox.Show(owner, text, caption, buttons, icon);
+        }
+
+        public static DialogResult Show(string text, string caption, MessageBoxButtons buttons)
+        {
+            return Show(null, text, caption, buttons, MessageBoxIcon.None);
         }
     }
 }

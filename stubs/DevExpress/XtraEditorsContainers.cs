@@ -18,6 +18,13 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 
+        /// <summary>Lays out the docked controls once shown: a layout control may have sized the group while its layout was suspended.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
+        }
+
         public void BeginInit()
         {
         }

@@ -19,6 +19,11 @@ namespace DevExpress.XtraLayout
         public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; }
     }
 
+    public class LayoutControlOptionsView
+    {
+        public bool UseDefaultDragAndDropRendering { get; set; }
+    }
+
     public class BaseLayoutItem : Component, ISupportInitialize
     {
         public string Name { get; set; }
@@ -38,6 +43,8 @@ namespace DevExpress.XtraLayout
         public Size Size { get; set; }
 
         public Size MinSize { get; set; }
+
+        public Size MaxSize { get; set; }
 
         public SizeConstraintsType SizeConstraintsType { get; set; }
 
@@ -63,6 +70,10 @@ namespace DevExpress.XtraLayout
     public class LayoutControlItem : BaseLayoutItem
     {
         public Control Control { get; set; }
+
+        public bool FillControlToClientArea { get; set; } = true;
+
+        public Locations TextLocation { get; set; }
     }
 
     public class SimpleLabelItem : BaseLayoutItem
@@ -99,6 +110,11 @@ namespace DevExpress.XtraLayout
         public LayoutControlGroup Root { get; set; }
 
         public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
+
+        public LayoutControlOptionsView OptionsView { get; } = new LayoutControlOptionsView();
+
+        /// <summary>Whether the user may rearrange the items; the stand-in's user may not.</summary>
+        public bool AllowCustomization { get; set; }
 
         public void BeginInit()
         {

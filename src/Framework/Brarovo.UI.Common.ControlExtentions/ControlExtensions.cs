@@ -1,6 +1,8 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Brarovo.Framework.Common;
+using DevExpress.Utils;
 using DevExpress.XtraBars;
 
 namespace Brarovo.UI.Common.ControlExtentions
@@ -18,6 +20,21 @@ namespace Brarovo.UI.Common.ControlExtentions
         public static void PopupUnder(this PopupMenu menu, Control parent, Control control)
         {
             menu.ShowPopup(parent.PointToScreen(new Point(control.Left, control.Bottom)));
+        }
+
+        /// <summary>Strikes the text out, or not.</summary>
+        public static void StrikeOutIf(this AppearanceObject appearance, bool strikeOut)
+        {
+            if (strikeOut)
+            {
+                appearance.Font = new Font(appearance.Font ?? Control.DefaultFont, FontStyle.Strikeout);
+            }
+        }
+
+        /// <summary>Shows the menu above a place of the owner, moved left so that it does not pass the right limit.</summary>
+        public static void ShowWithRightLimit(this ContextMenuStrip menu, Control owner, Point location, int rightLimit)
+        {
+            menu.Show(owner, new Point(Math.Min(location.X, rightLimit - menu.Width), location.Y), ToolStripDropDownDirection.AboveRight);
         }
     }
 }

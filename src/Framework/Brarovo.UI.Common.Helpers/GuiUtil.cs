@@ -21,6 +21,11 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        public static DialogResult ShowOkCancelMessageBox(IWin32Window owner, string text)
+        {
+            return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
+
         /// <summary>A message box whose default button is the one given (the stand-in's boxes keep the first).</summary>
         public static DialogResult ShowMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons,
             MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)

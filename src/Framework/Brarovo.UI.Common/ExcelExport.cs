@@ -9,6 +9,7 @@ using DevExpress.XtraExport;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraPrinting;
+using DevExpress.XtraTreeList;
 
 namespace Brarovo.UI.Common
 {
@@ -48,6 +49,11 @@ namespace Brarovo.UI.Common
 
         public static string Export(ExcelExportParams param)
         {
+            var tree = param.DataSource as TreeList;
+            if (tree != null)
+            {
+                return ExportTree(tree, param);
+            }
             var view = (GridView)((GridControl)param.DataSource).MainView;
             var columns = view.VisibleColumns.ToList();
             var sheets = param.Sheets ?? new List<ExcelSheetInfo> { new ExcelSheetInfo(null, param.Header) };
@@ -62,7 +68,26 @@ namespace Brarovo.UI.Common
                     : sheet.Rows.Cast<object>().Select(view.FindRowHandle);
                 lines.AddRange(handles.Select(h => columns.Select(c => view.GetRowCellDisplayText(h, c))));
             }
-            var path = NewFile(sheets[0].Caption ?? "Export", ".csv", param.AddDateTimeToFileName);
+            return Write(lines, sheets[0].Caption, param);
+        }
+
+        /// <summary>Exports the visible columns of all the tree's nodes, each under its parent.</summary>
+        private static string ExportTree(TreeList tree, ExcelExportParams param)
+        {
+            var columns = tree.VisibleColumns.ToList();
+            var lines = new List<IEnumerable<string>>();
+            if (!string.IsNullOrEmpty(param.Header))
+            {
+                lines.Add(new[] { param.Header });
+            }
+            lines.Add(columns.Select(c => c.Caption));
+            lines.AddRange(tree.GetNodeList().Select(node => columns.Select(c => node.GetDisplayText(c.FieldName))));
+            return Write(lines, param.Header, param);
+        }
+
+        private static string Write(List<IEnumerable<string>> lines, string name, ExcelExportParams param)
+        {
+            var path = NewFile(name ?? "Export", ".csv", param.AddDateTimeToFileName);
             SpreadsheetWriter.Write(path, lines);
             GuiUtil.ShowInfoMessage(param.Owner, "Exported to " + path);
             return path;

@@ -118,6 +118,12 @@ namespace Brarovo.UI.Common
 
         private void RemovePage(TabPage page)
         {
+            var form = tabControl.FindForm();
+            if (form != null && page.Contains(form.ActiveControl))
+            {
+                // Mono's tab control fails when the focus leaving the removed page finds no page left.
+                form.ActiveControl = tabControl;
+            }
             tabControl.TabPages.Remove(page);
             page.Dispose();
         }

@@ -6,6 +6,7 @@ using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
 using Brarovo.UI.Common;
 using Brarovo.UI.ConsolidatedPriceList;
+using Brarovo.UI.MenuManagement;
 using Brarovo.UI.MenuManagement.PriceCategories;
 using Brarovo.UI.Properties;
 using Brarovo.UI.UploadNomenclatureToScales;
@@ -17,6 +18,9 @@ namespace Brarovo.UI
     {
         /// <summary>The caption of the upload to scales: no resource of the module names that screen.</summary>
         private const string UploadToScalesCaption = "Upload to scales";
+
+        /// <summary>The caption of the external menu: no resource of the module names that screen.</summary>
+        private const string ExternalMenuCaption = "External menu";
 
         private readonly ToolStripMenuItem screensMenu = new ToolStripMenuItem("Menu management");
 
@@ -48,6 +52,7 @@ namespace Brarovo.UI
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
+            AddScreen(ExternalMenuCaption, () => new ExternalHierarchyTab(ExternalMenuCaption), new ExternalHierarchyVisibleCondition());
         }
 
         /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>
