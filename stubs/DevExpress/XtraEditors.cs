@@ -70,6 +70,9 @@ namespace DevExpress.XtraEditors
         public ImageLocation ImageLocation { get; set; }
 
         public IStyleController StyleController { get; set; }
+
+        /// <summary>Whether the button shows its tool tip.</summary>
+        public bool ShowToolTips { get; set; } = true;
     }
 
     public class LabelControl : Label
@@ -123,6 +126,7 @@ namespace DevExpress.XtraEditors
         {
             Properties = CreateProperties();
             Properties.Appearance.Changed += (s, e) => Properties.Appearance.ApplyTo(this);
+            Properties.PasswordCharChanged += (s, e) => PasswordChar = Properties.PasswordChar;
             DataBindings.CollectionChanged += (s, e) =>
             {
                 var binding = e.Element as Binding;
@@ -146,9 +150,9 @@ namespace DevExpress.XtraEditors
             get => editValue;
             set
             {
-                editValue = value;
+                editValue = value == DBNull.Value ? null : value;
                 settingText = true;
-                Text = value == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(value);
+                Text = editValue == null ? string.Empty : (Focused ? Properties.EditFormat : Properties.DisplayFormat).GetDisplayText(editValue);
                 settingText = false;
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
@@ -168,12 +172,23 @@ namespace DevExpress.XtraEditors
             return text;
         }
 
+        /// <summary>Raised before a typed text becomes the value; a handler that cancels keeps the old value.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
         /// <summary>Takes the typed text as the value and raises EditValueChanged before TextChanged, as DevExpress does.</summary>
         protected override void OnTextChanged(EventArgs e)
         {
             if (!settingText)
             {
-                editValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+                var newValue = Text.Length == 0 && Properties.AllowNullInput != DefaultBoolean.False ? null : ParseText(Text);
+                var changing = new ChangingEventArgs(editValue, newValue);
+                EditValueChanging?.Invoke(this, changing);
+                if (changing.Cancel)
+                {
+                    EditValue = editValue;
+                    return;
+                }
+                editValue = newValue;
                 EditValueChanged?.Invoke(this, e);
             }
             base.OnTextChanged(e);
@@ -270,6 +285,9 @@ namespace DevExpress.XtraEditors.Controls
     public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Undo, Redo, Search, Clear, Separator, Delete, Ellipsis, Combo, DropDown, SpinUp, SpinDown, SpinRight, SpinLeft }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    /// <summary>When an editor's drop-down opens.</summary>
+    public enum ShowDropDown { Never, SingleClick, DoubleClick }
 
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
 
@@ -485,6 +503,21 @@ namespace DevExpress.XtraEditors.Repository
             }
             return text.Length == 0 && AllowNullInput != DefaultBoolean.False ? null : value;
         }
+
+        private char passwordChar;
+
+        /// <summary>The character shown for each one typed; '\0' shows the text.</summary>
+        public char PasswordChar
+        {
+            get => passwordChar;
+            set
+            {
+                passwordChar = value;
+                PasswordCharChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        internal event EventHandler PasswordCharChanged;
     }
 
     public class RepositoryItemComboBox : RepositoryItemTextEdit
@@ -496,6 +529,14 @@ namespace DevExpress.XtraEditors.Repository
         public override IEnumerable<object> GetItems()
         {
             return Items.ToArray();
+        }
+
+        /// <summary>The item whose text was chosen or typed; other values as the text editor takes them.</summary>
+        public override object ParseEditValue(object value)
+        {
+            var text = value as string;
+            var item = text == null ? null : Items.Cast<object>().FirstOrDefault(i => i != null && i.ToString() == text);
+            return item ?? base.ParseEditValue(value);
         }
 
         public event EventHandler TextEditStyleChanged;

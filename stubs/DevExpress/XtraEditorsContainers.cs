@@ -18,19 +18,19 @@ namespace DevExpress.XtraEditors
 
         public AppearanceObject AppearanceCaption { get; } = new AppearanceObject();
 
-        /// <summary>Lays out the docked controls once shown: a layout control may have sized the group while its layout was suspended.</summary>
-        protected override void OnCreateControl()
-        {
-            base.OnCreateControl();
-            PerformLayout();
-        }
-
         public void BeginInit()
         {
         }
 
         public void EndInit()
         {
+        }
+
+        /// <summary>Lays its docked contents out in the bounds that its layout item gave it while its layout was held.</summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            PerformLayout();
         }
     }
 

@@ -69,11 +69,27 @@ namespace DevExpress.XtraLayout
 
     public class LayoutControlItem : BaseLayoutItem
     {
+        private bool contentVisible = true;
+
         public Control Control { get; set; }
 
         public bool FillControlToClientArea { get; set; } = true;
 
         public Locations TextLocation { get; set; }
+
+        /// <summary>Whether the item's control shows.</summary>
+        public bool ContentVisible
+        {
+            get => contentVisible;
+            set
+            {
+                contentVisible = value;
+                if (Control != null)
+                {
+                    Control.Visible = value;
+                }
+            }
+        }
     }
 
     public class SimpleLabelItem : BaseLayoutItem
@@ -103,6 +119,8 @@ namespace DevExpress.XtraLayout
         public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
 
         public bool GroupBordersVisible { get; set; } = true;
+
+        public AppearanceObject AppearanceGroup { get; } = new AppearanceObject();
     }
 
     public class LayoutControl : Panel, ISupportInitialize, IStyleController

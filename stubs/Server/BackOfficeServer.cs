@@ -16,12 +16,15 @@ namespace Brarovo.Server
             PriceListUpdateService = new PriceListUpdateService(data);
             ProductsService = new ProductsService(data, EntitiesService);
             ProductsAssemblyService = new ProductsAssemblyService(data);
-            MenuService = new MenuService(data);
+            DocumentService = new DocumentService(data, EntitiesService);
+            MenuService = new MenuService(data, DocumentService);
+            CorporationService = new CorporationService();
             PricingService = new PricingService();
             ImageService = new ImageService(data);
             AgentService = new AgentService(data);
             StoreService = new StoreService(data);
             BraratroBizCloud = new BraratroBizCloud(data);
+            BraratroBizRegistrationService = new BraratroBizRegistrationService(BraratroBizCloud);
             ExternalHierarchyService = new ExternalHierarchyService(data, EntitiesService, BraratroBizCloud);
         }
 
@@ -42,6 +45,10 @@ namespace Brarovo.Server
 
         public MenuService MenuService { get; }
 
+        public DocumentService DocumentService { get; }
+
+        public CorporationService CorporationService { get; }
+
         /// <summary>Makes category prices from base prices.</summary>
         public PricingService PricingService { get; }
 
@@ -52,6 +59,8 @@ namespace Brarovo.Server
 
         /// <summary>The BraratroBiz cloud that the server registers with and uploads the external menu to.</summary>
         public BraratroBizCloud BraratroBizCloud { get; }
+
+        public BraratroBizRegistrationService BraratroBizRegistrationService { get; }
 
         public ExternalHierarchyService ExternalHierarchyService { get; }
 

@@ -79,10 +79,26 @@ namespace Brarovo.Data
 
         public List<AllergenGroup> AllergenGroups { get; set; } = new List<AllergenGroup>();
 
+        /// <summary>The product category; null when the product has none.</summary>
+        public ProductCategory Category { get; set; }
+
         /// <summary>The products of the actual modifiers.</summary>
         public IEnumerable<Product> GetModifiersProducts()
         {
             return ActualModifiers;
+        }
+
+        /// <summary>Each size the product is sold in: one key without a size when it has no sizes.</summary>
+        public IEnumerable<ProductSizeKey> WithSizes()
+        {
+            return ProductSizes.Select(size => new ProductSizeKey(this, size));
+        }
+
+        /// <summary>The products of this nomenclature that are not deleted, of the types given (of all types when none is given).</summary>
+        public static ICollection<Product> GetAllNotDeletedNativeProducts(params ProductType[] types)
+        {
+            return EntityManager.INSTANCE.GetAllNotDeleted<Product>()
+                .Where(p => p.Type != ProductType.OUTER && (types.Length == 0 || types.Contains(p.Type))).ToList();
         }
 
         public string GetFullNameOrLocal()

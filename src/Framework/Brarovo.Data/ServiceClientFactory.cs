@@ -23,10 +23,16 @@ namespace Brarovo.Data
 
         public static PricingService PricingService { get; private set; }
 
+        public static DocumentService DocumentService { get; private set; }
+
+        public static CorporationService CorporationService { get; private set; }
+
         public static ImageService ImageService { get; private set; }
         public static AgentService AgentService { get; private set; }
 
         public static StoreService StoreService { get; private set; }
+
+        public static BraratroBizRegistrationService BraratroBizRegistrationService { get; private set; }
 
         public static ExternalHierarchyService ExternalHierarchyService { get; private set; }
 
@@ -41,9 +47,12 @@ namespace Brarovo.Data
             ProductsAssemblyInfoService = server.ProductsAssemblyService;
             MenuService = server.MenuService;
             PricingService = server.PricingService;
+            DocumentService = server.DocumentService;
+            CorporationService = server.CorporationService;
             ImageService = server.ImageService;
             AgentService = server.AgentService;
             StoreService = server.StoreService;
+            BraratroBizRegistrationService = server.BraratroBizRegistrationService;
             ExternalHierarchyService = server.ExternalHierarchyService;
         }
     }

@@ -118,10 +118,16 @@ namespace Brarovo.UI.Common
 
         private void RemovePage(TabPage page)
         {
+            // The neighbouring tab is selected first: Mono's tab control fails when the selected tab, holding the focus, goes.
+            var index = tabControl.TabPages.IndexOf(page);
+            if (tabControl.SelectedTab == page && tabControl.TabPages.Count > 1)
+            {
+                tabControl.SelectedIndex = index > 0 ? index - 1 : 1;
+            }
             var form = tabControl.FindForm();
             if (form != null && page.Contains(form.ActiveControl))
             {
-                // Mono's tab control fails when the focus leaving the removed page finds no page left.
+                // The last tab gives the focus to the tab control, for the same reason.
                 form.ActiveControl = tabControl;
             }
             tabControl.TabPages.Remove(page);

@@ -4,10 +4,12 @@ using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
+using Brarovo.UI.BraratroBizConnection;
 using Brarovo.UI.Common;
 using Brarovo.UI.ConsolidatedPriceList;
 using Brarovo.UI.MenuManagement;
 using Brarovo.UI.MenuManagement.PriceCategories;
+using Brarovo.UI.MenuTemplates;
 using Brarovo.UI.Properties;
 using Brarovo.UI.UploadNomenclatureToScales;
 
@@ -48,11 +50,16 @@ namespace Brarovo.UI
             Controls.Add(menu);
             MainMenuStrip = menu;
 
+            AddScreen(Resources.MenuChangesDocumentTabCaption, () => new MenuChangesDocumentTab());
             AddScreen(Resources.MenuReportTabCaption, () => new MenuReportTab());
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
-            AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
             AddScreen(ExternalMenuCaption, () => new ExternalHierarchyTab(ExternalMenuCaption), new ExternalHierarchyVisibleCondition());
+            AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
+            AddScreen(Resources.ManuTemplateGridTabCaption, () => new MenuTemplateGridTab());
+            var braratroBizConnection = new ToolStripMenuItem(BraratroBizConnectionStatusController.Caption);
+            braratroBizConnection.Click += (s, e) => new BraratroBizConnectionStatusController().Open();
+            screensMenu.DropDownItems.Add(braratroBizConnection);
         }
 
         /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>
