@@ -112,15 +112,10 @@ namespace Brarovo.UI.MenuManagement
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
-                    UploadImage(dialog.FileName);
+                    controller.UploadImage(File.OpenRead(dialog.FileName));
+                    pictureImage.Image = model.Image;
                 }
             }
-        }
-
-        private void UploadImage(string fileName)
-        {
-            controller.UploadImage(File.OpenRead(fileName));
-            pictureImage.Image = model.Image;
         }
 
         private void btnDeleteImage_Click(object sender, EventArgs e)
