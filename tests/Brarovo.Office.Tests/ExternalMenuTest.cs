@@ -30,6 +30,7 @@ namespace Brarovo.Office.Tests
                 menu.ShowDropDown();
                 var item = menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "External menu");
                 Assert.True(item.Available);
+                menu.HideDropDown();
                 item.PerformClick();
                 var editor = (ExternalHierarchyEditor)TabManager.INSTANCE.GetControlById("externalHierarchyTab");
                 Assert.Equal(new[] { "Main courses", "Pizza", "Drinks" },
@@ -52,6 +53,7 @@ namespace Brarovo.Office.Tests
                 var menu = (ToolStripMenuItem)mainForm.MainMenuStrip.Items[0];
                 menu.ShowDropDown();
                 Assert.False(menu.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "External menu").Available);
+                menu.HideDropDown();
             }
         }
 
