@@ -42,7 +42,8 @@ namespace Brarovo.Server
 
         /// <summary>
         /// Checks the connection: the back office reaches its organisation when it is registered; the organisation's
-        /// id, queue and exchange exist from then on; the consumers and the data they carry work while the consumers run.
+        /// id, queue and exchange exist from then on; the consumers and the data they carry work while the consumers run,
+        /// the nomenclature once the external menu was uploaded.
         /// </summary>
         public IServiceMethodCall<List<ConnectionTest>> TestConnection()
         {
@@ -61,7 +62,7 @@ namespace Brarovo.Server
                     Test(ConnectionTestType.RabbitMqConnectionCheck, registered, "Queue brarovo-office-" + crmId, "No queue"),
                     Test(ConnectionTestType.BraratroBizExchangeConnectionCheck, registered, "Exchange of organisation " + crmId, "No exchange"),
                     Test(ConnectionTestType.ConsumerHealthCheck, running, "Consumers running", "Consumers stopped"),
-                    Test(ConnectionTestType.NomenclatureDataCheck, running, "Nomenclature is sent", "Nomenclature is not sent"),
+                    Test(ConnectionTestType.NomenclatureDataCheck, running && cloud.UploadCount > 0, "Nomenclature is sent", "Nomenclature is not sent"),
                     Test(ConnectionTestType.CustomerDataCheck, running, "Guests are exchanged", "Guests are not exchanged"),
                     Test(ConnectionTestType.AddressDataCheck, running, "Streets, cities and regions are sent", "Streets, cities and regions are not sent")
                 };

@@ -157,6 +157,9 @@ namespace Brarovo.Office.Tests
                 Ui.Find<SimpleButton>(status, "btnRestartConsumers").PerformClick();
                 Assert.Equal("OK", Ui.Find<LabelControl>(status, "lblConsumersHealthResult").Text);
                 Assert.Equal(Color.Lime, Ui.Find<LabelControl>(status, "lblConsumersHealthResult").ForeColor);
+                Assert.Equal("No data", Ui.Find<LabelControl>(status, "lblNomenclatureResult").Text);
+                ServiceClientFactory.ExternalHierarchyService.ForceUploadToBraratroBiz().CallSync();
+                Ui.Find<SimpleButton>(status, "btnRefresh").PerformClick();
                 Assert.Equal("OK", Ui.Find<LabelControl>(status, "lblNomenclatureResult").Text);
             }
         }
