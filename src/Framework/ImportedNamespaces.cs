@@ -357,6 +357,20 @@ namespace Brarovo.Framework.UI.ReportUtils.Models
     }
 }
 
+namespace Brarovo.Framework.Attributes.DataBinding
+{
+    internal static class ImportedNamespace
+    {
+    }
+}
+
+namespace Brarovo.Licensing
+{
+    internal static class ImportedNamespace
+    {
+    }
+}
+
 namespace Brarovo.UI.Common.Nomenclature
 {
     internal static class ImportedNamespace

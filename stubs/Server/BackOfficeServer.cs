@@ -25,6 +25,7 @@ namespace Brarovo.Server
             StoreService = new StoreService(data);
             BraratroBizCloud = new BraratroBizCloud(data);
             BraratroBizRegistrationService = new BraratroBizRegistrationService(BraratroBizCloud);
+            ExternalHierarchyService = new ExternalHierarchyService(data, EntitiesService, BraratroBizCloud);
         }
 
         public ServerData Data { get; }
@@ -60,6 +61,8 @@ namespace Brarovo.Server
         public BraratroBizCloud BraratroBizCloud { get; }
 
         public BraratroBizRegistrationService BraratroBizRegistrationService { get; }
+
+        public ExternalHierarchyService ExternalHierarchyService { get; }
 
         /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)

@@ -33,6 +33,9 @@ namespace Brarovo.Data
         /// <summary>The price of the product card.</summary>
         public decimal? SalePrice => DefaultSalePrice;
 
+        /// <summary>The full name shown to guests; empty when it is the name.</summary>
+        public string FullName { get; set; }
+
         public string Description { get; set; }
 
         public string DescriptionEnglish { get; set; }
@@ -96,6 +99,11 @@ namespace Brarovo.Data
         {
             return EntityManager.INSTANCE.GetAllNotDeleted<Product>()
                 .Where(p => p.Type != ProductType.OUTER && (types.Length == 0 || types.Contains(p.Type))).ToList();
+        }
+
+        public string GetFullNameOrLocal()
+        {
+            return string.IsNullOrEmpty(FullName) ? NameLocal : FullName;
         }
 
         public bool IsVisibleFor(DepartmentEntity department)

@@ -34,6 +34,8 @@ namespace Brarovo.Data
 
         public static BraratroBizRegistrationService BraratroBizRegistrationService { get; private set; }
 
+        public static ExternalHierarchyService ExternalHierarchyService { get; private set; }
+
         public static void Connect(BackOfficeServer server)
         {
             EntitiesService = server.EntitiesService;
@@ -51,6 +53,7 @@ namespace Brarovo.Data
             AgentService = server.AgentService;
             StoreService = server.StoreService;
             BraratroBizRegistrationService = server.BraratroBizRegistrationService;
+            ExternalHierarchyService = server.ExternalHierarchyService;
         }
     }
 }

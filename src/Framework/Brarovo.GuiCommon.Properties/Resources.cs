@@ -17,5 +17,13 @@ namespace Brarovo.GuiCommon.Properties
 
         /// <summary>{0} is the address that no web browser opened.</summary>
         public static string WebLinkCannotBeOpened => "No web browser could open {0}.";
+
+        public static string ExternalItemTypeGroup => "Group";
+
+        public static string ExternalItemTypeDish => "Dish";
+
+        public static string MissingNameOfDish => "Enter the name.";
+
+        public static string ExternalMenuNeedUpdateInfo => "The name and the description are taken from the nomenclature.";
     }
 }

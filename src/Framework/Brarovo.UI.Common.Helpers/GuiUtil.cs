@@ -21,6 +21,11 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
+        public static DialogResult ShowOkCancelMessageBox(IWin32Window owner, string text)
+        {
+            return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
+        }
+
         /// <summary>Asks a question that Yes goes on with and Cancel leaves.</summary>
         public static DialogResult ShowYesCancelMessageBox(IWin32Window owner, string text)
         {

@@ -124,6 +124,12 @@ namespace Brarovo.UI.Common
             {
                 tabControl.SelectedIndex = index > 0 ? index - 1 : 1;
             }
+            var form = tabControl.FindForm();
+            if (form != null && page.Contains(form.ActiveControl))
+            {
+                // The last tab gives the focus to the tab control, for the same reason.
+                form.ActiveControl = tabControl;
+            }
             tabControl.TabPages.Remove(page);
             page.Dispose();
         }

@@ -7,6 +7,7 @@ using Brarovo.Framework.UI.Common;
 using Brarovo.UI.BraratroBizConnection;
 using Brarovo.UI.Common;
 using Brarovo.UI.ConsolidatedPriceList;
+using Brarovo.UI.MenuManagement;
 using Brarovo.UI.MenuManagement.PriceCategories;
 using Brarovo.UI.MenuTemplates;
 using Brarovo.UI.Properties;
@@ -19,6 +20,9 @@ namespace Brarovo.UI
     {
         /// <summary>The caption of the upload to scales: no resource of the module names that screen.</summary>
         private const string UploadToScalesCaption = "Upload to scales";
+
+        /// <summary>The caption of the external menu: no resource of the module names that screen.</summary>
+        private const string ExternalMenuCaption = "External menu";
 
         private readonly ToolStripMenuItem screensMenu = new ToolStripMenuItem("Menu management");
 
@@ -50,6 +54,7 @@ namespace Brarovo.UI
             AddScreen(Resources.MenuReportTabCaption, () => new MenuReportTab());
             AddScreen(Resources.ConsolidatedPriceList, () => new ConsolidatedPriceListTab());
             AddScreen(UploadToScalesCaption, () => new UploadNomenclatureTab(UploadToScalesCaption));
+            AddScreen(ExternalMenuCaption, () => new ExternalHierarchyTab(ExternalMenuCaption), new ExternalHierarchyVisibleCondition());
             AddScreen(Resources.PriceCategoriesManagerTabCaption, () => new PriceCategoriesManagerTab());
             AddScreen(Resources.ManuTemplateGridTabCaption, () => new MenuTemplateGridTab());
             var braratroBizConnection = new ToolStripMenuItem(BraratroBizConnectionStatusController.Caption);
