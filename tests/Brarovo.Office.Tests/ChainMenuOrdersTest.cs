@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -171,7 +170,7 @@ namespace Brarovo.Office.Tests
                 Tree(editor).FocusedNode = Node(editor, "Harbour Grill");
                 Tree(editor).Selection.Add(Node(editor, "Seaside Kiosk"));
                 var menu = MouseDown(MouseButtons.Right, editor, "Seaside Kiosk", "PriceStr");
-                Ui.WithDialog<InputBoxDialog>(() => menu.Items.Single(item => item.Caption == "Set price...").Click(null, EventArgs.Empty), dialog =>
+                Ui.WithDialog<InputBoxDialog>(() => menu.Items.Single(item => item.Caption == UI.Properties.Resources.SetPriceForDepartmentsMenuItemCaption).Click(null, EventArgs.Empty), dialog =>
                 {
                     Ui.Find<TextBox>(dialog, "textValue").Text = "13.20";
                     dialog.AcceptButton.PerformClick();
