@@ -22,6 +22,7 @@ namespace Brarovo.UI.MenuManagement
         {
             Text = "Last sale price", Checked = true, AutoSize = true, Location = new Point(12, 12), Name = "radioLastSalePrice"
         };
+
         private readonly RadioButton radioNomenclaturePrice = new RadioButton
         {
             Text = "Price of the product card", AutoSize = true, Location = new Point(12, 40), Name = "radioNomenclaturePrice"

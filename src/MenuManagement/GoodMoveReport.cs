@@ -10,6 +10,7 @@ namespace Brarovo.UI.MenuManagement
     public class GoodMoveReport : UserControl
     {
         private readonly Label labelTitle = new Label { Dock = DockStyle.Top, Height = 28, Name = "labelTitle" };
+
         private readonly DataGridView grid = new DataGridView
         {
             Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false,

@@ -110,7 +110,9 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             {
                 ownerBand = value;
                 if (value != null && !value.View.Columns.Contains(this))
+                {
                     value.View.Columns.Add(this);
+                }
             }
         }
 
@@ -121,9 +123,13 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             {
                 var path = ownerBand == null ? new List<string>() : ownerBand.CaptionPath.Where(c => c.Length > 0).ToList();
                 if (!string.IsNullOrEmpty(Caption) && path.LastOrDefault() != Caption)
+                {
                     path.Add(Caption);
+                }
                 if (path.Count == 0)
+                {
                     path.Add(FieldName);
+                }
                 return path;
             }
         }
@@ -150,8 +156,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             {
                 var order = Bands.SelectMany(band => band.Tree).ToList();
                 return base.VisibleColumns
-                    .Where(c => !(c is BandedGridColumn banded) || banded.OwnerBand == null || banded.OwnerBand.IsShown)
                     .Select((c, i) => new { Column = c, Band = (c as BandedGridColumn)?.OwnerBand, Index = i })
+                    .Where(x => x.Band == null || x.Band.IsShown)
                     .OrderBy(x => x.Band == null ? -1 : order.IndexOf(x.Band)).ThenBy(x => x.Index)
                     .Select(x => x.Column).ToList();
             }
@@ -168,15 +174,20 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             grid.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
             grid.ColumnAdded += (s, e) =>
             {
-                if (GridControl.MainView != this || !(e.Column.Tag is BandedGridColumn column))
+                var column = e.Column.Tag as BandedGridColumn;
+                if (GridControl.MainView != this || column == null)
+                {
                     return;
+                }
                 var path = column.CaptionPath;
                 e.Column.HeaderText = string.Join("\n", path);
                 var font = grid.ColumnHeadersDefaultCellStyle.Font ?? grid.Font;
                 var height = TextRenderer.MeasureText(e.Column.HeaderText, font, new Size(e.Column.Width - 6, int.MaxValue),
                     TextFormatFlags.WordBreak).Height + 10;
                 if (e.Column.Index == 0 || grid.ColumnHeadersHeight < height)
+                {
                     grid.ColumnHeadersHeight = height;
+                }
             };
         }
     }

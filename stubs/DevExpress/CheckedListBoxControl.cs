@@ -52,7 +52,9 @@ namespace DevExpress.XtraEditors
             public void Clear()
             {
                 for (var i = 0; i < owner.BaseItems.Count; i++)
+                {
                     owner.SetItemChecked(i, false);
+                }
                 owner.BaseItems.Clear();
             }
 

@@ -23,18 +23,26 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridViewAppearances
     {
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+
         public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
+
         public AppearanceObject HideSelectionRow { get; } = new AppearanceObject();
+
         public AppearanceObject HorzLine { get; } = new AppearanceObject();
+
         public AppearanceObject OddRow { get; } = new AppearanceObject();
+
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
     public class GridOptionsBehavior
     {
         public bool Editable { get; set; } = true;
+
         public bool ReadOnly { get; set; }
+
         public bool AutoExpandAllGroups { get; set; }
 
         /// <summary>Whether the view shows the row for a new item (where NewItemRowPosition puts it).</summary>
@@ -44,7 +52,9 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsCustomization
     {
         public bool AllowColumnMoving { get; set; } = true;
+
         public bool AllowFilter { get; set; } = true;
+
         public bool AllowGroup { get; set; } = true;
 
         /// <summary>Whether the user may sort by clicking a column's header.</summary>
@@ -54,22 +64,29 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsFilter
     {
         public bool AllowColumnMRUFilterList { get; set; }
+
         public bool AllowFilterEditor { get; set; }
+
         public bool AllowMRUFilterList { get; set; }
     }
 
     public class GridOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
+
         public bool EnableFooterMenu { get; set; } = true;
+
         public bool EnableGroupPanelMenu { get; set; } = true;
     }
 
     public class GridOptionsSelection
     {
         public bool EnableAppearanceFocusedCell { get; set; } = true;
+
         public bool EnableAppearanceFocusedRow { get; set; } = true;
+
         public bool EnableAppearanceHideSelection { get; set; } = true;
+
         public bool MultiSelect { get; set; }
 
         private GridMultiSelectMode multiSelectMode;
@@ -93,15 +110,25 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsView
     {
         public bool ColumnAutoWidth { get; set; } = true;
+
         public bool EnableAppearanceOddRow { get; set; }
+
         public bool ShowAutoFilterRow { get; set; }
+
         public Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
+
         public bool ShowGroupPanel { get; set; } = true;
+
         public bool ShowColumnHeaders { get; set; } = true;
+
         public bool ShowIndicator { get; set; } = true;
+
         public bool ShowDetailButtons { get; set; } = true;
+
         public NewItemRowPosition NewItemRowPosition { get; set; }
+
         public DefaultBoolean ShowHorizontalLines { get; set; }
+
         public DefaultBoolean ShowVerticalLines { get; set; }
     }
 
@@ -115,8 +142,11 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsFind
     {
         public bool AlwaysVisible { get; set; }
+
         public int FindDelay { get; set; } = 1000;
+
         public bool ShowCloseButton { get; set; } = true;
+
         public bool ShowFindButton { get; set; } = true;
     }
 
@@ -366,7 +396,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The index in the data source of the row of a handle.</summary>
         public int GetDataSourceRowIndex(int rowHandle)
         {
-            return GridControl.DataSource is IList list && IsDataRow(rowHandle) ? list.IndexOf(rows[rowHandle]) : GridControl.InvalidRowHandle;
+            var list = GridControl.DataSource as IList;
+            return list != null && IsDataRow(rowHandle) ? list.IndexOf(rows[rowHandle]) : GridControl.InvalidRowHandle;
         }
 
         public bool IsDataRow(int rowHandle)
@@ -393,9 +424,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public int[] GetSelectedRows()
         {
             if (Grid == null)
+            {
                 return new int[0];
+            }
             if (!OptionsSelection.MultiSelect)
+            {
                 return focusedRowHandle == GridControl.InvalidRowHandle ? new int[0] : new[] { focusedRowHandle };
+            }
             var indexes = Grid.SelectionMode == DataGridViewSelectionMode.CellSelect
                 ? Grid.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex).Distinct()
                 : Grid.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index);
@@ -406,7 +441,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var index = shownHandles.IndexOf(rowHandle);
             if (Grid != null && index >= 0)
+            {
                 Grid.Rows[index].Selected = true;
+            }
         }
 
         public void ClearSelection()
@@ -423,7 +460,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var row = GetRow(rowHandle);
             if (row == null || column == null)
+            {
                 return null;
+            }
             if (IsUnbound(column, row))
             {
                 var args = new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, null, true);
@@ -442,11 +481,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var row = GetRow(rowHandle);
             if (row == null)
+            {
                 return;
+            }
             if (IsUnbound(column, row))
+            {
                 CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, ListSourceRowIndex(row), row, value, false));
+            }
             else
+            {
                 SetFieldValue(row, column.FieldName, value);
+            }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             RefreshRow(rowHandle);
         }
@@ -482,7 +527,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var info = new GridHitInfo();
             if (Grid == null)
+            {
                 return info;
+            }
             var hit = Grid.HitTest(point.X, point.Y);
             if (hit.Type == DataGridViewHitTestType.Cell && hit.RowIndex < shownHandles.Count)
             {
@@ -496,7 +543,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 info.Column = Grid.Columns[hit.ColumnIndex].Tag as GridColumn;
             }
             else if (hit.Type == DataGridViewHitTestType.None)
+            {
                 info.HitTest = GridHitTest.EmptyRow;
+            }
             return info;
         }
 
@@ -509,7 +558,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void CollapseAllGroups()
         {
             foreach (var group in groups)
+            {
                 collapsedGroups.Add(group.Key);
+            }
             Fill();
         }
 
@@ -521,7 +572,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void EndDataUpdate()
         {
             if (--dataUpdateCount == 0)
+            {
                 RefreshData();
+            }
         }
 
         public void RefreshRow(int rowHandle)
@@ -540,12 +593,19 @@ namespace DevExpress.XtraGrid.Views.Grid
         public override void RefreshData()
         {
             if (dataUpdateCount > 0 || GridControl == null)
+            {
                 return;
+            }
             rows.Clear();
             if (OptionsBehavior.AutoExpandAllGroups)
+            {
                 collapsedGroups.Clear();
-            if (GridControl.DataSource is IEnumerable source && !(source is string))
+            }
+            var source = GridControl.DataSource as IEnumerable;
+            if (source != null && !(source is string))
+            {
                 rows.AddRange(source.Cast<object>().Where(row => row != newItemRow && PassesFilter(row)));
+            }
             SortRows();
             Fill();
         }
@@ -553,7 +613,8 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>The index of a row in the data source.</summary>
         private int ListSourceRowIndex(object row)
         {
-            return GridControl?.DataSource is IList list ? list.IndexOf(row) : rows.IndexOf(row);
+            var list = GridControl == null ? null : GridControl.DataSource as IList;
+            return list != null ? list.IndexOf(row) : rows.IndexOf(row);
         }
 
         /// <summary>Groups the rows again after a column's group index changed.</summary>
@@ -566,7 +627,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal void LayoutChanged()
         {
             if (GridControl != null && dataUpdateCount == 0)
+            {
                 Fill();
+            }
         }
 
         /// <summary>Shows the context menu of a point of the grid, as a right click does.</summary>
@@ -578,7 +641,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             var hitInfo = CalcHitInfo(point);
             if (hitInfo.InRow && !IsRowSelected(hitInfo.RowHandle))
+            {
                 FocusedRowHandle = hitInfo.RowHandle;
+            }
             if (hitInfo.InRow && Grid != null && Grid.SelectionMode == DataGridViewSelectionMode.CellSelect &&
                 !GetSelectedCells().Any(cell => cell.RowHandle == hitInfo.RowHandle && cell.Column == hitInfo.Column))
             {
@@ -591,7 +656,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             PopupMenuShowing?.Invoke(this, args);
             ShowGridMenu?.Invoke(this, args);
             if (args.Allow && args.Menu != null && args.Menu.Items.Count > 0)
+            {
                 args.Menu.CreateContextMenu().Show(GridControl, point);
+            }
         }
 
         /// <summary>The shown columns, in their order.</summary>
@@ -620,7 +687,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             foreach (var part in fieldName.Split('.'))
             {
                 if (value == null || part.Length == 0)
+                {
                     return value;
+                }
                 value = value.GetType().GetProperty(part)?.GetValue(value);
             }
             return value;
@@ -636,7 +705,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                     .Select(c => new GridColumnSortInfo(c, c.SortOrder)))
                 .ToList();
             if (keys.Count == 0)
+            {
                 return;
+            }
             var values = rows.Select(r => keys.Select(k => IsUnbound(k.Column, r) ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
             var order = Enumerable.Range(0, rows.Count).ToList();
             order.Sort((a, b) =>
@@ -645,7 +716,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     var result = CompareCustom(keys[i], rows[a], rows[b]) ?? Compare(values[a][i], values[b][i]);
                     if (result != 0)
+                    {
                         return keys[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
+                    }
                 }
                 return a.CompareTo(b);
             });
@@ -673,9 +746,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         private static int Compare(object x, object y)
         {
             if (x == null || y == null)
+            {
                 return x == null ? (y == null ? 0 : -1) : 1;
-            if (x is IComparable comparable && x.GetType() == y.GetType())
+            }
+            var comparable = x as IComparable;
+            if (comparable != null && x.GetType() == y.GetType())
+            {
                 return comparable.CompareTo(y);
+            }
             return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
         }
 
@@ -683,7 +761,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             var grid = Grid;
             if (grid == null)
+            {
                 return;
+            }
             filling = true;
             var previousFocus = focusedRowHandle;
             grid.Rows.Clear();
@@ -694,13 +774,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.ReadOnly = !OptionsBehavior.Editable || OptionsBehavior.ReadOnly;
             grid.ColumnHeadersVisible = HeadersVisible;
             if (OptionsView.EnableAppearanceOddRow && !Appearance.OddRow.BackColor.IsEmpty)
+            {
                 grid.AlternatingRowsDefaultCellStyle.BackColor = Appearance.OddRow.BackColor;
+            }
             if (!Appearance.SelectedRow.BackColor.IsEmpty)
+            {
                 grid.DefaultCellStyle.SelectionBackColor = Appearance.SelectedRow.BackColor;
+            }
             if (!Appearance.SelectedRow.ForeColor.IsEmpty)
+            {
                 grid.DefaultCellStyle.SelectionForeColor = Appearance.SelectedRow.ForeColor;
+            }
             if (!Appearance.HorzLine.ForeColor.IsEmpty)
+            {
                 grid.GridColor = Appearance.HorzLine.ForeColor;
+            }
             foreach (var column in VisibleColumns)
             {
                 DataGridViewColumn gridColumn;
@@ -712,9 +800,13 @@ namespace DevExpress.XtraGrid.Views.Grid
                     gridColumn = comboColumn;
                 }
                 else if (IsBooleanColumn(column))
+                {
                     gridColumn = new DataGridViewCheckBoxColumn();
+                }
                 else
+                {
                     gridColumn = new DataGridViewTextBoxColumn();
+                }
                 gridColumn.HeaderText = column.GetCaption();
                 gridColumn.Width = Math.Max(column.Width, 20);
                 gridColumn.FillWeight = gridColumn.Width;
@@ -723,14 +815,20 @@ namespace DevExpress.XtraGrid.Views.Grid
                 // A check box is toggled by the view itself (CellMouseClick): Mono's grid misses the first click of a row.
                 gridColumn.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit || gridColumn is DataGridViewCheckBoxColumn;
                 if (column.SortOrder != ColumnSortOrder.None)
+                {
                     gridColumn.HeaderCell.SortGlyphDirection = column.SortOrder == ColumnSortOrder.Ascending ? SortOrder.Ascending : SortOrder.Descending;
+                }
                 grid.Columns.Add(gridColumn);
             }
             if (OptionsView.ColumnAutoWidth && grid.Columns.Count > 0)
+            {
                 grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            }
             BuildGroups();
             if (grid.Columns.Count > 0)
+            {
                 AddShownRows(grid);
+            }
             if (grid.Columns.Count > 0 && ShowsNewItemRow)
             {
                 AddRow(grid, GridControl.NewItemRowHandle);
@@ -745,17 +843,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             groups.Clear();
             var groupColumns = GroupedColumns;
             if (groupColumns.Count == 0)
+            {
                 return;
+            }
             for (var handle = 0; handle < rows.Count; handle++)
             {
                 var values = groupColumns.Select(c => GetRowCellValue(handle, c)).ToList();
                 var key = string.Join("\u0001", values.Select(v => v?.ToString()));
                 if (groups.Count == 0 || groups[groups.Count - 1].Key != key)
+                {
                     groups.Add(new GroupInfo
                     {
                         Key = key,
                         Text = string.Join(" / ", groupColumns.Select((c, i) => c.GetCaption() + ": " + c.DisplayFormat.GetDisplayText(values[i])))
                     });
+                }
                 groups[groups.Count - 1].DataRows.Add(handle);
             }
         }
@@ -765,7 +867,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (groups.Count == 0)
             {
                 for (var handle = 0; handle < rows.Count; handle++)
+                {
                     AddRow(grid, handle);
+                }
                 return;
             }
             for (var i = 0; i < groups.Count; i++)
@@ -778,8 +882,12 @@ namespace DevExpress.XtraGrid.Views.Grid
                 row.ReadOnly = true;
                 shownHandles.Add(-i - 1);
                 if (!collapsed)
+                {
                     foreach (var handle in group.DataRows)
+                    {
                         AddRow(grid, handle);
+                    }
+                }
             }
         }
 
@@ -803,7 +911,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 args.Appearance.Font = cell.InheritedStyle.Font;
                 args.Appearance.Options.UseFont = false;
                 RaiseCustomDrawCell(args);
-                if (cell is DataGridViewComboBoxCell combo)
+                var combo = cell as DataGridViewComboBoxCell;
+                if (combo != null)
                 {
                     // A row's value may be none of the items offered for the focused row (e.g. another product's size).
                     if (value != null && !combo.Items.Contains(value))
@@ -813,7 +922,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                     cell.Value = value;
                 }
                 else
-                    cell.Value = cell is DataGridViewCheckBoxCell ? (object)(value is bool b && b) : args.DisplayText;
+                {
+                    cell.Value = cell is DataGridViewCheckBoxCell ? (object)Equals(value, true) : args.DisplayText;
+                }
                 var style = new RowCellStyleEventArgs(handle, column);
                 RowCellStyle?.Invoke(this, style);
                 style.Appearance.ApplyTo(cell.Style);
@@ -829,7 +940,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         private bool IsBooleanColumn(GridColumn column)
         {
             if (column.UnboundType == UnboundColumnType.Boolean || column.ColumnEdit is RepositoryItemCheckEdit)
+            {
                 return true;
+            }
             return rows.Count > 0 && column.UnboundType == UnboundColumnType.Bound && GetFieldValue(rows[0], column.FieldName) is bool;
         }
 
@@ -838,7 +951,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (!filling && grid.CurrentCell != null && grid.CurrentCell.RowIndex < shownHandles.Count)
+                {
                     SetFocusedRow(shownHandles[grid.CurrentCell.RowIndex]);
+                }
                 if (!filling && FocusedColumn != null && FocusedColumn != focusedColumn)
                 {
                     var previous = focusedColumn;
@@ -849,7 +964,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.SelectionChanged += (s, e) =>
             {
                 if (!filling)
+                {
                     SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
+                }
             };
             grid.CellClick += (s, e) =>
             {
@@ -857,26 +974,36 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     var key = groups[-shownHandles[e.RowIndex] - 1].Key;
                     if (!collapsedGroups.Remove(key))
+                    {
                         collapsedGroups.Add(key);
+                    }
                     Fill();
                 }
             };
             grid.ColumnHeaderMouseClick += (s, e) =>
             {
-                if (e.Button != MouseButtons.Left || !(grid.Columns[e.ColumnIndex].Tag is GridColumn column))
+                var column = grid.Columns[e.ColumnIndex].Tag as GridColumn;
+                if (e.Button != MouseButtons.Left || column == null)
+                {
                     return;
+                }
                 var order = column.SortOrder == ColumnSortOrder.Ascending ? ColumnSortOrder.Descending : ColumnSortOrder.Ascending;
                 SortInfo.Clear();
                 foreach (var other in Columns)
+                {
                     other.SetSortOrder(ColumnSortOrder.None);
+                }
                 SortInfo.Add(new GridColumnSortInfo(column, order));
                 RefreshData();
             };
             grid.DataError += (s, e) => e.ThrowException = false;
             grid.RowPostPaint += (s, e) =>
             {
-                if (!(grid.Rows[e.RowIndex].Tag is string groupText))
+                var groupText = grid.Rows[e.RowIndex].Tag as string;
+                if (groupText == null)
+                {
                     return;
+                }
                 var bounds = new Rectangle(e.RowBounds.X, e.RowBounds.Y, e.RowBounds.Width - 1, e.RowBounds.Height - 1);
                 var selected = grid.Rows[e.RowIndex].Selected;
                 using (var back = new SolidBrush(selected ? grid.DefaultCellStyle.SelectionBackColor : SystemColors.ControlLight))
@@ -898,7 +1025,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             grid.CurrentCellDirtyStateChanged += (s, e) =>
             {
                 if (IsChoiceCell(grid.CurrentCell) && grid.IsCurrentCellDirty)
+                {
                     grid.CommitEdit(DataGridViewDataErrorContexts.Commit);
+                }
             };
             grid.CellValueChanged += (s, e) =>
             {
@@ -1066,15 +1195,20 @@ namespace DevExpress.XtraGrid.Views.Grid
             var row = GetRow(FocusedRowHandle);
             var property = row == null ? null : row.GetType().GetProperty(column.FieldName);
             var isDecimal = property != null && (property.PropertyType == typeof(decimal) || property.PropertyType == typeof(decimal?));
-            if (value is string text && (current is decimal || isDecimal || column.UnboundType == UnboundColumnType.Decimal))
+            var text = value as string;
+            if (text != null && (current is decimal || isDecimal || column.UnboundType == UnboundColumnType.Decimal))
+            {
                 return decimal.TryParse(text, out var number) ? (object)number : null;
+            }
             return value;
         }
 
         private void SetFocusedRow(int handle)
         {
             if (handle == focusedRowHandle)
+            {
                 return;
+            }
             var previous = focusedRowHandle;
             focusedRowHandle = handle;
             FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, handle));
@@ -1262,14 +1396,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void EndUpdate()
         {
             if (--updateCount == 0)
+            {
                 Changed?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         public void Clear()
         {
             Criteria.Clear();
             if (updateCount == 0)
+            {
                 Changed?.Invoke(this, EventArgs.Empty);
+            }
         }
 
         /// <summary>Puts the column's filter in place of the one it had.</summary>
@@ -1289,9 +1427,13 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void Add(GridColumn column, ColumnFilterInfo filter)
         {
             foreach (Match match in Regex.Matches(filter.FilterString, @"\[([^\]]+)\]\s*=\s*'?([^'\s]*)'?"))
+            {
                 Criteria[match.Groups[1].Value] = match.Groups[2].Value.ToLowerInvariant();
+            }
             if (updateCount == 0)
+            {
                 Changed?.Invoke(this, EventArgs.Empty);
+            }
         }
     }
 
@@ -1352,7 +1494,9 @@ namespace DevExpress.Utils.Menu
         {
             var menu = new ContextMenuStrip();
             foreach (var item in Items)
+            {
                 menu.Items.Add(item.Caption, null, item.Click);
+            }
             return menu;
         }
     }

@@ -18,7 +18,9 @@ namespace DevExpress.XtraGrid
             var selected = SelectedRows.Cast<DataGridViewRow>().ToList();
             base.OnMouseDown(e);
             foreach (var row in Rows.Cast<DataGridViewRow>())
+            {
                 row.Selected = selected.Contains(row);
+            }
         }
     }
 }

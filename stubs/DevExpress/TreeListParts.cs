@@ -21,11 +21,17 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsBehavior
     {
         public bool Editable { get; set; } = true;
+
         public bool ReadOnly { get; set; }
+
         public bool ImmediateEditor { get; set; } = true;
+
         public bool AllowExpandOnDblClick { get; set; } = true;
+
         public bool AllowIncrementalSearch { get; set; }
+
         public bool AllowRecursiveNodeChecking { get; set; }
+
         public bool EnableFiltering { get; set; }
     }
 
@@ -37,15 +43,20 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsView
     {
         public bool ShowCheckBoxes { get; set; }
+
         public bool ShowColumns { get; set; } = true;
+
         public bool ShowHorzLines { get; set; } = true;
+
         public bool ShowVertLines { get; set; } = true;
+
         public bool ShowIndicator { get; set; } = true;
     }
 
     public class TreeListOptionsMenu
     {
         public bool EnableColumnMenu { get; set; } = true;
+
         public bool EnableFooterMenu { get; set; } = true;
     }
 
@@ -58,16 +69,22 @@ namespace DevExpress.XtraTreeList
     public class TreeListOptionsFind
     {
         public bool AllowFindPanel { get; set; }
+
         public bool AlwaysVisible { get; set; }
+
         public int FindDelay { get; set; } = 1000;
+
         public bool ShowCloseButton { get; set; } = true;
+
         public bool ShowFindButton { get; set; } = true;
     }
 
     public class TreeListAppearanceCollection
     {
         public AppearanceObject FocusedCell { get; } = new AppearanceObject();
+
         public AppearanceObject FocusedRow { get; } = new AppearanceObject();
+
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
@@ -311,10 +328,15 @@ namespace DevExpress.XtraTreeList.Columns
     public class TreeListOptionsColumn
     {
         public bool AllowEdit { get; set; } = true;
+
         public bool AllowFocus { get; set; } = true;
+
         public bool AllowMove { get; set; } = true;
+
         public bool AllowMoveToCustomizationForm { get; set; } = true;
+
         public bool AllowSort { get; set; } = true;
+
         public bool ReadOnly { get; set; }
     }
 

@@ -30,9 +30,14 @@ namespace DevExpress.Utils
         public string GetDisplayText(object value)
         {
             if (value == null)
+            {
                 return string.Empty;
-            if (FormatType == FormatType.None || string.IsNullOrEmpty(FormatString) || !(value is IFormattable formattable))
+            }
+            var formattable = value as IFormattable;
+            if (FormatType == FormatType.None || string.IsNullOrEmpty(FormatString) || formattable == null)
+            {
                 return value.ToString();
+            }
             return FormatString.Contains("{") ? string.Format(FormatString, value) : formattable.ToString(FormatString, null);
         }
     }
@@ -40,17 +45,24 @@ namespace DevExpress.Utils
     public class AppearanceOptions
     {
         public bool UseBackColor { get; set; }
+
         public bool UseForeColor { get; set; }
+
         public bool UseFont { get; set; }
+
         public bool UseTextOptions { get; set; }
+
         public bool UseBorderColor { get; set; }
     }
 
     public class TextOptions
     {
         public HorzAlignment HAlignment { get; set; }
+
         public VertAlignment VAlignment { get; set; }
+
         public Trimming Trimming { get; set; }
+
         public WordWrap WordWrap { get; set; }
     }
 
@@ -83,22 +95,34 @@ namespace DevExpress.Utils
         public void ApplyTo(Control control)
         {
             if (Options.UseBackColor && !backColor.IsEmpty)
+            {
                 control.BackColor = backColor;
+            }
             if (Options.UseForeColor && !foreColor.IsEmpty)
+            {
                 control.ForeColor = foreColor;
+            }
             if (Options.UseFont && font != null)
+            {
                 control.Font = font;
+            }
         }
 
         /// <summary>Writes the set colours and font into a cell style.</summary>
         public void ApplyTo(DataGridViewCellStyle style)
         {
             if (Options.UseBackColor && !backColor.IsEmpty)
+            {
                 style.BackColor = backColor;
+            }
             if (Options.UseForeColor && !foreColor.IsEmpty)
+            {
                 style.ForeColor = foreColor;
+            }
             if (Options.UseFont && font != null)
+            {
                 style.Font = font;
+            }
         }
 
         private void OnChanged()

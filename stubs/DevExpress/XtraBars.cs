@@ -118,10 +118,14 @@ namespace DevExpress.XtraBars
             set
             {
                 if (isChecked == value)
+                {
                     return;
+                }
                 isChecked = value;
                 if (updateCount == 0)
+                {
                     CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
+                }
             }
         }
 
@@ -176,7 +180,9 @@ namespace DevExpress.XtraBars
             foreach (var link in this.Where(l => l.Item.Visibility != BarItemVisibility.Never))
             {
                 if (link.BeginGroup && menuItems.Count > 0)
+                {
                     menuItems.Add(new ToolStripSeparator());
+                }
                 menuItems.Add(link.Item.CreateMenuItem());
             }
         }
@@ -251,7 +257,9 @@ namespace DevExpress.XtraBars
         {
             var menu = CreateMenu();
             if (menu != null)
+            {
                 menu.Show(screenPoint);
+            }
         }
 
         /// <summary>Raises BeforePopup and builds the menu of the items' current state; null when cancelled.</summary>
@@ -260,7 +268,9 @@ namespace DevExpress.XtraBars
             var args = new CancelEventArgs();
             BeforePopup?.Invoke(this, args);
             if (args.Cancel)
+            {
                 return null;
+            }
             var menu = new ContextMenuStrip();
             ItemLinks.AddTo(menu.Items);
             return menu;

@@ -97,14 +97,16 @@ namespace DevExpress.XtraEditors
 
         public IStyleController StyleController { get; set; }
 
-        public object EditValue { get => Checked; set => Checked = value is bool b && b; }
+        public object EditValue { get => Checked; set => Checked = Equals(value, true); }
 
         public event EventHandler EditValueChanged;
 
         protected override void OnCheckedChanged(EventArgs e)
         {
             if (Properties.IsInitializing)
+            {
                 return;
+            }
             EditValueChanged?.Invoke(this, e);
             base.OnCheckedChanged(e);
         }
@@ -168,7 +170,9 @@ namespace DevExpress.XtraEditors
         {
             if (Properties.Mask.MaskType == Mask.MaskType.Numeric &&
                 decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var number))
+            {
                 return number;
+            }
             return text;
         }
 
@@ -199,7 +203,9 @@ namespace DevExpress.XtraEditors
             base.OnCreateControl();
             ReadOnly = Properties.ReadOnly;
             if (Properties.MaxLength > 0)
+            {
                 MaxLength = Properties.MaxLength;
+            }
         }
     }
 
@@ -241,12 +247,16 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (value != null && Items.Contains(value))
+                {
                     SelectedItem = value;
+                }
                 else
                 {
                     SelectedIndex = -1;
                     if (DropDownStyle == ComboBoxStyle.DropDown)
+                    {
                         Text = value?.ToString() ?? string.Empty;
+                    }
                 }
             }
         }

@@ -74,7 +74,7 @@ namespace DevExpress.XtraEditors
                     EditValueChanged?.Invoke(this, EventArgs.Empty);
                     return;
                 }
-                Value = value is DateTime date ? date : DateTime.Today;
+                Value = value is DateTime ? (DateTime)value : DateTime.Today;
                 if (ShowCheckBox)
                 {
                     Checked = true;
@@ -186,7 +186,9 @@ namespace DevExpress.XtraEditors
             var list = new CheckedListBox { CheckOnClick = true, Width = Math.Max(Width, 180), BorderStyle = BorderStyle.None };
             list.Items.Add(Properties.SelectAllItemCaption ?? "(Select all)", Properties.Items.All(i => i.CheckState == CheckState.Checked));
             foreach (var item in Properties.Items)
+            {
                 list.Items.Add(item, item.CheckState == CheckState.Checked);
+            }
             list.Height = Math.Min(list.ItemHeight * (list.Items.Count + 1) + 4, 300);
             list.ItemCheck += (s, e) =>
             {
@@ -199,9 +201,13 @@ namespace DevExpress.XtraEditors
                     }
                 }
                 else if (Properties.Items[e.Index - 1].Enabled)
+                {
                     Properties.Items[e.Index - 1].CheckState = e.NewValue;
+                }
                 else
+                {
                     e.NewValue = e.CurrentValue;
+                }
                 UpdateText();
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             };

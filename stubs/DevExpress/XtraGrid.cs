@@ -135,7 +135,9 @@ namespace DevExpress.XtraGrid
         internal static void PaintStrikeout(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout || !(e.FormattedValue is string))
+            {
                 return;
+            }
             e.Paint(e.ClipBounds, DataGridViewPaintParts.All);
             var width = TextRenderer.MeasureText(e.FormattedValue?.ToString() ?? string.Empty, e.CellStyle.Font).Width;
             var y = e.CellBounds.Top + e.CellBounds.Height / 2;
@@ -173,8 +175,11 @@ namespace DevExpress.XtraGrid
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
-            if (e.Button == MouseButtons.Right && MainView is GridView view)
+            var view = MainView as GridView;
+            if (e.Button == MouseButtons.Right && view != null)
+            {
                 view.ShowContextMenu(e.Location);
+            }
         }
     }
 
@@ -201,11 +206,17 @@ namespace DevExpress.XtraGrid.Columns
     public class OptionsColumn
     {
         public bool AllowMove { get; set; } = true;
+
         public bool AllowShowHide { get; set; } = true;
+
         public bool AllowEdit { get; set; } = true;
+
         public bool ReadOnly { get; set; }
+
         public bool ShowInCustomizationForm { get; set; } = true;
+
         public bool AllowFocus { get; set; } = true;
+
         public DefaultBoolean AllowSort { get; set; }
     }
 
@@ -216,6 +227,7 @@ namespace DevExpress.XtraGrid.Columns
         public AutoFilterCondition AutoFilterCondition { get; set; }
 
         public bool AllowAutoFilter { get; set; } = true;
+
         public bool AllowFilter { get; set; } = true;
     }
 
@@ -247,9 +259,13 @@ namespace DevExpress.XtraGrid.Columns
             {
                 visible = value;
                 if (value && visibleIndex < 0 && View != null)
+                {
                     visibleIndex = View.Columns.Count(c => c.Visible && c != this);
+                }
                 if (!value)
+                {
                     visibleIndex = -1;
+                }
                 View?.LayoutChanged();
             }
         }
@@ -305,7 +321,9 @@ namespace DevExpress.XtraGrid.Columns
             set
             {
                 if (groupIndex == value)
+                {
                     return;
+                }
                 groupIndex = value;
                 View?.GroupingChanged();
             }
@@ -338,7 +356,9 @@ namespace DevExpress.XtraGrid.Columns
         public void AddRange(GridColumn[] columns)
         {
             foreach (var column in columns)
+            {
                 Add(column);
+            }
         }
 
         public new void Remove(GridColumn column)
@@ -396,10 +416,14 @@ namespace DevExpress.XtraGrid.Views.Base
             set
             {
                 if (gridControl == value)
+                {
                     return;
+                }
                 gridControl = value;
                 if (value != null)
+                {
                     OnGridControlChanged();
+                }
             }
         }
 

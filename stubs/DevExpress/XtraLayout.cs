@@ -103,7 +103,9 @@ namespace DevExpress.XtraLayout
             {
                 contentVisible = value;
                 if (CaptionLabel != null)
+                {
                     CaptionLabel.Visible = value;
+                }
             }
         }
     }
@@ -147,7 +149,9 @@ namespace DevExpress.XtraLayout
         public void ArrangeItems()
         {
             if (Root == null)
+            {
                 return;
+            }
             var indent = Root.GroupBordersVisible || Root.EnableIndentsWithoutBorders == DefaultBoolean.True ? 10 : 2;
             foreach (var item in Root.Items.Where(i => !(i is EmptySpaceItem)))
             {
@@ -166,13 +170,19 @@ namespace DevExpress.XtraLayout
                         ? ContentAlignment.MiddleRight : ContentAlignment.MiddleLeft;
                     textWidth = item is LayoutControlItem ? item.TextSize.Width : bounds.Width;
                     item.CaptionLabel.Bounds = new Rectangle(bounds.X, bounds.Y, textWidth, bounds.Height);
-                    if (item is SimpleLabelItem label)
+                    var label = item as SimpleLabelItem;
+                    if (label != null)
+                    {
                         item.CaptionLabel.Visible = label.ContentVisible;
+                    }
                     textWidth += item.TextToControlDistance;
                 }
-                if (item is LayoutControlItem controlItem && controlItem.Control != null)
+                var controlItem = item as LayoutControlItem;
+                if (controlItem != null && controlItem.Control != null)
+                {
                     controlItem.Control.Bounds = new Rectangle(bounds.X + textWidth + item.Padding.Left, bounds.Y + item.Padding.Top,
                         bounds.Width - textWidth - item.Padding.Left - item.Padding.Right, bounds.Height - item.Padding.Top - item.Padding.Bottom);
+                }
             }
         }
     }

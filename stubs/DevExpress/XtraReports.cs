@@ -28,13 +28,19 @@ namespace DevExpress.XtraReports.UI
             html.Append("<html><head><meta charset=\"utf-8\"><title>").Append(Encode(Name)).Append("</title></head><body>");
             html.Append("<h1>").Append(Encode(Name)).Append("</h1>");
             foreach (var field in HeaderFields)
+            {
                 html.Append("<p><b>").Append(Encode(field.Key)).Append(":</b> ").Append(Encode(field.Value)).Append("</p>");
+            }
             html.Append("<table border=\"1\" cellspacing=\"0\" cellpadding=\"3\"><tr>");
             foreach (var column in Columns)
+            {
                 html.Append("<th>").Append(Encode(column)).Append("</th>");
+            }
             html.Append("</tr>");
             foreach (var row in Rows)
+            {
                 html.Append("<tr>").Append(string.Concat(row.Select(cell => "<td>" + Encode(cell) + "</td>"))).Append("</tr>");
+            }
             html.Append("</table></body></html>");
             File.WriteAllText(path, html.ToString(), new UTF8Encoding(false));
         }
@@ -67,9 +73,13 @@ namespace DevExpress.XtraReports.UI
                 AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.AllCells
             };
             foreach (var column in Columns)
+            {
                 table.Columns.Add(column, column);
+            }
             foreach (var row in Rows)
+            {
                 table.Rows.Add(row.Cast<object>().ToArray());
+            }
             form.Controls.Add(table);
             form.Controls.Add(header);
             form.Show();

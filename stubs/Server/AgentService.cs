@@ -26,22 +26,32 @@ namespace Brarovo.Server
             {
                 lock (scales)
                 {
-                    if (!(agentId.HasValue && data.Entities.TryGetValue(agentId.Value, out var entity) && entity is Agent agent))
-                        return Failure(string.Format("Unknown agent {0}.", agentId));
-                    if (agent.Deleted)
-                        return Failure(string.Format("The agent {0} is deleted.", agent.NameLocal));
-                    if (!(data.Entities.TryGetValue(task.DeviceId, out var device) && device is ScaleDevice scaleDevice &&
-                          !device.Deleted && scaleDevice.AgentId == agent.Id))
-                        return Failure(string.Format("The agent {0} has no device {1}.", agent.NameLocal, task.DeviceId));
-                    switch (task)
+                    PersistedEntity entity;
+                    var agent = agentId.HasValue && data.Entities.TryGetValue(agentId.Value, out entity) ? entity as Agent : null;
+                    if (agent == null)
                     {
-                        case ClearPluTask _:
-                            return Scale(scaleDevice.Id).Clear();
-                        case SendPluTask send:
-                            return Scale(scaleDevice.Id).Send(send);
-                        default:
-                            return Failure(string.Format("The device {0} does not know the task {1}.", scaleDevice, task.GetType().Name));
+                        return Failure(string.Format("Unknown agent {0}.", agentId));
                     }
+                    if (agent.Deleted)
+                    {
+                        return Failure(string.Format("The agent {0} is deleted.", agent.NameLocal));
+                    }
+                    PersistedEntity device;
+                    var scaleDevice = data.Entities.TryGetValue(task.DeviceId, out device) ? device as ScaleDevice : null;
+                    if (scaleDevice == null || scaleDevice.Deleted || scaleDevice.AgentId != agent.Id)
+                    {
+                        return Failure(string.Format("The agent {0} has no device {1}.", agent.NameLocal, task.DeviceId));
+                    }
+                    if (task is ClearPluTask)
+                    {
+                        return Scale(scaleDevice.Id).Clear();
+                    }
+                    var send = task as SendPluTask;
+                    if (send != null)
+                    {
+                        return Scale(scaleDevice.Id).Send(send);
+                    }
+                    return Failure(string.Format("The device {0} does not know the task {1}.", scaleDevice, task.GetType().Name));
                 }
             });
         }
@@ -52,7 +62,9 @@ namespace Brarovo.Server
             lock (scales)
             {
                 if (!scales.TryGetValue(deviceId, out var scale))
+                {
                     scales.Add(deviceId, scale = new ScaleStandIn((ScaleDevice)data.Entities[deviceId]));
+                }
                 return scale;
             }
         }

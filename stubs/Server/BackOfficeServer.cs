@@ -53,6 +53,7 @@ namespace Brarovo.Server
         public PricingService PricingService { get; }
 
         public ImageService ImageService { get; }
+
         public AgentService AgentService { get; }
 
         public StoreService StoreService { get; }
@@ -69,7 +70,9 @@ namespace Brarovo.Server
         {
             var data = ServerData.Load(dataFile);
             if (edition.HasValue)
+            {
                 data.Edition = edition.Value;
+            }
             return new BackOfficeServer(data);
         }
     }

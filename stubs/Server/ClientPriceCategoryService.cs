@@ -29,7 +29,9 @@ namespace Brarovo.Server
             return new InProcessCall(() =>
             {
                 if (data.Entities.ContainsKey(category.Value.Id))
+                {
                     throw new BrarovoException("The price category already exists.");
+                }
                 Store(category.Value);
             });
         }
@@ -39,7 +41,9 @@ namespace Brarovo.Server
             return new InProcessCall(() =>
             {
                 if (!(data.Entities.TryGetValue(category.Value.Id, out var stored) && stored is ClientPriceCategory))
+                {
                     throw new BrarovoException("The price category does not exist.");
+                }
                 // Deleting and restoring are SetCategoriesDeleted's: an update keeps the stored state.
                 category.Value.Deleted = stored.Deleted;
                 Store(category.Value);
@@ -52,7 +56,9 @@ namespace Brarovo.Server
             {
                 var stored = categories.Select(c => (ClientPriceCategory)data.Entities[c.Id]).ToList();
                 foreach (var category in stored)
+                {
                     category.Deleted = deleted;
+                }
                 entities.Store(stored.ToArray<PersistedEntity>());
             });
         }
@@ -61,7 +67,9 @@ namespace Brarovo.Server
         private void Store(ClientPriceCategory category)
         {
             if (data.All<ClientPriceCategory>().Any(c => c.Code == category.Code && !c.Equals(category)))
+            {
                 throw new BrarovoException(string.Format("The code {0} is already taken by another price category.", category.Code));
+            }
             entities.Store(category);
         }
     }

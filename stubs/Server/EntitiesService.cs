@@ -27,7 +27,9 @@ namespace Brarovo.Server
         public void Store(params PersistedEntity[] entities)
         {
             foreach (var entity in entities)
+            {
                 data.Entities[entity.Id] = entity;
+            }
             EntitiesChanged?.Invoke(entities);
         }
     }

@@ -72,12 +72,18 @@ namespace Brarovo.Server
                 var to = i + 1 < dates.Count ? dates[i + 1] : (DateTime?)null;
                 var setting = settings.Where(s => s.IsInForceWithin(from, from)).OrderBy(s => s.From).LastOrDefault();
                 if (setting == null)
+                {
                     continue;
+                }
                 var last = versions.LastOrDefault();
                 if (last != null && last.Item == setting.Item && last.To == from)
+                {
                     last.To = to;
+                }
                 else
+                {
                     versions.Add(new PriceVersion(setting.Order, setting.Item, setting.Department, from, to));
+                }
             }
             return versions;
         }

@@ -28,7 +28,6 @@ namespace Brarovo.Server
                 Compute(date ?? DateTime.Today, withNextPrices, departments, products, scheduleIds));
         }
 
-
         private PriceListUpdateDto Compute(DateTime date, bool withNextPrices, HashSet<DepartmentEntity> departments,
             HashSet<Product> products, HashSet<Guid> scheduleIds)
         {
@@ -40,7 +39,9 @@ namespace Brarovo.Server
             {
                 Add(update, update.CurrentPrices, line.At(date));
                 if (withNextPrices)
+                {
                     Add(update, update.NextPrices, line.NextAfter(date));
+                }
             }
             return update;
         }
@@ -48,7 +49,9 @@ namespace Brarovo.Server
         private static void Add(PriceListUpdateDto update, Dictionary<PriceListItemKey, PriceListItemDto> prices, PriceVersion version)
         {
             if (version == null)
+            {
                 return;
+            }
             prices.Add(version.Key, version.ToDto());
             var order = version.Order;
             update.Documents[order.Id] = new TreeMenuChangeDocumentHeaderDto(order.Id, order.DocumentNumber, order.Schedule);

@@ -36,9 +36,13 @@ namespace Brarovo.Server
         public SendPluResult Send(SendPluTask task)
         {
             if (task.ResetBuffer)
+            {
                 buffer.Clear();
+            }
             if (task.Items != null)
+            {
                 buffer.AddRange(task.Items);
+            }
             var result = new SendPluResult { Success = true };
             if (task.StartUpload)
             {
@@ -53,9 +57,13 @@ namespace Brarovo.Server
         {
             Thread.Sleep(device.PluWriteTime);
             if (item.ItemNo < device.MinPluNumber || item.ItemNo > device.MaxPluNumber)
+            {
                 return Result(item, PluStatus.ERROR, string.Format("PLU number {0} is outside {1}-{2}", item.ItemNo, device.MinPluNumber, device.MaxPluNumber));
+            }
             if (item.Price > device.MaxPrice)
+            {
                 return Result(item, PluStatus.ERROR, string.Format("price {0:0.00} is above {1:0.00}", item.Price / 100m, device.MaxPrice / 100m));
+            }
             var name = item.Name ?? string.Empty;
             if (name.Length <= device.MaxNameLength)
             {

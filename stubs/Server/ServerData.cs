@@ -86,8 +86,11 @@ namespace Brarovo.Server
             protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
             {
                 var property = base.CreateProperty(member, memberSerialization);
-                if (member is PropertyInfo info && info.GetSetMethod(true) != null)
+                var info = member as PropertyInfo;
+                if (info != null && info.GetSetMethod(true) != null)
+                {
                     property.Writable = true;
+                }
                 return ReferToEntities(property);
             }
 
@@ -100,10 +103,14 @@ namespace Brarovo.Server
             {
                 var type = property.PropertyType;
                 if (typeof(PersistedEntity).IsAssignableFrom(type))
+                {
                     property.Converter = entityReference;
+                }
                 else if (type.IsGenericType && type.GetGenericArguments().Length == 1 &&
                          typeof(PersistedEntity).IsAssignableFrom(type.GetGenericArguments()[0]))
+                {
                     property.ItemConverter = entityReference;
+                }
                 return property;
             }
         }
@@ -126,7 +133,9 @@ namespace Brarovo.Server
             public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
             {
                 if (reader.TokenType == JsonToken.StartObject)
+                {
                     return serializer.Deserialize(reader, objectType);
+                }
                 return reader.TokenType == JsonToken.Null ? null : data.Entities[Guid.Parse((string)reader.Value)];
             }
 

@@ -44,7 +44,9 @@ namespace Brarovo.Office.Tests
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 var departments = Ui.Find<CheckedComboBoxEdit>(control, "dropDownDepartments");
                 for (var i = 0; i < departments.Properties.Items.Count; i++)
+                {
                     departments.SetItemChecked(i, false);
+                }
                 XtraMessageBox.TestAnswer = DialogResult.OK;
                 Update(control);
                 XtraMessageBox.TestAnswer = null;

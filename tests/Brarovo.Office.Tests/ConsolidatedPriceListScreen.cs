@@ -32,7 +32,9 @@ namespace Brarovo.Office.Tests
             {
                 var chooser = Ui.Find<CheckedComboBoxEdit>(control, name);
                 for (var i = 0; i < chooser.Properties.Items.Count; i++)
+                {
                     chooser.SetItemChecked(i, new[] { Bistro, Grill, Base, Students }.Contains(chooser.Properties.Items[i].ToString()));
+                }
             }
         }
 

@@ -89,7 +89,9 @@ namespace Brarovo.Office.Tests
                 departments.SelectedItem = departments.Properties.Items.Cast<Department>().Single(d => d.NameLocal == "Park Cafe");
                 var schedules = Ui.Find<CheckedComboBoxEdit>(report, "cmbSchedules");
                 for (var i = 0; i < schedules.Properties.Items.Count; i++)
+                {
                     schedules.SetItemChecked(i, schedules.Properties.Items[i].ToString() == "Lunch");
+                }
                 Refresh(report);
                 Assert.Equal("Lunch", schedules.Text);
                 Assert.Empty(Rows(report));
@@ -145,7 +147,9 @@ namespace Brarovo.Office.Tests
                 XtraMessageBox.TestAnswer = null;
 
                 foreach (var name in new[] { "Beef stroganoff", "Olives" })
+                {
                     view.SelectRow(view.FindRowHandle(Rows(report).First(r => r.Name == name)));
+                }
                 Ui.WithDialog<PriceTagsForm>(() => Ui.Find<BarButtonItem>(report, "barButtonItemPrintPrice").PerformClick(), form =>
                 {
                     var tags = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Find<BrarovoGrid>(form, "grid").MainView;

@@ -12,7 +12,9 @@ namespace Brarovo.Office.Tests
         {
             var field = root.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
             if (field != null)
+            {
                 return (T)field.GetValue(root);
+            }
             return root.Controls.Find(name, true).OfType<T>().First();
         }
 
@@ -29,10 +31,14 @@ namespace Brarovo.Office.Tests
                     timer.Stop();
                     handle(dialog);
                     if (dialog.DialogResult == DialogResult.None)
+                    {
                         dialog.DialogResult = DialogResult.Cancel;
+                    }
                 }
                 else if (++ticks > 100)
+                {
                     timer.Stop();
+                }
             };
             timer.Start();
             try

@@ -30,7 +30,9 @@ namespace Brarovo.Office.Tests
         {
             var scales = Ui.Find<CheckedListBoxControl>(editor, "checkedListBoxControlScales");
             for (var i = 0; i < scales.Items.Count; i++)
+            {
                 scales.SetItemChecked(i, names.Contains(scales.Items[i].ToString()));
+            }
         }
 
         /// <summary>
@@ -44,7 +46,9 @@ namespace Brarovo.Office.Tests
             while (until == null ? Ui.Find<Thread>(editor, "uploadThread")?.IsAlive == true : !until(Log(editor)))
             {
                 if (DateTime.Now > end)
+                {
                     throw new TimeoutException("The upload does not end: " + string.Join(" | ", Log(editor)));
+                }
                 Application.DoEvents();
                 Thread.Sleep(10);
             }

@@ -27,7 +27,9 @@ namespace Brarovo.Office.Tests
                 var view = (BrarovoGridView)grid.MainView;
                 view.ClearSelection();
                 foreach (var name in new[] { "Olives", "Parmesan" })
+                {
                     view.SelectRow(view.FindRowHandle(grid.GetRows<MenuScaleRecord>(false).Single(r => r.Name == name)));
+                }
                 DXPopupMenu menu = null;
                 view.ShowGridMenu += (s, e) => menu = e.Menu;
                 RightClickRow(grid, view.GetSelectedRows().Last());
@@ -58,7 +60,9 @@ namespace Brarovo.Office.Tests
                 XtraMessageBox.TestAnswer = null;
                 Assert.StartsWith(message, XtraMessageBox.LastText);
                 if (lines == 0)
+                {
                     return;
+                }
                 var exported = File.ReadAllLines(XtraMessageBox.LastText.Substring(message.Length));
                 Assert.Equal(lines, exported.Length);
                 Assert.Equal("Nomenclature for scales", exported[0]);

@@ -99,7 +99,9 @@ namespace Brarovo.Office.Tests
                 sent.ForEach(buffer.Enqueue);
                 var answer = new SendPluResult { Success = true };
                 while (startUpload && buffer.Count > 0 && answer.Results.Count < 150)
+                {
                     answer.Results.Add(new SendPluItemResult(buffer.Dequeue().ProductId, (int)PluStatus.OK, null));
+                }
                 return answer;
             };
             var results = new List<SendPluItemResult>();

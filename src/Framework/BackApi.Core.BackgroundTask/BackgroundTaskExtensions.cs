@@ -24,7 +24,9 @@ namespace BackApi.Core.BackgroundTask
                 dialog.RunWorkerCompleted += (sender, e) =>
                 {
                     if (e.Error != null)
+                    {
                         GuiUtil.ShowErrorMessage(owner, e.Error.Message);
+                    }
                 };
                 dialog.ShowDialog(owner);
             }

@@ -17,7 +17,9 @@ namespace Brarovo.BackApi.Core.BackgroundTask
         public static BackgroundCallResult<T> BackgroundCall<T>(this IServiceMethodCall<T> call, IBackgroundTaskContext context)
         {
             if (context.IsCancellationRequested)
+            {
                 return null;
+            }
             T value;
             try
             {

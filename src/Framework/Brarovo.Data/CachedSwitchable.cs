@@ -17,7 +17,8 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is CachedSwitchable<T> other && other.Enabled == Enabled && EqualityComparer<T>.Default.Equals(other.Value, Value);
+            var other = obj as CachedSwitchable<T>;
+            return other != null && other.Enabled == Enabled && EqualityComparer<T>.Default.Equals(other.Value, Value);
         }
 
         public override int GetHashCode()

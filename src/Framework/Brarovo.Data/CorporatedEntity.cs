@@ -16,7 +16,9 @@ namespace Brarovo.Data
         public IEnumerable<CorporatedEntity> GetAllParents()
         {
             for (var parent = Parent; parent != null; parent = parent.Parent)
+            {
                 yield return parent;
+            }
         }
 
         public override string ToString()

@@ -28,7 +28,8 @@ namespace Brarovo.Data
         /// <summary>Equal when the schedule, its name and its periods are: a changed schedule is not equal to its old copy.</summary>
         public override bool Equals(object obj)
         {
-            return obj is PeriodScheduleInfo other && other.Id == Id && other.Name == Name && other.Periods.SequenceEqual(Periods);
+            var other = obj as PeriodScheduleInfo;
+            return other != null && other.Id == Id && other.Name == Name && other.Periods.SequenceEqual(Periods);
         }
 
         public override int GetHashCode()

@@ -27,7 +27,8 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is PeriodScheduleItem other && other.Begin == Begin && other.End == End && other.DaysOfWeek.SequenceEqual(DaysOfWeek);
+            var other = obj as PeriodScheduleItem;
+            return other != null && other.Begin == Begin && other.End == End && other.DaysOfWeek.SequenceEqual(DaysOfWeek);
         }
 
         public override int GetHashCode()

@@ -20,7 +20,8 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is PersistedEntity other && other.Id == Id;
+            var other = obj as PersistedEntity;
+            return other != null && other.Id == Id;
         }
 
         public override int GetHashCode()

@@ -38,7 +38,8 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is PriceListItemKey other && Equals(other.Department, Department) && Equals(other.ProductSizeComboKey, ProductSizeComboKey)
+            var other = obj as PriceListItemKey;
+            return other != null && Equals(other.Department, Department) && Equals(other.ProductSizeComboKey, ProductSizeComboKey)
                    && other.ScheduledDocumentId == ScheduledDocumentId;
         }
 

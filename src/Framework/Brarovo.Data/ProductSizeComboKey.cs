@@ -36,7 +36,8 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is ProductSizeComboKey other && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize)
+            var other = obj as ProductSizeComboKey;
+            return other != null && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize)
                    && Equals(other.ComboSize, ComboSize) && Equals(other.ComboGroup, ComboGroup);
         }
 

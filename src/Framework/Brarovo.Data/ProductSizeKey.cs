@@ -26,7 +26,8 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is ProductSizeKey other && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize);
+            var other = obj as ProductSizeKey;
+            return other != null && Equals(other.Product, Product) && Equals(other.ProductSize, ProductSize);
         }
 
         public override int GetHashCode()

@@ -28,6 +28,7 @@ namespace Brarovo.Data
         public static CorporationService CorporationService { get; private set; }
 
         public static ImageService ImageService { get; private set; }
+
         public static AgentService AgentService { get; private set; }
 
         public static StoreService StoreService { get; private set; }

@@ -66,7 +66,9 @@ namespace Brarovo.Data
         private void SetItemsDocument(StreamingContext context)
         {
             foreach (var item in Items)
+            {
                 item.Document = this;
+            }
         }
     }
 }

@@ -73,7 +73,9 @@ namespace Brarovo.Data
                 {
                     IncludeForCategories[categoryPrice.Category] = categoryPrice.Included;
                     if (categoryPrice.Price.HasValue)
+                    {
                         PricesForCategories[categoryPrice.Category] = categoryPrice.Price.Value;
+                    }
                 }
             }
         }

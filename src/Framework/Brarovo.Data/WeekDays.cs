@@ -24,7 +24,7 @@ namespace Brarovo.Data
 
         public override bool Equals(object obj)
         {
-            return obj is WeekDays other && Equals(other);
+            return obj is WeekDays && Equals((WeekDays)obj);
         }
 
         public override int GetHashCode()

@@ -21,7 +21,9 @@ namespace Brarovo.Framework.Common
         {
             var hierarchy = (Hierarchy)LogManager.GetRepository(typeof(LogFactory).Assembly);
             if (hierarchy.Configured)
+            {
                 return;
+            }
             Directory.CreateDirectory(LogsFolder);
             var layout = new PatternLayout("%date [%thread] %-5level %logger - %message%newline%exception");
             layout.ActivateOptions();

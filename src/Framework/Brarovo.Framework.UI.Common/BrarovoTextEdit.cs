@@ -60,7 +60,9 @@ namespace Brarovo.Framework.UI.Common
         protected override object ParseText(string text)
         {
             if (DataType != DataType.String && decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var number))
+            {
                 return number;
+            }
             return base.ParseText(text);
         }
 
@@ -68,7 +70,9 @@ namespace Brarovo.Framework.UI.Common
         {
             base.OnEnter(e);
             if (SelectAllOnEnter)
+            {
                 BeginInvoke((Action)SelectAll);
+            }
         }
     }
 }

@@ -39,10 +39,13 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
         protected void RemoveDataFromDataSource(IEnumerable<int> rowHandles, BrarovoGridClipboard clipboard)
         {
             var view = clipboard.Grid.MainView as GridView;
-            if (view?.DataSource is System.Collections.IList list)
+            var list = view == null ? null : view.DataSource as System.Collections.IList;
+            if (list != null)
             {
                 foreach (var row in rowHandles.Select(view.GetRow).Where(r => r != null).ToList())
+                {
                     list.Remove(row);
+                }
                 view.RefreshData();
             }
         }
@@ -99,7 +102,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
             var text = string.Join(Environment.NewLine, view.GetSelectedRows().Where(view.IsDataRow)
                 .Select(h => string.Join("\t", columns.Select(c => view.GetRowCellDisplayText(h, c)))));
             if (text.Length > 0)
+            {
                 Clipboard.SetText(text);
+            }
         }
 
         /// <summary>Copies the selected records and removes them from the grid.</summary>

@@ -6,7 +6,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
     public class BrarovoBandedGridView : BandedGridView
     {
         public bool AllowCopy { get; set; }
+
         public bool AllowCut { get; set; }
+
         public bool AllowPaste { get; set; }
 
         /// <summary>Whether the program's sorting helper sorts the view; the view keeps its own sorting otherwise.</summary>

@@ -38,15 +38,25 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public event ContexMenuShowedDelegate OnPopulateContextMenu;
 
         public bool ColumnsRemovingAvailable { get; set; }
+
         public bool RestoreLayout { get; set; }
+
         public bool SaveLayout { get; set; }
+
         public bool ShowAddMenuItem { get; set; }
+
         public bool ShowClipboardMenu { get; set; }
+
         public bool ShowContextMenu { get; set; }
+
         public bool ShowDeleteMenuItem { get; set; }
+
         public bool ShowEditMenuItem { get; set; }
+
         public bool UseFieldChooser { get; set; }
+
         public bool UseMultyColumnSortHelper { get; set; }
+
         public DefaultMenuItemsFactory MenuItemsFactory { get; set; }
 
         public BrarovoGridClipboard.BrarovoGridClipboard Clipboard { get; }
@@ -164,7 +174,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public string ExcelExportGridHeader { get; set; }
 
         public bool AllowCopy { get; set; }
+
         public bool AllowCut { get; set; }
+
         public bool AllowPaste { get; set; }
     }
 

@@ -14,7 +14,9 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public static void StrikeOutDeletable(this RowCellStyleEventArgs e, IDeletable deletable)
         {
             if (deletable != null && deletable.Deleted)
+            {
                 e.Appearance.Font = new Font(SystemFonts.DefaultFont, FontStyle.Strikeout);
+            }
         }
 
         /// <summary>Strikes out the cell of a deleted entity.</summary>

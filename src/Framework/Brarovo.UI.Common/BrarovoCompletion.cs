@@ -28,23 +28,41 @@ namespace Brarovo.UI.Common
         }
 
         public string NullText { get; set; }
+
         public bool AddIfNotExists { get; set; }
+
         public DefaultBoolean AllowNullInput { get; set; }
+
         public object CurrentObject { get; set; }
+
         public int DropDownRows { get; set; }
+
         public bool ExactNameDeletedITemsShow { get; set; }
+
         public int FirstColumnWidth { get; set; }
+
         public bool HotTrackItems { get; set; }
+
         public bool ImmediatePopup { get; set; }
+
         public bool ShowAddButton { get; set; }
+
         public bool ShowClearButton { get; set; }
+
         public bool ShowEditButton { get; set; }
+
         public bool ShowFooter { get; set; }
+
         public bool ShowHeader { get; set; }
+
         public bool ShowPopupShadow { get; set; }
+
         public bool SortData { get; set; }
+
         public TextEditStyles TextEditStyle { get; set; }
+
         public bool ValidateOnEnterKey { get; set; }
+
         public ShowDropDown ShowDropDown { get; set; }
 
         /// <summary>The items of the data model, which a grid cell of these settings offers.</summary>
@@ -91,10 +109,14 @@ namespace Brarovo.UI.Common
         {
             Items.Clear();
             if (Properties.DataModel == null)
+            {
                 return;
+            }
             Items.AddRange(Properties.DataModel.GetItems().Cast<object>().ToArray());
             if (Items.Count > 0)
+            {
                 SelectedIndex = 0;
+            }
         }
 
         protected override void OnSelectedIndexChanged(EventArgs e)

@@ -35,7 +35,8 @@ namespace Brarovo.UI.Common
             Properties.Items.Clear();
             foreach (var entity in objects.OrderBy(entity => entity.ToString()))
             {
-                var isChecked = checkDefaultDepartments && (Equals(entity, single) || entity is DepartmentEntity department && department.IsAssignedToCurrentUser);
+                var department = entity as DepartmentEntity;
+                var isChecked = checkDefaultDepartments && (Equals(entity, single) || department != null && department.IsAssignedToCurrentUser);
                 Properties.Items.Add(entity, entity.ToString(), isChecked ? CheckState.Checked : CheckState.Unchecked, true);
             }
             Enabled = !(lockSingleDepartment && single != null);
@@ -46,7 +47,9 @@ namespace Brarovo.UI.Common
         {
             var toCheck = items.Cast<object>().ToList();
             for (var i = 0; i < Properties.Items.Count; i++)
+            {
                 SetItemChecked(i, toCheck.Contains(Properties.Items[i].Value));
+            }
         }
 
         public IEnumerable<T> GetCheckedItems<T>()

@@ -46,6 +46,7 @@ namespace Brarovo.UI.Common
         protected readonly Button buttonNew = new Button { Text = "New", AutoSize = true, Name = "buttonNew" };
         protected readonly Button buttonCopy = new Button { Text = "Copy", AutoSize = true, Name = "buttonCopy" };
         protected readonly Button buttonDelete = new Button { Text = "Delete", AutoSize = true, Name = "buttonDelete" };
+
         protected readonly SplitContainer splitContainer = new SplitContainer
         {
             Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, FixedPanel = FixedPanel.Panel1, IsSplitterFixed = true

@@ -61,7 +61,9 @@ namespace Brarovo.UI.Common
             foreach (var sheet in sheets)
             {
                 if (!string.IsNullOrEmpty(sheet.Caption))
+                {
                     lines.Add(new[] { sheet.Caption });
+                }
                 lines.Add(columns.Select(c => c.GetCaption()));
                 var handles = sheet.Rows == null
                     ? Enumerable.Range(0, view.DataRowCount)
@@ -98,7 +100,9 @@ namespace Brarovo.UI.Common
         {
             Directory.CreateDirectory(ReportsFolder);
             foreach (var c in Path.GetInvalidFileNameChars())
+            {
                 name = name.Replace(c, '_');
+            }
             return Path.Combine(ReportsFolder, name + (addDateTime ? DateTime.Now.ToString("_yyyyMMdd_HHmmss_fff") : string.Empty) + extension);
         }
     }

@@ -28,8 +28,12 @@ namespace Brarovo.UI.Common
         {
             base.OnClick(e);
             if (DataSource == null)
+            {
                 return;
-            if (DataSource is GridControl grid && grid.MainView is GridView view && view.DataRowCount == 0)
+            }
+            var grid = DataSource as GridControl;
+            var view = grid == null ? null : grid.MainView as GridView;
+            if (view != null && view.DataRowCount == 0)
             {
                 GuiUtil.ShowInfoMessage(FindForm(), Resources.ExcelExportControlNoDataForExport);
                 return;

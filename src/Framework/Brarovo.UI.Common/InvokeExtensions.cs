@@ -9,9 +9,13 @@ namespace Brarovo.UI.Common
         public static void InvokeIfNeeded(this Control control, Action action)
         {
             if (control.InvokeRequired)
+            {
                 control.Invoke(action);
+            }
             else
+            {
                 action();
+            }
         }
 
         /// <summary>Runs the function on the control's thread and returns its result.</summary>

@@ -43,9 +43,13 @@ namespace Brarovo.UI.Common
             Image image = null, int? helpIndex = null)
         {
             if (ContainsTab(id))
+            {
                 SelectPage(id);
+            }
             else
+            {
                 AddPage(control, caption, id, checkForClose);
+            }
         }
 
         public bool ContainsTab(string id)
@@ -66,14 +70,18 @@ namespace Brarovo.UI.Common
         public void SetCurrentTabCaption(string caption)
         {
             if (tabControl?.SelectedTab != null)
+            {
                 tabControl.SelectedTab.Text = caption;
+            }
         }
 
         /// <summary>Closes the current tab without asking it.</summary>
         public void DeleteCurrentTab()
         {
             if (tabControl?.SelectedTab != null)
+            {
                 RemovePage(tabControl.SelectedTab);
+            }
         }
 
         /// <summary>Closes the current tab if it agrees; true when it closed.</summary>
@@ -94,7 +102,9 @@ namespace Brarovo.UI.Common
             var info = Info(page);
             tabControl.SelectedTab = page;
             if (info.CheckForClose != null && !info.CheckForClose(info.Control))
+            {
                 return false;
+            }
             RemovePage(page);
             return true;
         }

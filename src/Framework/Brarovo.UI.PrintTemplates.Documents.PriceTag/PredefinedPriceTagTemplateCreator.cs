@@ -12,7 +12,9 @@ namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
         {
             var tags = dataProvider.Records.Cast<PriceTagDataProvider.PriceTag>().ToList();
             if (((PredefinedPriceTagTemplatePackage)package).PrintMode == PriceTagPrintMode.OnePrice)
+            {
                 return new Sheet(package.Name, dataProvider.Properties, tags);
+            }
             var lines = Enumerable.Range(0, (tags.Count + 1) / 2)
                 .Select(i => new TagLine { Left = tags[i * 2], Right = i * 2 + 1 < tags.Count ? tags[i * 2 + 1] : null })
                 .ToList();

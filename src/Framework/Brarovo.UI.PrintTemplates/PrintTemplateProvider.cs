@@ -20,17 +20,23 @@ namespace Brarovo.UI.PrintTemplates
         {
             var report = new XtraReport { Name = container.Title };
             if (container.Properties != null)
+            {
                 report.HeaderFields.AddRange(Fields(container.Properties.GetType())
                     .Select(p => new KeyValuePair<string, string>(p.Name, Display(p.GetValue(container.Properties)))));
+            }
             var items = container.Items.Cast<object>().ToList();
             var columns = items.Count == 0 ? new List<PropertyInfo>() : Fields(items[0].GetType()).ToList();
             report.Columns.AddRange(columns.Select(c => c.Name));
             report.Rows.AddRange(items.Select(item => columns.Select(c => Display(c.GetValue(item))).ToArray()));
             var file = ExcelExport.NewFile(container.Title, inExcel ? ".csv" : ".html");
             if (inExcel)
+            {
                 report.ExportToXlsx(file);
+            }
             else
+            {
                 report.ExportToHtml(file);
+            }
             report.ShowPreview(file);
             return file;
         }
@@ -42,23 +48,30 @@ namespace Brarovo.UI.PrintTemplates
 
         private static string Display(object value)
         {
-            switch (value)
+            if (value == null)
             {
-                case null:
-                    return string.Empty;
-                case Image image:
-                    return string.Format("(image {0}x{1})", image.Width, image.Height);
-                case DateTime date:
-                    return date.TimeOfDay == TimeSpan.Zero ? date.ToShortDateString() : date.ToString(CultureInfo.CurrentCulture);
-                case decimal number:
-                    return number.ToString("n2");
-                case string text:
-                    return text;
-                case IEnumerable sequence:
-                    return string.Join(", ", sequence.Cast<object>().Select(Display));
-                default:
-                    return value.ToString();
+                return string.Empty;
             }
+            var image = value as Image;
+            if (image != null)
+            {
+                return string.Format("(image {0}x{1})", image.Width, image.Height);
+            }
+            if (value is DateTime)
+            {
+                var date = (DateTime)value;
+                return date.TimeOfDay == TimeSpan.Zero ? date.ToShortDateString() : date.ToString(CultureInfo.CurrentCulture);
+            }
+            if (value is decimal)
+            {
+                return ((decimal)value).ToString("n2");
+            }
+            var sequence = value as IEnumerable;
+            if (sequence != null && !(value is string))
+            {
+                return string.Join(", ", sequence.Cast<object>().Select(Display));
+            }
+            return value.ToString();
         }
     }
 }

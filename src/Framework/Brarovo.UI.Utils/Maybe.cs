@@ -29,7 +29,7 @@ namespace Brarovo.UI.Utils
 
         public override bool Equals(object obj)
         {
-            return obj is Maybe<T> other && this == other;
+            return obj is Maybe<T> && this == (Maybe<T>)obj;
         }
 
         public override int GetHashCode()

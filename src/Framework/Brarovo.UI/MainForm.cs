@@ -39,7 +39,9 @@ namespace Brarovo.UI
             tabs.MouseUp += (s, e) =>
             {
                 if (e.Button == MouseButtons.Right)
+                {
                     tabMenu.Show(tabs, e.Location);
+                }
             };
             TabManager.INSTANCE.Attach(tabs);
 
@@ -73,13 +75,18 @@ namespace Brarovo.UI
         private void UpdateScreensMenu()
         {
             foreach (ToolStripItem item in screensMenu.DropDownItems)
-                item.Visible = !(item.Tag is IMenuItemVisibleCondition condition) || condition.IsVisible();
+            {
+                var condition = item.Tag as IMenuItemVisibleCondition;
+                item.Visible = condition == null || condition.IsVisible();
+            }
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)
         {
             if (e.CloseReason == CloseReason.UserClosing && !TabManager.INSTANCE.CloseAllTabs())
+            {
                 e.Cancel = true;
+            }
             base.OnFormClosing(e);
         }
     }

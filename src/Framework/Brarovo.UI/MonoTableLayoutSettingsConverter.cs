@@ -25,7 +25,9 @@ namespace Brarovo.UI
         public static void Register()
         {
             if (Type.GetType("Mono.Runtime") != null && SerializationConstructor != null)
+            {
                 TypeDescriptor.AddAttributes(typeof(TableLayoutSettings), new TypeConverterAttribute(typeof(MonoTableLayoutSettingsConverter)));
+            }
         }
 
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
@@ -36,8 +38,11 @@ namespace Brarovo.UI
         public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value)
         {
             // The settings' own constructor converts the text again: that inner call takes Mono's converter.
-            if (converting || !(value is string xml))
+            var xml = value as string;
+            if (converting || xml == null)
+            {
                 return Original.ConvertFrom(context, culture, value);
+            }
             converting = true;
             try
             {

@@ -15,7 +15,9 @@ namespace Brarovo
         public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             foreach (var item in items)
+            {
                 collection.Add(item);
+            }
         }
 
         /// <summary>Replaces the items of the collection with the items given.</summary>
@@ -38,7 +40,9 @@ namespace Brarovo
         public static void ForEach<T>(this IEnumerable<T> sequence, Action<T> action)
         {
             foreach (var item in sequence)
+            {
                 action(item);
+            }
         }
 
         /// <summary>A sequence of the one item.</summary>

@@ -10,14 +10,23 @@ namespace Brarovo.UI.MenuManagement.PriceCategories
     public interface IPriceCategoriesManagerView
     {
         event EventHandler AddComandInvoked;
+
         event EventHandler EditCommandInvoked;
+
         event EventHandler DeleteCommandInvoked;
+
         event EventHandler RestoreCommandInvoked;
+
         event EventHandler ExportCommandInvoked;
+
         event EventHandler UpdateCommandInvoked;
+
         event EventHandler<EventArgs<bool>> ShowDeletedOptionChanged;
+
         event EventHandler<EventArgs<ClientPriceCategory>> GridContextMenuOpening;
+
         event EventHandler ActionMenuOpening;
+
         event EventHandler ViewCreated;
 
         bool IsEditCommandEnabed { set; }

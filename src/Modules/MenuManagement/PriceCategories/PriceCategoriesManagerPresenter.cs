@@ -40,7 +40,9 @@ namespace Brarovo.UI.MenuManagement.PriceCategories
                 UpdateCommandsState(e.Value == null ? new List<ClientPriceCategory>() : view.SelectedRecords.ToList());
 
             if (view.IsCreated)
+            {
                 model.LoadData();
+            }
         }
 
         private void OnShowDeletedOptionChanged(object sender, EventArgs<bool> e)
@@ -53,27 +55,39 @@ namespace Brarovo.UI.MenuManagement.PriceCategories
         {
             var selected = view.SelectedRecords.ToList();
             if (selected.Count != 1)
+            {
                 ShowMessage(Resources.PriceCategoriesManagerPresenterEditCommandIsPossibleOnlyForOneRecord);
+            }
             else
+            {
                 model.EditRecord(selected[0]);
+            }
         }
 
         private void OnDeleteCommandInvoked(object sender, EventArgs e)
         {
             var toDelete = view.SelectedRecords.Where(c => !c.Deleted).ToList();
             if (toDelete.Count == 0)
+            {
                 ShowMessage(Resources.PriceCategoriesManagerPresenterDeletingIsPossibleForSelectedRecords);
+            }
             else
+            {
                 model.DeleteCategories(toDelete);
+            }
         }
 
         private void OnRestoreCommandInvoked(object sender, EventArgs e)
         {
             var toRestore = view.SelectedRecords.Where(c => c.Deleted).ToList();
             if (toRestore.Count == 0)
+            {
                 ShowMessage(Resources.PriceCategoriesManagerPresenterRecoveryIsPossibleForSelectedRecords);
+            }
             else
+            {
                 model.RestoreCategories(toRestore);
+            }
         }
 
         /// <summary>Enables the actions that fit the selected records.</summary>
