@@ -23,7 +23,11 @@ namespace Brarovo.Office.Tests
         {
             mainForm.Show();
             TabManager.INSTANCE.AddOrSelectPage(new MenuReportTab());
-            return (MenuReportControl)TabManager.INSTANCE.GetControlById(MenuReportTab.Id);
+            var report = (MenuReportControl)TabManager.INSTANCE.GetControlById(MenuReportTab.Id);
+            // The data file's orders are dated around this day: the tests do not depend on the day they run.
+            report.Date = new DateTime(2026, 12, 10);
+            Refresh(report);
+            return report;
         }
 
         private static BrarovoGridView View(MenuReportControl report)
