@@ -297,12 +297,20 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var index = shownHandles.IndexOf(value);
                 if (Grid != null && index >= 0 && index < Grid.Rows.Count)
                 {
+                    // The focus moved onto one of several selected rows keeps their selection.
+                    var keptRows = OptionsSelection.MultiSelect && Grid.Rows[index].Selected
+                        ? Grid.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index).ToList()
+                        : new List<int>();
                     Grid.ClearSelection();
                     Grid.CurrentCell = Grid.Rows[index].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
                     // Where the user selects cells, the current cell is the one selected.
                     if (Grid.SelectionMode != DataGridViewSelectionMode.CellSelect)
                     {
                         Grid.Rows[index].Selected = true;
+                    }
+                    foreach (var keptRow in keptRows.Where(row => row < Grid.Rows.Count))
+                    {
+                        Grid.Rows[keptRow].Selected = true;
                     }
                 }
                 SetFocusedRow(value);
@@ -541,6 +549,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (dataUpdateCount > 0 || GridControl == null)
                 return;
+            // The selected rows stay selected while they are shown.
+            var selectedRows = OptionsSelection.MultiSelect && Grid != null && Grid.SelectionMode != DataGridViewSelectionMode.CellSelect
+                ? GetSelectedRows().Select(GetRow).ToList()
+                : new List<object>();
             rows.Clear();
             if (OptionsBehavior.AutoExpandAllGroups)
                 collapsedGroups.Clear();
@@ -548,6 +560,10 @@ namespace DevExpress.XtraGrid.Views.Grid
                 rows.AddRange(source.Cast<object>().Where(row => row != newItemRow && PassesFilter(row)));
             SortRows();
             Fill();
+            foreach (var row in selectedRows)
+            {
+                SelectRow(FindRowHandle(row));
+            }
         }
 
         /// <summary>The index of a row in the data source.</summary>

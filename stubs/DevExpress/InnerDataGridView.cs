@@ -15,10 +15,11 @@ namespace DevExpress.XtraGrid
                 base.OnMouseDown(e);
                 return;
             }
-            var selected = SelectedRows.Cast<DataGridViewRow>().ToList();
+            // By index: the view may show its rows anew when the click moves the focus.
+            var selected = SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index).ToList();
             base.OnMouseDown(e);
             foreach (var row in Rows.Cast<DataGridViewRow>())
-                row.Selected = selected.Contains(row);
+                row.Selected = selected.Contains(row.Index);
         }
     }
 }

@@ -13,6 +13,8 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
     /// <summary>The program's grid.</summary>
     public class BrarovoGrid : GridControl
     {
+        private readonly ContextMenuStrip menu = new ContextMenuStrip();
+
         public BrarovoGrid()
         {
             Clipboard = new BrarovoGridClipboard.BrarovoGridClipboard(this);
@@ -77,7 +79,7 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             (MainView as GridView)?.RefreshData();
         }
 
-        /// <summary>Shows the grid's context menu under a right click: the items the handlers add, then Delete if shown.</summary>
+        /// <summary>Shows the grid's context menu under a right click: the items the handlers add, then the clipboard and Delete if shown.</summary>
         private void ShowContextMenuAt(MouseEventArgs e)
         {
             var view = MainView as GridView;
@@ -85,8 +87,16 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             {
                 return;
             }
-            var menu = new ContextMenuStrip();
+            // One menu, emptied each time: an item that a handler adds again shows its text only in the menu it came from.
+            menu.Items.Clear();
             OnPopulateContextMenu?.Invoke(this, e, menu.Items);
+            var clipboardView = view as BrarovoGridView;
+            if (ShowClipboardMenu && clipboardView != null)
+            {
+                menu.Items.Add("Copy", null, (s, a) => Clipboard.CopyToClipboard()).Enabled = clipboardView.AllowCopy;
+                menu.Items.Add("Cut", null, (s, a) => Clipboard.CutToClipBoard()).Enabled = clipboardView.AllowCut;
+                menu.Items.Add("Paste", null, (s, a) => Clipboard.PasteFromClipBoard()).Enabled = clipboardView.AllowPaste;
+            }
             if (ShowDeleteMenuItem)
             {
                 menu.Items.Add("Delete", null, (s, a) => ContextAction?.Invoke(this, new ContextMenuActionArgs(view.FocusedRowHandle, ActionType.Delete)));
