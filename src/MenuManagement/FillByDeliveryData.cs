@@ -4,14 +4,14 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
-using Brarovo.UI.Pricing;
+using Brarovo.UI.Common;
 using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
     /// <summary>
-    /// Offers prices from the deliveries of the products: the unit cost each product came in at on the date, in the
-    /// restaurant. The user ticks the products to take and may change their prices.
+    /// Offers prices from the deliveries of the products: the price each product came in at in the restaurant's last
+    /// incoming invoice up to the date. The user ticks the products to take and may change their prices.
     /// </summary>
     public class FillByDeliveryData : XtraForm
     {
@@ -56,18 +56,17 @@ namespace Brarovo.UI.MenuManagement
                 .Select(row => new KeyValuePair<ProductSizeComboKey, decimal>((ProductSizeComboKey)row.Tag, Convert.ToDecimal(row.Cells[2].Value)))
                 .ToList();
 
-        /// <summary>The unit costs of the products in the restaurant on the date.</summary>
+        /// <summary>The price of each product in the last incoming invoice of the restaurant up to the date.</summary>
         private static IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> DeliveryPrices(DateTime date)
         {
-            var department = MultiDepartments.Instance.ChainOrRmsSingleDepartment;
-            var costs = ProductPricesMarkupCalculator.GetCostsFromServer(date);
-            if (costs == null)
+            var call = new AsyncCallHelper<List<StockMovement>>();
+            if (!call.Call(ServiceClientFactory.StoreService.GetProductMovements(null, MultiDepartments.Instance.ChainOrRmsSingleDepartment, date)))
             {
                 return new KeyValuePair<ProductSizeComboKey, decimal>[0];
             }
-            return ProductPricesMarkupCalculator.ReformatCalculatedPrices(costs)
-                .Where(cost => cost.Value.ContainsKey(department) && cost.Value[department].Value.HasValue)
-                .Select(cost => new KeyValuePair<ProductSizeComboKey, decimal>(cost.Key, cost.Value[department].Value.Value))
+            return call.Value.Where(movement => movement.Amount > 0 && movement.Price.HasValue)
+                .GroupBy(movement => movement.Product)
+                .Select(invoices => new KeyValuePair<ProductSizeComboKey, decimal>(new ProductSizeComboKey(invoices.Key), invoices.Last().Price.Value))
                 .ToList();
         }
     }

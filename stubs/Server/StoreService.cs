@@ -30,11 +30,14 @@ namespace Brarovo.Server
                     .ToDictionary(costs => costs.Key, costs => new EvaluableDecimalValue(costs.OrderBy(cost => cost.DateFrom).Last().Cost))));
         }
 
-        /// <summary>The movements of the product in the department (in all of them when null) up to the date, the earliest first.</summary>
+        /// <summary>
+        /// The movements of the product (of all of them when null) in the department (in all of them when null) up to the
+        /// date, the earliest first.
+        /// </summary>
         public IServiceMethodCall<List<StockMovement>> GetProductMovements(Product product, DepartmentEntity department, DateTime to)
         {
             return new InProcessCall<List<StockMovement>>(() => data.All<StockMovement>()
-                .Where(movement => !movement.Deleted && movement.Product.Equals(product) && movement.Date <= to
+                .Where(movement => !movement.Deleted && (product == null || movement.Product.Equals(product)) && movement.Date <= to
                                    && (department == null || movement.Department.Equals(department)))
                 .OrderBy(movement => movement.Date).ToList());
         }

@@ -15,5 +15,8 @@ namespace Brarovo.Data
 
         /// <summary>The document that moved the product, such as an incoming invoice.</summary>
         public string Document { get; set; }
+
+        /// <summary>The price of a unit in the document, such as the price an incoming invoice bought it at.</summary>
+        public decimal? Price { get; set; }
     }
 }
