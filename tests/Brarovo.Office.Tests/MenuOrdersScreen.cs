@@ -1,6 +1,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.UI;
@@ -83,6 +84,43 @@ namespace Brarovo.Office.Tests
             try
             {
                 Ui.Find<SimpleButton>(editor, button).PerformClick();
+            }
+            finally
+            {
+                XtraMessageBox.TestAnswer = null;
+            }
+        }
+
+        /// <summary>Clicks an item of the editor's Actions or Documents menu, answering the message boxes it shows as given.</summary>
+        public static void Choose(MenuChangesDocumentEditor editor, string item, DialogResult? answer = null)
+        {
+            XtraMessageBox.TestAnswer = answer;
+            try
+            {
+                Ui.Find<ToolStripMenuItem>(editor, item).PerformClick();
+            }
+            finally
+            {
+                XtraMessageBox.TestAnswer = null;
+            }
+        }
+
+        /// <summary>Right-clicks a row of the editor and clicks the item of the grid's menu that opens.</summary>
+        public static void RightClick(MenuChangesDocumentEditor editor, int row, string item, DialogResult? answer = null)
+        {
+            var grid = Ui.Find<BrarovoGrid>(editor, "gridItems");
+            ToolStripItemCollection menu = null;
+            ContexMenuShowedDelegate opened = (sender, e, items) => menu = items;
+            grid.OnPopulateContextMenu += opened;
+            var cell = grid.InnerGrid.GetCellDisplayRectangle(0, row, false);
+            var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
+            foreach (var handler in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.InnerGrid, new object[] { click });
+            grid.OnPopulateContextMenu -= opened;
+            XtraMessageBox.TestAnswer = answer;
+            try
+            {
+                menu.Cast<ToolStripItem>().Single(i => i.Text == item).PerformClick();
             }
             finally
             {
