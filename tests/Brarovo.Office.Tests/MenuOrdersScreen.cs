@@ -115,7 +115,9 @@ namespace Brarovo.Office.Tests
             var cell = grid.InnerGrid.GetCellDisplayRectangle(0, row, false);
             var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
             foreach (var handler in new[] { "OnMouseDown", "OnMouseUp" })
+            {
                 typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.InnerGrid, new object[] { click });
+            }
             grid.OnPopulateContextMenu -= opened;
             XtraMessageBox.TestAnswer = answer;
             try
