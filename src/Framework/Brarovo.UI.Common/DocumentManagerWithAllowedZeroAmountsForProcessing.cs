@@ -42,7 +42,7 @@ namespace Brarovo.UI.Common
         protected readonly GridColumn columnUserCreated = new GridColumn { FieldName = "UserCreated", Caption = "Created by", Name = "columnUserCreated" };
         protected readonly GridColumn columnDateModified = new GridColumn { FieldName = "DateModified", Caption = "Modified", Name = "columnDateModified" };
         protected readonly GridColumn columnUserModified = new GridColumn { FieldName = "UserModified", Caption = "Modified by", Name = "columnUserModified" };
-        protected readonly PeriodControl periodControl = new PeriodControl { Name = "periodControl", Width = 300, Height = 28 };
+        protected readonly PeriodControl periodControl = new PeriodControl { Name = "periodControl", Width = 470, Height = 28 };
         protected readonly Button buttonNew = new Button { Text = "New", AutoSize = true, Name = "buttonNew" };
         protected readonly Button buttonCopy = new Button { Text = "Copy", AutoSize = true, Name = "buttonCopy" };
         protected readonly Button buttonDelete = new Button { Text = "Delete", AutoSize = true, Name = "buttonDelete" };
