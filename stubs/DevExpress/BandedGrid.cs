@@ -48,14 +48,11 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             }
         }
 
-        /// <summary>Shown when it and all the bands above it are visible.</summary>
         internal bool IsShown => Visible && (ParentBand == null || ParentBand.IsShown);
 
-        /// <summary>The captions from the top band down to this one.</summary>
         internal IEnumerable<string> CaptionPath =>
             (ParentBand == null ? Enumerable.Empty<string>() : ParentBand.CaptionPath).Concat(new[] { Caption ?? string.Empty });
 
-        /// <summary>This band and the bands under it, top-down.</summary>
         internal IEnumerable<GridBand> Tree => new[] { this }.Concat(Children.SelectMany(child => child.Tree));
     }
 
@@ -102,7 +99,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         private GridBand ownerBand;
 
-        /// <summary>The band the column sits under; setting it adds the column to the band's view.</summary>
         public GridBand OwnerBand
         {
             get => ownerBand;
@@ -116,7 +112,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             }
         }
 
-        /// <summary>The captions of the bands over the column, then its own caption when it has another one.</summary>
         internal List<string> CaptionPath
         {
             get
@@ -149,7 +144,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
 
         public GridBandCollection Bands { get; }
 
-        /// <summary>The columns of shown bands, in the order of the band tree.</summary>
         public override IEnumerable<GridColumn> VisibleColumns
         {
             get
@@ -163,7 +157,6 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
             }
         }
 
-        /// <summary>The bands head the columns even when the column headers are off.</summary>
         protected override bool HeadersVisible => Bands.Count > 0 || base.HeadersVisible;
 
         protected override void OnGridControlChanged()

@@ -29,7 +29,6 @@ namespace DevExpress.XtraEditors
         {
         }
 
-        /// <summary>The values of the list, each checked or not.</summary>
         public class CheckedListBoxItemCollection : IEnumerable
         {
             private readonly CheckedListBoxControl owner;
@@ -48,7 +47,7 @@ namespace DevExpress.XtraEditors
                 owner.SetItemChecked(owner.BaseItems.Add(value), isChecked);
             }
 
-            /// <summary>Removes the values and their checks (Mono's list keeps the checks of removed values otherwise).</summary>
+            // Mono's list keeps the checks of removed values otherwise.
             public void Clear()
             {
                 for (var i = 0; i < owner.BaseItems.Count; i++)

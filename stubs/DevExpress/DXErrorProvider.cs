@@ -12,7 +12,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
 {
     public enum ErrorType { None, Default, Information, Warning, Critical }
 
-    /// <summary>The error of a property or an object: a text (none when empty) and its kind.</summary>
     public class ErrorInfo
     {
         public string ErrorText { get; set; } = string.Empty;
@@ -20,7 +19,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         public ErrorType ErrorType { get; set; }
     }
 
-    /// <summary>An object that tells the errors of its properties.</summary>
     public interface IDXDataErrorInfo
     {
         void GetPropertyError(string propertyName, ErrorInfo info);
@@ -47,7 +45,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             container.Add(this);
         }
 
-        /// <summary>The form or control whose bound controls show the errors.</summary>
         public ContainerControl ContainerControl
         {
             get
@@ -61,7 +58,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        /// <summary>The binding source (or object) the controls are bound to; its changes update the errors.</summary>
         public object DataSource
         {
             get
@@ -77,7 +73,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        /// <summary>Asks the bound object again for the error of each bound property and shows it.</summary>
         public void UpdateBinding()
         {
             WatchBoundObject();
@@ -93,7 +88,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        /// <summary>The error (or information) text shown beside a control; empty when there is none.</summary>
         public string GetError(Control control)
         {
             PictureBox icon;
@@ -109,7 +103,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             UpdateBinding();
         }
 
-        /// <summary>The controls bound to the data source, each with its bound property.</summary>
         private void FindBoundControls(Control.ControlCollection controls, List<KeyValuePair<Control, string>> boundControls)
         {
             foreach (Control control in controls)
@@ -125,7 +118,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        /// <summary>The object the controls show: the binding source's current object, or the data source itself.</summary>
         private object BoundObject
         {
             get
@@ -140,7 +132,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             }
         }
 
-        /// <summary>Listens to the changes of the shown object's properties.</summary>
         private void WatchBoundObject()
         {
             var current = BoundObject as INotifyPropertyChanged;
@@ -191,7 +182,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             PlaceIcons();
         }
 
-        /// <summary>Puts each icon at the right of its control, in the container's coordinates.</summary>
         private void PlaceIcons()
         {
             foreach (var pair in icons)

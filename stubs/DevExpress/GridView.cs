@@ -45,7 +45,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool AutoExpandAllGroups { get; set; }
 
-        /// <summary>Whether the view shows the row for a new item (where NewItemRowPosition puts it).</summary>
         public DefaultBoolean AllowAddRows { get; set; }
     }
 
@@ -57,7 +56,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public bool AllowGroup { get; set; } = true;
 
-        /// <summary>Whether the user may sort by clicking a column's header.</summary>
         public bool AllowSort { get; set; } = true;
     }
 
@@ -91,7 +89,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private GridMultiSelectMode multiSelectMode;
 
-        /// <summary>Whether the user selects rows or cells; the view follows a change at once.</summary>
         public GridMultiSelectMode MultiSelectMode
         {
             get => multiSelectMode;
@@ -132,13 +129,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DefaultBoolean ShowVerticalLines { get; set; }
     }
 
-    /// <summary>The master-detail settings; the stand-in shows no detail views.</summary>
     public class GridOptionsDetail
     {
         public bool EnableMasterViewMode { get; set; } = true;
     }
 
-    /// <summary>The find panel's settings; the inner grid has no find panel.</summary>
     public class GridOptionsFind
     {
         public bool AlwaysVisible { get; set; }
@@ -157,7 +152,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum GridMenuType { User, Column, Group, Row, Footer, Summary }
 
-    /// <summary>Where the focus frame is drawn; the inner grid selects whole rows, so it is always the row.</summary>
     public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
@@ -273,32 +267,25 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public event SelectionChangedEventHandler SelectionChanged;
 
-        /// <summary>Raised before a cell's editor opens; a handler may keep it closed.</summary>
         public event CancelEventHandler ShowingEditor;
 
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
-        /// <summary>Raised when a column's group index changes, before the rows are grouped again.</summary>
         public event EventHandler StartGrouping;
 
-        /// <summary>Asks for the editor of a cell; the column's editor unless the handler gives another.</summary>
         public event CustomRowCellEditEventHandler CustomRowCellEdit;
 
-        /// <summary>Raised when the user starts a new item in the new item row, with the item made.</summary>
         public event InitNewRowEventHandler InitNewRow;
 
-        /// <summary>Raised when a row's changes are taken, as when the new item row becomes a row of the data.</summary>
         public event RowObjectEventHandler RowUpdated;
 
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
-        /// <summary>Raised when a column's filter list opens; the stand-in's columns have no filter list.</summary>
+        // Never raised: the inner grid's columns have no filter list.
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
 
-        /// <summary>The number of shown data rows.</summary>
         public int DataRowCount => rows.Count;
 
-        /// <summary>The number of grouped columns; setting it groups by the first sorted columns.</summary>
         public int GroupCount
         {
             get => GroupedColumns.Count;
@@ -307,7 +294,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         public object DataSource => GridControl?.DataSource;
 
-        /// <summary>The grouped columns: those with a group index, else the first GroupCount sorted columns.</summary>
         public List<GridColumn> GroupedColumns
         {
             get
@@ -327,13 +313,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 var index = shownHandles.IndexOf(value);
                 if (Grid != null && index >= 0 && index < Grid.Rows.Count)
                 {
-                    // The focus moved onto one of several selected rows keeps their selection.
                     var keptRows = OptionsSelection.MultiSelect && Grid.Rows[index].Selected
                         ? Grid.SelectedRows.Cast<DataGridViewRow>().Select(row => row.Index).ToList()
                         : new List<int>();
                     Grid.ClearSelection();
                     Grid.CurrentCell = Grid.Rows[index].Cells.Cast<DataGridViewCell>().FirstOrDefault(c => c.Visible);
-                    // Where the user selects cells, the current cell is the one selected.
                     if (Grid.SelectionMode != DataGridViewSelectionMode.CellSelect)
                     {
                         Grid.Rows[index].Selected = true;
@@ -347,10 +331,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Whether the inner grid shows the header row.</summary>
         protected virtual bool HeadersVisible => OptionsView.ShowColumnHeaders;
 
-        /// <summary>The inner grid, when this view is the one the control shows.</summary>
         private DataGridView Grid => GridControl?.MainView == this ? GridControl.InnerGrid : null;
 
         public object GetRow(int rowHandle)
@@ -362,13 +344,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             return IsDataRow(rowHandle) ? rows[rowHandle] : null;
         }
 
-        /// <summary>The record of the focused row; null when a group row or no row is focused.</summary>
         public object GetFocusedRow()
         {
             return GetRow(FocusedRowHandle);
         }
 
-        /// <summary>Writes the value being edited in a cell into the row, as leaving the cell does.</summary>
         public void PostEditor()
         {
             var edit = pendingEdit;
@@ -383,7 +363,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The column of the current cell; setting it moves the current cell to the column in the focused row.</summary>
         public GridColumn FocusedColumn
         {
             get
@@ -401,7 +380,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The index in the data source of the row of a handle.</summary>
         public int GetDataSourceRowIndex(int rowHandle)
         {
             var list = GridControl.DataSource as IList;
@@ -423,7 +401,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return rowHandle < 0 && -rowHandle <= groups.Count;
         }
 
-        /// <summary>The data rows under a group row.</summary>
         public IEnumerable<int> GetDataRowHandlesOfGroup(int groupRowHandle)
         {
             return IsGroupRow(groupRowHandle) ? groups[-groupRowHandle - 1].DataRows : Enumerable.Empty<int>();
@@ -504,13 +481,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             RefreshRow(rowHandle);
         }
 
-        /// <summary>Whether the column's values come from CustomUnboundColumnData: an unbound column whose field the row does not have.</summary>
         private static bool IsUnbound(GridColumn column, object row)
         {
             return column.UnboundType != UnboundColumnType.Bound && row.GetType().GetProperty(column.FieldName) == null;
         }
 
-        /// <summary>Sets a field of a row; a value of another type (a number the editor parsed for a text field) is converted to the field's.</summary>
         private static void SetFieldValue(object row, string fieldName, object value)
         {
             var property = row.GetType().GetProperty(fieldName);
@@ -597,14 +572,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Reads the data source again and shows its rows.</summary>
         public override void RefreshData()
         {
             if (dataUpdateCount > 0 || GridControl == null)
             {
                 return;
             }
-            // The selected rows stay selected while they are shown.
             var selectedRows = OptionsSelection.MultiSelect && Grid != null && Grid.SelectionMode != DataGridViewSelectionMode.CellSelect
                 ? GetSelectedRows().Select(GetRow).ToList()
                 : new List<object>();
@@ -626,14 +599,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The index of a row in the data source.</summary>
         private int ListSourceRowIndex(object row)
         {
             var list = GridControl == null ? null : GridControl.DataSource as IList;
             return list != null ? list.IndexOf(row) : rows.IndexOf(row);
         }
 
-        /// <summary>Groups the rows again after a column's group index changed.</summary>
         internal void GroupingChanged()
         {
             StartGrouping?.Invoke(this, EventArgs.Empty);
@@ -648,7 +619,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Shows the context menu of a point of the grid, as a right click does.</summary>
         internal void ShowContextMenu(Point point)
         {
             if (Grid != null && Grid.IsCurrentCellInEditMode)
@@ -663,7 +633,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (hitInfo.InRow && Grid != null && Grid.SelectionMode == DataGridViewSelectionMode.CellSelect &&
                 !GetSelectedCells().Any(cell => cell.RowHandle == hitInfo.RowHandle && cell.Column == hitInfo.Column))
             {
-                // Where the user selects cells, a right click selects the cell it is on, unless that cell is selected.
                 Grid.ClearSelection();
                 FocusedRowHandle = hitInfo.RowHandle;
                 FocusedColumn = hitInfo.Column;
@@ -677,10 +646,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The shown columns, in their order.</summary>
         public virtual IEnumerable<GridColumn> VisibleColumns => Columns.Where(c => c.Visible && !GroupedColumns.Contains(c)).OrderBy(c => c.VisibleIndex);
 
-        /// <summary>The handle of a row object; invalid when it is not shown.</summary>
         public int FindRowHandle(object row)
         {
             var index = rows.IndexOf(row);
@@ -743,7 +710,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             rows.AddRange(sorted);
         }
 
-        /// <summary>The order a handler of CustomColumnSort gives two rows in a column sorted its own way; null when it gives none.</summary>
         private int? CompareCustom(GridColumnSortInfo key, object row1, object row2)
         {
             if (key.Column.SortMode != ColumnSortMode.Custom || CustomColumnSort == null)
@@ -828,7 +794,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.FillWeight = gridColumn.Width;
                 gridColumn.Tag = column;
                 gridColumn.SortMode = DataGridViewColumnSortMode.Programmatic;
-                // A check box is toggled by the view itself (CellMouseClick): Mono's grid misses the first click of a row.
+                // Mono's grid misses the first click of a row: the view toggles check boxes itself (CellMouseClick).
                 gridColumn.ReadOnly = column.OptionsColumn.ReadOnly || !column.OptionsColumn.AllowEdit || gridColumn is DataGridViewCheckBoxColumn;
                 if (column.SortOrder != ColumnSortOrder.None)
                 {
@@ -1028,7 +994,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     TextRenderer.DrawText(e.Graphics, groupText, font, bounds,
                         selected ? grid.DefaultCellStyle.SelectionForeColor : SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left);
             };
-            // Mono's list cell does not tell that the user chose an item until the cell is left: the choice is taken at once.
+            // Mono's list cell tells a choice only when the cell is left: the choice is taken at once.
             grid.EditingControlShowing += (s, e) =>
             {
                 var comboBox = e.Control as ComboBox;
@@ -1115,7 +1081,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             };
         }
 
-        /// <summary>Shows the row's own values again in place of the refused one, also in a cell still being edited.</summary>
         private void RefuseEdit(int rowHandle)
         {
             if (Grid != null && Grid.IsCurrentCellInEditMode)
@@ -1139,10 +1104,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>
-        /// Edits a cell once the inner grid has ended its own handling of the user's edit: what the edit does may show the
-        /// rows again (a new item, rows added).
-        /// </summary>
+        // Once the grid has ended its own handling of the edit: the edit may show the rows anew.
         private void EditCellLater(DataGridView grid, int rowHandle, GridColumn column, object value)
         {
             if (grid.IsHandleCreated)
@@ -1155,17 +1117,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>A cell whose value the user chooses (a check box, a list), which takes the value at once.</summary>
         private static bool IsChoiceCell(DataGridViewCell cell)
         {
             return cell is DataGridViewComboBoxCell || cell is DataGridViewCheckBoxCell;
         }
 
-        /// <summary>
-        /// Does what the user's edit of a cell does: the column editor's EditValueChanging (a refusal keeps the old value),
-        /// CheckedChanged for a check box and EditValueChanged, then the value goes into the row, unless a handler posted it
-        /// already (PostEditor).
-        /// </summary>
         public void EditCell(int rowHandle, GridColumn column, object value)
         {
             var item = GetCellEditor(rowHandle, column);
@@ -1235,7 +1191,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             Attach(GridControl.InnerGrid);
         }
 
-        /// <summary>Whether the view shows the row for a new item under the data rows.</summary>
         private bool ShowsNewItemRow => OptionsBehavior.AllowAddRows == DefaultBoolean.True && OptionsView.NewItemRowPosition == NewItemRowPosition.Bottom
                                         && OptionsBehavior.Editable && !OptionsBehavior.ReadOnly && GridControl.DataSource is IBindingList;
 
@@ -1244,7 +1199,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return rowHandle == GridControl.NewItemRowHandle;
         }
 
-        /// <summary>Takes the new item the user is entering into the data: it becomes a row, and the new item row is empty again.</summary>
         public void UpdateCurrentRow()
         {
             if (!IsNewItemRow(FocusedRowHandle) || newItemRow == null)
@@ -1261,7 +1215,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The selected cells: those the user selected, or each shown cell of the selected rows.</summary>
         public GridCell[] GetSelectedCells()
         {
             if (Grid == null)
@@ -1277,7 +1230,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 .Select(cell => new GridCell(shownHandles[cell.RowIndex], (GridColumn)cell.OwningColumn.Tag)).ToArray();
         }
 
-        /// <summary>Selects the cells between two cells (the rows between them, when the user selects rows).</summary>
         public void SelectCells(int startRowHandle, GridColumn startColumn, int endRowHandle, GridColumn endColumn)
         {
             var firstRow = shownHandles.IndexOf(startRowHandle);
@@ -1302,13 +1254,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>The rows the view shows, in their order.</summary>
         public GridViewInfo GetViewInfo()
         {
             return new GridViewInfo(shownHandles.Select(handle => new GridRowInfo(handle)).ToList());
         }
 
-        /// <summary>Removes the items of the selected rows from the data source.</summary>
         public void DeleteSelectedRows()
         {
             var list = GridControl.DataSource as IList;
@@ -1324,7 +1274,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             RefreshData();
         }
 
-        /// <summary>The editor of a cell: the column's, or the one a CustomRowCellEdit handler gives.</summary>
         private RepositoryItem GetCellEditor(int rowHandle, GridColumn column)
         {
             var args = new CustomRowCellEditEventArgs(rowHandle, column, column.ColumnEdit);
@@ -1332,7 +1281,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return args.RepositoryItem;
         }
 
-        /// <summary>Makes the item of the new item row, as the user's first edit there does.</summary>
         private void StartNewItem()
         {
             dataUpdateCount++;
@@ -1341,7 +1289,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             InitNewRow?.Invoke(this, new InitNewRowEventArgs(GridControl.NewItemRowHandle));
         }
 
-        /// <summary>Lets the inner grid select cells or whole rows, as the selection mode says.</summary>
         private void ApplySelectionMode()
         {
             var mode = OptionsSelection.MultiSelect && OptionsSelection.MultiSelectMode == GridMultiSelectMode.CellSelect
@@ -1353,10 +1300,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Raised to compare two rows in a column whose SortMode is Custom.</summary>
         public event CustomColumnSortEventHandler CustomColumnSort;
 
-        /// <summary>Closes the cell editor, dropping what was typed in it.</summary>
         public void HideEditor()
         {
             if (Grid != null && Grid.IsCurrentCellInEditMode)
@@ -1371,7 +1316,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             MakeRowVisible(rowHandle, false);
         }
 
-        /// <summary>Scrolls the row into view.</summary>
         public void MakeRowVisible(int rowHandle, bool invalidate)
         {
             var index = shownHandles.IndexOf(rowHandle);
@@ -1381,13 +1325,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Whether the handle is of a row: a data row or a group row.</summary>
         public bool IsValidRowHandle(int rowHandle)
         {
             return IsDataRow(rowHandle) || IsGroupRow(rowHandle);
         }
 
-        /// <summary>The handle of the row of the data source's record at the index.</summary>
         public int GetRowHandle(int dataSourceIndex)
         {
             var list = GridControl.DataSource as IList;
@@ -1395,7 +1337,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
     }
 
-    /// <summary>The filter of a view: column criteria of the form [Field] = value.</summary>
     public class ViewFilter
     {
         private int updateCount;
@@ -1426,7 +1367,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Puts the column's filter in place of the one it had.</summary>
         internal void SetColumnFilter(GridColumn column, ColumnFilterInfo filter)
         {
             Criteria.Remove(column.FieldName);
@@ -1460,7 +1400,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     [Flags]
     public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2 }
 
-    /// <summary>The state of a cell being drawn.</summary>
     public class GridCellInfo
     {
         public GridCellInfo(GridRowCellState state)

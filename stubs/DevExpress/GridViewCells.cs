@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Columns;
 
 namespace DevExpress.XtraGrid
 {
-    /// <summary>A value offered by a column's filter list.</summary>
     public class FilterItem
     {
         public FilterItem(string text, object value)
@@ -29,7 +28,6 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    /// <summary>A cell of a view: its row and column.</summary>
     public class GridCell
     {
         public GridCell(int rowHandle, GridColumn column)
@@ -43,7 +41,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public GridColumn Column { get; }
     }
 
-    /// <summary>The object of a cell's tip.</summary>
     public class CellToolTipInfo
     {
         public CellToolTipInfo(int rowHandle, GridColumn column, string cellName)
@@ -111,7 +108,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
 
-    /// <summary>Asks which editor edits a cell; the column's editor unless the handler gives another.</summary>
     public class CustomRowCellEditEventArgs : EventArgs
     {
         public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
@@ -130,7 +126,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void FilterPopupListBoxEventHandler(object sender, FilterPopupListBoxEventArgs e);
 
-    /// <summary>The values a column's filter list offers, which the handler may reorder.</summary>
     public class FilterPopupListBoxEventArgs : EventArgs
     {
         public FilterPopupListBoxEventArgs(GridColumn column, RepositoryItemComboBox comboBox)
@@ -147,7 +142,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
-    /// <summary>A row the view shows.</summary>
     public class GridRowInfo
     {
         public GridRowInfo(int rowHandle)
@@ -158,7 +152,6 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public int RowHandle { get; }
     }
 
-    /// <summary>What the view shows: its rows, in their order.</summary>
     public class GridViewInfo
     {
         public GridViewInfo(List<GridRowInfo> rowsInfo)

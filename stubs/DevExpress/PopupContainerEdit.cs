@@ -6,7 +6,6 @@ namespace DevExpress.XtraEditors
 {
     public abstract class PopupContainerEdit : UserControl
     {
-        /// <summary>Opens the drop-down under the editor.</summary>
         public abstract void ShowPopup();
     }
 }

@@ -9,7 +9,6 @@ namespace DevExpress.Utils
 {
     public enum ToolTipIconType { None, Application, Error, Exclamation, Hand, Information, Question, Warning }
 
-    /// <summary>The tip of an object: its text and title.</summary>
     public class ToolTipControlInfo
     {
         public ToolTipControlInfo(object obj, string text, string title, ToolTipIconType iconType)
@@ -43,7 +42,6 @@ namespace DevExpress.Utils
 
         public Point ControlMousePosition { get; }
 
-        /// <summary>The tip to show; none when it stays null.</summary>
         public ToolTipControlInfo Info { get; set; }
     }
 
@@ -54,14 +52,12 @@ namespace DevExpress.Utils
 
         public event ToolTipControllerGetActiveObjectInfoEventHandler GetActiveObjectInfo;
 
-        /// <summary>Shows the tips of a control for the mouse moving over the area that shows its content.</summary>
         public void Attach(Control control, Control mouseArea)
         {
             mouseArea.MouseMove += (s, e) => ShowTip(control, mouseArea, e.Location);
             mouseArea.MouseLeave += (s, e) => HideTip(mouseArea);
         }
 
-        /// <summary>The tip of a point of a control, as the mouse there gets it; null when there is none.</summary>
         public ToolTipControlInfo GetInfo(Control control, Point point)
         {
             var args = new ToolTipControllerGetActiveObjectInfoEventArgs(control, point);
@@ -69,7 +65,7 @@ namespace DevExpress.Utils
             return args.Info;
         }
 
-        /// <summary>Gives the control a rich tool tip, which has no plain text to show: the control's plain tip goes.</summary>
+        // A rich tip has no plain text: the control's plain tip goes.
         public void SetSuperTip(Control control, SuperToolTip superTip)
         {
             toolTip.SetToolTip(control, null);

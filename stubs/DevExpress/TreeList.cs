@@ -73,14 +73,12 @@ namespace DevExpress.XtraTreeList
 
         public TreeListColumnCollection Columns { get; }
 
-        /// <summary>The root nodes.</summary>
         public TreeListNodes Nodes { get; }
 
         public TreeListMultiSelection Selection { get; }
 
         public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
 
-        /// <summary>The images of the nodes (an ImageList); GetStateImage tells each node's image.</summary>
         public object StateImageList { get; set; }
 
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
@@ -113,10 +111,8 @@ namespace DevExpress.XtraTreeList
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
 
-        /// <summary>Raised before a cell is edited (or its check box toggled); a handler may cancel the edit.</summary>
         public event CancelEventHandler ShowingEditor;
 
-        /// <summary>The records (a list, or a binding source whose changes rebuild the nodes).</summary>
         public object DataSource
         {
             get
@@ -193,7 +189,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The node of the current row; setting it shows the node (expanding its parents) and selects it.</summary>
         public TreeListNode FocusedNode
         {
             get
@@ -213,7 +208,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The column of the current cell.</summary>
         public TreeListColumn FocusedColumn
         {
             get
@@ -222,7 +216,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The shown columns, in their order.</summary>
         public IEnumerable<TreeListColumn> VisibleColumns
         {
             get
@@ -231,7 +224,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Reads the records of the data source again, keeping the state of the nodes of the same records.</summary>
         public void RefreshDataSource()
         {
             if (initCount > 0)
@@ -296,7 +288,6 @@ namespace DevExpress.XtraTreeList
             SetExpanded(false);
         }
 
-        /// <summary>All the nodes, parents before their children.</summary>
         public List<TreeListNode> GetNodeList()
         {
             var list = new List<TreeListNode>();
@@ -309,13 +300,11 @@ namespace DevExpress.XtraTreeList
             return node == null ? null : node.Record;
         }
 
-        /// <summary>The node whose record has the key; null when there is none.</summary>
         public TreeListNode FindNodeByKeyID(object keyID)
         {
             return GetNodeList().FirstOrDefault(n => Equals(GetFieldValue(n.Record, keyFieldName), keyID));
         }
 
-        /// <summary>Expands the node's parents and scrolls to it.</summary>
         public void MakeNodeVisible(TreeListNode node)
         {
             updateCount++;
@@ -355,7 +344,6 @@ namespace DevExpress.XtraTreeList
             return info;
         }
 
-        /// <summary>Stops sorting the nodes until EndSort, which sorts them by the columns' sort settings.</summary>
         public void BeginSort()
         {
             updateCount++;
@@ -398,7 +386,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Shows the check boxes' states again.</summary>
         internal void RefreshChecks()
         {
             if (!OptionsView.ShowCheckBoxes || grid.Columns.Count == 0)
@@ -413,7 +400,6 @@ namespace DevExpress.XtraTreeList
             filling = false;
         }
 
-        /// <summary>Selects the rows of the selected nodes.</summary>
         internal void ShowSelection()
         {
             if (!OptionsSelection.MultiSelect)
@@ -443,7 +429,6 @@ namespace DevExpress.XtraTreeList
             RefreshRow(node);
         }
 
-        /// <summary>The value of a field of a record; a field name may be a path of properties (A.B).</summary>
         internal object GetFieldValue(object record, string fieldName)
         {
             if (string.IsNullOrEmpty(fieldName))
@@ -485,7 +470,7 @@ namespace DevExpress.XtraTreeList
             RefreshDataSource();
         }
 
-        /// <summary>Keeps the member a binding source is given, which Mono's BindingSource forgets when its source does not offer it yet.</summary>
+        // Mono's BindingSource forgets a member that its source does not offer yet.
         private void OnDataMemberChanged(object sender, EventArgs e)
         {
             var member = ((BindingSource)sender).DataMember;
@@ -505,11 +490,7 @@ namespace DevExpress.XtraTreeList
             return records.Cast<object>().Where(r => r != null).ToList();
         }
 
-        /// <summary>
-        /// The list that a binding source bound to another binding source names by its DataMember, read from that source's
-        /// item as .NET does (Mono's BindingSource does not follow such a chain); null for another data source. Changes of
-        /// the source's item and of the list rebuild the nodes.
-        /// </summary>
+        // Mono's BindingSource does not follow a chain of binding sources: the member's list is read as .NET does.
         private IEnumerable MemberList()
         {
             var source = dataSource as BindingSource;
@@ -616,7 +597,6 @@ namespace DevExpress.XtraTreeList
             return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
         }
 
-        /// <summary>The nodes shown as rows: the expanded branches, or while a text is sought, the branches that hold it.</summary>
         private IEnumerable<TreeListNode> ShownNodes(TreeListNodes nodes)
         {
             foreach (var node in nodes)
@@ -665,7 +645,6 @@ namespace DevExpress.XtraTreeList
             return column.ColumnEdit == null && first != null && first.GetValue(column) is bool;
         }
 
-        /// <summary>Shows the nodes again: the columns, the rows of the shown nodes, the focus and the selection.</summary>
         private void Fill()
         {
             if (initCount > 0 || updateCount > 0)
@@ -783,7 +762,6 @@ namespace DevExpress.XtraTreeList
             return args.Value;
         }
 
-        /// <summary>The text of a value: by the column's format, else by the display format of the column's editor.</summary>
         private static string FormatValue(TreeListColumn column, object value)
         {
             var textEdit = column.ColumnEdit as RepositoryItemTextEdit;
@@ -791,8 +769,8 @@ namespace DevExpress.XtraTreeList
             return format.GetDisplayText(value);
         }
 
-        /// <summary>Moves the grid's current cell to the node's row; before the grid is first shown, once it is (Mono
-        /// scrolls rows away for good when the current cell is set before the grid has its size).</summary>
+        // Not before the grid is first shown: Mono scrolls rows away for good when the current cell is set
+        // before the grid has its size.
         private void ShowFocus(TreeListNode node)
         {
             if (!gridPainted)
@@ -867,10 +845,6 @@ namespace DevExpress.XtraTreeList
             return !args.Cancel;
         }
 
-        /// <summary>
-        /// Does what the user's edit of a cell does: the column editor's EditValueChanging (a refusal keeps the old value),
-        /// CheckedChanged for a check box and EditValueChanged, then the value goes into the node's record (CellValueChanged).
-        /// </summary>
         public void EditCell(TreeListNode node, TreeListColumn column, object value)
         {
             var item = column.ColumnEdit;
@@ -895,7 +869,6 @@ namespace DevExpress.XtraTreeList
             node.SetValue(column, value);
         }
 
-        /// <summary>Toggles the value of a check cell, as a click on it does.</summary>
         private void ToggleValue(TreeListNode node, TreeListColumn column)
         {
             var oldValue = node.GetValue(column);
@@ -905,7 +878,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Writes a value into a field of a record, converted to the field's type; a value that does not convert is dropped.</summary>
         private void SetFieldValue(object record, string fieldName, object value)
         {
             var path = fieldName.Split('.');
@@ -1108,7 +1080,6 @@ namespace DevExpress.XtraTreeList
             };
         }
 
-        /// <summary>Draws the first column's level, expand button and state image before the text; strikes out struck fonts.</summary>
         private void PaintCell(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex >= shownNodes.Count || e.ColumnIndex != TreeColumnIndex)
@@ -1159,10 +1130,9 @@ namespace DevExpress.XtraTreeList
             e.Handled = true;
         }
 
-        /// <summary>The inner grid; Enter is a key of the tree (KeyDown) instead of a move to the next row.</summary>
         private class TreeListGrid : InnerDataGridView
         {
-            /// <summary>True while the grid binds itself again (handle, binding context), moving to its first cell by itself.</summary>
+            // While true, the grid moves to its first cell by itself.
             public bool Rebinding { get; private set; }
 
             public event EventHandler Rebound;
@@ -1206,7 +1176,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Tells records apart by reference, whatever their Equals says.</summary>
         private class ReferenceComparer : IEqualityComparer<object>
         {
             public new bool Equals(object x, object y)

@@ -65,7 +65,6 @@ namespace DevExpress.XtraTreeList
         public FilterMode FilterMode { get; set; }
     }
 
-    /// <summary>The find panel: a text box above the nodes that shows only the nodes whose texts contain the text.</summary>
     public class TreeListOptionsFind
     {
         public bool AllowFindPanel { get; set; }
@@ -88,7 +87,6 @@ namespace DevExpress.XtraTreeList
         public AppearanceObject SelectedRow { get; } = new AppearanceObject();
     }
 
-    /// <summary>What is under a point of the tree.</summary>
     public class TreeListHitInfo
     {
         public HitInfoType HitInfoType { get; internal set; }
@@ -98,7 +96,6 @@ namespace DevExpress.XtraTreeList
         public TreeListColumn Column { get; internal set; }
     }
 
-    /// <summary>The selected nodes; without multiple selection, the focused node.</summary>
     public class TreeListMultiSelection : IEnumerable<TreeListNode>
     {
         private readonly TreeList treeList;
@@ -149,14 +146,12 @@ namespace DevExpress.XtraTreeList
             treeList.ShowSelection();
         }
 
-        /// <summary>Takes the nodes the user selected.</summary>
         internal void Set(IEnumerable<TreeListNode> selected)
         {
             nodes.Clear();
             nodes.AddRange(selected);
         }
 
-        /// <summary>Drops the nodes that are no longer in the tree.</summary>
         internal void Keep(Func<TreeListNode, bool> isInTree)
         {
             nodes.RemoveAll(node => !isInTree(node));
@@ -212,7 +207,6 @@ namespace DevExpress.XtraTreeList
 
     public delegate void GetStateImageEventHandler(object sender, GetStateImageEventArgs e);
 
-    /// <summary>Asks for the index of the node's image in the tree's StateImageList (-1: none).</summary>
     public class GetStateImageEventArgs : NodeEventArgs
     {
         public GetStateImageEventArgs(TreeListNode node) : base(node)
@@ -238,10 +232,7 @@ namespace DevExpress.XtraTreeList
 
     public delegate void CompareNodeValuesEventHandler(object sender, CompareNodeValuesEventArgs e);
 
-    /// <summary>
-    /// Compares two nodes by a sort column. Result holds the default comparison in the column's sort order (below zero:
-    /// Node1 is shown first) and may be changed; the tree shows the nodes in the order of the Result it gets back.
-    /// </summary>
+    // Result comes in the column's sort order (below zero: Node1 first); the tree sorts by the Result a handler leaves.
     public class CompareNodeValuesEventArgs : EventArgs
     {
         public CompareNodeValuesEventArgs(TreeListNode node1, TreeListNode node2, TreeListColumn column, SortOrder sortOrder, int result)
@@ -266,7 +257,6 @@ namespace DevExpress.XtraTreeList
 
     public delegate void GetNodeDisplayValueEventHandler(object sender, GetNodeDisplayValueEventArgs e);
 
-    /// <summary>Asks for the value a cell shows; Value holds the node's value and may be replaced.</summary>
     public class GetNodeDisplayValueEventArgs : NodeEventArgs
     {
         public GetNodeDisplayValueEventArgs(TreeListNode node, TreeListColumn column, object value) : base(node)
@@ -282,7 +272,6 @@ namespace DevExpress.XtraTreeList
 
     public delegate void CustomDrawNodeCellEventHandler(object sender, CustomDrawNodeCellEventArgs e);
 
-    /// <summary>Lets a handler change the look and the text of a cell before it is shown.</summary>
     public class CustomDrawNodeCellEventArgs : NodeEventArgs
     {
         public CustomDrawNodeCellEventArgs(TreeListNode node, TreeListColumn column, object cellValue, string cellText) : base(node)
@@ -303,7 +292,6 @@ namespace DevExpress.XtraTreeList
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
-    /// <summary>Raised on a right click; items added to Menu are shown as a context menu.</summary>
     public class PopupMenuShowingEventArgs : EventArgs
     {
         public PopupMenuShowingEventArgs(DXPopupMenu menu, Point point, TreeListHitInfo hitInfo)
@@ -340,7 +328,6 @@ namespace DevExpress.XtraTreeList.Columns
         public bool ReadOnly { get; set; }
     }
 
-    /// <summary>A column of the tree: the field of the records it shows, its caption, place and sort order.</summary>
     public class TreeListColumn
     {
         private bool visible;
@@ -423,7 +410,6 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
 
-        /// <summary>The place of the column among the sort columns; -1 when the nodes are not sorted by it.</summary>
         public int SortIndex
         {
             get
@@ -514,7 +500,6 @@ namespace DevExpress.XtraTreeList.Columns
             }
         }
 
-        /// <summary>The column of a field; null when there is none.</summary>
         public TreeListColumn this[string fieldName]
         {
             get
@@ -552,7 +537,6 @@ namespace DevExpress.XtraTreeList.Columns
 
 namespace DevExpress.XtraTreeList.Nodes
 {
-    /// <summary>A node of the tree: one record of the data source, under the node of its parent record.</summary>
     public class TreeListNode
     {
         private bool expanded;
@@ -597,7 +581,6 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        /// <summary>The next node of the same parent; null for the last one.</summary>
         public TreeListNode NextNode
         {
             get
@@ -625,7 +608,6 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        /// <summary>The check of the node's box; with recursive checking it goes down to the children and up to the parents.</summary>
         public CheckState CheckState
         {
             get
@@ -659,13 +641,11 @@ namespace DevExpress.XtraTreeList.Nodes
             }
         }
 
-        /// <summary>The value of a field of the node's record (a column or a field name).</summary>
         public object GetValue(object column)
         {
             return TreeList.GetFieldValue(Record, FieldName(column));
         }
 
-        /// <summary>The text a column shows for the node (a column or a field name).</summary>
         public string GetDisplayText(object column)
         {
             var treeListColumn = column as TreeListColumn ?? TreeList.Columns[FieldName(column)];
@@ -677,7 +657,6 @@ namespace DevExpress.XtraTreeList.Nodes
             return TreeList.GetDisplayText(this, treeListColumn);
         }
 
-        /// <summary>Writes a value into a field of the node's record and raises the tree's CellValueChanged.</summary>
         public void SetValue(object column, object value)
         {
             var treeListColumn = column as TreeListColumn ?? TreeList.Columns[FieldName(column)];
@@ -761,7 +740,6 @@ namespace DevExpress.XtraTreeList.Nodes
             nodes.Clear();
         }
 
-        /// <summary>Sorts the nodes and their children; nodes that compare equal keep their order.</summary>
         internal void Sort(Comparison<TreeListNode> comparison)
         {
             var order = new Dictionary<TreeListNode, int>();

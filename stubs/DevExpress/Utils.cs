@@ -20,7 +20,6 @@ namespace DevExpress.Utils
 
     public enum WordWrap { Default, Wrap, NoWrap }
 
-    /// <summary>How a value is formatted for display.</summary>
     public class FormatInfo
     {
         public FormatType FormatType { get; set; }
@@ -66,7 +65,6 @@ namespace DevExpress.Utils
         public WordWrap WordWrap { get; set; }
     }
 
-    /// <summary>Colours and font of a part of a control; a control applies it when it changes.</summary>
     public class AppearanceObject
     {
         private Color backColor = Color.Empty, foreColor = Color.Empty;
@@ -84,14 +82,12 @@ namespace DevExpress.Utils
 
         public Color BorderColor { get; set; }
 
-        /// <summary>The second colour of a gradient background; the stand-in fills with the first.</summary>
         public Color BackColor2 { get; set; }
 
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 
         public TextOptions TextOptions { get; } = new TextOptions();
 
-        /// <summary>Writes the set colours and font into a control.</summary>
         public void ApplyTo(Control control)
         {
             if (Options.UseBackColor && !backColor.IsEmpty)
@@ -108,7 +104,6 @@ namespace DevExpress.Utils
             }
         }
 
-        /// <summary>Writes the set colours and font into a cell style.</summary>
         public void ApplyTo(DataGridViewCellStyle style)
         {
             if (Options.UseBackColor && !backColor.IsEmpty)
@@ -134,17 +129,14 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils
 {
-    /// <summary>An appearance that designers keep for an editor button.</summary>
     public class SerializableAppearanceObject : AppearanceObject
     {
     }
 
-    /// <summary>A rich tool tip; the stand-in shows plain tool tips only.</summary>
     public class SuperToolTip
     {
     }
 
-    /// <summary>The keys that press an editor button.</summary>
     public class KeyShortcut
     {
         public KeyShortcut(Keys key)
@@ -162,7 +154,6 @@ namespace DevExpress.Data
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-    /// <summary>Tells that the selected rows changed.</summary>
     public class SelectionChangedEventArgs : EventArgs
     {
     }
@@ -172,7 +163,6 @@ namespace DevExpress.Data
 
 namespace DevExpress.XtraPrinting
 {
-    /// <summary>Something that can be printed or exported.</summary>
     public interface IPrintable
     {
     }

@@ -22,7 +22,6 @@ namespace DevExpress.XtraBars
         public BarItem Item { get; }
     }
 
-    /// <summary>Holds the bar items of a form.</summary>
     public class BarManager : Component, ISupportInitialize
     {
         public BarManager()
@@ -62,7 +61,6 @@ namespace DevExpress.XtraBars
         }
     }
 
-    /// <summary>A command of a menu.</summary>
     public class BarItem : Component
     {
         public string Caption { get; set; }
@@ -77,7 +75,6 @@ namespace DevExpress.XtraBars
 
         public event ItemClickEventHandler ItemClick;
 
-        /// <summary>Does what a click on the item does.</summary>
         public virtual void PerformClick()
         {
             ItemClick?.Invoke(this, new ItemClickEventArgs(this));
@@ -109,7 +106,6 @@ namespace DevExpress.XtraBars
         private bool isChecked;
         private int updateCount;
 
-        /// <summary>Raised when the check changes, but not between BeginUpdate and EndUpdate.</summary>
         public event ItemClickEventHandler CheckedChanged;
 
         public bool Checked
@@ -221,7 +217,6 @@ namespace DevExpress.XtraBars
     {
     }
 
-    /// <summary>A menu of bar items shown as a context menu.</summary>
     public class PopupMenu : Component, ISupportInitialize
     {
         public PopupMenu()
@@ -249,10 +244,8 @@ namespace DevExpress.XtraBars
 
         public string Name { get; set; }
 
-        /// <summary>Raised before the menu shows; a handler may cancel it.</summary>
         public event CancelEventHandler BeforePopup;
 
-        /// <summary>Shows the menu at a point of the screen.</summary>
         public void ShowPopup(Point screenPoint)
         {
             var menu = CreateMenu();
@@ -262,7 +255,6 @@ namespace DevExpress.XtraBars
             }
         }
 
-        /// <summary>Raises BeforePopup and builds the menu of the items' current state; null when cancelled.</summary>
         private ContextMenuStrip CreateMenu()
         {
             var args = new CancelEventArgs();

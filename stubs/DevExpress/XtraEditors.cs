@@ -16,7 +16,6 @@ namespace DevExpress.XtraEditors
 {
     public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
 
-    /// <summary>A control that gives its look to the editors placed in it.</summary>
     public interface IStyleController
     {
     }
@@ -43,11 +42,8 @@ namespace DevExpress.XtraEditors
             DataBindings.CollectionChanged += (s, e) => FollowSource(e.Element as Binding);
         }
 
-        /// <summary>
-        /// Shows each change of the bound property of a binding source's item, as .NET does (Mono's binding shows it only
-        /// while the item is edited, an IEditableObject). A button only shows its value: nothing is written back, also
-        /// when Mono's modal dialog disables the button's window.
-        /// </summary>
+        // As .NET does (Mono's binding shows a change only while the item is edited); nothing is written back, also when
+        // Mono's modal dialog disables the button's window.
         private static void FollowSource(Binding binding)
         {
             var source = binding == null ? null : binding.DataSource as IBindingList;
@@ -71,7 +67,6 @@ namespace DevExpress.XtraEditors
 
         public IStyleController StyleController { get; set; }
 
-        /// <summary>Whether the button shows its tool tip.</summary>
         public bool ShowToolTips { get; set; } = true;
     }
 
@@ -112,13 +107,11 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>The base of the text editors: a control whose value the user edits.</summary>
     public abstract class BaseEdit : TextBox
     {
         public abstract object EditValue { get; set; }
     }
 
-    /// <summary>A text editor whose value may be a number when its mask or data type says so.</summary>
     public class TextEdit : BaseEdit
     {
         private object editValue;
@@ -134,8 +127,7 @@ namespace DevExpress.XtraEditors
                 var binding = e.Element as Binding;
                 if (binding != null)
                 {
-                    // An emptied editor writes null into the bound property (Mono's binding would write DBNull, which
-                    // no property of the program takes).
+                    // Null, not Mono's DBNull, which no property of the program takes.
                     binding.DataSourceNullValue = null;
                 }
             };
@@ -165,7 +157,6 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemTextEdit();
         }
 
-        /// <summary>The value of a typed text: a number when the editor holds numbers and the text is one, else the text.</summary>
         protected virtual object ParseText(string text)
         {
             if (Properties.Mask.MaskType == Mask.MaskType.Numeric &&
@@ -176,10 +167,9 @@ namespace DevExpress.XtraEditors
             return text;
         }
 
-        /// <summary>Raised before a typed text becomes the value; a handler that cancels keeps the old value.</summary>
         public event ChangingEventHandler EditValueChanging;
 
-        /// <summary>Takes the typed text as the value and raises EditValueChanged before TextChanged, as DevExpress does.</summary>
+        // EditValueChanged before TextChanged, as DevExpress does.
         protected override void OnTextChanged(EventArgs e)
         {
             if (!settingText)
@@ -209,7 +199,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A text editor of several lines.</summary>
     public class MemoEdit : TextEdit
     {
         public MemoEdit()
@@ -219,7 +208,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A drop-down list of items; its value is the selected item.</summary>
     public class ComboBoxEdit : ComboBox
     {
         public ComboBoxEdit()
@@ -268,13 +256,11 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A message box; a test may set the answer through <see cref="TestAnswer"/>.</summary>
     public static class XtraMessageBox
     {
-        /// <summary>Set by a test only: answers the next boxes without showing them.</summary>
+        // Set by a test only.
         public static DialogResult? TestAnswer { get; set; }
 
-        /// <summary>The text of the last box, for a test.</summary>
         public static string LastText { get; private set; }
 
         public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon)
@@ -296,14 +282,12 @@ namespace DevExpress.XtraEditors.Controls
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
-    /// <summary>When an editor's drop-down opens.</summary>
     public enum ShowDropDown { Never, SingleClick, DoubleClick }
 
     public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
-    /// <summary>Raised before an editor's value changes; a handler may refuse the new value.</summary>
     public class ChangingEventArgs : CancelEventArgs
     {
         public ChangingEventArgs(object oldValue, object newValue)
@@ -328,7 +312,6 @@ namespace DevExpress.XtraEditors.Controls
             Kind = kind;
         }
 
-        /// <summary>A button as the designers describe it in full.</summary>
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag,
             SuperToolTip superTip, bool enableImageTransparency)
@@ -367,7 +350,6 @@ namespace DevExpress.XtraEditors.Controls
     {
     }
 
-    /// <summary>The items of a combo box; tells its owner when they change.</summary>
     public class ComboBoxItemCollection : IEnumerable
     {
         private readonly List<object> items = new List<object>();
@@ -426,7 +408,6 @@ namespace DevExpress.XtraEditors.Repository
 {
     using DevExpress.XtraEditors.Mask;
 
-    /// <summary>The settings of an editor.</summary>
     public class RepositoryItem : Component, ISupportInitialize
     {
         public string Name { get; set; }
@@ -439,12 +420,10 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool IsInitializing { get; private set; }
 
-        /// <summary>Raised before the value of an editor of these settings changes; a handler may cancel it.</summary>
         public event ChangingEventHandler EditValueChanging;
 
         public event EventHandler EditValueChanged;
 
-        /// <summary>Raises EditValueChanging for an editor; false when a handler refused the new value.</summary>
         internal bool RaiseEditValueChanging(object editor, object oldValue, object newValue)
         {
             var args = new ChangingEventArgs(oldValue, newValue);
@@ -463,13 +442,11 @@ namespace DevExpress.XtraEditors.Repository
             }
         }
 
-        /// <summary>The values a grid cell of these settings offers in a list; null for a cell the user types into.</summary>
         public virtual IEnumerable<object> GetItems()
         {
             return null;
         }
 
-        /// <summary>The value of what the user typed or chose in a grid cell of these settings.</summary>
         public virtual object ParseEditValue(object value)
         {
             return value;
@@ -498,7 +475,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public DefaultBoolean AllowNullInput { get; set; }
 
-        /// <summary>A typed number of a numeric editor is a decimal; an emptied cell is null when null input is allowed.</summary>
         public override object ParseEditValue(object value)
         {
             var text = value as string;
@@ -516,7 +492,6 @@ namespace DevExpress.XtraEditors.Repository
 
         private char passwordChar;
 
-        /// <summary>The character shown for each one typed; '\0' shows the text.</summary>
         public char PasswordChar
         {
             get => passwordChar;
@@ -541,7 +516,6 @@ namespace DevExpress.XtraEditors.Repository
             return Items.ToArray();
         }
 
-        /// <summary>The item whose text was chosen or typed; other values as the text editor takes them.</summary>
         public override object ParseEditValue(object value)
         {
             var text = value as string;
@@ -574,7 +548,6 @@ namespace DevExpress.XtraEditors.Repository
             set { if (owner != null) owner.Text = value; }
         }
 
-        /// <summary>Raised when an editor of these settings is checked or unchecked; the sender is the editor.</summary>
         public event EventHandler CheckedChanged;
 
         internal void RaiseCheckedChanged(object editor)

@@ -41,7 +41,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A date editor; its value is the date.</summary>
     public class DateEdit : DateTimePicker
     {
         public DateEdit()
@@ -61,7 +60,6 @@ namespace DevExpress.XtraEditors
             set => Value = value;
         }
 
-        /// <summary>The date; null when the editor allows none and is empty (its check box is cleared).</summary>
         public object EditValue
         {
             get => ShowCheckBox && !Checked ? null : (object)Value;
@@ -82,7 +80,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>The date as shown; empty when there is none.</summary>
         public override string Text
         {
             get => EditValue == null ? string.Empty : base.Text;
@@ -100,7 +97,7 @@ namespace DevExpress.XtraEditors
             EditValueChanged?.Invoke(this, eventargs);
         }
 
-        /// <summary>The calendar offers no date before the editor's minimum; a date set by the program may be earlier.</summary>
+        // A date set by the program may be before the minimum the calendar offers.
         protected override void OnDropDown(EventArgs eventargs)
         {
             if (Properties.MinValue > MinDate && Properties.MinValue <= Value)
@@ -117,7 +114,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>A button that shows a menu under itself when clicked.</summary>
     public class DropDownButton : SimpleButton
     {
         public PopupMenu DropDownControl { get; set; }
@@ -133,7 +129,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>An editor whose drop-down is a list of check boxes; it shows the checked items.</summary>
     public class CheckedComboBoxEdit : PopupContainerEdit
     {
         private readonly TextBox text = new TextBox { ReadOnly = true, Dock = DockStyle.Fill, BackColor = SystemColors.Window };
@@ -155,17 +150,14 @@ namespace DevExpress.XtraEditors
 
         public event CustomDisplayTextEventHandler CustomDisplayText;
 
-        /// <summary>The descriptions of the checked items.</summary>
         public override string Text
         {
             get => text.Text;
             set => text.Text = value;
         }
 
-        /// <summary>The values of the checked items.</summary>
         public object EditValue => Properties.Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
 
-        /// <summary>Checks or unchecks an item, as the user does in the drop-down.</summary>
         public void SetItemChecked(int index, bool isChecked)
         {
             Properties.Items[index].CheckState = isChecked ? CheckState.Checked : CheckState.Unchecked;
@@ -235,7 +227,6 @@ namespace DevExpress.XtraEditors.Controls
         public string DisplayText { get; set; }
     }
 
-    /// <summary>An item of a check list: its value, shown by its text, and whether it is checked.</summary>
     public class CheckedListBoxItem
     {
         public CheckedListBoxItem(object value, CheckState checkState)
@@ -256,7 +247,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; }
 
-        /// <summary>The text shown for the value; the value's own text when null.</summary>
         public string Description { get; }
 
         public bool Enabled { get; } = true;
@@ -285,13 +275,11 @@ namespace DevExpress.XtraEditors.Controls
             Changed?.Invoke(this, EventArgs.Empty);
         }
 
-        /// <summary>Adds a value, checked or not.</summary>
         public void Add(object value, bool isChecked)
         {
             Add(new CheckedListBoxItem(value, isChecked));
         }
 
-        /// <summary>Adds a value shown by its description.</summary>
         public void Add(object value, string description, CheckState checkState, bool enabled)
         {
             Add(new CheckedListBoxItem(value, description, checkState, enabled));
@@ -327,7 +315,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         public bool AllowNull { get; set; }
 
-        /// <summary>The earliest date the user may choose.</summary>
         public DateTime MinValue { get; set; }
 
         public bool ShowClearButton { get; set; }
@@ -343,7 +330,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public string SelectAllItemCaption { get; set; }
 
-        /// <summary>Whether the drop-down has OK and Cancel buttons; the stand-in's drop-down applies each check at once.</summary>
         public bool ShowButtons { get; set; } = true;
     }
 }

@@ -11,7 +11,6 @@ namespace DevExpress.XtraEditors
 
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 
-    /// <summary>A panel with a caption (its Text) above the controls it holds.</summary>
     public class GroupControl : GroupBox, ISupportInitialize
     {
         public AppearanceObject Appearance { get; } = new AppearanceObject();
@@ -26,7 +25,7 @@ namespace DevExpress.XtraEditors
         {
         }
 
-        /// <summary>Lays its docked contents out in the bounds that its layout item gave it while its layout was held.</summary>
+        // Lays out its docked contents in the bounds its layout item gave it while its layout was held.
         protected override void OnCreateControl()
         {
             base.OnCreateControl();
@@ -34,10 +33,6 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>
-    /// Two panels with a splitter between them: side by side when Horizontal, else one above the other. The splitter
-    /// position is kept until the control is large enough to take it.
-    /// </summary>
     public class SplitContainerControl : SplitContainer, ISupportInitialize
     {
         private int splitterPosition = -1;
@@ -74,7 +69,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>The size of the first panel.</summary>
         public int SplitterPosition
         {
             get
@@ -88,7 +82,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>Which panels are shown; the other one is collapsed.</summary>
         public SplitPanelVisibility PanelVisibility
         {
             get

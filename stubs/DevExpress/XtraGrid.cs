@@ -50,10 +50,8 @@ namespace DevExpress.XtraGrid
             Controls.Add(InnerGrid);
         }
 
-        /// <summary>The Windows Forms grid that shows the rows.</summary>
         public DataGridView InnerGrid { get; }
 
-        /// <summary>Gives the tips of the cells under the mouse.</summary>
         public ToolTipController ToolTipController
         {
             get => toolTipController;
@@ -84,7 +82,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>A list filled after it became the data source is shown when the grid appears.</summary>
+        // A list filled after it became the data source is shown when the grid appears.
         protected override void OnHandleCreated(EventArgs e)
         {
             base.OnHandleCreated(e);
@@ -99,7 +97,6 @@ namespace DevExpress.XtraGrid
             }));
         }
 
-        /// <summary>A list that tells its changes is shown again when it changes.</summary>
         private void DataSourceListChanged(object sender, ListChangedEventArgs e)
         {
             MainView?.RefreshData();
@@ -131,7 +128,7 @@ namespace DevExpress.XtraGrid
 
         public override bool Focused => base.Focused || InnerGrid.Focused;
 
-        /// <summary>Strikes out the text of a cell whose font says so, which Mono's grid does not draw.</summary>
+        // Mono's grid does not draw struck-out fonts.
         internal static void PaintStrikeout(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout || !(e.FormattedValue is string))
@@ -146,7 +143,6 @@ namespace DevExpress.XtraGrid
             e.Handled = true;
         }
 
-        /// <summary>Stops drawing the inner grid until EndUpdate.</summary>
         public void BeginUpdate()
         {
             InnerGrid.SuspendLayout();
@@ -171,7 +167,6 @@ namespace DevExpress.XtraGrid
             MainView?.RefreshData();
         }
 
-        /// <summary>The point of a mouse event of the inner grid in this control's coordinates.</summary>
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);
@@ -192,7 +187,6 @@ namespace DevExpress.XtraGrid
 
     public enum ColumnSortMode { Default, Value, DisplayText, Custom }
 
-    /// <summary>A level of master-detail views; the grid shows its main view only.</summary>
     public class GridLevelNode
     {
         public string RelationName { get; set; }
@@ -247,7 +241,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public int Width { get; set; } = 75;
 
-        /// <summary>Any object the program keeps with the column.</summary>
         public object Tag { get; set; }
 
         public GridView View { get; internal set; }
@@ -291,7 +284,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public RepositoryItem ColumnEdit { get; set; }
 
-        /// <summary>The column's filter: the view shows only the rows whose value in the column it names.</summary>
         public ColumnFilterInfo FilterInfo
         {
             get => filterInfo;
@@ -381,7 +373,6 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortOrder SortOrder { get; }
     }
 
-    /// <summary>A filter of one column: a value the column must equal, or a criteria string.</summary>
     public class ColumnFilterInfo
     {
         public ColumnFilterInfo()
@@ -536,13 +527,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public string DisplayText { get; set; }
 
-        /// <summary>The cell drawn: a <see cref="Grid.ViewInfo.GridCellInfo"/>.</summary>
         public object Cell { get; set; } = new Grid.ViewInfo.GridCellInfo(Grid.ViewInfo.GridRowCellState.Default);
     }
 
     public delegate void CustomColumnSortEventHandler(object sender, CustomColumnSortEventArgs e);
 
-    /// <summary>Asks how two rows compare in a column sorted its own way; unless handled, the values are compared.</summary>
     public class CustomColumnSortEventArgs : EventArgs
     {
         public CustomColumnSortEventArgs(GridColumn column, object rowObject1, object rowObject2, ColumnSortOrder sortOrder)

@@ -50,12 +50,10 @@ namespace DevExpress.XtraLayout
 
         public bool AllowHotTrack { get; set; }
 
-        /// <summary>The space between the item's edges and its caption and control.</summary>
         public Utils.Padding Padding { get; set; } = new Utils.Padding(2, 2, 2, 2);
 
         public AppearanceObject AppearanceItemCaption { get; } = new AppearanceObject();
 
-        /// <summary>The label that shows the item's caption.</summary>
         internal Label CaptionLabel { get; set; }
 
         public void BeginInit()
@@ -77,7 +75,6 @@ namespace DevExpress.XtraLayout
 
         public Locations TextLocation { get; set; }
 
-        /// <summary>Whether the item's control shows.</summary>
         public bool ContentVisible
         {
             get => contentVisible;
@@ -133,7 +130,6 @@ namespace DevExpress.XtraLayout
 
         public LayoutControlOptionsView OptionsView { get; } = new LayoutControlOptionsView();
 
-        /// <summary>Whether the user may rearrange the items; the stand-in's user may not.</summary>
         public bool AllowCustomization { get; set; }
 
         public void BeginInit()
@@ -145,7 +141,6 @@ namespace DevExpress.XtraLayout
             ArrangeItems();
         }
 
-        /// <summary>Puts each item's caption and control into the item's rectangle.</summary>
         public void ArrangeItems()
         {
             if (Root == null)
@@ -190,7 +185,7 @@ namespace DevExpress.XtraLayout
 
 namespace DevExpress.XtraLayout.Utils
 {
-    /// <summary>The space inside a layout item on each side, given as left, right, top, bottom.</summary>
+    // Left, right, top, bottom (unlike the Windows Forms Padding).
     public struct Padding
     {
         public Padding(int left, int right, int top, int bottom)

@@ -15,7 +15,6 @@ namespace DevExpress.XtraReports.UI
     {
         public string Name { get; set; }
 
-        /// <summary>The fields printed above the table, by caption.</summary>
         public List<KeyValuePair<string, string>> HeaderFields { get; } = new List<KeyValuePair<string, string>>();
 
         public List<string> Columns { get; } = new List<string>();
@@ -53,7 +52,6 @@ namespace DevExpress.XtraReports.UI
                 .Concat(Rows));
         }
 
-        /// <summary>Shows the report in a window that does not block the program; the file it was written to is its caption.</summary>
         public Form ShowPreview(string file)
         {
             var form = new Form { Text = Name + " - " + file, Size = new Size(900, 600), StartPosition = FormStartPosition.CenterScreen };

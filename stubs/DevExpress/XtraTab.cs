@@ -32,7 +32,6 @@ namespace DevExpress.XtraTab
         public bool Cancel { get; set; }
     }
 
-    /// <summary>A page of the tab control; a page that is not enabled cannot be selected by the user.</summary>
     public class XtraTabPage : TabPage
     {
         public bool PageEnabled { get; set; } = true;
@@ -49,7 +48,6 @@ namespace DevExpress.XtraTab
 
         public event TabPageChangedEventHandler SelectedPageChanged;
 
-        /// <summary>The selected page; selecting another one raises SelectedPageChanging, which may refuse it.</summary>
         public XtraTabPage SelectedTabPage
         {
             get
@@ -95,7 +93,6 @@ namespace DevExpress.XtraTab
             initializing = true;
         }
 
-        /// <summary>Selects the page the designer chose, whether it was set before or after the pages were added.</summary>
         public void EndInit()
         {
             initializing = false;
@@ -125,7 +122,6 @@ namespace DevExpress.XtraTab
             }
         }
 
-        /// <summary>Tells that another page is shown, once, whether the user or the program selected it.</summary>
         private void RaiseSelectedPageChanged()
         {
             var previous = shownPage;
