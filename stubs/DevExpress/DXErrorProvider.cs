@@ -22,8 +22,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
     public interface IDXDataErrorInfo
     {
         void GetPropertyError(string propertyName, ErrorInfo info);
-
-        void GetError(ErrorInfo info);
     }
 
     public class DXErrorProvider : Component, ISupportInitialize
@@ -35,15 +33,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
         private object dataSource;
         private ContainerControl containerControl;
         private INotifyPropertyChanged boundObject;
-
-        public DXErrorProvider()
-        {
-        }
-
-        public DXErrorProvider(IContainer container)
-        {
-            container.Add(this);
-        }
 
         public ContainerControl ContainerControl
         {
@@ -86,12 +75,6 @@ namespace DevExpress.XtraEditors.DXErrorProvider
             {
                 ShowError(bound.Key, GetPropertyError(bound.Value));
             }
-        }
-
-        public string GetError(Control control)
-        {
-            PictureBox icon;
-            return icons.TryGetValue(control, out icon) ? toolTip.GetToolTip(icon) : string.Empty;
         }
 
         public void BeginInit()

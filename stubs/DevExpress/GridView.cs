@@ -150,9 +150,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool PrintHeader { get; set; } = true;
     }
 
-    public enum GridMenuType { User, Column, Group, Row, Footer, Summary }
+    public enum GridMenuType { User, Group, Row }
 
-    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+    public enum DrawFocusRectStyle { RowFocus }
 
     public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
 
@@ -1398,7 +1398,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 {
     [Flags]
-    public enum GridRowCellState { Default = 0, Focused = 1, Selected = 2 }
+    public enum GridRowCellState { Default = 0, Focused = 1 }
 
     public class GridCellInfo
     {
@@ -1410,7 +1410,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         public GridRowCellState State { get; }
     }
 
-    public enum GridHitTest { None, RowCell, EmptyRow, Column, RowIndicator, GroupPanel }
+    public enum GridHitTest { None, RowCell, EmptyRow, Column }
 
     public class GridHitInfo
     {

@@ -9,20 +9,9 @@ namespace DevExpress.XtraGrid
 {
     public class FilterItem
     {
-        public FilterItem(string text, object value)
-        {
-            Text = text;
-            Value = value;
-        }
-
         public string Text { get; }
 
         public object Value { get; }
-
-        public override string ToString()
-        {
-            return Text;
-        }
     }
 }
 
@@ -128,12 +117,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class FilterPopupListBoxEventArgs : EventArgs
     {
-        public FilterPopupListBoxEventArgs(GridColumn column, RepositoryItemComboBox comboBox)
-        {
-            Column = column;
-            ComboBox = comboBox;
-        }
-
         public GridColumn Column { get; }
 
         public RepositoryItemComboBox ComboBox { get; }

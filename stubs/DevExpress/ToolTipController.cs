@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 namespace DevExpress.Utils
 {
-    public enum ToolTipIconType { None, Application, Error, Exclamation, Hand, Information, Question, Warning }
+    public enum ToolTipIconType { Error, Warning }
 
     public class ToolTipControlInfo
     {

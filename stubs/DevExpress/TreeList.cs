@@ -95,8 +95,6 @@ namespace DevExpress.XtraTreeList
 
         public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
 
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
-
         public event CellValueChangedEventHandler CellValueChanged;
 
         public event GetStateImageEventHandler GetStateImage;
@@ -204,7 +202,7 @@ namespace DevExpress.XtraTreeList
                 }
                 ShowFocus(value);
                 ShowSelection();
-                SetFocusedNode(value);
+                focusedNode = value;
             }
         }
 
@@ -712,7 +710,7 @@ namespace DevExpress.XtraTreeList
             }
             ShowFocus(focus);
             ShowSelection();
-            SetFocusedNode(focus);
+            focusedNode = focus;
         }
 
         private void FillRow(DataGridViewRow row, TreeListNode node)
@@ -786,20 +784,6 @@ namespace DevExpress.XtraTreeList
             filling = true;
             grid.CurrentCell = grid.Rows[index].Cells[Math.Min(TreeColumnIndex, grid.Columns.Count - 1)];
             filling = false;
-        }
-
-        private void SetFocusedNode(TreeListNode node)
-        {
-            if (node == focusedNode)
-            {
-                return;
-            }
-            var old = focusedNode;
-            focusedNode = node;
-            if (FocusedNodeChanged != null)
-            {
-                FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(old, node));
-            }
         }
 
         private HitInfoType CellPart(TreeListNode node, int columnIndex, int x)
@@ -981,7 +965,7 @@ namespace DevExpress.XtraTreeList
             {
                 if (!filling && !grid.Rebinding && grid.CurrentCell != null && grid.CurrentCell.RowIndex < shownNodes.Count)
                 {
-                    SetFocusedNode(shownNodes[grid.CurrentCell.RowIndex]);
+                    focusedNode = shownNodes[grid.CurrentCell.RowIndex];
                 }
             };
             grid.SelectionChanged += (s, e) =>

@@ -14,9 +14,9 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace DevExpress.XtraTreeList
 {
-    public enum FilterMode { Default, Standard, Extended, Smart, ParentBranch, EntireBranch, Matches }
+    public enum FilterMode { Smart }
 
-    public enum HitInfoType { None, Empty, Cell, Column, Button, StateImage, NodeCheckBox }
+    public enum HitInfoType { Empty, Cell, Column, Button, StateImage, NodeCheckBox }
 
     public class TreeListOptionsBehavior
     {
@@ -176,18 +176,6 @@ namespace DevExpress.XtraTreeList
         }
 
         public TreeListNode Node { get; }
-    }
-
-    public delegate void FocusedNodeChangedEventHandler(object sender, FocusedNodeChangedEventArgs e);
-
-    public class FocusedNodeChangedEventArgs : NodeEventArgs
-    {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node) : base(node)
-        {
-            OldNode = oldNode;
-        }
-
-        public TreeListNode OldNode { get; }
     }
 
     public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
@@ -482,22 +470,6 @@ namespace DevExpress.XtraTreeList.Columns
         internal TreeListColumnCollection(TreeList treeList)
         {
             this.treeList = treeList;
-        }
-
-        public int Count
-        {
-            get
-            {
-                return columns.Count;
-            }
-        }
-
-        public TreeListColumn this[int index]
-        {
-            get
-            {
-                return columns[index];
-            }
         }
 
         public TreeListColumn this[string fieldName]

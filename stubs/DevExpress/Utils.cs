@@ -8,17 +8,17 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { Default, True, False }
 
-    public enum Locations { Default, Left, Top, Right, Bottom }
+    public enum Locations { Left, Top, Right, Bottom }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
 
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Near, Far }
 
-    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum VertAlignment { Top, Center, Bottom }
 
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { Character, EllipsisWord }
 
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { NoWrap }
 
     public class FormatInfo
     {
@@ -158,7 +158,7 @@ namespace DevExpress.Data
     {
     }
 
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Bound, Decimal, DateTime, Boolean }
 }
 
 namespace DevExpress.XtraPrinting

@@ -14,7 +14,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum ImageLocation { Default, TopCenter, TopLeft, TopRight, MiddleCenter, MiddleLeft, MiddleRight, BottomCenter, BottomLeft, BottomRight }
+    public enum ImageLocation { MiddleCenter, MiddleLeft, MiddleRight }
 
     public interface IStyleController
     {
@@ -278,13 +278,13 @@ namespace DevExpress.XtraEditors
 
 namespace DevExpress.XtraEditors.Controls
 {
-    public enum ButtonPredefines { Glyph, Close, Right, Left, Up, Down, OK, Plus, Minus, Undo, Redo, Search, Clear, Separator, Delete, Ellipsis, Combo, DropDown, SpinUp, SpinDown, SpinRight, SpinLeft }
+    public enum ButtonPredefines { Close, Right, Left, OK, Search, Clear, Delete, Ellipsis, Combo, DropDown }
 
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
 
-    public enum ShowDropDown { Never, SingleClick, DoubleClick }
+    public enum ShowDropDown { SingleClick }
 
-    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+    public enum BorderStyles { NoBorder, Simple }
 
     public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
 
@@ -356,10 +356,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public event EventHandler Changed;
 
-        public int Count => items.Count;
-
-        public object this[int index] => items[index];
-
         public void Add(object item)
         {
             items.Add(item);
@@ -392,7 +388,7 @@ namespace DevExpress.XtraEditors.Controls
 
 namespace DevExpress.XtraEditors.Mask
 {
-    public enum MaskType { None, DateTime, DateTimeAdvancingCaret, Numeric, RegEx, Regular, Simple, Custom }
+    public enum MaskType { None, DateTime, Numeric }
 
     public class MaskProperties
     {

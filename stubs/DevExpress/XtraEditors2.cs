@@ -13,7 +13,7 @@ using DevExpress.XtraEditors.Repository;
 
 namespace DevExpress.XtraEditors
 {
-    public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
+    public enum DropDownArrowStyle { Hide }
 
     public class PanelControl : Panel, ISupportInitialize
     {
@@ -235,10 +235,6 @@ namespace DevExpress.XtraEditors.Controls
             CheckState = checkState;
         }
 
-        public CheckedListBoxItem(object value, bool isChecked) : this(value, isChecked ? CheckState.Checked : CheckState.Unchecked)
-        {
-        }
-
         public CheckedListBoxItem(object value, string description, CheckState checkState, bool enabled) : this(value, checkState)
         {
             Description = description;
@@ -273,11 +269,6 @@ namespace DevExpress.XtraEditors.Controls
         {
             items.Add(item);
             Changed?.Invoke(this, EventArgs.Empty);
-        }
-
-        public void Add(object value, bool isChecked)
-        {
-            Add(new CheckedListBoxItem(value, isChecked));
         }
 
         public void Add(object value, string description, CheckState checkState, bool enabled)

@@ -7,7 +7,7 @@ using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
-    public enum SplitFixedPanel { None, Panel1, Panel2 }
+    public enum SplitFixedPanel { None, Panel1 }
 
     public enum SplitPanelVisibility { Both, Panel1, Panel2 }
 

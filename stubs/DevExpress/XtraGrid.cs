@@ -185,7 +185,7 @@ namespace DevExpress.XtraGrid
         public Padding Margin { get; set; }
     }
 
-    public enum ColumnSortMode { Default, Value, DisplayText, Custom }
+    public enum ColumnSortMode { Default, Value, Custom }
 
     public class GridLevelNode
     {
@@ -214,7 +214,7 @@ namespace DevExpress.XtraGrid.Columns
         public DefaultBoolean AllowSort { get; set; }
     }
 
-    public enum AutoFilterCondition { Default, Like, Equals, Contains }
+    public enum AutoFilterCondition { Contains }
 
     public class OptionsColumnFilter
     {
@@ -395,7 +395,7 @@ namespace DevExpress.XtraGrid.Columns
 
 namespace DevExpress.XtraGrid.Views.Base
 {
-    public enum ShowFilterPanelMode { Default, ShowAlways, Never }
+    public enum ShowFilterPanelMode { Never }
 
     public class BaseView : Component, ISupportInitialize
     {

@@ -10,9 +10,9 @@ using DevExpress.XtraEditors;
 
 namespace DevExpress.XtraLayout
 {
-    public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize, AutoSizeInGroups }
+    public enum TextAlignModeItem { AutoSize }
 
-    public enum SizeConstraintsType { Default, SupportHorzAlignment, Custom }
+    public enum SizeConstraintsType { Custom }
 
     public class OptionsCustomizationForm
     {

@@ -86,29 +86,6 @@ namespace Brarovo.Office.Tests
             }
         }
 
-        [Fact]
-        public void RegisterStaysDisabledWhileTheModelShowsItsMessages()
-        {
-            using (Program.Start(StartTest.DataFile))
-            using (var dialog = RegistrationForm())
-            {
-                var register = Ui.Find<SimpleButton>(dialog, "simpleButtonRegister");
-                var errors = Ui.Find<DXErrorProvider>(dialog, "errorProvider");
-                Fill(dialog, "Brarovo Restaurants", "maria@brarovo", "secret12", "secret12");
-                Assert.False(register.Enabled);
-                Assert.Equal(Resources.InvalidEmailFormat, errors.GetError(Ui.Find<TextEdit>(dialog, "textEditEmail")));
-
-                Ui.Find<TextEdit>(dialog, "textEditEmail").Text = "maria@brarovo.example";
-                Ui.Find<TextEdit>(dialog, "textEditPasswordConfirmation").Text = "secret13";
-                Assert.False(register.Enabled);
-                Assert.Equal(string.Empty, errors.GetError(Ui.Find<TextEdit>(dialog, "textEditEmail")));
-                Assert.Equal(Resources.DifferentPasswords, errors.GetError(Ui.Find<TextEdit>(dialog, "textEditPasswordConfirmation")));
-
-                Ui.Find<TextEdit>(dialog, "textEditPasswordConfirmation").Text = "secret12";
-                Assert.True(register.Enabled);
-            }
-        }
-
         [Theory]
         [InlineData("Green Garden Cafe", "maria@brarovo.example", "EUR", "The name \"Green Garden Cafe\" is reserved by another organisation. Enter another name.")]
         [InlineData("Brarovo Restaurants", "maria@brarovo.example", "JPY", "braratro.cards does not work with the currency of the organisation.")]

@@ -27,11 +27,6 @@ namespace Brarovo.UI.Common.EditRecords
         {
         }
 
-        /// <summary>Tells the error of the whole model; no text is no error.</summary>
-        public virtual void GetError(ErrorInfo info)
-        {
-        }
-
         /// <summary>The errors of the public properties, by property name; information for the user is no error.</summary>
         public Dictionary<string, ErrorInfo> GetAllPropertyErrors()
         {
