@@ -1,29 +1,6 @@
-// Namespaces of DevExpress that the menu-order editor imports but takes no type from. A namespace exists in C# only when a
-// type is declared in it, so each gets an empty internal class; nothing uses them.
-namespace DevExpress.XtraBars.Docking
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace DevExpress.XtraGrid.Editors
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace DevExpress.XtraGrid.Repository
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace DevExpress.XtraGrid.Views.Layout
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
+// Namespaces of DevExpress that the menu-order editor imports but takes no type from. A namespace of another assembly
+// exists for the compiler only when a type is declared in it, so each holds an empty internal class.
+namespace DevExpress.XtraBars.Docking { class Imported { } }
+namespace DevExpress.XtraGrid.Editors { class Imported { } }
+namespace DevExpress.XtraGrid.Repository { class Imported { } }
+namespace DevExpress.XtraGrid.Views.Layout { class Imported { } }
