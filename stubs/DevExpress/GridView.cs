@@ -454,7 +454,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 CustomUnboundColumnData?.Invoke(this, args);
                 return args.Value;
             }
-            return GetFieldValue(row, column.FieldName);
+            return RecordFields.GetValue(row, column.FieldName);
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
@@ -475,7 +475,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             else
             {
-                SetFieldValue(row, column.FieldName, value);
+                RecordFields.SetValue(row, column.FieldName, value);
             }
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
             RefreshRow(rowHandle);
@@ -484,21 +484,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private static bool IsUnbound(GridColumn column, object row)
         {
             return column.UnboundType != UnboundColumnType.Bound && row.GetType().GetProperty(column.FieldName) == null;
-        }
-
-        private static void SetFieldValue(object row, string fieldName, object value)
-        {
-            var property = row.GetType().GetProperty(fieldName);
-            if (property == null)
-            {
-                return;
-            }
-            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-            if (value is IConvertible && !type.IsInstanceOfType(value))
-            {
-                value = System.Convert.ChangeType(value, type, System.Globalization.CultureInfo.CurrentCulture);
-            }
-            property.SetValue(row, value);
         }
 
         public string GetRowCellDisplayText(int rowHandle, GridColumn column)
@@ -656,26 +641,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private bool PassesFilter(object row)
         {
-            return ActiveFilter.Criteria.All(c => Equals(Convert(GetFieldValue(row, c.Key)), c.Value));
+            return ActiveFilter.Criteria.All(c => Equals(Convert(RecordFields.GetValue(row, c.Key)), c.Value));
         }
 
         private static string Convert(object value)
         {
             return value?.ToString().ToLowerInvariant();
-        }
-
-        private static object GetFieldValue(object row, string fieldName)
-        {
-            object value = row;
-            foreach (var part in fieldName.Split('.'))
-            {
-                if (value == null || part.Length == 0)
-                {
-                    return value;
-                }
-                value = value.GetType().GetProperty(part)?.GetValue(value);
-            }
-            return value;
         }
 
         private void SortRows()
@@ -691,13 +662,13 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
-            var values = rows.Select(r => keys.Select(k => IsUnbound(k.Column, r) ? null : GetFieldValue(r, k.Column.FieldName)).ToArray()).ToList();
+            var values = rows.Select(r => keys.Select(k => IsUnbound(k.Column, r) ? null : RecordFields.GetValue(r, k.Column.FieldName)).ToArray()).ToList();
             var order = Enumerable.Range(0, rows.Count).ToList();
             order.Sort((a, b) =>
             {
                 for (var i = 0; i < keys.Count; i++)
                 {
-                    var result = CompareCustom(keys[i], rows[a], rows[b]) ?? Compare(values[a][i], values[b][i]);
+                    var result = CompareCustom(keys[i], rows[a], rows[b]) ?? RecordFields.Compare(values[a][i], values[b][i]);
                     if (result != 0)
                     {
                         return keys[i].SortOrder == ColumnSortOrder.Descending ? -result : result;
@@ -723,20 +694,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return null;
             }
             return key.SortOrder == ColumnSortOrder.Descending ? -args.Result : args.Result;
-        }
-
-        private static int Compare(object x, object y)
-        {
-            if (x == null || y == null)
-            {
-                return x == null ? (y == null ? 0 : -1) : 1;
-            }
-            var comparable = x as IComparable;
-            if (comparable != null && x.GetType() == y.GetType())
-            {
-                return comparable.CompareTo(y);
-            }
-            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
         }
 
         private void Fill()
@@ -925,7 +882,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return true;
             }
-            return rows.Count > 0 && column.UnboundType == UnboundColumnType.Bound && GetFieldValue(rows[0], column.FieldName) is bool;
+            return rows.Count > 0 && column.UnboundType == UnboundColumnType.Bound && RecordFields.GetValue(rows[0], column.FieldName) is bool;
         }
 
         internal void Attach(DataGridView grid)
@@ -978,7 +935,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 SortInfo.Add(new GridColumnSortInfo(column, order));
                 RefreshData();
             };
-            grid.DataError += (s, e) => e.ThrowException = false;
             grid.RowPostPaint += (s, e) =>
             {
                 var groupText = grid.Rows[e.RowIndex].Tag as string;

@@ -7,10 +7,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
@@ -50,20 +50,8 @@ namespace DevExpress.XtraTreeList
 
         public TreeList()
         {
-            grid = new TreeListGrid
-            {
-                Dock = DockStyle.Fill,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AllowUserToResizeRows = false,
-                AutoGenerateColumns = false,
-                RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                BackgroundColor = SystemColors.Window,
-                BorderStyle = System.Windows.Forms.BorderStyle.None,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-                EditMode = DataGridViewEditMode.EditProgrammatically
-            };
+            grid = new TreeListGrid { AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, EditMode = DataGridViewEditMode.EditProgrammatically };
+            GridControl.SetUpInnerGrid(grid);
             Nodes = new TreeListNodes(null);
             Columns = new TreeListColumnCollection(this);
             Selection = new TreeListMultiSelection(this);
@@ -242,7 +230,7 @@ namespace DevExpress.XtraTreeList
                 node.Nodes.Clear();
                 nodesByRecord[record] = node;
                 nodes.Add(node);
-                var key = GetFieldValue(record, keyFieldName);
+                var key = RecordFields.GetValue(record, keyFieldName);
                 if (key != null && !nodesByKey.ContainsKey(key))
                 {
                     nodesByKey[key] = node;
@@ -251,7 +239,7 @@ namespace DevExpress.XtraTreeList
             Nodes.Clear();
             foreach (var node in nodes)
             {
-                var parentKey = GetFieldValue(node.Record, parentFieldName);
+                var parentKey = RecordFields.GetValue(node.Record, parentFieldName);
                 TreeListNode parent = null;
                 if (parentKey != null)
                 {
@@ -300,7 +288,7 @@ namespace DevExpress.XtraTreeList
 
         public TreeListNode FindNodeByKeyID(object keyID)
         {
-            return GetNodeList().FirstOrDefault(n => Equals(GetFieldValue(n.Record, keyFieldName), keyID));
+            return GetNodeList().FirstOrDefault(n => Equals(RecordFields.GetValue(n.Record, keyFieldName), keyID));
         }
 
         public void MakeNodeVisible(TreeListNode node)
@@ -419,31 +407,12 @@ namespace DevExpress.XtraTreeList
 
         internal void SetNodeValue(TreeListNode node, TreeListColumn column, string fieldName, object value)
         {
-            SetFieldValue(node.Record, fieldName, value);
+            RecordFields.SetValue(node.Record, fieldName, value);
             if (CellValueChanged != null)
             {
                 CellValueChanged(this, new CellValueChangedEventArgs(node, column, value));
             }
             RefreshRow(node);
-        }
-
-        internal object GetFieldValue(object record, string fieldName)
-        {
-            if (string.IsNullOrEmpty(fieldName))
-            {
-                return null;
-            }
-            var value = record;
-            foreach (var part in fieldName.Split('.'))
-            {
-                if (value == null)
-                {
-                    return null;
-                }
-                var property = TypeDescriptor.GetProperties(value)[part];
-                value = property == null ? null : property.GetValue(value);
-            }
-            return value;
         }
 
         protected override void OnCreateControl()
@@ -563,7 +532,7 @@ namespace DevExpress.XtraTreeList
         {
             foreach (var column in sortColumns)
             {
-                var result = CompareValues(node1.GetValue(column), node2.GetValue(column));
+                var result = RecordFields.Compare(node1.GetValue(column), node2.GetValue(column));
                 if (column.SortOrder == SortOrder.Descending)
                 {
                     result = -result;
@@ -579,20 +548,6 @@ namespace DevExpress.XtraTreeList
                 }
             }
             return 0;
-        }
-
-        private static int CompareValues(object x, object y)
-        {
-            if (x == null || y == null)
-            {
-                return x == null ? (y == null ? 0 : -1) : 1;
-            }
-            var comparable = x as IComparable;
-            if (comparable != null && x.GetType() == y.GetType())
-            {
-                return comparable.CompareTo(y);
-            }
-            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
         }
 
         private IEnumerable<TreeListNode> ShownNodes(TreeListNodes nodes)
@@ -862,37 +817,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        private void SetFieldValue(object record, string fieldName, object value)
-        {
-            var path = fieldName.Split('.');
-            var owner = GetFieldValue(record, string.Join(".", path.Take(path.Length - 1)));
-            if (path.Length == 1)
-            {
-                owner = record;
-            }
-            var property = owner == null ? null : TypeDescriptor.GetProperties(owner)[path[path.Length - 1]];
-            if (property == null || property.IsReadOnly)
-            {
-                return;
-            }
-            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-            if (value == null || type.IsInstanceOfType(value))
-            {
-                property.SetValue(owner, value);
-                return;
-            }
-            var text = value as string;
-            var converter = TypeDescriptor.GetConverter(type);
-            if (text != null && converter.IsValid(text))
-            {
-                property.SetValue(owner, converter.ConvertFromString(null, CultureInfo.CurrentCulture, text));
-            }
-            else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
-            {
-                property.SetValue(owner, Convert.ChangeType(value, type, CultureInfo.CurrentCulture));
-            }
-        }
-
         private void ShowFindPanel()
         {
             if (findBox != null || !OptionsFind.AllowFindPanel || !OptionsFind.AlwaysVisible)
@@ -960,7 +884,6 @@ namespace DevExpress.XtraTreeList
                     }));
                 }
             };
-            grid.DataError += (s, e) => e.ThrowException = false;
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (!filling && !grid.Rebinding && grid.CurrentCell != null && grid.CurrentCell.RowIndex < shownNodes.Count)

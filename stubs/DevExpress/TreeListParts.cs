@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors.Repository;
@@ -615,7 +616,7 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public object GetValue(object column)
         {
-            return TreeList.GetFieldValue(Record, FieldName(column));
+            return RecordFields.GetValue(Record, FieldName(column));
         }
 
         public string GetDisplayText(object column)

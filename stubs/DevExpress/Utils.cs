@@ -1,5 +1,8 @@
-// Stand-in for DevExpress.Utils and DevExpress.Data: enums, appearance and format settings.
+// Stand-in for DevExpress.Utils and DevExpress.Data: enums, appearance and format settings, the fields of the records
+// that the grid and the tree show.
 using System;
+using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -159,6 +162,67 @@ namespace DevExpress.Data
     }
 
     public enum UnboundColumnType { Bound, Decimal, DateTime, Boolean }
+
+    // A field name may be a path of properties (A.B); an empty one is the record itself.
+    internal static class RecordFields
+    {
+        public static object GetValue(object record, string fieldName)
+        {
+            var value = record;
+            foreach (var part in (fieldName ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (value == null)
+                {
+                    return null;
+                }
+                var property = TypeDescriptor.GetProperties(value)[part];
+                value = property == null ? null : property.GetValue(value);
+            }
+            return value;
+        }
+
+        // A value of another type is converted to the field's; one that does not convert is dropped.
+        public static void SetValue(object record, string fieldName, object value)
+        {
+            var dot = fieldName.LastIndexOf('.');
+            var owner = dot < 0 ? record : GetValue(record, fieldName.Substring(0, dot));
+            var property = owner == null ? null : TypeDescriptor.GetProperties(owner)[fieldName.Substring(dot + 1)];
+            if (property == null || property.IsReadOnly)
+            {
+                return;
+            }
+            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (value == null || type.IsInstanceOfType(value))
+            {
+                property.SetValue(owner, value);
+                return;
+            }
+            var text = value as string;
+            var converter = TypeDescriptor.GetConverter(type);
+            if (text != null && converter.IsValid(text))
+            {
+                property.SetValue(owner, converter.ConvertFromString(null, CultureInfo.CurrentCulture, text));
+            }
+            else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
+            {
+                property.SetValue(owner, Convert.ChangeType(value, type, CultureInfo.CurrentCulture));
+            }
+        }
+
+        public static int Compare(object x, object y)
+        {
+            if (x == null || y == null)
+            {
+                return x == null ? (y == null ? 0 : -1) : 1;
+            }
+            var comparable = x as IComparable;
+            if (comparable != null && x.GetType() == y.GetType())
+            {
+                return comparable.CompareTo(y);
+            }
+            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
+        }
+    }
 }
 
 namespace DevExpress.XtraPrinting

@@ -29,19 +29,8 @@ namespace DevExpress.XtraGrid
 
         public GridControl()
         {
-            InnerGrid = new InnerDataGridView
-            {
-                Dock = DockStyle.Fill,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AllowUserToResizeRows = false,
-                AutoGenerateColumns = false,
-                RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                ReadOnly = true,
-                BackgroundColor = SystemColors.Window,
-                BorderStyle = BorderStyle.None
-            };
+            InnerGrid = new InnerDataGridView { ReadOnly = true };
+            SetUpInnerGrid(InnerGrid);
             InnerGrid.DoubleClick += (s, e) => OnDoubleClick(e);
             InnerGrid.KeyDown += (s, e) => OnKeyDown(e);
             InnerGrid.CellPainting += PaintStrikeout;
@@ -129,6 +118,20 @@ namespace DevExpress.XtraGrid
         public override bool Focused => base.Focused || InnerGrid.Focused;
 
         // Mono's grid does not draw struck-out fonts.
+        internal static void SetUpInnerGrid(DataGridView grid)
+        {
+            grid.Dock = DockStyle.Fill;
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.AllowUserToResizeRows = false;
+            grid.AutoGenerateColumns = false;
+            grid.RowHeadersVisible = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            grid.BackgroundColor = SystemColors.Window;
+            grid.BorderStyle = BorderStyle.None;
+            grid.DataError += (s, e) => e.ThrowException = false;
+        }
+
         internal static void PaintStrikeout(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.CellStyle.Font == null || !e.CellStyle.Font.Strikeout || !(e.FormattedValue is string))
