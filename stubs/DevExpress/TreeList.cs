@@ -7,10 +7,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Globalization;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using DevExpress.Data;
 using DevExpress.Utils;
 using DevExpress.Utils.Menu;
 using DevExpress.XtraEditors;
@@ -50,20 +50,8 @@ namespace DevExpress.XtraTreeList
 
         public TreeList()
         {
-            grid = new TreeListGrid
-            {
-                Dock = DockStyle.Fill,
-                AllowUserToAddRows = false,
-                AllowUserToDeleteRows = false,
-                AllowUserToResizeRows = false,
-                AutoGenerateColumns = false,
-                RowHeadersVisible = false,
-                SelectionMode = DataGridViewSelectionMode.FullRowSelect,
-                BackgroundColor = SystemColors.Window,
-                BorderStyle = System.Windows.Forms.BorderStyle.None,
-                AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
-                EditMode = DataGridViewEditMode.EditProgrammatically
-            };
+            grid = new TreeListGrid { AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill, EditMode = DataGridViewEditMode.EditProgrammatically };
+            GridControl.SetUpInnerGrid(grid);
             Nodes = new TreeListNodes(null);
             Columns = new TreeListColumnCollection(this);
             Selection = new TreeListMultiSelection(this);
@@ -73,14 +61,12 @@ namespace DevExpress.XtraTreeList
 
         public TreeListColumnCollection Columns { get; }
 
-        /// <summary>The root nodes.</summary>
         public TreeListNodes Nodes { get; }
 
         public TreeListMultiSelection Selection { get; }
 
         public List<RepositoryItem> RepositoryItems { get; } = new List<RepositoryItem>();
 
-        /// <summary>The images of the nodes (an ImageList); GetStateImage tells each node's image.</summary>
         public object StateImageList { get; set; }
 
         public TreeListAppearanceCollection Appearance { get; } = new TreeListAppearanceCollection();
@@ -97,8 +83,6 @@ namespace DevExpress.XtraTreeList
 
         public TreeListOptionsFind OptionsFind { get; } = new TreeListOptionsFind();
 
-        public event FocusedNodeChangedEventHandler FocusedNodeChanged;
-
         public event CellValueChangedEventHandler CellValueChanged;
 
         public event GetStateImageEventHandler GetStateImage;
@@ -113,10 +97,8 @@ namespace DevExpress.XtraTreeList
 
         public event PopupMenuShowingEventHandler PopupMenuShowing;
 
-        /// <summary>Raised before a cell is edited (or its check box toggled); a handler may cancel the edit.</summary>
         public event CancelEventHandler ShowingEditor;
 
-        /// <summary>The records (a list, or a binding source whose changes rebuild the nodes).</summary>
         public object DataSource
         {
             get
@@ -193,7 +175,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The node of the current row; setting it shows the node (expanding its parents) and selects it.</summary>
         public TreeListNode FocusedNode
         {
             get
@@ -209,11 +190,10 @@ namespace DevExpress.XtraTreeList
                 }
                 ShowFocus(value);
                 ShowSelection();
-                SetFocusedNode(value);
+                focusedNode = value;
             }
         }
 
-        /// <summary>The column of the current cell.</summary>
         public TreeListColumn FocusedColumn
         {
             get
@@ -222,7 +202,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>The shown columns, in their order.</summary>
         public IEnumerable<TreeListColumn> VisibleColumns
         {
             get
@@ -231,7 +210,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Reads the records of the data source again, keeping the state of the nodes of the same records.</summary>
         public void RefreshDataSource()
         {
             if (initCount > 0)
@@ -252,7 +230,7 @@ namespace DevExpress.XtraTreeList
                 node.Nodes.Clear();
                 nodesByRecord[record] = node;
                 nodes.Add(node);
-                var key = GetFieldValue(record, keyFieldName);
+                var key = RecordFields.GetValue(record, keyFieldName);
                 if (key != null && !nodesByKey.ContainsKey(key))
                 {
                     nodesByKey[key] = node;
@@ -261,7 +239,7 @@ namespace DevExpress.XtraTreeList
             Nodes.Clear();
             foreach (var node in nodes)
             {
-                var parentKey = GetFieldValue(node.Record, parentFieldName);
+                var parentKey = RecordFields.GetValue(node.Record, parentFieldName);
                 TreeListNode parent = null;
                 if (parentKey != null)
                 {
@@ -296,7 +274,6 @@ namespace DevExpress.XtraTreeList
             SetExpanded(false);
         }
 
-        /// <summary>All the nodes, parents before their children.</summary>
         public List<TreeListNode> GetNodeList()
         {
             var list = new List<TreeListNode>();
@@ -309,13 +286,11 @@ namespace DevExpress.XtraTreeList
             return node == null ? null : node.Record;
         }
 
-        /// <summary>The node whose record has the key; null when there is none.</summary>
         public TreeListNode FindNodeByKeyID(object keyID)
         {
-            return GetNodeList().FirstOrDefault(n => Equals(GetFieldValue(n.Record, keyFieldName), keyID));
+            return GetNodeList().FirstOrDefault(n => Equals(RecordFields.GetValue(n.Record, keyFieldName), keyID));
         }
 
-        /// <summary>Expands the node's parents and scrolls to it.</summary>
         public void MakeNodeVisible(TreeListNode node)
         {
             updateCount++;
@@ -355,7 +330,6 @@ namespace DevExpress.XtraTreeList
             return info;
         }
 
-        /// <summary>Stops sorting the nodes until EndSort, which sorts them by the columns' sort settings.</summary>
         public void BeginSort()
         {
             updateCount++;
@@ -398,7 +372,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Shows the check boxes' states again.</summary>
         internal void RefreshChecks()
         {
             if (!OptionsView.ShowCheckBoxes || grid.Columns.Count == 0)
@@ -413,7 +386,6 @@ namespace DevExpress.XtraTreeList
             filling = false;
         }
 
-        /// <summary>Selects the rows of the selected nodes.</summary>
         internal void ShowSelection()
         {
             if (!OptionsSelection.MultiSelect)
@@ -435,32 +407,12 @@ namespace DevExpress.XtraTreeList
 
         internal void SetNodeValue(TreeListNode node, TreeListColumn column, string fieldName, object value)
         {
-            SetFieldValue(node.Record, fieldName, value);
+            RecordFields.SetValue(node.Record, fieldName, value);
             if (CellValueChanged != null)
             {
                 CellValueChanged(this, new CellValueChangedEventArgs(node, column, value));
             }
             RefreshRow(node);
-        }
-
-        /// <summary>The value of a field of a record; a field name may be a path of properties (A.B).</summary>
-        internal object GetFieldValue(object record, string fieldName)
-        {
-            if (string.IsNullOrEmpty(fieldName))
-            {
-                return null;
-            }
-            var value = record;
-            foreach (var part in fieldName.Split('.'))
-            {
-                if (value == null)
-                {
-                    return null;
-                }
-                var property = TypeDescriptor.GetProperties(value)[part];
-                value = property == null ? null : property.GetValue(value);
-            }
-            return value;
         }
 
         protected override void OnCreateControl()
@@ -485,7 +437,7 @@ namespace DevExpress.XtraTreeList
             RefreshDataSource();
         }
 
-        /// <summary>Keeps the member a binding source is given, which Mono's BindingSource forgets when its source does not offer it yet.</summary>
+        // Mono's BindingSource forgets a member that its source does not offer yet.
         private void OnDataMemberChanged(object sender, EventArgs e)
         {
             var member = ((BindingSource)sender).DataMember;
@@ -505,11 +457,7 @@ namespace DevExpress.XtraTreeList
             return records.Cast<object>().Where(r => r != null).ToList();
         }
 
-        /// <summary>
-        /// The list that a binding source bound to another binding source names by its DataMember, read from that source's
-        /// item as .NET does (Mono's BindingSource does not follow such a chain); null for another data source. Changes of
-        /// the source's item and of the list rebuild the nodes.
-        /// </summary>
+        // Mono's BindingSource does not follow a chain of binding sources: the member's list is read as .NET does.
         private IEnumerable MemberList()
         {
             var source = dataSource as BindingSource;
@@ -584,7 +532,7 @@ namespace DevExpress.XtraTreeList
         {
             foreach (var column in sortColumns)
             {
-                var result = CompareValues(node1.GetValue(column), node2.GetValue(column));
+                var result = RecordFields.Compare(node1.GetValue(column), node2.GetValue(column));
                 if (column.SortOrder == SortOrder.Descending)
                 {
                     result = -result;
@@ -602,21 +550,6 @@ namespace DevExpress.XtraTreeList
             return 0;
         }
 
-        private static int CompareValues(object x, object y)
-        {
-            if (x == null || y == null)
-            {
-                return x == null ? (y == null ? 0 : -1) : 1;
-            }
-            var comparable = x as IComparable;
-            if (comparable != null && x.GetType() == y.GetType())
-            {
-                return comparable.CompareTo(y);
-            }
-            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
-        }
-
-        /// <summary>The nodes shown as rows: the expanded branches, or while a text is sought, the branches that hold it.</summary>
         private IEnumerable<TreeListNode> ShownNodes(TreeListNodes nodes)
         {
             foreach (var node in nodes)
@@ -665,7 +598,6 @@ namespace DevExpress.XtraTreeList
             return column.ColumnEdit == null && first != null && first.GetValue(column) is bool;
         }
 
-        /// <summary>Shows the nodes again: the columns, the rows of the shown nodes, the focus and the selection.</summary>
         private void Fill()
         {
             if (initCount > 0 || updateCount > 0)
@@ -733,7 +665,7 @@ namespace DevExpress.XtraTreeList
             }
             ShowFocus(focus);
             ShowSelection();
-            SetFocusedNode(focus);
+            focusedNode = focus;
         }
 
         private void FillRow(DataGridViewRow row, TreeListNode node)
@@ -783,7 +715,6 @@ namespace DevExpress.XtraTreeList
             return args.Value;
         }
 
-        /// <summary>The text of a value: by the column's format, else by the display format of the column's editor.</summary>
         private static string FormatValue(TreeListColumn column, object value)
         {
             var textEdit = column.ColumnEdit as RepositoryItemTextEdit;
@@ -791,8 +722,8 @@ namespace DevExpress.XtraTreeList
             return format.GetDisplayText(value);
         }
 
-        /// <summary>Moves the grid's current cell to the node's row; before the grid is first shown, once it is (Mono
-        /// scrolls rows away for good when the current cell is set before the grid has its size).</summary>
+        // Not before the grid is first shown: Mono scrolls rows away for good when the current cell is set
+        // before the grid has its size.
         private void ShowFocus(TreeListNode node)
         {
             if (!gridPainted)
@@ -808,20 +739,6 @@ namespace DevExpress.XtraTreeList
             filling = true;
             grid.CurrentCell = grid.Rows[index].Cells[Math.Min(TreeColumnIndex, grid.Columns.Count - 1)];
             filling = false;
-        }
-
-        private void SetFocusedNode(TreeListNode node)
-        {
-            if (node == focusedNode)
-            {
-                return;
-            }
-            var old = focusedNode;
-            focusedNode = node;
-            if (FocusedNodeChanged != null)
-            {
-                FocusedNodeChanged(this, new FocusedNodeChangedEventArgs(old, node));
-            }
         }
 
         private HitInfoType CellPart(TreeListNode node, int columnIndex, int x)
@@ -867,10 +784,6 @@ namespace DevExpress.XtraTreeList
             return !args.Cancel;
         }
 
-        /// <summary>
-        /// Does what the user's edit of a cell does: the column editor's EditValueChanging (a refusal keeps the old value),
-        /// CheckedChanged for a check box and EditValueChanged, then the value goes into the node's record (CellValueChanged).
-        /// </summary>
         public void EditCell(TreeListNode node, TreeListColumn column, object value)
         {
             var item = column.ColumnEdit;
@@ -895,45 +808,12 @@ namespace DevExpress.XtraTreeList
             node.SetValue(column, value);
         }
 
-        /// <summary>Toggles the value of a check cell, as a click on it does.</summary>
         private void ToggleValue(TreeListNode node, TreeListColumn column)
         {
             var oldValue = node.GetValue(column);
             if (IsEditable(column) && AllowEditor())
             {
                 EditCell(node, column, !(oldValue is bool && (bool)oldValue));
-            }
-        }
-
-        /// <summary>Writes a value into a field of a record, converted to the field's type; a value that does not convert is dropped.</summary>
-        private void SetFieldValue(object record, string fieldName, object value)
-        {
-            var path = fieldName.Split('.');
-            var owner = GetFieldValue(record, string.Join(".", path.Take(path.Length - 1)));
-            if (path.Length == 1)
-            {
-                owner = record;
-            }
-            var property = owner == null ? null : TypeDescriptor.GetProperties(owner)[path[path.Length - 1]];
-            if (property == null || property.IsReadOnly)
-            {
-                return;
-            }
-            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-            if (value == null || type.IsInstanceOfType(value))
-            {
-                property.SetValue(owner, value);
-                return;
-            }
-            var text = value as string;
-            var converter = TypeDescriptor.GetConverter(type);
-            if (text != null && converter.IsValid(text))
-            {
-                property.SetValue(owner, converter.ConvertFromString(null, CultureInfo.CurrentCulture, text));
-            }
-            else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
-            {
-                property.SetValue(owner, Convert.ChangeType(value, type, CultureInfo.CurrentCulture));
             }
         }
 
@@ -1004,12 +884,11 @@ namespace DevExpress.XtraTreeList
                     }));
                 }
             };
-            grid.DataError += (s, e) => e.ThrowException = false;
             grid.CurrentCellChanged += (s, e) =>
             {
                 if (!filling && !grid.Rebinding && grid.CurrentCell != null && grid.CurrentCell.RowIndex < shownNodes.Count)
                 {
-                    SetFocusedNode(shownNodes[grid.CurrentCell.RowIndex]);
+                    focusedNode = shownNodes[grid.CurrentCell.RowIndex];
                 }
             };
             grid.SelectionChanged += (s, e) =>
@@ -1108,7 +987,6 @@ namespace DevExpress.XtraTreeList
             };
         }
 
-        /// <summary>Draws the first column's level, expand button and state image before the text; strikes out struck fonts.</summary>
         private void PaintCell(object sender, DataGridViewCellPaintingEventArgs e)
         {
             if (e.RowIndex < 0 || e.RowIndex >= shownNodes.Count || e.ColumnIndex != TreeColumnIndex)
@@ -1159,10 +1037,9 @@ namespace DevExpress.XtraTreeList
             e.Handled = true;
         }
 
-        /// <summary>The inner grid; Enter is a key of the tree (KeyDown) instead of a move to the next row.</summary>
         private class TreeListGrid : InnerDataGridView
         {
-            /// <summary>True while the grid binds itself again (handle, binding context), moving to its first cell by itself.</summary>
+            // While true, the grid moves to its first cell by itself.
             public bool Rebinding { get; private set; }
 
             public event EventHandler Rebound;
@@ -1206,7 +1083,6 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Tells records apart by reference, whatever their Equals says.</summary>
         private class ReferenceComparer : IEqualityComparer<object>
         {
             public new bool Equals(object x, object y)

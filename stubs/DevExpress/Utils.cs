@@ -1,5 +1,8 @@
-// Stand-in for DevExpress.Utils and DevExpress.Data: enums, appearance and format settings.
+// Stand-in for DevExpress.Utils and DevExpress.Data: enums, appearance and format settings, the fields of the records
+// that the grid and the tree show.
 using System;
+using System.ComponentModel;
+using System.Globalization;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
@@ -8,19 +11,18 @@ namespace DevExpress.Utils
 {
     public enum DefaultBoolean { Default, True, False }
 
-    public enum Locations { Default, Left, Top, Right, Bottom }
+    public enum Locations { Left, Top, Right, Bottom }
 
     public enum FormatType { None, Numeric, DateTime, Custom }
 
-    public enum HorzAlignment { Default, Near, Center, Far }
+    public enum HorzAlignment { Default, Near, Far }
 
-    public enum VertAlignment { Default, Top, Center, Bottom }
+    public enum VertAlignment { Top, Center, Bottom }
 
-    public enum Trimming { Default, None, Character, Word, EllipsisCharacter, EllipsisWord, EllipsisPath }
+    public enum Trimming { Character, EllipsisWord }
 
-    public enum WordWrap { Default, Wrap, NoWrap }
+    public enum WordWrap { NoWrap }
 
-    /// <summary>How a value is formatted for display.</summary>
     public class FormatInfo
     {
         public FormatType FormatType { get; set; }
@@ -66,7 +68,6 @@ namespace DevExpress.Utils
         public WordWrap WordWrap { get; set; }
     }
 
-    /// <summary>Colours and font of a part of a control; a control applies it when it changes.</summary>
     public class AppearanceObject
     {
         private Color backColor = Color.Empty, foreColor = Color.Empty;
@@ -84,14 +85,12 @@ namespace DevExpress.Utils
 
         public Color BorderColor { get; set; }
 
-        /// <summary>The second colour of a gradient background; the stand-in fills with the first.</summary>
         public Color BackColor2 { get; set; }
 
         public AppearanceOptions Options { get; } = new AppearanceOptions();
 
         public TextOptions TextOptions { get; } = new TextOptions();
 
-        /// <summary>Writes the set colours and font into a control.</summary>
         public void ApplyTo(Control control)
         {
             if (Options.UseBackColor && !backColor.IsEmpty)
@@ -108,7 +107,6 @@ namespace DevExpress.Utils
             }
         }
 
-        /// <summary>Writes the set colours and font into a cell style.</summary>
         public void ApplyTo(DataGridViewCellStyle style)
         {
             if (Options.UseBackColor && !backColor.IsEmpty)
@@ -134,17 +132,14 @@ namespace DevExpress.Utils
 
 namespace DevExpress.Utils
 {
-    /// <summary>An appearance that designers keep for an editor button.</summary>
     public class SerializableAppearanceObject : AppearanceObject
     {
     }
 
-    /// <summary>A rich tool tip; the stand-in shows plain tool tips only.</summary>
     public class SuperToolTip
     {
     }
 
-    /// <summary>The keys that press an editor button.</summary>
     public class KeyShortcut
     {
         public KeyShortcut(Keys key)
@@ -162,17 +157,76 @@ namespace DevExpress.Data
 
     public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
 
-    /// <summary>Tells that the selected rows changed.</summary>
     public class SelectionChangedEventArgs : EventArgs
     {
     }
 
-    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+    public enum UnboundColumnType { Bound, Decimal, DateTime, Boolean }
+
+    // A field name may be a path of properties (A.B); an empty one is the record itself.
+    internal static class RecordFields
+    {
+        public static object GetValue(object record, string fieldName)
+        {
+            var value = record;
+            foreach (var part in (fieldName ?? string.Empty).Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (value == null)
+                {
+                    return null;
+                }
+                var property = TypeDescriptor.GetProperties(value)[part];
+                value = property == null ? null : property.GetValue(value);
+            }
+            return value;
+        }
+
+        // A value of another type is converted to the field's; one that does not convert is dropped.
+        public static void SetValue(object record, string fieldName, object value)
+        {
+            var dot = fieldName.LastIndexOf('.');
+            var owner = dot < 0 ? record : GetValue(record, fieldName.Substring(0, dot));
+            var property = owner == null ? null : TypeDescriptor.GetProperties(owner)[fieldName.Substring(dot + 1)];
+            if (property == null || property.IsReadOnly)
+            {
+                return;
+            }
+            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            if (value == null || type.IsInstanceOfType(value))
+            {
+                property.SetValue(owner, value);
+                return;
+            }
+            var text = value as string;
+            var converter = TypeDescriptor.GetConverter(type);
+            if (text != null && converter.IsValid(text))
+            {
+                property.SetValue(owner, converter.ConvertFromString(null, CultureInfo.CurrentCulture, text));
+            }
+            else if (value is IConvertible && typeof(IConvertible).IsAssignableFrom(type))
+            {
+                property.SetValue(owner, Convert.ChangeType(value, type, CultureInfo.CurrentCulture));
+            }
+        }
+
+        public static int Compare(object x, object y)
+        {
+            if (x == null || y == null)
+            {
+                return x == null ? (y == null ? 0 : -1) : 1;
+            }
+            var comparable = x as IComparable;
+            if (comparable != null && x.GetType() == y.GetType())
+            {
+                return comparable.CompareTo(y);
+            }
+            return string.Compare(x.ToString(), y.ToString(), StringComparison.CurrentCulture);
+        }
+    }
 }
 
 namespace DevExpress.XtraPrinting
 {
-    /// <summary>Something that can be printed or exported.</summary>
     public interface IPrintable
     {
     }
