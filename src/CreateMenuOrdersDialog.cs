@@ -10,10 +10,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuTemplates
 {
-    /// <summary>
-    /// Asks for the departments and the date from which menu orders made from a template apply (and, for a template with a
-    /// schedule, the date they stop applying, if any), then has the server make one new order a department.
-    /// </summary>
     public class CreateMenuOrdersDialog : XtraForm
     {
         private const string SelectDepartmentsMessage = "Select the departments to create menu orders for.";
@@ -55,10 +51,8 @@ namespace Brarovo.UI.MenuTemplates
             CancelButton = cancel;
         }
 
-        /// <summary>The departments checked.</summary>
         public ICollection<DepartmentEntity> Departments => departments.GetCheckedItems<DepartmentEntity>().ToList();
 
-        /// <summary>Shows the dialog for a template; OK when the orders were created.</summary>
         public static DialogResult ShowDialog(IWin32Window owner, Guid templateId, bool hasSchedule)
         {
             using (var dialog = new CreateMenuOrdersDialog(templateId, hasSchedule))

@@ -4,7 +4,6 @@ using Brarovo.UI.Properties;
 
 namespace Brarovo.UI.MenuTemplates
 {
-    /// <summary>The tab of the list of menu templates; an editor refreshes and selects it again by its Id.</summary>
     public class MenuTemplateGridTab : BaseTabPage
     {
         public static readonly string Id = "menuTemplateGrid";
@@ -33,7 +32,6 @@ namespace Brarovo.UI.MenuTemplates
             return ((MenuTemplateGrid)control).LoadData();
         }
 
-        /// <summary>Keeps the list's period for the next run.</summary>
         public override bool Closed(UserControl control)
         {
             return ((MenuTemplateGrid)control).CheckForClose();

@@ -24,10 +24,6 @@ namespace Brarovo.UI
             Application.Run(Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), edition));
         }
 
-        /// <summary>
-        /// Starts the server stand-in from its data file, connects the framework to it, logs in as the data file's user
-        /// and creates the main window.
-        /// </summary>
         public static MainForm Start(string dataFile, Edition? edition = null)
         {
             MonoTableLayoutSettingsConverter.Register();

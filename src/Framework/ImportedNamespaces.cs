@@ -1,5 +1,3 @@
-// Namespaces that files of the first commit import but take no type from. A namespace exists in C# only when a type
-// is declared in it, so each gets an empty internal class; nothing uses them.
 namespace Brarovo.Common.Db
 {
     internal static class ImportedNamespace

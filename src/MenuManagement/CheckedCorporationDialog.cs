@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Lets the user tick entities of the corporation, of the types available: one, or several when allowed.</summary>
     public class CheckedCorporationDialog : XtraForm
     {
         private readonly bool showDeleted;
@@ -43,7 +42,6 @@ namespace Brarovo.UI.MenuManagement
             };
         }
 
-        /// <summary>The types of the entities offered.</summary>
         public Type[] AvailableTypes
         {
             get { return availableTypes; }
@@ -59,7 +57,6 @@ namespace Brarovo.UI.MenuManagement
 
         public bool MultiCheckAllowed { get; set; }
 
-        /// <summary>The entities ticked.</summary>
         public IEnumerable CheckedEntities => listEntities.CheckedItems.Cast<object>().ToList();
     }
 }

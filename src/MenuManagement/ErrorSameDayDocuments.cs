@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Tells that processed menu orders of the same day already set the products listed.</summary>
     public class ErrorSameDayDocuments : XtraForm
     {
         public ErrorSameDayDocuments(DateTime date, List<Product> products)

@@ -9,10 +9,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>
-    /// Offers prices from the deliveries of the products: the price each product came in at in the restaurant's last
-    /// incoming invoice up to the date. The user ticks the products to take and may change their prices.
-    /// </summary>
     public class FillByDeliveryData : XtraForm
     {
         private readonly DataGridView grid = new DataGridView
@@ -49,14 +45,12 @@ namespace Brarovo.UI.MenuManagement
             CancelButton = buttonCancel;
         }
 
-        /// <summary>The products ticked, with their prices.</summary>
         public IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> ProductsPrices =>
             grid.Rows.Cast<DataGridViewRow>()
                 .Where(row => Equals(row.Cells[0].Value, true) && row.Cells[2].Value != null)
                 .Select(row => new KeyValuePair<ProductSizeComboKey, decimal>((ProductSizeComboKey)row.Tag, Convert.ToDecimal(row.Cells[2].Value)))
                 .ToList();
 
-        /// <summary>The price of each product in the last incoming invoice of the restaurant up to the date.</summary>
         private static IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> DeliveryPrices(DateTime date)
         {
             var call = new AsyncCallHelper<List<StockMovement>>();

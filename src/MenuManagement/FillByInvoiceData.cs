@@ -4,7 +4,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Offers the prices of the products of the invoice that the menu order was made from.</summary>
     public class FillByInvoiceData : FillByDeliveryData
     {
         public FillByInvoiceData(Dictionary<Product, decimal> productsFromInvoice)

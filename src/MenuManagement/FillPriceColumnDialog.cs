@@ -5,17 +5,13 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Where the prices that fill the price column of a menu order come from.</summary>
     public enum FillPriceKind
     {
-        /// <summary>The last price other than zero that each product was sold at.</summary>
         LastSalePrice,
 
-        /// <summary>The sale price of each product's card.</summary>
         NomenclaturePrice
     }
 
-    /// <summary>Asks where the prices that fill the price column of a menu order come from.</summary>
     public class FillPriceColumnDialog : XtraForm
     {
         private readonly RadioButton radioLastSalePrice = new RadioButton
@@ -44,7 +40,6 @@ namespace Brarovo.UI.MenuManagement
             Controls.AddRange(new Control[] { radioLastSalePrice, radioNomenclaturePrice, buttonOk, buttonCancel });
         }
 
-        /// <summary>Shows the dialog; false when the user cancelled it.</summary>
         public bool AskFillPriceKind(out FillPriceKind fillPriceKind)
         {
             var result = ShowDialog(MainFormInstance.MainForm) == DialogResult.OK;

@@ -6,7 +6,6 @@ using Brarovo.UI.Common;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>The goods-movement report: how a product came into and went out of the stores in a period, with its balance.</summary>
     public class GoodMoveReport : UserControl
     {
         private readonly Label labelTitle = new Label { Dock = DockStyle.Top, Height = 28, Name = "labelTitle" };
@@ -29,7 +28,6 @@ namespace Brarovo.UI.MenuManagement
             Controls.Add(labelTitle);
         }
 
-        /// <summary>Shows the movements of the product in the department (in all of them when null) from one date to another.</summary>
         public void ShowProductMove(Product product, DepartmentEntity department, DateTime from, DateTime to)
         {
             labelTitle.Text = string.Format("{0}: {1:d} - {2:d}", product.NameLocal, from, to);

@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Asks the user for one value.</summary>
     public class InputBoxDialog : XtraForm
     {
         private readonly DataType dataType;
@@ -42,7 +41,6 @@ namespace Brarovo.UI.MenuManagement
             Controls.AddRange(new Control[] { label, textValue, buttonOk, buttonCancel });
         }
 
-        /// <summary>The value entered: a decimal for decimal data; null when there is none or it is not of the data type.</summary>
         private object Value
         {
             get
@@ -61,7 +59,6 @@ namespace Brarovo.UI.MenuManagement
             }
         }
 
-        /// <summary>Asks for a value, showing the one given in the format given; null when the user cancelled or entered none.</summary>
         public static object Show(string prompt, string title, DataType dataType, object value, FormatType formatType, string formatString,
             bool required)
         {

@@ -8,10 +8,8 @@ namespace Brarovo.Devices
     {
         public static readonly CardReaderDevice Instance = new CardReaderDevice();
 
-        /// <summary>Raised with the track of each card swiped or barcode scanned.</summary>
         public event Action<string> TrackRead;
 
-        /// <summary>Delivers a track as if a card were swiped or a barcode scanned.</summary>
         public void Feed(string track)
         {
             TrackRead?.Invoke(track);

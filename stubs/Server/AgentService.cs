@@ -56,7 +56,6 @@ namespace Brarovo.Server
             });
         }
 
-        /// <summary>The scale stand-in of a scale of the data file, for a test or a check of what the scale holds.</summary>
         public ScaleStandIn Scale(Guid deviceId)
         {
             lock (scales)

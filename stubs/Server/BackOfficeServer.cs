@@ -40,7 +40,6 @@ namespace Brarovo.Server
 
         public ProductsService ProductsService { get; }
 
-        /// <summary>The recipes and yields of the products, reached by the client as two services.</summary>
         public ProductsAssemblyService ProductsAssemblyService { get; }
 
         public MenuService MenuService { get; }
@@ -49,7 +48,6 @@ namespace Brarovo.Server
 
         public CorporationService CorporationService { get; }
 
-        /// <summary>Makes category prices from base prices.</summary>
         public PricingService PricingService { get; }
 
         public ImageService ImageService { get; }
@@ -58,14 +56,12 @@ namespace Brarovo.Server
 
         public StoreService StoreService { get; }
 
-        /// <summary>The BraratroBiz cloud that the server registers with and uploads the external menu to.</summary>
         public BraratroBizCloud BraratroBizCloud { get; }
 
         public BraratroBizRegistrationService BraratroBizRegistrationService { get; }
 
         public ExternalHierarchyService ExternalHierarchyService { get; }
 
-        /// <summary>Starts the server from its data file; a given edition overrides the file's.</summary>
         public static BackOfficeServer Start(string dataFile, Edition? edition = null)
         {
             var data = ServerData.Load(dataFile);
@@ -77,7 +73,6 @@ namespace Brarovo.Server
         }
     }
 
-    /// <summary>A server call that returns nothing, run in the program's process.</summary>
     public class InProcessCall : IServiceMethodCall
     {
         private readonly Action call;
@@ -93,7 +88,6 @@ namespace Brarovo.Server
         }
     }
 
-    /// <summary>A server call run in the program's process.</summary>
     public class InProcessCall<T> : IServiceMethodCall<T>
     {
         private readonly Func<T> call;

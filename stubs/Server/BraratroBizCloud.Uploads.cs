@@ -6,12 +6,10 @@ namespace Brarovo.Server
 {
     public partial class BraratroBizCloud
     {
-        /// <summary>The external menu as it was at the last upload.</summary>
         public ExternalHierarchy UploadedHierarchy { get; private set; }
 
         public int UploadCount { get; private set; }
 
-        /// <summary>Keeps the groups and dishes the hierarchy holds now.</summary>
         public void Upload(ExternalHierarchy hierarchy)
         {
             UploadedHierarchy = new ExternalHierarchy { Id = hierarchy.Id, Hierarchy = new List<ExternalHierarchyTreeEntity>(hierarchy.Hierarchy) };

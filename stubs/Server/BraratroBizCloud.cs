@@ -22,16 +22,12 @@ namespace Brarovo.Server
             ConsumersRunning = (bool?)state["consumersRunning"] ?? false;
         }
 
-        /// <summary>The organisations registered, the first registered first.</summary>
         public IReadOnlyList<BraratroBizRegistrationDto> Organizations => organizations;
 
-        /// <summary>The organisation that this back office is registered as; null until it registers.</summary>
         public BraratroBizRegistrationDto Registration { get; private set; }
 
-        /// <summary>Whether the consumers that carry the back office's data to the cloud run.</summary>
         public bool ConsumersRunning { get; private set; }
 
-        /// <summary>The number by which the cloud knows the organisation; 0 for one it does not know.</summary>
         public int CrmId(BraratroBizRegistrationDto organization)
         {
             return organizations.IndexOf(organization) + 1;
@@ -61,7 +57,6 @@ namespace Brarovo.Server
             return BraratroBizRegistrationStatus.SUCCESS;
         }
 
-        /// <summary>Starts the consumers again.</summary>
         public void RestartConsumers()
         {
             ConsumersRunning = true;

@@ -20,7 +20,6 @@ namespace Brarovo.Server
             return new InProcessCall<BraratroBizRegistrationStatus>(() => cloud.Register(registration));
         }
 
-        /// <summary>The organisation this back office is registered as, without its password; null before it registers.</summary>
         public IServiceMethodCall<BraratroBizRegistrationDto> GetRegistrationData()
         {
             return new InProcessCall<BraratroBizRegistrationDto>(() =>

@@ -17,7 +17,6 @@ namespace Brarovo.Server
             this.entities = entities;
         }
 
-        /// <summary>The code after the greatest numeric code in use.</summary>
         public IServiceMethodCall<string> GenerateNextCode()
         {
             return new InProcessCall<string>(() =>
@@ -63,7 +62,6 @@ namespace Brarovo.Server
             });
         }
 
-        /// <summary>Stores a category whose code no other category has.</summary>
         private void Store(ClientPriceCategory category)
         {
             if (data.All<ClientPriceCategory>().Any(c => c.Code == category.Code && !c.Equals(category)))

@@ -7,10 +7,8 @@ namespace Brarovo.Server
 {
     public class CorporationService
     {
-        /// <summary>The departments whose fronts are to get their menu at once (an emergency upload).</summary>
         public HashSet<Department> DepartmentsToUnloadNow { get; } = new HashSet<Department>();
 
-        /// <summary>Asks for (or cancels) an upload of the menu to the departments' fronts at once.</summary>
         public IServiceMethodCall SetUnloadNow(List<Department> departments, bool now)
         {
             return new InProcessCall(() =>

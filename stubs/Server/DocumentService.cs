@@ -20,7 +20,6 @@ namespace Brarovo.Server
             this.entities = entities;
         }
 
-        /// <summary>The documents of the type that take effect from a day of the period, the deleted ones included.</summary>
         public IServiceMethodCall<List<AbstractDocumentListRecord>> GetIncomingDocumentsRecords(DateTime from, DateTime to, DocumentType type)
         {
             return new InProcessCall<List<AbstractDocumentListRecord>>(() => Documents(type)
@@ -33,16 +32,11 @@ namespace Brarovo.Server
             return new InProcessCall<AbstractDocument>(() => Find(type, id).DeepClone(id));
         }
 
-        /// <summary>The number after the greatest numeric number of the type's documents.</summary>
         public IServiceMethodCall<string> GetNextDocumentNumber(DocumentType type)
         {
             return new InProcessCall<string>(() => NextNumber(type));
         }
 
-        /// <summary>
-        /// Stores the document, new or changed, unless another document of its type that is not deleted has its number: then
-        /// nothing is stored and the answer is false.
-        /// </summary>
         public IServiceMethodCall<bool> SaveOrUpdateDocumentWithNumberValidation(AbstractDocument document)
         {
             return new InProcessCall<bool>(() =>
@@ -73,13 +67,11 @@ namespace Brarovo.Server
             return Change(type, id, document => document.Deleted = false);
         }
 
-        /// <summary>Processes the document: from then on it takes effect.</summary>
         public IServiceMethodCall ProcessIncomingDocument(Guid id, DocumentType type)
         {
             return Change(type, id, document => document.Status = DocumentStatus.Processed);
         }
 
-        /// <summary>Takes back the processing of the document: it no longer takes effect.</summary>
         public IServiceMethodCall UnprocessIncomingDocument(Guid id, DocumentType type)
         {
             return Change(type, id, document => document.Status = DocumentStatus.New);

@@ -15,7 +15,6 @@ namespace Brarovo.Server
             this.data = data;
         }
 
-        /// <summary>Raised with the entities the server stored, so that the client's cache shows them at once.</summary>
         public event Action<IList<PersistedEntity>> EntitiesChanged;
 
         public IServiceMethodCall<List<PersistedEntity>> GetAllEntities()
@@ -23,7 +22,6 @@ namespace Brarovo.Server
             return new InProcessCall<List<PersistedEntity>>(() => data.Entities.Values.ToList());
         }
 
-        /// <summary>Stores the entities and tells the client.</summary>
         public void Store(params PersistedEntity[] entities)
         {
             foreach (var entity in entities)

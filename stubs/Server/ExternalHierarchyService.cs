@@ -18,13 +18,11 @@ namespace Brarovo.Server
             this.cloud = cloud;
         }
 
-        /// <summary>Stores the whole hierarchy and tells the client.</summary>
         public IServiceMethodCall UpdateExternalHierarchy(ByValue<ExternalHierarchy> hierarchy)
         {
             return new InProcessCall(() => entities.Store(hierarchy.Value));
         }
 
-        /// <summary>Hands the stored hierarchy to the BraratroBiz cloud now.</summary>
         public IServiceMethodCall ForceUploadToBraratroBiz()
         {
             return new InProcessCall(() => cloud.Upload(data.All<ExternalHierarchy>().Single()));

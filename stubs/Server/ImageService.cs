@@ -21,7 +21,6 @@ namespace Brarovo.Server
                 : throw new BrarovoException("No such image."));
         }
 
-        /// <summary>Stores an image under its Id.</summary>
         public IServiceMethodCall SaveImage(StoredImage image)
         {
             return new InProcessCall(() => data.Entities[image.Id] = image);

@@ -8,10 +8,6 @@ namespace Brarovo.Server
 {
     public partial class MenuService
     {
-        /// <summary>
-        /// What the fields would change in the menus in force on the day (prices not bound to a schedule), for the price
-        /// category (the base prices when null): the products that come into a department's menu, leave it, or change price.
-        /// </summary>
         public IServiceMethodCall<Dictionary<MenuOrder, ICollection<MenuOrderItem>>> GetMenuOrders(List<MenuChangeField> fields, DateTime day,
             ClientPriceCategory category)
         {

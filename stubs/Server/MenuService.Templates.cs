@@ -11,13 +11,11 @@ namespace Brarovo.Server
     {
         private readonly DocumentService documents;
 
-        /// <summary>The service that stores and numbers the menu orders it makes as any other document.</summary>
         public MenuService(ServerData data, DocumentService documents) : this(data)
         {
             this.documents = documents;
         }
 
-        /// <summary>The templates created within the period, the deleted ones too.</summary>
         public IServiceMethodCall<List<MenuTemplate>> GetMenuTemplates(DateTime from, DateTime to)
         {
             return new InProcessCall<List<MenuTemplate>>(() => data.All<MenuTemplate>()
@@ -35,7 +33,6 @@ namespace Brarovo.Server
             return new InProcessCall(() => StoredTemplate(id).Deleted = deleted);
         }
 
-        /// <summary>Stores a copy of the template; a new one is stamped with the date and the user who created it.</summary>
         public IServiceMethodCall SaveOrUpdateMenuTemplate(ByValue<MenuTemplate> template)
         {
             return new InProcessCall(() =>
@@ -48,10 +45,6 @@ namespace Brarovo.Server
             });
         }
 
-        /// <summary>
-        /// Makes one new menu order a department from the template: its products with the base price (on sale when the
-        /// template has one) and the prices of the categories the template sells them to, from the date (until the date-to).
-        /// </summary>
         public IServiceMethodCall CreateMenuOrdersFromTemplate(Guid templateId, DateTime dateFrom, DateTime? dateTo,
             ICollection<DepartmentEntity> departments)
         {
@@ -97,7 +90,6 @@ namespace Brarovo.Server
             return data.All<MenuTemplate>().FirstOrDefault(t => t.Id == id) ?? throw new BrarovoException("The menu template does not exist.");
         }
 
-        /// <summary>A copy for the client or for the store: what the one side changes the other does not see until it is sent.</summary>
         private static MenuTemplate Copy(MenuTemplate template)
         {
             var copy = (MenuTemplate)template.DeepClone(template.Id);

@@ -12,7 +12,6 @@ namespace Brarovo.Server
             this.data = data;
         }
 
-        /// <summary>Whether a user edits the menus of only the departments he is responsible for.</summary>
         public IServiceMethodCall<bool> IsLimitMenuRightsByDepartments()
         {
             return new InProcessCall<bool>(() => data.LimitMenuRightsByDepartments);

@@ -27,7 +27,6 @@ namespace Brarovo.Server
 
         public Guid ScheduleId { get; }
 
-        /// <summary>The prices one after the other; between two of them there may be a time without a price.</summary>
         public IReadOnlyList<PriceVersion> Versions { get; }
 
         public PriceVersion At(DateTime date)
@@ -35,16 +34,13 @@ namespace Brarovo.Server
             return Versions.FirstOrDefault(version => version.IsInForceWithin(date, date));
         }
 
-        /// <summary>The first price that comes into force after the date.</summary>
         public PriceVersion NextAfter(DateTime date)
         {
             return Versions.FirstOrDefault(version => version.From > date);
         }
 
-        /// <summary>The lines of the stored menu orders.</summary>
         public static IEnumerable<PriceListLine> Compute(ServerData data)
         {
-            // Each order line sets its price in each of its departments for the whole time its order is valid.
             return from order in data.All<TreeMenuChangeDocument>()
                    where order.Status == DocumentStatus.Processed && !order.Deleted
                    from item in order.Items

@@ -6,7 +6,6 @@ using Brarovo.Data;
 
 namespace Brarovo.Server
 {
-    /// <summary>The price that a menu order line sets for one department, in force from From until To.</summary>
     public class PriceVersion
     {
         public PriceVersion(TreeMenuChangeDocument order, TreeMenuChangeDocumentItem item, DepartmentEntity department,
@@ -27,7 +26,6 @@ namespace Brarovo.Server
 
         public DateTime From { get; }
 
-        /// <summary>The moment the price stops being in force; null when nothing ends it.</summary>
         public DateTime? To { get; internal set; }
 
         public PriceListItemKey Key => new PriceListItemKey(Department, Item.Product, Item.ProductSize, Item.ComboSize,
@@ -67,7 +65,6 @@ namespace Brarovo.Server
             };
         }
 
-        /// <summary>The Id of the price item: one order line gives one item in each of its departments.</summary>
         private static Guid CombineIds(Guid itemId, Guid departmentId)
         {
             using (var md5 = MD5.Create())

@@ -15,7 +15,6 @@ namespace Brarovo.Server
             this.data = data;
         }
 
-        /// <summary>Every recipe of each product, whatever its dates.</summary>
         public IServiceMethodCall<Dictionary<Product, ICollection<AssemblyChart>>> GetAllAssemblyChartsForProducts(DateTime? date,
             List<Product> products)
         {
@@ -23,7 +22,6 @@ namespace Brarovo.Server
                 p => (ICollection<AssemblyChart>)data.All<AssemblyChart>().Where(c => !c.Deleted && Equals(c.Product, p)).ToList()));
         }
 
-        /// <summary>The yield of each product of the list (all products for null) by the recipe in force on the date.</summary>
         public IServiceMethodCall<Dictionary<Product, string>> GetProductOutputComments(DateTime date, List<Product> products)
         {
             return new InProcessCall<Dictionary<Product, string>>(() => data.All<AssemblyChart>()

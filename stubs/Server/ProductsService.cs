@@ -18,13 +18,11 @@ namespace Brarovo.Server
             this.entities = entities;
         }
 
-        /// <summary>Stores a product changed in its editor and tells the client.</summary>
         public IServiceMethodCall UpdateProduct(ByValue<Product> product)
         {
             return new InProcessCall(() => entities.Store(product.Value));
         }
 
-        /// <summary>The prices not bound to a schedule that are in force in the department at the moment.</summary>
         public IServiceMethodCall<Dictionary<PriceListItemKey, PriceListItem>> GetPriceListItemsByDepartment(DateTime time,
             DepartmentEntity department)
         {
@@ -45,7 +43,6 @@ namespace Brarovo.Server
                     .ToDictionary(group => group.Key, group => group.Select(version => version.ToPriceListItem()).ToList()));
         }
 
-        /// <summary>Sets the kind of place where the product is cooked and tells the client.</summary>
         public IServiceMethodCall SetCookingPlaceType(Product product, CookingPlaceType cookingPlaceType)
         {
             return new InProcessCall(() =>

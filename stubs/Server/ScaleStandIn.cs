@@ -19,7 +19,6 @@ namespace Brarovo.Server
             this.device = device;
         }
 
-        /// <summary>The PLU items the scale holds, by PLU number.</summary>
         public IReadOnlyList<SendPluItem> Memory => memory.Values.ToList();
 
         public AgentPostResult Clear()

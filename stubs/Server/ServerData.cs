@@ -15,19 +15,14 @@ namespace Brarovo.Server
     {
         public Edition Edition { get; set; }
 
-        /// <summary>Login of the user the program signs in as.</summary>
         public string UserLogin { get; set; }
 
-        /// <summary>The restaurant whose server this is in the RMS edition.</summary>
         public Guid? Department { get; set; }
 
-        /// <summary>Whether a user edits the menus of only the departments he is responsible for.</summary>
         public bool LimitMenuRightsByDepartments { get; set; }
 
-        /// <summary>The BraratroBiz cloud's starting state, as the data file holds it; null when the file has none.</summary>
         public JObject BraratroBizCloud { get; set; }
 
-        /// <summary>The entities by Id, in the order of the data file.</summary>
         public Dictionary<Guid, PersistedEntity> Entities { get; } = new Dictionary<Guid, PersistedEntity>();
 
         public IEnumerable<T> All<T>()
@@ -55,7 +50,6 @@ namespace Brarovo.Server
                 MissingMemberHandling = MissingMemberHandling.Error,
                 TypeNameHandling = TypeNameHandling.Auto
             });
-            // Each section holds the entities of one type of Brarovo.Data; an entity refers to another by its Id.
             foreach (var section in ((JObject)root["entities"]).Properties())
             {
                 var type = typeof(PersistedEntity).Assembly.GetType("Brarovo.Data." + section.Name, true);

@@ -20,7 +20,6 @@ namespace Brarovo.Server
                                                  ?? throw new BrarovoException("Unknown user: " + login));
         }
 
-        /// <summary>The restaurant of the RMS edition; null in the Chain edition.</summary>
         public IServiceMethodCall<DepartmentEntity> GetDepartment()
         {
             return new InProcessCall<DepartmentEntity>(() =>

@@ -30,10 +30,6 @@ namespace Brarovo.Server
                     .ToDictionary(costs => costs.Key, costs => new EvaluableDecimalValue(costs.OrderBy(cost => cost.DateFrom).Last().Cost))));
         }
 
-        /// <summary>
-        /// The movements of the product (of all of them when null) in the department (in all of them when null) up to the
-        /// date, the earliest first.
-        /// </summary>
         public IServiceMethodCall<List<StockMovement>> GetProductMovements(Product product, DepartmentEntity department, DateTime to)
         {
             return new InProcessCall<List<StockMovement>>(() => data.All<StockMovement>()

@@ -3,7 +3,6 @@ using Brarovo.UI.Common;
 
 namespace BackApi.Core.BackgroundTask
 {
-    /// <summary>The run of a background task: the worker the user's Cancel stops.</summary>
     internal class BackgroundTaskContext : IBackgroundTaskContext
     {
         private readonly BackgroundWorker worker;

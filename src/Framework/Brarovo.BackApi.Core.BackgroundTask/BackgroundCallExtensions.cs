@@ -7,7 +7,6 @@ using Brarovo.UI.Common.Helpers;
 
 namespace Brarovo.BackApi.Core.BackgroundTask
 {
-    /// <summary>Server calls made by a task that runs off the window's thread.</summary>
     public static class BackgroundCallExtensions
     {
         /// <summary>

@@ -2,7 +2,6 @@ using Brarovo.Data;
 
 namespace Brarovo.Common.Core
 {
-    /// <summary>The name and signature printed for an official; both empty when nobody holds the role.</summary>
     public class OfficialSignature
     {
         public string Name { get; set; } = string.Empty;

@@ -7,7 +7,6 @@ using Brarovo.UI.Properties;
 
 namespace Brarovo.Common.Models
 {
-    /// <summary>The price categories offered by an editor, optionally after an option for all guests (the base price list).</summary>
     public class PriceCategoryModel : ICompletionDataModel
     {
         private readonly bool withAllOption;

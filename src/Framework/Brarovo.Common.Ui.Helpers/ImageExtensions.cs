@@ -6,7 +6,6 @@ namespace Brarovo.Common.Ui.Helpers
 {
     public static class ImageExtensions
     {
-        /// <summary>The image as the bytes of a PNG file.</summary>
         public static byte[] ToBytes(this Image image)
         {
             using (var stream = new MemoryStream())

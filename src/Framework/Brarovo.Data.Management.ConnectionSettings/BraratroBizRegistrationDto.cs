@@ -1,6 +1,5 @@
 namespace Brarovo.Data.Management.ConnectionSettings
 {
-    /// <summary>The organisation and its administrator, as registered in the BraratroBiz cloud.</summary>
     public class BraratroBizRegistrationDto
     {
         public BraratroBizRegistrationDto(string organizationName, string address, string adminName, string email, string password,
@@ -24,7 +23,6 @@ namespace Brarovo.Data.Management.ConnectionSettings
 
         public string Password { get; }
 
-        /// <summary>The ISO name of the organisation's currency.</summary>
         public string Currency { get; }
     }
 }

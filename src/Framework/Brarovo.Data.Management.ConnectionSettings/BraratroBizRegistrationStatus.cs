@@ -1,6 +1,5 @@
 namespace Brarovo.Data.Management.ConnectionSettings
 {
-    /// <summary>The BraratroBiz cloud's answer to a registration.</summary>
     public enum BraratroBizRegistrationStatus
     {
         SUCCESS,

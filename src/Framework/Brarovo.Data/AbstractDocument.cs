@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A document the server stores, numbers and processes.</summary>
     public abstract class AbstractDocument : PersistedEntity
     {
         protected AbstractDocument()
@@ -15,10 +14,8 @@ namespace Brarovo.Data
 
         public string DocumentNumber { get; set; }
 
-        /// <summary>The date the document takes effect from.</summary>
         public DateTime DateIncoming { get; set; }
 
-        /// <summary>The date of the document, as its list shows it: the date it takes effect from.</summary>
         public DateTime? Date => DateIncoming;
 
         public DocumentStatus Status { get; set; }
@@ -33,10 +30,8 @@ namespace Brarovo.Data
 
         public abstract DocumentType DocumentType { get; }
 
-        /// <summary>The caption of the document's tab: its kind, number and date.</summary>
         public abstract string DocumentFullCaption { get; }
 
-        /// <summary>A copy of the document under the Id given: a copy with a new Id has new lines too.</summary>
         public abstract AbstractDocument DeepClone(Guid id);
     }
 }

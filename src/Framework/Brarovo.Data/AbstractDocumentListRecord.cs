@@ -2,19 +2,16 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A document as the lists of documents show it.</summary>
     public class AbstractDocumentListRecord : IDeletable
     {
         public Guid? DocumentID { get; set; }
 
         public DocumentType DocumentType { get; set; }
 
-        /// <summary>The date the document takes effect from.</summary>
         public DateTime? Date { get; set; }
 
         public string Number { get; set; }
 
-        /// <summary>The amount of the document; documents that move no goods have none.</summary>
         public decimal DocumentSummary { get; set; }
 
         public string Comment { get; set; }

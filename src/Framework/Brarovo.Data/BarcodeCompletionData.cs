@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A barcode chosen in a barcode editor, and its product.</summary>
     public class BarcodeCompletionData
     {
         public Product Product { get; set; }

@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A barcode of a product, for the product itself or for one of its containers.</summary>
     public class BarcodeContainer
     {
         public string Barcode { get; set; }

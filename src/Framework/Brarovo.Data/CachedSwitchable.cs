@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
-    /// <summary>A value that is switched on or off; equal when both the switch and the value are.</summary>
     public class CachedSwitchable<T>
     {
         public CachedSwitchable(bool enabled, T value)

@@ -4,7 +4,6 @@ using Brarovo.Framework.Data;
 
 namespace Brarovo.Data
 {
-    /// <summary>The corporation the program works for, and in the RMS edition its restaurant.</summary>
     public class CompanySetup
     {
         public static CompanySetup INSTANCE { get; private set; } = new CompanySetup(null);
@@ -22,7 +21,6 @@ namespace Brarovo.Data
 
         public string LegalAddress => Corporation.LegalAddress;
 
-        /// <summary>The restaurant of the RMS edition; null in the Chain edition.</summary>
         public DepartmentEntity Department { get; }
 
         public IDictionary<DepartmentEntity, JurPerson> JurPersonsByDepartment =>

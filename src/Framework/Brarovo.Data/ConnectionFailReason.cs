@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>Why the back office could not reach its organisation in the BraratroBiz cloud.</summary>
     public enum ConnectionFailReason
     {
         TIMEOUT,

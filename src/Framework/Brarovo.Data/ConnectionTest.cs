@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>The result of one check of the connection between the back office and the BraratroBiz cloud.</summary>
     public class ConnectionTest
     {
         public ConnectionTest(ConnectionTestType connectionTestType, bool success, ConnectionFailReason? connectionFailReason, string details)
@@ -15,10 +14,8 @@ namespace Brarovo.Data
 
         public bool Success { get; }
 
-        /// <summary>Why the check failed, where the server tells; null otherwise.</summary>
         public ConnectionFailReason? ConnectionFailReason { get; }
 
-        /// <summary>What the server found, shown beside the result.</summary>
         public string Details { get; }
     }
 }

@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A currency, known by its ISO name.</summary>
     public class Currency
     {
         public Currency(string isoName)

@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A task that the server forwards to the agent that owns the device.</summary>
     public abstract class DeviceTask
     {
         protected DeviceTask(bool isSync, Guid taskId, Guid deviceId)
@@ -12,7 +11,6 @@ namespace Brarovo.Data
             DeviceId = deviceId;
         }
 
-        /// <summary>The caller waits for the device's answer.</summary>
         public bool IsSync { get; }
 
         public Guid TaskId { get; }

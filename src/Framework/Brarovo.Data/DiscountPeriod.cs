@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
-    /// <summary>A schedule: days of the week and hours, such as lunch time on weekdays.</summary>
     public class DiscountPeriod : PersistedEntity
     {
         public LocalizableValue Name { get; set; }

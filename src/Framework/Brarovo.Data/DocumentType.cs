@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>The kinds of documents the server stores.</summary>
     public enum DocumentType
     {
         MENU_CHANGE

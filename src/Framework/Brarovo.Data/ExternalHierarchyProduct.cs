@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A dish of the external menu: a product of the nomenclature.</summary>
     public class ExternalHierarchyProduct : ExternalHierarchyTreeEntity
     {
         public ExternalHierarchyProduct(Guid id, int order, Guid? parentId, string additionalInfo, Product product)
@@ -13,7 +12,6 @@ namespace Brarovo.Data
 
         public Product Product { get; private set; }
 
-        /// <summary>The name and description follow those of the product.</summary>
         public bool NeedUpdateByNomenclature { get; set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
-    /// <summary>A group or a dish of the external menu.</summary>
     public abstract class ExternalHierarchyTreeEntity
     {
         protected ExternalHierarchyTreeEntity(Guid id, int order, Guid? parentId, string additionalInfo)
@@ -16,10 +15,8 @@ namespace Brarovo.Data
 
         public Guid Id { get; private set; }
 
-        /// <summary>The place among the items of the same parent group.</summary>
         public int Order { get; private set; }
 
-        /// <summary>The group the item is in; null at the top of the menu.</summary>
         public Guid? ParentId { get; private set; }
 
         public string AdditionalInfo { get; private set; }

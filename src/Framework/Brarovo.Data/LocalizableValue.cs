@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A text shown in the user's language.</summary>
     public class LocalizableValue : IComparable
     {
         public LocalizableValue(string value)

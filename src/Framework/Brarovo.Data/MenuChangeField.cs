@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>How a menu order would set a product (size) in a department: in the menu or not, and at what price.</summary>
     public class MenuChangeField
     {
         public MenuChangeField(Product product, ProductSize productSize, ProductSize comboSize, ComboGroup comboGroup,

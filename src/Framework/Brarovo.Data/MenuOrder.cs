@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A part of a menu order's print: one kind of change in one department.</summary>
     public class MenuOrder
     {
         public MenuOrder(DepartmentEntity department, MenuOrderType type)

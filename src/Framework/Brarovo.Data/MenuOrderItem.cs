@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A product (size) of a part of a menu order's print, with its new price.</summary>
     public class MenuOrderItem
     {
         public MenuOrderItem(Product product, ProductSize productSize, decimal? price)

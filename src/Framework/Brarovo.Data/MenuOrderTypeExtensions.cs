@@ -2,13 +2,11 @@ namespace Brarovo.Data
 {
     public static class MenuOrderTypeExtensions
     {
-        /// <summary>The short name of the part, unique among the parts of a department.</summary>
         public static string GetLocalName(this MenuOrderType type)
         {
             return type.ToString();
         }
 
-        /// <summary>The heading of the part, for the base prices or a price category's.</summary>
         public static string GetDescription(this MenuOrderType type, ClientPriceCategory category)
         {
             var heading = type == MenuOrderType.Included ? "Products added to the menu"

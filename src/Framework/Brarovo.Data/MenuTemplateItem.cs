@@ -3,7 +3,6 @@ using System.Linq;
 
 namespace Brarovo.Data
 {
-    /// <summary>A line of a menu template: a product (size), its base price and its prices per category.</summary>
     public class MenuTemplateItem
     {
         public MenuTemplateItem()
@@ -27,12 +26,10 @@ namespace Brarovo.Data
             PriceForBaseCategory = priceForBaseCategory;
         }
 
-        /// <summary>The position of the line in the template.</summary>
         public int Num { get; set; }
 
         public Product Product { get; set; }
 
-        /// <summary>The product as its article editor shows and sets it.</summary>
         public ProductNumCompletionData ProductNum
         {
             get { return Product == null ? null : new ProductNumCompletionData(Product); }
@@ -41,7 +38,6 @@ namespace Brarovo.Data
 
         public ProductSize ProductSize { get; set; }
 
-        /// <summary>The name of the product's group.</summary>
         public string Group => Product?.Parent?.NameLocal;
 
         public decimal? PriceForBaseCategory { get; set; }
@@ -49,13 +45,11 @@ namespace Brarovo.Data
         /// <summary>The price of each category the product is sold to; a category without a price is excluded.</summary>
         public Dictionary<ClientPriceCategory, decimal> PricesForCategories { get; set; }
 
-        /// <summary>The category prices as the data file lists them.</summary>
         public IEnumerable<MenuOrderCategoryPrice> CategoryPrices
         {
             set { PricesForCategories = value.ToDictionary(price => price.Category, price => price.Price.GetValueOrDefault()); }
         }
 
-        /// <summary>Sets the price of a category; null excludes the category.</summary>
         public void SetPriceForCategory(ClientPriceCategory category, decimal? price)
         {
             if (price.HasValue)

@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>The food value of a portion: energy in kcal, fat, fiber and carbohydrates in grams.</summary>
     public class NutritionValue
     {
         public decimal EnergyAmount { get; set; }

@@ -2,7 +2,6 @@ using System.Globalization;
 
 namespace Brarovo.Data
 {
-    /// <summary>Adds a percentage of the price: from -100 % to 1 000 000 %.</summary>
     public class PercentPricingStrategy : PricingStrategy
     {
         private const decimal MinPercent = -100m;
@@ -20,7 +19,6 @@ namespace Brarovo.Data
             return price + price * Percent / 100m;
         }
 
-        /// <summary>The strategy of a typed percentage; null when the text is not a percentage in the range.</summary>
         public static PercentPricingStrategy TryParse(string text)
         {
             return decimal.TryParse(text, NumberStyles.Number, CultureInfo.CurrentCulture, out var percent) &&

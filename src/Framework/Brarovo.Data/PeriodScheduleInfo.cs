@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace Brarovo.Data
 {
-    /// <summary>A schedule as a document keeps it: the Id and name of its <see cref="DiscountPeriod"/> and its periods.</summary>
     public class PeriodScheduleInfo
     {
         public PeriodScheduleInfo(Guid? id, string name, IEnumerable<PeriodScheduleItem> periods)
@@ -37,7 +36,6 @@ namespace Brarovo.Data
             return Id.GetHashCode();
         }
 
-        /// <summary>The name of the schedule.</summary>
         public override string ToString()
         {
             return Name;

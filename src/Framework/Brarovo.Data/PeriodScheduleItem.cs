@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace Brarovo.Data
 {
-    /// <summary>A period of a schedule: from Begin to End on each of its days.</summary>
     public class PeriodScheduleItem
     {
         public PeriodScheduleItem(IEnumerable<DayOfWeek> daysOfWeek, TimeSpan begin, TimeSpan end)

@@ -3,7 +3,6 @@ using Brarovo.Framework.Common;
 
 namespace Brarovo.Data
 {
-    /// <summary>A right that a user has or not.</summary>
     public class Permission
     {
         public static readonly Permission CAN_ACCESS_MENU_ORDERS = new Permission("CAN_ACCESS_MENU_ORDERS");

@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>An entity stored by the server: identified by its Id, deleted by a flag.</summary>
     public abstract class PersistedEntity : IDeletable
     {
         protected PersistedEntity()

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
-    /// <summary>A price of the price list in one department, in force from DateFrom.</summary>
     public class PriceListItem
     {
         public DepartmentEntity Department { get; set; }
@@ -20,13 +19,11 @@ namespace Brarovo.Data
         /// <summary>The price by price category Id, where it differs from <see cref="Price"/>.</summary>
         public IDictionary<Guid, decimal> PricesForCategories { get; set; } = new Dictionary<Guid, decimal>();
 
-        /// <summary>The price for the category; the base price for null or for a category without its own price.</summary>
         public decimal GetPriceForCategory(ClientPriceCategory category)
         {
             return category != null && PricesForCategories.TryGetValue(category.Id, out var price) ? price : Price.GetValueOrDefault();
         }
 
-        /// <summary>The inclusion for the category; the base inclusion for null or for a category without its own.</summary>
         public bool IsIncludedForCategory(ClientPriceCategory category)
         {
             return category != null && IncludedForCategories.TryGetValue(category.Id, out var included) ? included : Included;

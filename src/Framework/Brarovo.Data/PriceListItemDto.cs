@@ -3,12 +3,10 @@ using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
-    /// <summary>A price of the price list in force from DateFrom until DateTo, and the menu order that set it.</summary>
     public class PriceListItemDto
     {
         public Guid Id { get; set; }
 
-        /// <summary>The menu order that set the price.</summary>
         public Guid? DocumentId { get; set; }
 
         public DateTime? DateFrom { get; set; }
@@ -22,19 +20,15 @@ namespace Brarovo.Data
 
         public CachedSwitchable<TaxCategory> TaxCategory { get; set; }
 
-        /// <summary>The inclusion by price category Id, where it differs from <see cref="Included"/>.</summary>
         public IDictionary<Guid, bool> IncludedForCategories { get; set; } = new Dictionary<Guid, bool>();
 
-        /// <summary>The price by price category Id, where it differs from <see cref="Price"/>.</summary>
         public IDictionary<Guid, decimal> PricesForCategories { get; set; } = new Dictionary<Guid, decimal>();
 
-        /// <summary>The price for the category; the base price for null or for a category without its own price.</summary>
         public decimal GetPriceForCategory(ClientPriceCategory category)
         {
             return category != null && PricesForCategories.TryGetValue(category.Id, out var price) ? price : Price.GetValueOrDefault();
         }
 
-        /// <summary>The inclusion for the category; the base inclusion for null or for a category without its own.</summary>
         public bool IsIncludedForCategory(ClientPriceCategory category)
         {
             return category != null && IncludedForCategories.TryGetValue(category.Id, out var included) ? included : Included;

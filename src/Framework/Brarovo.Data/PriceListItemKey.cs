@@ -29,7 +29,6 @@ namespace Brarovo.Data
 
         public ComboGroup ComboGroup { get; }
 
-        /// <summary>The menu order bound to a schedule that set the price; null for a price not bound to a schedule.</summary>
         public Guid? ScheduledDocumentId { get; }
 
         public ProductSizeKey ProductSizeKey => new ProductSizeKey(Product, ProductSize);

@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A product chosen by its article in an article editor.</summary>
     public class ProductNumCompletionData
     {
         public ProductNumCompletionData(Product product)
@@ -10,7 +9,6 @@ namespace Brarovo.Data
 
         public Product Product { get; }
 
-        /// <summary>The given data when it is of the product, else new data of the product.</summary>
         public static ProductNumCompletionData SameOrNew(ProductNumCompletionData data, Product product)
         {
             return data != null && Equals(data.Product, product) ? data : new ProductNumCompletionData(product);

@@ -1,9 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>
-    /// A product in one of its sizes, or in a combo: its combo group and the size in the combo. Equal by value, so it
-    /// keys prices.
-    /// </summary>
     public class ProductSizeComboKey
     {
         public ProductSizeComboKey(Product product, ProductSize productSize = null, ProductSize comboSize = null,
@@ -28,7 +24,6 @@ namespace Brarovo.Data
             return new ProductSizeComboKey(key.Product, key.ProductSize);
         }
 
-        /// <summary>The product's name, with its size in parentheses when it has one.</summary>
         public override string ToString()
         {
             return ProductSizeKey.AsString(Product, ProductSize);

@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A product in one of its sizes (the size is null for a product without sizes); equal by value.</summary>
     public class ProductSizeKey
     {
         public ProductSizeKey(Product product, ProductSize productSize)
@@ -13,7 +12,6 @@ namespace Brarovo.Data
 
         public ProductSize ProductSize { get; }
 
-        /// <summary>The product's name, with its size in parentheses when it has one.</summary>
         public static string AsString(Product product, ProductSize productSize)
         {
             return productSize == null ? product.NameLocal : string.Format("{0} ({1})", product.NameLocal, productSize.NameLocal);

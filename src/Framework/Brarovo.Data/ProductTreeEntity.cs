@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A node of the nomenclature tree: a product group or a product.</summary>
     public abstract class ProductTreeEntity : PersistedEntity
     {
         protected ProductTreeEntity()
@@ -18,7 +17,6 @@ namespace Brarovo.Data
 
         public string NameLocal => Name?.ToString();
 
-        /// <summary>The group this node is in; null at the top of the tree.</summary>
         public ProductGroup Parent { get; set; }
 
         public Guid? ParentId => Parent?.Id;

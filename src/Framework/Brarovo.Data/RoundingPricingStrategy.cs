@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>Makes a price with another strategy, then rounds it.</summary>
     public class RoundingPricingStrategy : PricingStrategy
     {
         public RoundingPricingStrategy(PricingStrategy strategy, RoundRule roundRule)

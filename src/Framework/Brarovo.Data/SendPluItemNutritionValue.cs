@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>The food value of a PLU item.</summary>
     public class SendPluItemNutritionValue
     {
         public SendPluItemNutritionValue(decimal energyAmount, decimal fiberAmount, decimal fatAmount, decimal carbohydrateAmount)

@@ -2,7 +2,6 @@ using Brarovo.Server;
 
 namespace Brarovo.Data
 {
-    /// <summary>The server's services, as the client reaches them.</summary>
     public static class ServiceClientFactory
     {
         public static EntitiesService EntitiesService { get; private set; }

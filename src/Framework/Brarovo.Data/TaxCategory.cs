@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>A category of products that are taxed alike.</summary>
     public class TaxCategory : PersistedEntity
     {
         public LocalizableValue Name { get; set; }

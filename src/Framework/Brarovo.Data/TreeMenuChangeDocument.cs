@@ -25,27 +25,21 @@ namespace Brarovo.Data
             NullableDateTo = dateTo == DateTime.MaxValue ? (DateTime?)null : dateTo;
         }
 
-        /// <summary>The date the order stops taking effect; null when it does not.</summary>
         public DateTime? NullableDateTo { get; set; }
 
-        /// <summary>The date the order stops taking effect; the latest date when it does not.</summary>
         public DateTime DateTo => NullableDateTo ?? DateTimeServerConstants.MAX_DATE.DateTime;
 
-        /// <summary>The schedule the order's prices apply in; null when they apply all day.</summary>
         public PeriodScheduleInfo Schedule { get; set; }
 
-        /// <summary>The schedule as the data file names it.</summary>
         public DiscountPeriod SchedulePeriod
         {
             set { Schedule = value?.ExtractPeriodScheduleInfo(); }
         }
 
-        /// <summary>Whether the products that the order does not list leave the menu from its date.</summary>
         public bool? DeletePreviousMenu { get; set; }
 
         public string Comment { get; set; }
 
-        /// <summary>The name of the order that the front shows.</summary>
         public string ShortName { get; set; }
 
         public List<TreeMenuChangeDocumentItem> Items { get; private set; } = new List<TreeMenuChangeDocumentItem>();

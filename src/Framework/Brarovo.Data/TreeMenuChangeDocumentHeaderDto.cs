@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>The number and schedule of a menu order.</summary>
     public class TreeMenuChangeDocumentHeaderDto
     {
         public TreeMenuChangeDocumentHeaderDto(Guid? id, string documentNumber, PeriodScheduleInfo schedule)
@@ -16,7 +15,6 @@ namespace Brarovo.Data
 
         public string DocumentNumber { get; }
 
-        /// <summary>The schedule of the order; null when its prices apply all day.</summary>
         public PeriodScheduleInfo Schedule { get; }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.Data
 {
-    /// <summary>A line of a menu order: the price and inclusion of a product (size) in the line's departments.</summary>
     public class TreeMenuChangeDocumentItem : PersistedEntity, IComparable<TreeMenuChangeDocumentItem>
     {
         private TreeMenuChangeDocumentItem()
@@ -30,7 +29,6 @@ namespace Brarovo.Data
 
         public TreeMenuChangeDocument Document { get; internal set; }
 
-        /// <summary>The position of the line in the order.</summary>
         public int Num { get; set; }
 
         public Product Product { get; private set; }
@@ -43,7 +41,6 @@ namespace Brarovo.Data
 
         public ComboGroup ComboGroup { get; private set; }
 
-        /// <summary>Whether the product is on sale (in the menu).</summary>
         public bool Including { get; private set; }
 
         public decimal? NewPrice { get; private set; }
@@ -58,13 +55,10 @@ namespace Brarovo.Data
 
         public Guid? ContainerId { get; set; }
 
-        /// <summary>The inclusion for a price category, where it differs from <see cref="Including"/>.</summary>
         public IDictionary<ClientPriceCategory, bool> IncludeForCategories { get; } = new Dictionary<ClientPriceCategory, bool>();
 
-        /// <summary>The price for a price category, where it differs from <see cref="NewPrice"/>.</summary>
         public IDictionary<ClientPriceCategory, decimal> PricesForCategories { get; } = new Dictionary<ClientPriceCategory, decimal>();
 
-        /// <summary>The category prices as the data file lists them.</summary>
         public IEnumerable<MenuOrderCategoryPrice> CategoryPrices
         {
             set
@@ -84,7 +78,6 @@ namespace Brarovo.Data
 
         public ProductSizeComboKey ProductSizeComboKey => new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
 
-        /// <summary>A copy of the line for a copy of its order.</summary>
         public TreeMenuChangeDocumentItem Copy(TreeMenuChangeDocument document, Guid id)
         {
             var copy = new TreeMenuChangeDocumentItem(id, document, Num, Product, ProductSize, Combo, ComboSize, ComboGroup, Including,

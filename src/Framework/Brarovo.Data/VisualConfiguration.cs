@@ -1,6 +1,5 @@
 namespace Brarovo.Data
 {
-    /// <summary>The edition the server reports.</summary>
     public class VisualConfiguration
     {
         public static VisualConfiguration INSTANCE { get; private set; } = new VisualConfiguration(Edition.RMS);

@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A day of the week of a schedule; equal to the <see cref="DayOfWeek"/> it stands for.</summary>
     public struct WeekDays : IEquatable<WeekDays>
     {
         public WeekDays(DayOfWeek day)

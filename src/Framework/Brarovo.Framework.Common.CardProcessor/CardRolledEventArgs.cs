@@ -1,7 +1,5 @@
-
 namespace Brarovo.Framework.Common.CardProcessor
 {
-    /// <summary>A card swiped or a barcode scanned.</summary>
     public class CardRolledEventArgs : System.EventArgs
     {
         public CardRolledEventArgs(object cardInfo)
@@ -9,7 +7,6 @@ namespace Brarovo.Framework.Common.CardProcessor
             CardInfo = cardInfo;
         }
 
-        /// <summary>What the reader read: a <see cref="SimpleCardInfo"/>.</summary>
         public object CardInfo { get; }
     }
 }

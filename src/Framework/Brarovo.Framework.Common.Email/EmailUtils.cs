@@ -6,7 +6,6 @@ namespace Brarovo.Framework.Common.Email
     {
         private static readonly Regex Email = new Regex(@"^[^@\s]+@[^@\s]+\.[^@\s.]+$");
 
-        /// <summary>Whether the text is an e-mail address: a name, "@" and a domain with a dot.</summary>
         public static bool IsValidEmail(string email)
         {
             return email != null && Email.IsMatch(email);

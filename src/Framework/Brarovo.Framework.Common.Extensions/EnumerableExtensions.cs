@@ -6,7 +6,6 @@ namespace Brarovo.Framework.Common.Extensions
 {
     public static class EnumerableExtensions
     {
-        /// <summary>The items of the sequence, the first of each key.</summary>
         public static IEnumerable<T> Distinct<T, TKey>(this IEnumerable<T> sequence, Func<T, TKey> key)
         {
             return sequence.GroupBy(key).Select(g => g.First());

@@ -1,6 +1,5 @@
 namespace Brarovo.Framework.Common
 {
-    /// <summary>Sends a whole object to the server, not a reference to it.</summary>
     public class ByValue<T>
     {
         public ByValue(T value)

@@ -10,7 +10,6 @@ namespace Brarovo.Framework.Common
             collection.AddRange(items);
         }
 
-        /// <summary>Whether the dictionaries hold the same keys with the same values.</summary>
         public static bool Equals<TKey, TValue>(IDictionary<TKey, TValue> first, IDictionary<TKey, TValue> second)
         {
             if (first.Count != second.Count)
@@ -21,7 +20,6 @@ namespace Brarovo.Framework.Common
             return first.All(pair => second.TryGetValue(pair.Key, out value) && EqualityComparer<TValue>.Default.Equals(pair.Value, value));
         }
 
-        /// <summary>A hash code of the keys and values of the dictionary, whatever their order.</summary>
         public static int GetHashCode<TKey, TValue>(IDictionary<TKey, TValue> dictionary)
         {
             return dictionary.Aggregate(0, (hash, pair) => hash ^ (EqualityComparer<TKey>.Default.GetHashCode(pair.Key) * 397

@@ -1,6 +1,5 @@
 namespace Brarovo.Framework.Common
 {
-    /// <summary>Event data carrying one value.</summary>
     public class EventArgs<T> : System.EventArgs
     {
         public EventArgs(T value)

@@ -6,13 +6,11 @@ namespace Brarovo.Framework.Common
 {
     public static class HashSetExtensions
     {
-        /// <summary>The set of the keys of the items.</summary>
         public static HashSet<TKey> ToHashSet<T, TKey>(this IEnumerable<T> sequence, Func<T, TKey> key)
         {
             return new HashSet<TKey>(sequence.Select(key));
         }
 
-        /// <summary>Whether the set holds the same items as the sequence.</summary>
         public static bool SetEqual<T>(this HashSet<T> set, IEnumerable<T> other)
         {
             return set.SetEquals(other);

@@ -7,10 +7,6 @@ using log4net.Repository.Hierarchy;
 
 namespace Brarovo.Framework.Common
 {
-    /// <summary>
-    /// Gives the program's loggers. They write into the program's log file, Brarovo.Office.log in the logs folder
-    /// (BrarovoLogs under the system temp folder).
-    /// </summary>
     public class LogFactory
     {
         public static readonly LogFactory Instance = new LogFactory();

@@ -1,6 +1,5 @@
 namespace Brarovo.Framework.Common
 {
-    /// <summary>Two values that go together.</summary>
     public class Pair<TFirst, TSecond>
     {
         public Pair(TFirst first, TSecond second)

@@ -2,7 +2,6 @@ using Brarovo.Data;
 
 namespace Brarovo.Framework.Common
 {
-    /// <summary>The session of the user logged in to the server.</summary>
     public class ServerSession
     {
         private readonly User user;

@@ -12,7 +12,6 @@ namespace Brarovo.Framework.Common
             return string.IsNullOrWhiteSpace(value);
         }
 
-        /// <summary>The text cut to the length given, its end replaced by an ellipsis when it was longer.</summary>
         public static string TrimWithEllipsis(this string value, int maxLength)
         {
             if (value == null || value.Length <= maxLength)
@@ -22,7 +21,6 @@ namespace Brarovo.Framework.Common
             return value.Substring(0, maxLength - 1) + "\u2026";
         }
 
-        /// <summary>The text with its line breaks as the line breaks of this system.</summary>
         public static string NormalizeNewLines(this string value)
         {
             return value.Replace("\r\n", "\n").Replace("\n", System.Environment.NewLine);

@@ -5,17 +5,14 @@ using Brarovo.Data;
 
 namespace Brarovo.Framework.Data
 {
-    /// <summary>The client's cache of the server's entities, kept up to date by the server.</summary>
     public class EntityManager
     {
         public static readonly EntityManager INSTANCE = new EntityManager();
 
         private readonly Dictionary<Guid, PersistedEntity> entities = new Dictionary<Guid, PersistedEntity>();
 
-        /// <summary>Raised with each entity the cache gets from the server after it was filled, and what became of it.</summary>
         public event Action<PersistedEntity, EntityEventType> EntityChanged;
 
-        /// <summary>Fills the cache from the server and follows its changes.</summary>
         public void Load()
         {
             entities.Clear();
@@ -36,7 +33,6 @@ namespace Brarovo.Framework.Data
             return entities.Values.Where(e => !e.Deleted).OfType<T>().ToList();
         }
 
-        /// <summary>The one entity of the type; none gives the default when allowed.</summary>
         public T GetSingleton<T>(bool allowNone)
         {
             var all = GetAll<T>();

@@ -2,10 +2,6 @@ using System.Windows.Forms;
 
 namespace Brarovo.Framework.UI.Common
 {
-    /// <summary>
-    /// A screen opened as a tab of the main window: creates its control, loads it when the tab opens
-    /// and is asked before the tab closes.
-    /// </summary>
     public abstract class BaseTabPage
     {
         protected string tabBaseName;
@@ -29,7 +25,6 @@ namespace Brarovo.Framework.UI.Common
 
         public abstract bool LoadData(UserControl control);
 
-        /// <summary>Asked before the tab closes; false keeps it open.</summary>
         public virtual bool Closed(UserControl control)
         {
             return true;

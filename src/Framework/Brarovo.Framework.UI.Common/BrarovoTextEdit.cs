@@ -6,7 +6,6 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Brarovo.Framework.UI.Common
 {
-    /// <summary>The kind of value a text editor holds.</summary>
     public enum DataType
     {
         String,
@@ -33,7 +32,6 @@ namespace Brarovo.Framework.UI.Common
         public string ErrorMessage { get; set; }
     }
 
-    /// <summary>A text editor for a text or a number; a number's value is a decimal.</summary>
     public class BrarovoTextEdit : TextEdit
     {
         public new RepositoryItemBrarovoTextEdit Properties => (RepositoryItemBrarovoTextEdit)base.Properties;

@@ -1,6 +1,5 @@
 namespace Brarovo.GuiCommon.Properties
 {
-    /// <summary>The texts of the common user interface library that this module uses.</summary>
     public static class Resources
     {
         public static string ErrorMessageCaption => "Error";
@@ -15,7 +14,6 @@ namespace Brarovo.GuiCommon.Properties
 
         public static string BraratroBizTestConnectionFailed => "Failed";
 
-        /// <summary>{0} is the address that no web browser opened.</summary>
         public static string WebLinkCannotBeOpened => "No web browser could open {0}.";
 
         public static string ExternalItemTypeGroup => "Group";

@@ -5,7 +5,6 @@ using Brarovo.Framework.Common.CardProcessor;
 
 namespace Brarovo.UI.Common.CardProcessing
 {
-    /// <summary>Hands the cards swiped and barcodes scanned to the screen that asked for them last.</summary>
     public class CardProcessor
     {
         public static readonly CardProcessor INSTANCE = new CardProcessor();
@@ -19,7 +18,6 @@ namespace Brarovo.UI.Common.CardProcessing
             CardReaderDevice.Instance.TrackRead += OnTrackRead;
         }
 
-        /// <summary>Asks for the tracks that begin with the filter (all of them when it is empty).</summary>
         public void AddCardRolledHandler(CardRolledHandler handler, string filter)
         {
             handlers.Add(new KeyValuePair<CardRolledHandler, string>(handler, filter ?? string.Empty));

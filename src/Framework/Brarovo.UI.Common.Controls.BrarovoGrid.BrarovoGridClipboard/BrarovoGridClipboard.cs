@@ -14,28 +14,23 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
         Cut
     }
 
-    /// <summary>The records a grid put on the clipboard, each a dictionary of its values.</summary>
     public class BrarovoClipboardData
     {
         public List<Dictionary<string, object>> DataSource { get; } = new List<Dictionary<string, object>>();
     }
 
-    /// <summary>A column whose text goes to the clipboard with a copied row.</summary>
     public interface IBrarovoGridClipboardColumn
     {
         GridColumn Column { get; }
     }
 
-    /// <summary>Turns the selected records of a grid into clipboard data.</summary>
     public abstract class BrarovoGridClipboardDataFormer
     {
-        /// <summary>The view whose records were formed last.</summary>
         protected GridView gridView;
 
         public abstract BrarovoClipboardData FormClipboardData(BrarovoClipboardOperationType operationType, BrarovoGridClipboard clipboard,
             GridView view);
 
-        /// <summary>Removes the rows of a cut from the grid's data source.</summary>
         protected void RemoveDataFromDataSource(IEnumerable<int> rowHandles, BrarovoGridClipboard clipboard)
         {
             var view = clipboard.Grid.MainView as GridView;
@@ -51,7 +46,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
         }
     }
 
-    /// <summary>Makes the records of a grid out of clipboard data.</summary>
     public abstract class BrarovoGridClipboardDataLoader
     {
         protected abstract object CreateObject(Type gridDataSourceType, Dictionary<string, object> record);
@@ -62,10 +56,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
         }
     }
 
-    /// <summary>
-    /// The clipboard of a grid: copied records stay in the program for a paste into another grid, and their text goes to
-    /// the system clipboard.
-    /// </summary>
     public class BrarovoGridClipboard
     {
         public BrarovoGridClipboard(DevExpress.XtraGrid.GridControl grid)
@@ -73,7 +63,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
             Grid = grid;
         }
 
-        /// <summary>The records copied last in the program.</summary>
         public static BrarovoClipboardData Data { get; private set; }
 
         public DevExpress.XtraGrid.GridControl Grid { get; }
@@ -82,16 +71,12 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
 
         public BrarovoGridClipboardDataLoader ClipboardDataLoader { get; set; }
 
-        /// <summary>Raised before a paste; a handler may cancel it.</summary>
         public event Action<BrarovoClipboardOperationInfo> BeforePasteFromClipBoard;
 
-        /// <summary>Raised before each record of a paste is added; a handler may skip it.</summary>
         public event Action<BrarovoClipboardOperationInfo> BeforePasteRecord;
 
-        /// <summary>Raised after a paste with the indexes of the records it added.</summary>
         public event Action<BrarovoClipboardOperationDataInfo> AfterPasteFromClipBoard;
 
-        /// <summary>Raised after a cut removed the selected records.</summary>
         public event Action<BrarovoClipboardOperationDataInfo> AfterCuttingRecord;
 
         public void CopyToClipboard()
@@ -107,7 +92,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
             }
         }
 
-        /// <summary>Copies the selected records and removes them from the grid.</summary>
         public void CutToClipBoard()
         {
             var view = (GridView)Grid.MainView;
@@ -117,7 +101,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
             AfterCuttingRecord?.Invoke(new BrarovoClipboardOperationDataInfo(indexes));
         }
 
-        /// <summary>Adds the records copied last in the program to the end of the grid's data source.</summary>
         public void PasteFromClipBoard()
         {
             var view = (GridView)Grid.MainView;

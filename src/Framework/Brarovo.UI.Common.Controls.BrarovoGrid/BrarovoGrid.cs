@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 
 namespace Brarovo.UI.Common.Controls.BrarovoGrid
 {
-    /// <summary>The program's grid.</summary>
     public class BrarovoGrid : GridControl
     {
         private readonly ContextMenuStrip menu = new ContextMenuStrip();
@@ -30,13 +29,10 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             InnerGrid.MouseUp += (s, e) => ShowContextMenuAt(e);
         }
 
-        /// <summary>Raised when the user double-clicks a data row, with its handle.</summary>
         public event RowDoubleClicked RowDoubleClicked;
 
-        /// <summary>Raised when the user chooses an action of the grid's own context menu, such as Delete.</summary>
         public event ContextActionDelegate ContextAction;
 
-        /// <summary>Raised while the context menu is built: a handler adds its own items.</summary>
         public event ContexMenuShowedDelegate OnPopulateContextMenu;
 
         public bool ColumnsRemovingAvailable { get; set; }
@@ -63,7 +59,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
 
         public BrarovoGridClipboard.BrarovoGridClipboard Clipboard { get; }
 
-        /// <summary>Adds the currency to a column's caption.</summary>
         public void SetDefaultCurrencyCaption(GridColumn column)
         {
             column.Caption = string.Format("{0}, {1}", column.GetCaption(), CurrencyHelper.GuiCurrencyName);
@@ -75,12 +70,10 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
         }
 
-        /// <summary>Applies the user's saved layout of the grid under a name; the grid keeps its designed layout here.</summary>
         public void UpdateSettings(string layoutName)
         {
         }
 
-        /// <summary>Puts the currency into a caption that holds {0} and shows the column's values as amounts.</summary>
         public void SetCurrencyCaption(GridColumn column, string currency, string moneyFormat)
         {
             column.Caption = string.Format(column.GetCaption(), currency);
@@ -89,7 +82,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             (MainView as GridView)?.RefreshData();
         }
 
-        /// <summary>Shows the grid's context menu under a right click: the items the handlers add, then the clipboard and Delete if shown.</summary>
         private void ShowContextMenuAt(MouseEventArgs e)
         {
             var view = MainView as GridView;
@@ -117,7 +109,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             }
         }
 
-        /// <summary>The rows shown, or only the selected ones, as T.</summary>
         public IEnumerable<T> GetRows<T>(bool onlySelected)
         {
             var view = (GridView)MainView;
@@ -126,16 +117,13 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         }
     }
 
-    /// <summary>Handles a double click on a data row of a grid.</summary>
     public delegate void RowDoubleClicked(object sender, int rowIndex);
 
-    /// <summary>An action of a grid's own context menu.</summary>
     public enum ActionType
     {
         Delete
     }
 
-    /// <summary>The action chosen in a grid's context menu and the row it was chosen on.</summary>
     public class ContextMenuActionArgs : EventArgs
     {
         public ContextMenuActionArgs(int rowHandle, ActionType action)
@@ -153,7 +141,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
 
     public delegate void ContexMenuShowedDelegate(object sender, EventArgs e, ToolStripItemCollection toolStrip);
 
-    /// <summary>The record that has come into focus.</summary>
     public class FocusedDataRecordChangedEventArgs : EventArgs
     {
         public FocusedDataRecordChangedEventArgs(object record)
@@ -164,12 +151,10 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         public object Record { get; }
     }
 
-    /// <summary>Makes the items of the grid's own context menu.</summary>
     public class DefaultMenuItemsFactory
     {
     }
 
-    /// <summary>The view of the program's grid.</summary>
     public class BrarovoGridView : GridView
     {
         public BrarovoGridView()
@@ -177,10 +162,8 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             FocusedRowChanged += (s, e) => FocusedDataRecordChanged?.Invoke(this, new FocusedDataRecordChangedEventArgs(GetRow(e.FocusedRowHandle)));
         }
 
-        /// <summary>Raised when another record comes into focus.</summary>
         public event EventHandler<FocusedDataRecordChangedEventArgs> FocusedDataRecordChanged;
 
-        /// <summary>The header of the sheet when the view is exported to Excel.</summary>
         public string ExcelExportGridHeader { get; set; }
 
         public bool AllowCopy { get; set; }
@@ -194,10 +177,8 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
     {
         public string BoundedDataId { get; set; }
 
-        /// <summary>Whether the column's values go to the clipboard when rows are copied.</summary>
         public bool AllowCopy { get; set; } = true;
 
-        /// <summary>Whether pasted rows bring their values of this column.</summary>
         public bool AllowPaste { get; set; } = true;
 
         public GridColumn Column => this;

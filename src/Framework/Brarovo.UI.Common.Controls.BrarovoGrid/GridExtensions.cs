@@ -10,7 +10,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
 {
     public static class GridExtensions
     {
-        /// <summary>Strikes out the row of a deleted entity.</summary>
         public static void StrikeOutDeletable(this RowCellStyleEventArgs e, IDeletable deletable)
         {
             if (deletable != null && deletable.Deleted)
@@ -19,13 +18,11 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             }
         }
 
-        /// <summary>Strikes out the cell of a deleted entity.</summary>
         public static void StrikeOutDeletable(this RowCellCustomDrawEventArgs e, IDeletable deletable)
         {
             e.Appearance.StrikeOutDeletable(deletable);
         }
 
-        /// <summary>Strikes out the text of a deleted entity.</summary>
         public static void StrikeOutDeletable(this AppearanceObject appearance, IDeletable deletable)
         {
             if (deletable != null && deletable.Deleted)
@@ -34,7 +31,6 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             }
         }
 
-        /// <summary>Takes the strike-out off the text when the condition holds.</summary>
         public static void ResetStrikeOutIf(this AppearanceObject appearance, bool condition)
         {
             if (condition && appearance.Font != null && appearance.Font.Strikeout)
@@ -48,20 +44,17 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             return (T)view.GetRow(rowHandle);
         }
 
-        /// <summary>The record of the focused row as T; the default when no data row is focused.</summary>
         public static T GetFocusedRow<T>(this GridView view)
         {
             return view.GetRow<T>(view.FocusedRowHandle);
         }
 
-        /// <summary>The selected data rows and the rows of the selected groups.</summary>
         public static IEnumerable<int> GetSelectedRowHandlesHierarchy(this GridView view)
         {
             return view.GetSelectedRows().SelectMany(h => view.IsGroupRow(h) ? view.GetDataRowHandlesOfGroup(h) : h.AsSequence())
                 .Where(view.IsDataRow).Distinct().ToList();
         }
 
-        /// <summary>The records of the selected rows and of the selected groups' rows.</summary>
         public static IEnumerable<T> GetSelectedRecordsHierarchy<T>(this GridView view)
         {
             return view.GetSelectedRowHandlesHierarchy().Select(view.GetRow).OfType<T>().ToList();

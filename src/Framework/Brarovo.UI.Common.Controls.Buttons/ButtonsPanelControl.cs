@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Common.Controls.Buttons
 {
-    /// <summary>The row of an editor's buttons (save, save and close, refresh, ...), each shown or hidden by the editor.</summary>
     public class ButtonsPanelControl : UserControl
     {
         public enum ButtonType
@@ -19,7 +18,6 @@ namespace Brarovo.UI.Common.Controls.Buttons
             SaveAndClose
         }
 
-        /// <summary>A button of the panel.</summary>
         public class PanelButton : SimpleButton
         {
             public ButtonType Type { get; set; }

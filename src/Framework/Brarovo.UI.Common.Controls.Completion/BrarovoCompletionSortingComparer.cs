@@ -3,10 +3,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.UI.Common.Controls.Completion
 {
-    /// <summary>
-    /// Sorts the items of a completion list by the texts of its sorting keys, the first key first. An empty item (null)
-    /// comes before all others, without asking the keys for its text.
-    /// </summary>
     public class BrarovoCompletionSortingComparer<T> : IComparer<T>
     {
         private readonly List<CompletionDataSorting<T>> sortings;

@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.UI.Common.Controls.Completion
 {
-    /// <summary>One key of the sorting of a completion list: the text of an item it sorts by, and the direction.</summary>
     public class CompletionDataSorting<T>
     {
         public CompletionDataSorting(Func<object, string> key, CompletionSortOrder sortOrder, bool ascending)

@@ -6,10 +6,6 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Brarovo.UI.Common.Controls.DropDownMemo
 {
-    /// <summary>
-    /// A one-line text editor whose drop-down (its button, F4 or Alt+Down) shows the whole text in a memo, where it is
-    /// edited over several lines.
-    /// </summary>
     public class DropDownMemo : TextEdit
     {
         private readonly Button dropDownButton = new Button
@@ -26,14 +22,12 @@ namespace Brarovo.UI.Common.Controls.DropDownMemo
 
         public new RepositoryItemDropDownMemo Properties => (RepositoryItemDropDownMemo)base.Properties;
 
-        /// <summary>The text edited; null is shown as no text.</summary>
         public string EditText
         {
             get => Text;
             set => EditValue = value;
         }
 
-        /// <summary>Opens the memo under the editor; the text typed there is the editor's text when the memo closes.</summary>
         public void ShowPopup()
         {
             var memo = new TextBox

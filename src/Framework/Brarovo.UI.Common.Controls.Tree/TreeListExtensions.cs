@@ -8,7 +8,6 @@ namespace Brarovo.UI.Common.Controls.Tree
 {
     public static class TreeListExtensions
     {
-        /// <summary>The nodes of the tree, at every level, whose check box is in the state given.</summary>
         public static IEnumerable<TreeListNode> GetNodesByCheckState(this TreeList treeList, CheckState checkState)
         {
             return treeList.GetNodeList().Where(node => node.CheckState == checkState).ToList();

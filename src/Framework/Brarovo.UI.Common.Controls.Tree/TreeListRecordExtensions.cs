@@ -3,10 +3,8 @@ using DevExpress.XtraTreeList.Nodes;
 
 namespace Brarovo.UI.Common.Controls.Tree
 {
-    /// <summary>The records of the data source that a tree's nodes show.</summary>
     public static class TreeListRecordExtensions
     {
-        /// <summary>The node's record when it is a T; null for no node or another record.</summary>
         public static T GetRecord<T>(this TreeList treeList, TreeListNode node) where T : class
         {
             return node == null ? null : treeList.GetDataRecordByNode(node) as T;

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 
 namespace Brarovo.UI.Common.Controls
 {
-    /// <summary>
-    /// Runs a long task off the window's thread while showing its progress; Cancel asks the task to stop. The task's
-    /// completion is handled before ShowDialog returns.
-    /// </summary>
     public class LongTaskDialog : Form
     {
         private readonly Label message = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter };
@@ -32,7 +28,6 @@ namespace Brarovo.UI.Common.Controls
 
         public string MessageText { get => message.Text; set => message.Text = value; }
 
-        /// <summary>The task; its sender is the BackgroundWorker that tells it whether to stop.</summary>
         public event DoWorkEventHandler DoWork;
 
         public event RunWorkerCompletedEventHandler RunWorkerCompleted;

@@ -4,7 +4,6 @@ using Brarovo.Framework.Common;
 
 namespace Brarovo.UI.Common.Helpers
 {
-    /// <summary>Saves documents and checks their dates.</summary>
     public static class DocumentHelper
     {
         private const string NumberTakenMessage =
@@ -12,7 +11,6 @@ namespace Brarovo.UI.Common.Helpers
 
         private const string ClosedPeriodMessage = "The date {0:d} lies in a closed period: the document cannot be processed.";
 
-        /// <summary>Whether documents show the barcodes of their products.</summary>
         public static bool UseBarcodesInDocuments => CafeSetup.INSTANCE.UseBarcodesInDocuments;
 
         /// <summary>
@@ -36,7 +34,6 @@ namespace Brarovo.UI.Common.Helpers
             return call.Value;
         }
 
-        /// <summary>Whether a document of the date may be processed: not in a closed period; the user is told when not.</summary>
         public static bool CheckDocumentDate(Control owner, IConfirmableDocumentDateContainer container)
         {
             if (DateTimeUtils.LessThanPeriodStart(container.DocumentDate))

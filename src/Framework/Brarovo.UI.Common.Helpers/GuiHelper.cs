@@ -5,7 +5,6 @@ namespace Brarovo.UI.Common.Helpers
 {
     public static class GuiHelper
     {
-        /// <summary>Runs the action once the user's current act (an editor's change, a click) has been handled.</summary>
         public static void InvokeLater(Action action)
         {
             MainFormInstance.MainForm.BeginInvoke(action);

@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Common.Helpers
 {
-    /// <summary>The program's message boxes.</summary>
     public static class GuiUtil
     {
         public static void ShowErrorMessage(IWin32Window owner, string text, string caption = "Error")
@@ -26,7 +25,6 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.OKCancel, MessageBoxIcon.Question);
         }
 
-        /// <summary>Asks a question that Yes goes on with and Cancel leaves.</summary>
         public static DialogResult ShowYesCancelMessageBox(IWin32Window owner, string text)
         {
             return XtraMessageBox.Show(owner, text, "Question", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes
@@ -47,7 +45,6 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
         }
 
-        /// <summary>An action run after a message, such as putting the focus on the field the message is about.</summary>
         public delegate void Runnable();
 
         public static DialogResult ShowMessageBox(IWin32Window owner, string text, string caption, MessageBoxButtons buttons,
@@ -56,21 +53,18 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, caption, buttons, icon);
         }
 
-        /// <summary>Warns; with a question, the answer is Yes or No (or Cancel when it may be cancelled).</summary>
         public static DialogResult ShowWarningMessage(IWin32Window owner, string text, bool cancelable)
         {
             return XtraMessageBox.Show(owner, text, "Warning", cancelable ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo,
                 MessageBoxIcon.Warning);
         }
 
-        /// <summary>Asks whether to go on and lose the unsaved changes: Yes goes on, Cancel stays.</summary>
         public static DialogResult ContinueWithUnsavedData(IWin32Window owner)
         {
             return XtraMessageBox.Show(owner, "The changes have not been saved and will be lost. Continue?", "Unsaved changes",
                 MessageBoxButtons.OKCancel, MessageBoxIcon.Warning) == DialogResult.OK ? DialogResult.Yes : DialogResult.Cancel;
         }
 
-        /// <summary>Offers three choices, named in the text: Yes for the first, No for the second, Cancel for the third.</summary>
         public static DialogResult ShowExtraConfirmationDialog(IWin32Window owner, string text, string caption, string yesCaption,
             string noCaption, string cancelCaption)
         {

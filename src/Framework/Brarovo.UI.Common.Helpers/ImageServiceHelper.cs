@@ -8,14 +8,12 @@ namespace Brarovo.UI.Common.Helpers
 {
     public static class ImageServiceHelper
     {
-        /// <summary>An image of the server's image store.</summary>
         public static ImageData LoadImageFromServer(Guid? imageId)
         {
             var stored = ServiceClientFactory.ImageService.GetImage(imageId).CallSync();
             return new ImageData(Image.FromStream(new MemoryStream(stored.Data)), stored.Data);
         }
 
-        /// <summary>Stores an image (its file's bytes when there are, else the image) in the server's image store under its Id.</summary>
         public static void SaveImageToServer(Image image, byte[] rawData, string fileName, Guid? imageId, string ownerPath)
         {
             var stored = new StoredImage { Id = imageId.Value, Data = rawData ?? image.ToBytes() };
@@ -32,7 +30,6 @@ namespace Brarovo.UI.Common.Helpers
 
             public Image Image { get; }
 
-            /// <summary>The image file's bytes.</summary>
             public byte[] RawData { get; }
         }
     }

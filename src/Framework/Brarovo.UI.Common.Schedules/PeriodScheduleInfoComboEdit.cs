@@ -9,10 +9,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace Brarovo.UI.Common.Schedules
 {
-    /// <summary>
-    /// A drop-down of the schedules that are not deleted, after "no schedule" unless null is not allowed; its value is the
-    /// chosen schedule. A choice of the user is announced first by EditValueChanging, whose handler may refuse it.
-    /// </summary>
     public class PeriodScheduleInfoComboEdit : ComboBox
     {
         private DefaultBoolean allowNullInput;
@@ -28,12 +24,10 @@ namespace Brarovo.UI.Common.Schedules
             }
         }
 
-        /// <summary>Raised before the user's choice becomes the value; old and new are ValueWithDescription of PeriodScheduleInfo.</summary>
         public event EventHandler<ChangingEventArgs> EditValueChanging;
 
         public event EventHandler<EventArgs> EditValueChanged;
 
-        /// <summary>Whether "no schedule" is offered: unless it is False.</summary>
         public DefaultBoolean AllowNullInput
         {
             get => allowNullInput;
@@ -47,7 +41,6 @@ namespace Brarovo.UI.Common.Schedules
             }
         }
 
-        /// <summary>A read-only editor shows its value and cannot be changed.</summary>
         public bool ReadOnly
         {
             get => !Enabled;

@@ -6,7 +6,6 @@ using Brarovo.UI.Common.Helpers;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Runs a server call for a window; a failed call is shown to the user.</summary>
     public class AsyncCallHelper
     {
         private readonly Control owner;
@@ -20,13 +19,11 @@ namespace Brarovo.UI.Common
             this.owner = owner;
         }
 
-        /// <summary>Runs the call; false when it failed.</summary>
         public bool Call(IServiceMethodCall call)
         {
             return Run(call.CallSync);
         }
 
-        /// <summary>Runs the call; false when it failed, which is shown only when asked.</summary>
         public bool Call(IServiceMethodCall call, bool showWarning)
         {
             return Run(call.CallSync, showWarning);
@@ -50,7 +47,6 @@ namespace Brarovo.UI.Common
         }
     }
 
-    /// <summary>Runs a server call that returns a value for a window; a failed call is shown to the user.</summary>
     public class AsyncCallHelper<T> : AsyncCallHelper
     {
         public AsyncCallHelper()
@@ -63,7 +59,6 @@ namespace Brarovo.UI.Common
 
         public T Value { get; private set; }
 
-        /// <summary>Runs the call and keeps its result in Value; false when it failed.</summary>
         public bool Call(IServiceMethodCall<T> call)
         {
             return Run(() => Value = call.CallSync());

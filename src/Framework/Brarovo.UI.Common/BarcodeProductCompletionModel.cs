@@ -7,7 +7,6 @@ using Brarovo.UI.Common.Controls.Completion;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The barcodes of the products not deleted, each with its product, in the order of the barcodes.</summary>
     public class BarcodeProductCompletionModel : ICompletionDataModel
     {
         public IEnumerable<ValueWithDescription<object>> GetItems()

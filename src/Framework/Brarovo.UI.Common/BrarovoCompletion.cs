@@ -10,7 +10,6 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The settings of a completion editor: where its items come from and how it looks.</summary>
     public class RepositoryItemBrarovoCompletion : RepositoryItem
     {
         private ICompletionDataModel dataModel;
@@ -65,13 +64,11 @@ namespace Brarovo.UI.Common
 
         public ShowDropDown ShowDropDown { get; set; }
 
-        /// <summary>The items of the data model, which a grid cell of these settings offers.</summary>
         public override IEnumerable<object> GetItems()
         {
             return DataModel == null ? null : DataModel.GetItems().Where(item => item.Value != null).Select(item => item.Value).ToList();
         }
 
-        /// <summary>The item chosen, or the item whose text was typed (any case); null when no item has that text.</summary>
         public override object ParseEditValue(object value)
         {
             var text = value as string;
@@ -84,7 +81,6 @@ namespace Brarovo.UI.Common
         }
     }
 
-    /// <summary>An editor that offers the items of its data model; its value is the chosen item.</summary>
     public class BrarovoCompletion : ComboBox
     {
         public BrarovoCompletion()

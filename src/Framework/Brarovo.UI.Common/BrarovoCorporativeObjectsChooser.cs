@@ -8,16 +8,10 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>
-    /// A drop-down of the corporation's objects of the available types (departments), each with a check box; it shows the
-    /// checked ones.
-    /// </summary>
     public class BrarovoCorporativeObjectsChooser : CheckedComboBoxEdit
     {
-        /// <summary>The types of the objects offered.</summary>
         public List<Type> AvailableTypes { get; set; } = new List<Type>();
 
-        /// <summary>Whether several objects can be checked; the drop-down is a list of check boxes.</summary>
         public bool MultiCheck { get; set; }
 
         /// <summary>
@@ -42,7 +36,6 @@ namespace Brarovo.UI.Common
             Enabled = !(lockSingleDepartment && single != null);
         }
 
-        /// <summary>Checks these objects and unchecks the others.</summary>
         public void CheckItems<T>(IEnumerable<T> items)
         {
             var toCheck = items.Cast<object>().ToList();

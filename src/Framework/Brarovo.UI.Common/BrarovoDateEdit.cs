@@ -3,7 +3,6 @@ using DevExpress.XtraEditors.Repository;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The program's date editor.</summary>
     public class BrarovoDateEdit : DateEdit
     {
         public new RepositoryItemBrarovoDateEdit Properties => (RepositoryItemBrarovoDateEdit)base.Properties;

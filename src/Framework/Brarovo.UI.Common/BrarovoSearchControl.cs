@@ -5,10 +5,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>
-    /// A search bar: the text typed is looked for at once (<see cref="RefreshNavigation"/>), Enter and the arrow buttons go
-    /// to the next or previous match, Escape and the clear button end the search. A screen's own bar finds the matches.
-    /// </summary>
     public class BrarovoSearchControl : XtraUserControl
     {
         protected TextEdit textEditSearch;
@@ -38,7 +34,6 @@ namespace Brarovo.UI.Common
             Height = 24;
         }
 
-        /// <summary>The text looked for.</summary>
         public string SearchString => textEditSearch.Text;
 
         public bool CaptionVisible
@@ -47,7 +42,6 @@ namespace Brarovo.UI.Common
             set => labelCaption.Visible = value;
         }
 
-        /// <summary>Whether the text was found; the arrow buttons work only then.</summary>
         public bool HasSearchResult
         {
             get => hasSearchResult;
@@ -58,30 +52,25 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Shows whether the text was found: a text that was not is shown on red.</summary>
         public void SetTextColor(bool found)
         {
             HasSearchResult = found;
             textEditSearch.BackColor = found || SearchString.Length == 0 ? SystemColors.Window : Color.FromArgb(255, 200, 200);
         }
 
-        /// <summary>Looks for the text again after it changed.</summary>
         protected virtual void RefreshNavigation()
         {
             SetTextColor(false);
         }
 
-        /// <summary>Goes to the previous match.</summary>
         protected virtual void Previous()
         {
         }
 
-        /// <summary>Goes to the next match.</summary>
         protected virtual void Next()
         {
         }
 
-        /// <summary>Ends the search: the text is cleared.</summary>
         protected virtual void Stop()
         {
             textEditSearch.Text = string.Empty;

@@ -4,7 +4,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Asks whether to save the changes of an editor that is being closed.</summary>
     public class CheckForCloseImpl
     {
         private readonly Control owner;
@@ -18,7 +17,6 @@ namespace Brarovo.UI.Common
             this.save = save;
         }
 
-        /// <summary>True when the editor may close: it has no changes, they were saved, or the user leaves them.</summary>
         public bool CheckForClose()
         {
             if (!hasChanges())

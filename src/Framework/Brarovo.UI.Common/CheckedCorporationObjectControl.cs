@@ -9,24 +9,18 @@ using DevExpress.XtraTreeList.Columns;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>How a tree of the corporation opens: all its nodes expanded, or the user's choice.</summary>
     public enum BrarovoDataViewState
     {
         Open,
         Closed
     }
 
-    /// <summary>How a tree of the corporation places the images of its nodes.</summary>
     public enum BrarovoDataViewImageDirection
     {
         Horizontal,
         Vertical
     }
 
-    /// <summary>
-    /// A tree of the corporation's parts: each record of the data source (a <see cref="CorporationControlRecord"/>) under
-    /// the record of the part it belongs to, with its name; the parts may be ticked when checking is allowed.
-    /// </summary>
     public class CheckedCorporationObjectControl : UserControl, ISupportInitialize
     {
         private readonly HashSet<object> expandedKeys = new HashSet<object>();
@@ -48,17 +42,14 @@ namespace Brarovo.UI.Common
 
         public TreeListColumn ColumnType { get; }
 
-        /// <summary>Whether the parts have check boxes.</summary>
         public bool AllowChecking
         {
             get { return TreeList.OptionsView.ShowCheckBoxes; }
             set { TreeList.OptionsView.ShowCheckBoxes = value; }
         }
 
-        /// <summary>The kinds of the parts the user works with.</summary>
         public ICollection<Type> AvailableTypes { get; set; } = new List<Type>();
 
-        /// <summary>The records of the tree; an open tree shows them all expanded.</summary>
         public object DataSource
         {
             get { return TreeList.DataSource; }
@@ -82,7 +73,6 @@ namespace Brarovo.UI.Common
 
         public bool NeedContextMenuBuild { get; set; }
 
-        /// <summary>Whether only the departments that work are shown.</summary>
         public bool OnlyWorkingDepartments { get; set; }
 
         public bool RestoreLayout { get; set; }
@@ -101,13 +91,11 @@ namespace Brarovo.UI.Common
 
         public bool UseMultyColumnSortHelper { get; set; }
 
-        /// <summary>Builds the tree again from the records of the data source.</summary>
         public virtual void RefreshDataSource()
         {
             TreeList.RefreshDataSource();
         }
 
-        /// <summary>Remembers which nodes are expanded, by their keys.</summary>
         public void PreserveExpandedNodes()
         {
             expandedKeys.Clear();
@@ -121,7 +109,6 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Expands again the nodes remembered.</summary>
         public void RestoreExpandedNodes()
         {
             foreach (var key in expandedKeys)

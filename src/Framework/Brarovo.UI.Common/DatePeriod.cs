@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>A period a period editor offers: dates the user enters, or a period counted from today.</summary>
     public class DatePeriod
     {
         public static readonly DatePeriod Custom = new DatePeriod("Custom period");
@@ -26,7 +25,6 @@ namespace Brarovo.UI.Common
 
         public string Name { get; }
 
-        /// <summary>The first and the last day of the period on a day; false for the custom period, whose dates are entered.</summary>
         public bool TryGetDates(DateTime today, out DateTime from, out DateTime to)
         {
             var firstOfMonth = new DateTime(today.Year, today.Month, 1);

@@ -4,7 +4,6 @@ using Brarovo.UI.Common.Helpers;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Products whose scale of sizes has been deleted: they are sold without sizes once the user agrees.</summary>
     public static class DeprecatedProductScaleUtils
     {
         /// <summary>

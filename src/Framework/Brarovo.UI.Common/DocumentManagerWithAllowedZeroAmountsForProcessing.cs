@@ -11,10 +11,6 @@ using DevExpress.XtraGrid.Columns;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>
-    /// The list of a period's documents of one type, documents without an amount included: it opens, creates, copies,
-    /// deletes (and restores), processes and unprocesses them through the members a list of one type overrides.
-    /// </summary>
     public class DocumentManagerWithAllowedZeroAmountsForProcessing : UserControl
     {
         private readonly DocumentType documentType;
@@ -102,25 +98,18 @@ namespace Brarovo.UI.Common
             UpdateButtons();
         }
 
-        /// <summary>The columns of the list, shown or not.</summary>
         public GridColumnCollection Columns => view.Columns;
 
-        /// <summary>Called with the field chooser before it opens, to give it the columns the user may choose from.</summary>
         public Action<FieldChooser> OnCreatedFieldChooser { get; set; }
 
-        /// <summary>The name the user's layout of the list is kept under.</summary>
         public string UniqueLayoutName { get; set; }
 
-        /// <summary>The start of the period whose documents the list shows.</summary>
         public DateTime DateFrom { get; set; }
 
-        /// <summary>The end of the period whose documents the list shows.</summary>
         public DateTime DateTo { get; set; }
 
-        /// <summary>Whether the list offers the goods movements of a document; documents without an amount have none.</summary>
         protected virtual bool ShouldAddShowTransactionButton => false;
 
-        /// <summary>The document of the focused row; null when no row is focused.</summary>
         protected AbstractDocumentListRecord FocusedRecord => view.GetRow(view.FocusedRowHandle) as AbstractDocumentListRecord;
 
         public void TurnOnOffColumn(GridColumn column, bool visible)
@@ -128,7 +117,6 @@ namespace Brarovo.UI.Common
             column.Visible = visible;
         }
 
-        /// <summary>Reads the documents of the period in the period editor from the server again; false when the server failed.</summary>
         public bool RefreshGrid(bool forceRefresh)
         {
             DateFrom = periodControl.DateFrom.Date;
@@ -151,7 +139,6 @@ namespace Brarovo.UI.Common
         {
         }
 
-        /// <summary>Makes the copy a new document: the next free number, not processed, not deleted.</summary>
         protected virtual void OpenDuplicatedDocument(AbstractDocument document)
         {
             document.DocumentNumber = DocumentNumbers.NextDocumentNumber(document.DocumentType);

@@ -7,7 +7,6 @@ using Brarovo.UI.Common.Controls.Completion;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The entities of a type an editor offers by their names: the deleted ones too when asked.</summary>
     public class EntityCompletionModel<T> : ICompletionDataModel where T : PersistedEntity
     {
         private readonly bool withDeleted;

@@ -7,10 +7,6 @@ namespace Brarovo.UI.Common
 {
     public static class EntityListenerExtensions
     {
-        /// <summary>
-        /// Calls the handler on the control's thread with each entity of the type that the entity cache gets from the
-        /// server, as long as the control lives.
-        /// </summary>
         public static void SubscribeEntityListener<T>(this Control control, Action<T, EntityEventType> handler) where T : PersistedEntity
         {
             Action<PersistedEntity, EntityEventType> listener = (entity, eventType) =>

@@ -13,7 +13,6 @@ using DevExpress.XtraTreeList;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The rows of one sheet of an export and its caption.</summary>
     public class ExcelSheetInfo
     {
         public ExcelSheetInfo(IList rows, string caption)
@@ -29,10 +28,8 @@ namespace Brarovo.UI.Common
 
     public class ExcelExportParams
     {
-        /// <summary>The grid whose visible columns are exported.</summary>
         public IPrintable DataSource { get; set; }
 
-        /// <summary>The sheets; without them, one sheet of all the grid's rows.</summary>
         public List<ExcelSheetInfo> Sheets { get; set; }
 
         public string Header { get; set; }
@@ -42,7 +39,6 @@ namespace Brarovo.UI.Common
         public IWin32Window Owner { get; set; }
     }
 
-    /// <summary>Exports a grid to a spreadsheet file in the reports folder and tells the user where it is.</summary>
     public static class ExcelExport
     {
         public static string ReportsFolder => Path.Combine(Path.GetTempPath(), "BrarovoReports");
@@ -73,7 +69,6 @@ namespace Brarovo.UI.Common
             return Write(lines, sheets[0].Caption, param);
         }
 
-        /// <summary>Exports the visible columns of all the tree's nodes, each under its parent.</summary>
         private static string ExportTree(TreeList tree, ExcelExportParams param)
         {
             var columns = tree.VisibleColumns.ToList();
@@ -95,7 +90,6 @@ namespace Brarovo.UI.Common
             return path;
         }
 
-        /// <summary>A new file of the reports folder.</summary>
         public static string NewFile(string name, string extension, bool addDateTime = true)
         {
             Directory.CreateDirectory(ReportsFolder);

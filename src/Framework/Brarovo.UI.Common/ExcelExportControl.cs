@@ -9,13 +9,10 @@ using DevExpress.XtraPrinting;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>A button that exports the rows its data source shows to a spreadsheet file, under the header.</summary>
     public class ExcelExportControl : SimpleButton
     {
-        /// <summary>The grid whose visible columns and rows are exported.</summary>
         public IPrintable DataSource { get; set; }
 
-        /// <summary>The caption of the exported sheet, also the name of the file.</summary>
         public string Header { get; set; }
 
         /// <summary>

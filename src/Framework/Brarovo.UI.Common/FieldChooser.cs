@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Columns;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Lets the user choose which of the columns a list offers it shows.</summary>
     public class FieldChooser : Form
     {
         private readonly CheckedListBox listColumns = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, Name = "listColumns" };
@@ -26,10 +25,8 @@ namespace Brarovo.UI.Common
             CancelButton = buttonCancel;
         }
 
-        /// <summary>The columns offered, each checked when it is shown.</summary>
         public IEnumerable<GridColumn> Columns => columns;
 
-        /// <summary>Offers the columns given, each checked when it is shown.</summary>
         public void UpdateColumns(List<GridColumn> columnsToOffer)
         {
             columns = columnsToOffer.ToList();
@@ -40,7 +37,6 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Whether the user chose to show the column.</summary>
         public bool IsChosen(GridColumn column)
         {
             return listColumns.GetItemChecked(columns.IndexOf(column));

@@ -4,7 +4,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Sorts products by their type: goods, then prepared products, dishes and modifiers.</summary>
     public class GoodPreparedDishModiferSortOrder : IComparer<Product>
     {
         private static readonly ProductType[] Order = { ProductType.GOODS, ProductType.PREPARED, ProductType.DISH, ProductType.MODIFIER };

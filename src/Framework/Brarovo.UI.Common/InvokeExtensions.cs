@@ -5,7 +5,6 @@ namespace Brarovo.UI.Common
 {
     public static class InvokeExtensions
     {
-        /// <summary>Runs the action on the control's thread: at once when called there, else through Invoke.</summary>
         public static void InvokeIfNeeded(this Control control, Action action)
         {
             if (control.InvokeRequired)
@@ -18,7 +17,6 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Runs the function on the control's thread and returns its result.</summary>
         public static T InvokeIfNeeded<T>(this Control control, Func<T> function)
         {
             if (control.InvokeRequired)

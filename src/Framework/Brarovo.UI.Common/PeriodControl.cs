@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>A period editor: the dates from and to, or a period counted from today that sets them.</summary>
     public class PeriodControl : UserControl
     {
         private readonly FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, WrapContents = false };
@@ -38,7 +37,6 @@ namespace Brarovo.UI.Common
             set { dateTo.Value = value; }
         }
 
-        /// <summary>The period chosen; the custom one when the user entered the dates.</summary>
         public DatePeriod DatePeriod => comboPeriod.SelectedItem as DatePeriod;
 
         public bool DateFromEnabled
@@ -77,7 +75,6 @@ namespace Brarovo.UI.Common
             set { dateTo.MaxDate = value; }
         }
 
-        /// <summary>Whether the periods counted from today are offered.</summary>
         public bool CustomPeriodsVisible
         {
             get { return comboPeriod.Visible; }
@@ -112,7 +109,6 @@ namespace Brarovo.UI.Common
         /// <summary>Whether the dates of the current period are shown beside it; they are in the date editors anyway.</summary>
         public bool ShowCurrentPeriod { get; set; }
 
-        /// <summary>Chooses a period; one counted from today sets the dates.</summary>
         public void SetPeriod(DatePeriod period)
         {
             comboPeriod.SelectedItem = DatePeriod.All.FirstOrDefault(p => p.Name == period.Name) ?? DatePeriod.Custom;

@@ -8,19 +8,16 @@ using Brarovo.UI.Common.Controls.Completion;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The products a product editor offers by name: those not deleted that pass its filters, in its sort order.</summary>
     public class ProductCompletionModel : ICompletionDataModel
     {
         private readonly Dictionary<string, Func<Product, bool>> filters = new Dictionary<string, Func<Product, bool>>();
         private readonly List<IComparer<Product>> sortOrders = new List<IComparer<Product>>();
 
-        /// <summary>Offers only the products that pass the filter; a filter of the same key is replaced.</summary>
         public void AddSoftFilter(string key, Func<Product, bool> filter)
         {
             filters[key] = filter;
         }
 
-        /// <summary>Sorts the products by this order before the orders added later, and by name last.</summary>
         public void AddSortOrder(IComparer<Product> sortOrder)
         {
             sortOrders.Add(sortOrder);

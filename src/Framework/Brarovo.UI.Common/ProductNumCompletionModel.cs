@@ -8,12 +8,10 @@ using Brarovo.UI.Common.Controls.Completion;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>The products an article editor offers by article: those not deleted that have one, in the order of the articles.</summary>
     public class ProductNumCompletionModel : ICompletionDataModel
     {
         private readonly List<Func<object, bool>> filters = new List<Func<object, bool>>();
 
-        /// <summary>Offers only the items (<see cref="ProductNumCompletionData"/>) that pass the filter.</summary>
         [Obsolete("Filters the items, not the products.")]
         public void AddHardFilter(Func<object, bool> filter)
         {

@@ -8,13 +8,8 @@ using Brarovo.UI.GuiCommon.Properties;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>
-    /// The sizes a size editor offers for the product of its row: "All sizes" first, then the product's sizes that the
-    /// filter lets through; none for a product without sizes.
-    /// </summary>
     public class ProductSizeCompletionModel : ICompletionDataModel
     {
-        /// <summary>The pseudo-size that stands for all the sizes of the product still free.</summary>
         public static readonly ProductSize AllSizes = new ProductSize { Name = new LocalizableValue(Resources.ProductSizeCompletionModelAllSizes) };
 
         private readonly Func<Product> product;

@@ -11,10 +11,6 @@ using DevExpress.XtraEditors.Controls;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>
-    /// Asks where products that have no cooking place are cooked (kitchen, bar) and sets it on the server; Cancel leaves
-    /// them as they are.
-    /// </summary>
     public class SelectCookingPlace : XtraForm
     {
         private readonly Dictionary<Product, ComboBoxEdit> cookingPlaces = new Dictionary<Product, ComboBoxEdit>();

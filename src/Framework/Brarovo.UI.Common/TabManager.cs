@@ -6,7 +6,6 @@ using Brarovo.Framework.UI.Common;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Opens, selects and closes the tabs of the main window.</summary>
     public class TabManager
     {
         public static readonly TabManager INSTANCE = new TabManager();
@@ -20,7 +19,6 @@ namespace Brarovo.UI.Common
             public Func<Control, bool> CheckForClose;
         }
 
-        /// <summary>Hosts the tabs in the main window's tab area.</summary>
         public void Attach(TabControl tabs)
         {
             tabControl = tabs;
@@ -75,7 +73,6 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Closes the current tab without asking it.</summary>
         public void DeleteCurrentTab()
         {
             if (tabControl?.SelectedTab != null)
@@ -84,14 +81,12 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Closes the current tab if it agrees; true when it closed.</summary>
         public bool CloseCurrentTab()
         {
             var page = tabControl?.SelectedTab;
             return page == null || ClosePage(page);
         }
 
-        /// <summary>Asks every tab to close, as the main window does when it closes; false when one refuses.</summary>
         public bool CloseAllTabs()
         {
             return tabControl == null || tabControl.TabPages.Cast<TabPage>().ToList().All(ClosePage);

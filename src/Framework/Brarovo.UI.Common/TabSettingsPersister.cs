@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Keeps a setting of a tab between the runs of the program, in the user's settings folder.</summary>
     public class TabSettingsPersister<T>
     {
         private readonly string key;
@@ -16,12 +15,10 @@ namespace Brarovo.UI.Common
             this.defaultValue = defaultValue;
         }
 
-        /// <summary>The folder of the user's settings.</summary>
         public static string Folder => Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Brarovo", "Settings");
 
         private string FilePath => Path.Combine(Folder, key + ".json");
 
-        /// <summary>The setting saved last; the default when none was saved.</summary>
         public T LoadSettings()
         {
             return File.Exists(FilePath) ? JsonConvert.DeserializeObject<T>(File.ReadAllText(FilePath)) : defaultValue;

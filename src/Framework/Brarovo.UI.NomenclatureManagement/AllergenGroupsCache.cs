@@ -5,7 +5,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.NomenclatureManagement
 {
-    /// <summary>The allergen groups of the products sold in a department on a date.</summary>
     public class AllergenGroupsCache
     {
         private readonly Dictionary<Product, AllergenList> allergens;
@@ -29,7 +28,6 @@ namespace Brarovo.UI.NomenclatureManagement
                 this.groups = groups;
             }
 
-            /// <summary>The groups' codes, or their full names.</summary>
             public string AsString(bool full)
             {
                 return string.Join(", ", groups.Select(g => full ? g.NameLocal : g.ShortName));

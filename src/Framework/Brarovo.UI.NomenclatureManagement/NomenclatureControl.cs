@@ -11,7 +11,6 @@ using DevExpress.XtraTreeList.Columns;
 
 namespace Brarovo.UI.NomenclatureManagement
 {
-    /// <summary>The nomenclature tree: the groups and products of the entity cache, whose check boxes pick them for another screen.</summary>
     public class NomenclatureControl : XtraUserControl
     {
         private readonly TreeList treeList = new TreeList { Name = "treeList", Dock = DockStyle.Fill };
@@ -22,7 +21,6 @@ namespace Brarovo.UI.NomenclatureManagement
             Controls.Add(treeList);
         }
 
-        /// <summary>Checking a group checks all it holds.</summary>
         public void SetSettings()
         {
             treeList.KeyFieldName = "Id";
@@ -40,7 +38,6 @@ namespace Brarovo.UI.NomenclatureManagement
             });
         }
 
-        /// <summary>Shows the groups and products of the cache that are not deleted, by name.</summary>
         public void PopulateAllRecords()
         {
             records.Clear();
@@ -54,19 +51,16 @@ namespace Brarovo.UI.NomenclatureManagement
         {
         }
 
-        /// <summary>Opens all groups.</summary>
         public void LoadExpandedNodes()
         {
             treeList.ExpandAll();
         }
 
-        /// <summary>A product changed elsewhere shows its new name and article.</summary>
         public void SubscribeEntityListeners()
         {
             this.SubscribeEntityListener<Product>((product, eventType) => treeList.RefreshDataSource());
         }
 
-        /// <summary>A group changed elsewhere rebuilds the tree.</summary>
         public void SubscribeToCacheUpdateAndUpdate()
         {
             this.SubscribeEntityListener<ProductGroup>((group, eventType) => PopulateAllRecords());
@@ -77,19 +71,16 @@ namespace Brarovo.UI.NomenclatureManagement
         {
         }
 
-        /// <summary>This panel has no positions to change.</summary>
         public void ShowChangePositionOnInit()
         {
         }
 
-        /// <summary>The nomenclature cannot be edited here, only picked.</summary>
         public void Disable()
         {
             treeList.OptionsBehavior.Editable = false;
             treeList.RefreshDataSource();
         }
 
-        /// <summary>The checked groups and products.</summary>
         public List<ProductTreeEntity> GetSelectedProductsAndGroups()
         {
             return treeList.GetNodeList().Where(n => n.Checked).Select(n => ((Record)treeList.GetDataRecordByNode(n)).Entity).ToList();

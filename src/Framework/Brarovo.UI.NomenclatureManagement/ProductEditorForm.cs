@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.NomenclatureManagement
 {
-    /// <summary>The card of a product: its name, article, description and deletion.</summary>
     public class ProductEditorForm : XtraForm
     {
         private readonly Product product;

@@ -10,11 +10,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Pricing
 {
-    /// <summary>
-    /// Asks how prices are calculated from the products' costs: the markup (each product's planned markup or one for all)
-    /// and the rounding; for a menu template also the department whose costs are used and which of the selected cells get
-    /// the prices.
-    /// </summary>
     public class PricingOptionsDialog : XtraForm
     {
         private const int LabelLeft = 12;
@@ -33,13 +28,10 @@ namespace Brarovo.UI.Pricing
         private readonly SimpleButton buttonOk = new SimpleButton { Text = "OK", Width = 90 };
         private readonly SimpleButton buttonCancel = new SimpleButton { Text = "Cancel", Width = 90, DialogResult = DialogResult.Cancel };
 
-        /// <summary>What the prices are calculated for.</summary>
         public enum VisualMode
         {
-            /// <summary>The rows of a menu order.</summary>
             EvalMarkup,
 
-            /// <summary>The selected cells of a menu template.</summary>
             MenuTemplateMode
         }
 
@@ -83,13 +75,10 @@ namespace Brarovo.UI.Pricing
             ClientSize = new Size(EditorLeft + 220, buttonOk.Bottom + 12);
         }
 
-        /// <summary>The options chosen; set when the user confirmed them.</summary>
         public PricingOptionsDialogModel Result { get; private set; }
 
-        /// <summary>For a menu template: whether all the selected cells get prices, or only those that have one; else null.</summary>
         public bool? IsForAllMenuTemplateItems { get; private set; }
 
-        /// <summary>For a menu template: the department whose costs are used.</summary>
         public DepartmentEntity Department { get; private set; }
 
         private void Place(Control label, Control editor, ref int top)

@@ -6,10 +6,6 @@ using Brarovo.UI.Common;
 
 namespace Brarovo.UI.Pricing
 {
-    /// <summary>
-    /// Calculates the prices of products from their operating costs on a date in each department: the cost with the markup
-    /// of the options (or the product's planned markup), made by the price category's strategy for a category, rounded.
-    /// </summary>
     public class ProductPricesMarkupCalculator
     {
         private readonly ClientPriceCategory priceCategory;
@@ -17,7 +13,6 @@ namespace Brarovo.UI.Pricing
         private readonly DateTime date;
         private readonly PricingOptionsDialogModel options;
 
-        /// <summary>Prices for the category, or base prices when it is null.</summary>
         public ProductPricesMarkupCalculator(ClientPriceCategory priceCategory, IEnumerable<ProductSizeComboKey> products, DateTime date,
             PricingOptionsDialogModel options)
         {
@@ -27,16 +22,13 @@ namespace Brarovo.UI.Pricing
             this.options = options;
         }
 
-        /// <summary>The calculated price of each product in each department where it has a cost and a markup.</summary>
         public IDictionary<ProductSizeComboKey, Dictionary<DepartmentEntity, decimal>> DepartmentProductsPrices { get; private set; }
 
-        /// <summary>The operating cost of each product in each department on the date; null when the server failed.</summary>
         public static Dictionary<DepartmentEntity, Dictionary<Product, EvaluableDecimalValue>> GetCostsFromServer(DateTime date)
         {
             return GetCostsFromServer(date, MultiDepartments.Instance.ChainDepartments);
         }
 
-        /// <summary>The costs of the products by product and size, then by department: each size costs what its product does.</summary>
         public static Dictionary<ProductSizeComboKey, Dictionary<DepartmentEntity, EvaluableDecimalValue>> ReformatCalculatedPrices(
             Dictionary<DepartmentEntity, Dictionary<Product, EvaluableDecimalValue>> costs)
         {
@@ -61,7 +53,6 @@ namespace Brarovo.UI.Pricing
             return result;
         }
 
-        /// <summary>Calculates the prices in the departments (all of them when null); false when the server failed.</summary>
         public bool TryCalculate(IEnumerable<DepartmentEntity> departments)
         {
             var costs = GetCostsFromServer(date, departments ?? MultiDepartments.Instance.ChainDepartments);

@@ -2,7 +2,6 @@ using Brarovo.UI.PrintTemplates.Core.Interfaces;
 
 namespace Brarovo.UI.PrintTemplates.Core.Commands
 {
-    /// <summary>Prints with one template.</summary>
     public class TemplateCommandBase : ITemplateCommand
     {
         private readonly TemplateDirector director;

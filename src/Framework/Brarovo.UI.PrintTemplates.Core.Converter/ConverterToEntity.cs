@@ -3,7 +3,6 @@ using Brarovo.UI.PrintTemplates.Models.Common;
 
 namespace Brarovo.UI.PrintTemplates.Core.Converter
 {
-    /// <summary>Turns the program's entities into the models the user's print templates see.</summary>
     public static class ConverterToEntity
     {
         public static ProductModel ToModelProduct(Product product, ProductSize productSize, DepartmentEntity department)

@@ -10,7 +10,6 @@ using Brarovo.UI.PrintTemplates.Models.Common;
 
 namespace Brarovo.UI.PrintTemplates.Core
 {
-    /// <summary>Makes the print commands of a window: one a user template, or one printing with several templates.</summary>
     public class TemplateCommandManager
     {
         private readonly TemplateDirector director;
@@ -20,7 +19,6 @@ namespace Brarovo.UI.PrintTemplates.Core
             this.director = director;
         }
 
-        /// <summary>A command for each user template of the kind of data.</summary>
         public IList<ITemplateCommand> GetCommandsByType(TemplateModelType modelType,
             Func<TemplatePresenterData, ITemplateDataProvider> dataProviderFactory)
         {
@@ -30,7 +28,6 @@ namespace Brarovo.UI.PrintTemplates.Core
                 .ToList();
         }
 
-        /// <summary>A command printing with each template in turn; null when there is none.</summary>
         public ITemplateCommand GetCompoundCommand(IList<TemplatePresenterData> presenterData)
         {
             return presenterData.Count == 0 ? null : new CompoundCommand(presenterData.Select(d => new TemplateCommandBase(director, d)).ToList());
@@ -63,7 +60,6 @@ namespace Brarovo.UI.PrintTemplates.Core
             public string Name { get; }
         }
 
-        /// <summary>Lays a user template out: all the provider's fields and records under the template's name.</summary>
         private class UserTemplateCreator : ITemplateCreator
         {
             public static readonly UserTemplateCreator Instance = new UserTemplateCreator();

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 
 namespace Brarovo.UI.PrintTemplates.Core
 {
-    /// <summary>Prints the documents of a window's templates.</summary>
     public class TemplateDirector
     {
         public TemplateDirector(Control owner)

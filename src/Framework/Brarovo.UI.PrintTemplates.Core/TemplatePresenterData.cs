@@ -4,7 +4,6 @@ using Brarovo.UI.PrintTemplates.Core.Providers;
 
 namespace Brarovo.UI.PrintTemplates.Core
 {
-    /// <summary>A template, what lays it out, and where its data comes from.</summary>
     public class TemplatePresenterData
     {
         private readonly Func<TemplatePresenterData, ITemplateDataProvider> dataProviderFactory;
@@ -21,7 +20,6 @@ namespace Brarovo.UI.PrintTemplates.Core
 
         public ITemplateCreator Creator { get; }
 
-        /// <summary>Lays the template's data out into a document.</summary>
         public IPrintTemplateContainer CreateContainer()
         {
             return Creator.CreateContainer(Package, dataProviderFactory(this));

@@ -1,6 +1,5 @@
 namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
 {
-    /// <summary>The consolidated price list by price category: under each category, the price, markup and cost of each department.</summary>
     public class ConsolidatedPriceListByCategoryTemplateContainer : ConsolidatedPriceListTemplateContainer
     {
         public ConsolidatedPriceListByCategoryTemplateContainer(ConsolidatedPriceListReport report) : base(report)

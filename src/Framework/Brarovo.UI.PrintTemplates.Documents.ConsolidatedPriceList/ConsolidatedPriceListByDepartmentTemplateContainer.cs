@@ -1,9 +1,5 @@
 namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
 {
-    /// <summary>
-    /// The consolidated price list by department: under each department, the price and markup of each category, then
-    /// the department's cost.
-    /// </summary>
     public class ConsolidatedPriceListByDepartmentTemplateContainer : ConsolidatedPriceListTemplateContainer
     {
         public ConsolidatedPriceListByDepartmentTemplateContainer(ConsolidatedPriceListReport report) : base(report)

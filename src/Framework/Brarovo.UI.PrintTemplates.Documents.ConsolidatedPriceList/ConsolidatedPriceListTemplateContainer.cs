@@ -5,10 +5,6 @@ using System.Linq;
 
 namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
 {
-    /// <summary>
-    /// The printed consolidated price list: for each product (under its group when grouped), a line for each top header
-    /// and each of its sub-headers, with the cells the report has there.
-    /// </summary>
     public abstract class ConsolidatedPriceListTemplateContainer : IPrintTemplateContainer
     {
         protected ConsolidatedPriceListTemplateContainer(ConsolidatedPriceListReport report)
@@ -43,13 +39,10 @@ namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
             }
         }
 
-        /// <summary>Whether the top headers are the departments (and the sub-headers the categories).</summary>
         protected abstract bool HeadersAreDepartments { get; }
 
-        /// <summary>The number of cells an item has under the header.</summary>
         protected abstract int CellCount(ConsolidatedPriceListReportHeader header);
 
-        /// <summary>The price, markup and cost of the sub-header, from the cells of the header starting at the offset.</summary>
         protected abstract string[] Cells(string[] data, int offset, int subTitle, int subTitleCount);
 
         private IEnumerable<ConsolidatedPriceListTemplateItem> Lines(ConsolidatedPriceListReportItem item)

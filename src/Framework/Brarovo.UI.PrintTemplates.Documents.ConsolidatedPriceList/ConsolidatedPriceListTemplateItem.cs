@@ -1,6 +1,5 @@
 namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
 {
-    /// <summary>A printed line: the cells of a product for one department and one price category.</summary>
     public class ConsolidatedPriceListTemplateItem
     {
         public string Group { get; set; }
@@ -17,7 +16,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
 
         public string MarkUp { get; set; }
 
-        /// <summary>The cost of the product in the department.</summary>
         public string Cost { get; set; }
     }
 }

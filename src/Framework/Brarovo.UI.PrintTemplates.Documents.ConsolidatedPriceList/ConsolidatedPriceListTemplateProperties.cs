@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.UI.PrintTemplates.Documents.ConsolidatedPriceList
 {
-    /// <summary>The header of the printed consolidated price list.</summary>
     public class ConsolidatedPriceListTemplateProperties
     {
         public ConsolidatedPriceListTemplateProperties(DateTime date, string[] departments, string[] categories, bool groupedByProductGroups)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.UI.PrintTemplates.Documents.MenuChangeOrder
 {
-    /// <summary>The print of a menu order: its header and a line a product and change.</summary>
     public class MenuChangeOrderTemplateContainer : IPrintTemplateContainer
     {
         public MenuChangeOrderTemplateContainer(MenuChangeOrderTemplateProperties properties, List<MenuChangeOrderTemplateItem> items,
@@ -18,7 +17,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.MenuChangeOrder
 
         public List<MenuChangeOrderTemplateItem> TemplateItems { get; }
 
-        /// <summary>The lines with the objects they are about, for the user's own print templates.</summary>
         public List<MenuChangeOrderTemplateItemObject> TemplateItemObjects { get; }
 
         public string Title => "Menu order";

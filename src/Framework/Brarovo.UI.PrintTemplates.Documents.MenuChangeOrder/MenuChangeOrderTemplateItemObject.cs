@@ -3,7 +3,6 @@ using Brarovo.UI.PrintTemplates.Models.Common;
 
 namespace Brarovo.UI.PrintTemplates.Documents.MenuChangeOrder
 {
-    /// <summary>A line of a menu order's print with the objects it is about, for the user's own print templates.</summary>
     public class MenuChangeOrderTemplateItemObject : MenuChangeOrderTemplateItem
     {
         public MenuChangeOrderTemplateItemObject(string departmentId, string priceType, string departmentName, string departmentAddress,

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceList
 {
-    /// <summary>The printed price list: its header and a line a product.</summary>
     public class PriceListTemplateContainer : IPrintTemplateContainer
     {
         public PriceListTemplateContainer(PriceListTemplateProperties properties, List<PriceListTemplateItem> items)

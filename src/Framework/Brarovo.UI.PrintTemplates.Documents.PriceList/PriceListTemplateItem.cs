@@ -2,14 +2,12 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceList
 {
-    /// <summary>A line of the printed price list.</summary>
     public class PriceListTemplateItem
     {
         protected ProductType productType;
 
         public string Group { get; set; }
 
-        /// <summary>Sorts and keys the group of the line.</summary>
         public string GroupCode { get; set; }
 
         public string Product { get; set; }
@@ -44,7 +42,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.PriceList
 
         public string ScheduleName { get; set; }
 
-        /// <summary>Keys the lines printed together: of one department and schedule.</summary>
         public string GroupingId { get; set; }
     }
 }

@@ -3,7 +3,6 @@ using System.Drawing;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceList
 {
-    /// <summary>The header of the printed price list.</summary>
     public class PriceListTemplateProperties
     {
         public PriceListTemplateProperties(Image logo, DateTime date, string priceCategoryInfo)
@@ -17,7 +16,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.PriceList
 
         public DateTime Date { get; }
 
-        /// <summary>The price category the prices are of.</summary>
         public string PriceCategoryInfo { get; }
     }
 }

@@ -3,7 +3,6 @@ using Brarovo.UI.PrintTemplates.Core;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 {
-    /// <summary>A product to print a price tag for, and the template to print it with.</summary>
     public class DishRecord : IPriceTagRecord
     {
         public int Number { get; set; }

@@ -2,7 +2,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 {
-    /// <summary>What a price tag shows of a product.</summary>
     public interface IPriceTagRecord
     {
         int Number { get; }

@@ -5,7 +5,6 @@ using Brarovo.UI.PrintTemplates.Core.Providers;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 {
-    /// <summary>Lays price tags out on a sheet, one or two a line as the predefined template says.</summary>
     public class PredefinedPriceTagTemplateCreator : ITemplateCreator
     {
         public IPrintTemplateContainer CreateContainer(ITemplatePackage package, ITemplateDataProvider dataProvider)
@@ -21,7 +20,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
             return new Sheet(package.Name, dataProvider.Properties, lines);
         }
 
-        /// <summary>A line of the sheet: two tags side by side.</summary>
         public class TagLine
         {
             public PriceTagDataProvider.PriceTag Left { get; set; }

@@ -2,7 +2,6 @@ using Brarovo.UI.PrintTemplates.Core.Interfaces;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 {
-    /// <summary>A predefined price-tag template: a layout of the sheet.</summary>
     public class PredefinedPriceTagTemplatePackage : ITemplatePackage
     {
         public PredefinedPriceTagTemplatePackage(PriceTagPrintMode printMode)

@@ -6,7 +6,6 @@ using Brarovo.UI.PrintTemplates.Core.Providers;
 
 namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 {
-    /// <summary>The fields of the price tags of some records: product, size, article, price, composition; and the seller.</summary>
     public class PriceTagDataProvider : ITemplateDataProvider
     {
         public PriceTagDataProvider(List<IPriceTagRecord> records, IPriceTagProperties properties)
@@ -32,7 +31,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 
         public IList Records { get; }
 
-        /// <summary>The fields of one price tag.</summary>
         public class PriceTag
         {
             public int Number { get; set; }
@@ -47,7 +45,6 @@ namespace Brarovo.UI.PrintTemplates.Documents.PriceTag
 
             public string Composition { get; set; }
 
-            /// <summary>The tag as printed: its fields a line each.</summary>
             public override string ToString()
             {
                 return string.Join("\n", new[] { Product, Size, Article, Price, Composition }.Where(f => !string.IsNullOrEmpty(f)));

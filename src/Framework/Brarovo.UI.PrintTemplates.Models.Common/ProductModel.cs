@@ -1,6 +1,5 @@
 namespace Brarovo.UI.PrintTemplates.Models.Common
 {
-    /// <summary>A product (size) as the user's print templates see it.</summary>
     public class ProductModel
     {
         public string Name { get; set; }

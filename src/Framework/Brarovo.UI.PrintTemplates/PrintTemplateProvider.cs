@@ -10,12 +10,10 @@ using DevExpress.XtraReports.UI;
 
 namespace Brarovo.UI.PrintTemplates
 {
-    /// <summary>Prints a document, or exports it to Excel, into a file of the reports folder and shows it.</summary>
     public class PrintTemplateProvider
     {
         public static readonly PrintTemplateProvider Instance = new PrintTemplateProvider();
 
-        /// <summary>Writes every header field and row of the document and shows it; returns the file.</summary>
         public string ShowReport(IPrintTemplateContainer container, bool inExcel)
         {
             var report = new XtraReport { Name = container.Title };

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 namespace Brarovo.UI.Utils
 {
-    /// <summary>A value that may be missing; two are equal when their values are.</summary>
     public struct Maybe<T>
     {
         public Maybe(T value)
@@ -40,7 +39,6 @@ namespace Brarovo.UI.Utils
 
     public static class DictionaryHelper
     {
-        /// <summary>The value of the key; missing when the dictionary has none.</summary>
         public static Maybe<TValue> TryGetValue<TKey, TValue>(IDictionary<TKey, TValue> dictionary, TKey key)
         {
             return dictionary.TryGetValue(key, out var value) ? new Maybe<TValue>(value) : default(Maybe<TValue>);

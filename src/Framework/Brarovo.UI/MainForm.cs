@@ -15,13 +15,11 @@ using Brarovo.UI.UploadNomenclatureToScales;
 
 namespace Brarovo.UI
 {
-    /// <summary>The main window: one menu that opens the module's screens as tabs.</summary>
     public class MainForm : Form
     {
-        /// <summary>The caption of the upload to scales: no resource of the module names that screen.</summary>
+        // No resource of the module names these two screens.
         private const string UploadToScalesCaption = "Upload to scales";
 
-        /// <summary>The caption of the external menu: no resource of the module names that screen.</summary>
         private const string ExternalMenuCaption = "External menu";
 
         private readonly ToolStripMenuItem screensMenu = new ToolStripMenuItem("Menu management");
@@ -64,7 +62,6 @@ namespace Brarovo.UI
             screensMenu.DropDownItems.Add(braratroBizConnection);
         }
 
-        /// <summary>Adds the menu item that opens a screen's tab; a condition decides whether the item is shown.</summary>
         private void AddScreen(string caption, Func<BaseTabPage> createTab, IMenuItemVisibleCondition condition = null)
         {
             var item = new ToolStripMenuItem(caption) { Tag = condition };

@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace Brarovo
 {
-    /// <summary>Small helpers on sequences, collections and nullable values, visible to all of the program.</summary>
     public static class CollectionExtensions
     {
         public static bool IsEmpty<T>(this IEnumerable<T> sequence)
@@ -20,7 +19,6 @@ namespace Brarovo
             }
         }
 
-        /// <summary>Replaces the items of the collection with the items given.</summary>
         public static void Set<T>(this ICollection<T> collection, IEnumerable<T> items)
         {
             var newItems = items.ToList();
@@ -28,7 +26,6 @@ namespace Brarovo
             collection.AddRange(newItems);
         }
 
-        /// <summary>Removes the items that match the condition.</summary>
         public static void RemoveAll<T>(this ICollection<T> collection, Func<T, bool> match)
         {
             foreach (var item in collection.Where(match).ToList())
@@ -45,7 +42,6 @@ namespace Brarovo
             }
         }
 
-        /// <summary>A sequence of the one item.</summary>
         public static IEnumerable<T> AsSequence<T>(this T item)
         {
             yield return item;
@@ -61,7 +57,6 @@ namespace Brarovo
             return string.Join(", ", sequence);
         }
 
-        /// <summary>The items as a list of lines that begin with a dash; past the count given, the list ends with an ellipsis.</summary>
         public static string JoinWithDash(this IEnumerable<string> sequence, int maxCount)
         {
             var items = sequence.ToList();
@@ -73,7 +68,6 @@ namespace Brarovo
             return string.Join(Environment.NewLine, lines);
         }
 
-        /// <summary>The value, or the default of its type when there is none.</summary>
         public static T GetValueOrFakeDefault<T>(this T? value) where T : struct
         {
             return value.GetValueOrDefault();

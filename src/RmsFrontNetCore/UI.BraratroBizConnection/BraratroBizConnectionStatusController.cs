@@ -7,23 +7,14 @@ using Brarovo.UI.Common;
 
 namespace Brarovo.UI.BraratroBizConnection
 {
-    /// <summary>
-    /// The BraratroBiz connection: checks it on the server, registers the organisation the first time and shows the
-    /// connection's status in a tab.
-    /// </summary>
     public class BraratroBizConnectionStatusController
     {
         public const string Caption = "BraratroBiz connection";
 
         public const string TabId = "braratroBizConnectionStatus";
 
-        /// <summary>The organisation's registration: the one just made, or the one the server holds.</summary>
         public BraratroBizConnectionRegistrationModel ConnectionRegistrationModel { get; set; }
 
-        /// <summary>
-        /// Opens the connection: the registration dialog while the organisation is not registered, and once it is,
-        /// the status tab.
-        /// </summary>
         public void Open()
         {
             if (TabManager.INSTANCE.ContainsTab(TabId))
@@ -58,7 +49,6 @@ namespace Brarovo.UI.BraratroBizConnection
             }
         }
 
-        /// <summary>Runs the connection tests on the server.</summary>
         public BraratroBizConnectionServiceCallResult TestConnection()
         {
             var call = new AsyncCallHelper<List<ConnectionTest>>(MainFormInstance.MainForm);
@@ -69,9 +59,6 @@ namespace Brarovo.UI.BraratroBizConnection
             return BraratroBizConnectionServiceCallResult.CreateSuccess(call.Value);
         }
 
-        /// <summary>
-        /// Tests the connection again; the organisation and e-mail are the registration's, which gets the new results.
-        /// </summary>
         public BraratroBizConnectionStatusModel PerformRefreshStatus()
         {
             var model = new BraratroBizConnectionStatusModel(TestConnection());

@@ -3,7 +3,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.BraratroBizConnection
 {
-    /// <summary>The state of the connection to BraratroBiz, as the status panel shows it.</summary>
     public class BraratroBizConnectionStatusModel
     {
         public BraratroBizConnectionStatusModel(BraratroBizConnectionServiceCallResult result)
@@ -16,7 +15,6 @@ namespace Brarovo.UI.BraratroBizConnection
 
         public string Email { get; set; }
 
-        /// <summary>Whether the server checked the connection.</summary>
         public bool IsSuccess { get; }
 
         public List<ConnectionTest> ConnectionTests { get; }

@@ -12,10 +12,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>
-    /// The card of a group or dish of the external menu: its texts for guests, its image and its parent group. OK saves it into
-    /// the editor's tree, Delete removes it from there.
-    /// </summary>
     internal class ExternalHierarchyItemEditor : XtraForm
     {
         private readonly ExternalHierarchyItemEditorModel model;
@@ -52,7 +48,6 @@ namespace Brarovo.UI.MenuManagement
             model.PropertyChanged += (s, e) => ShowModel();
         }
 
-        /// <summary>Shows the model's values and its hint; the editors the user types in write into the model.</summary>
         private void ShowModel()
         {
             showingModel = true;
@@ -72,7 +67,6 @@ namespace Brarovo.UI.MenuManagement
             showingModel = false;
         }
 
-        /// <summary>Whether the group is the item or one of the groups inside it: the item cannot move there.</summary>
         private bool IsInside(ExternalHierarchyTreeItem group, ExternalHierarchyTreeItem item)
         {
             for (var current = group; current != null; current = controller.Groups.FirstOrDefault(g => g.Id == current.ParentId))

@@ -6,7 +6,6 @@ using DevExpress.XtraPrinting;
 
 namespace Brarovo.UI.MenuManagement.PriceCategories
 {
-    /// <summary>The screen of price categories, as its presenter sees it.</summary>
     public interface IPriceCategoriesManagerView
     {
         event EventHandler AddComandInvoked;

@@ -10,7 +10,6 @@ using Brarovo.UI.Properties;
 
 namespace Brarovo.UI.MenuManagement.PriceCategories
 {
-    /// <summary>Joins the price categories screen to its model.</summary>
     public class PriceCategoriesManagerPresenter
     {
         private readonly IPriceCategoriesManagerView view;
@@ -90,7 +89,6 @@ namespace Brarovo.UI.MenuManagement.PriceCategories
             }
         }
 
-        /// <summary>Enables the actions that fit the selected records.</summary>
         private void UpdateCommandsState(ICollection<ClientPriceCategory> selected)
         {
             view.IsEditCommandEnabed = selected.Count == 1;

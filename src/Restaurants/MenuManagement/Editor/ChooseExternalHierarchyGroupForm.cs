@@ -8,7 +8,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>The dialog that chooses the group of the external menu to move items to.</summary>
     internal class ChooseExternalHierarchyGroupForm : XtraForm
     {
         private ExternalHierarchyGroupsChooser groupsChooser;

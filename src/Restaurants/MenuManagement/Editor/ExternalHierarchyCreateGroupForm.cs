@@ -9,7 +9,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>The dialog of a new group of the external menu: its name and its parent group.</summary>
     internal class ExternalHierarchyCreateGroupForm : XtraForm
     {
         private List<ExternalHierarchyTreeItemGroup> groups = new List<ExternalHierarchyTreeItemGroup>();
@@ -38,7 +37,6 @@ namespace Brarovo.UI.MenuManagement
             groupsChooser.AddGroupsHierarchy(groups);
         }
 
-        /// <summary>The reason the name and parent cannot make a new group; null when they can.</summary>
         private string GetError()
         {
             if (GroupName.Length == 0)

@@ -3,7 +3,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.ReportUtils
 {
-    /// <summary>What the menu report is of: the department, price category, date and schedules.</summary>
     public interface IMenuReportProperties
     {
         Department SelectedDepartment { get; }

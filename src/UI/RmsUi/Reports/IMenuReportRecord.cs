@@ -2,7 +2,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI
 {
-    /// <summary>A line of the menu report: a product (size) of the menu and its price.</summary>
     public interface IMenuReportRecord
     {
         ProductSizeComboKey ProductSizeComboKey { get; }

@@ -7,7 +7,6 @@ using Brarovo.UI.Properties;
 
 namespace Brarovo.UI.ReportUtils
 {
-    /// <summary>The data of the menu report for a user's print template: its filters and its lines.</summary>
     public class MenuReportDataProvider : ITemplateDataProvider
     {
         public MenuReportDataProvider(List<IMenuReportRecord> records, IMenuReportProperties properties, Dictionary<Product, string> outputComments)

@@ -4,7 +4,6 @@ using Brarovo.Data;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>The logic of the external menu editor: the tree of groups and dishes, its save and its upload.</summary>
     internal interface IExternalHierarchyEditorController
     {
         ExternalHierarchyEditorModel Model { get; }

@@ -6,10 +6,8 @@ using DevExpress.XtraTreeList.Columns;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Finds the nodes of the external menu's tree whose texts hold the searched text: the first, the next or the previous one.</summary>
     internal class ExternalHierarchyEditorSearchControl : BrarovoSearchControl
     {
-        /// <summary>The tree searched in.</summary>
         public TreeList TreeList { get; set; }
 
         protected override void RefreshNavigation()
@@ -30,10 +28,6 @@ namespace Brarovo.UI.MenuManagement
             FindNode(false, -1);
         }
 
-        /// <summary>
-        /// Focuses the first node holding the text, from the top of the tree or, going in the direction, from the focused node on;
-        /// false when no node holds it.
-        /// </summary>
         private bool FindNode(bool fromStart, int direction)
         {
             if (TreeList == null || string.IsNullOrEmpty(SearchString))
