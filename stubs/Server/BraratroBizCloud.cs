@@ -22,8 +22,6 @@ namespace Brarovo.Server
             ConsumersRunning = (bool?)state["consumersRunning"] ?? false;
         }
 
-        public IReadOnlyList<BraratroBizRegistrationDto> Organizations => organizations;
-
         public BraratroBizRegistrationDto Registration { get; private set; }
 
         public bool ConsumersRunning { get; private set; }

@@ -20,10 +20,5 @@ namespace Brarovo.Data
         {
             return string.Compare(Value, obj?.ToString(), StringComparison.CurrentCulture);
         }
-
-        public static implicit operator string(LocalizableValue value)
-        {
-            return value?.Value;
-        }
     }
 }

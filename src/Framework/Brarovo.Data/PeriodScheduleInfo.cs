@@ -19,11 +19,6 @@ namespace Brarovo.Data
 
         public IEnumerable<PeriodScheduleItem> Periods { get; }
 
-        public bool IsActiveAt(DateTime moment)
-        {
-            return Periods.Any(period => period.IsActiveAt(moment));
-        }
-
         /// <summary>Equal when the schedule, its name and its periods are: a changed schedule is not equal to its old copy.</summary>
         public override bool Equals(object obj)
         {

@@ -19,11 +19,6 @@ namespace Brarovo.Data
 
         public TimeSpan End { get; }
 
-        public bool IsActiveAt(DateTime moment)
-        {
-            return DaysOfWeek.Any(day => day.Equals(moment.DayOfWeek)) && Begin <= moment.TimeOfDay && moment.TimeOfDay < End;
-        }
-
         public override bool Equals(object obj)
         {
             var other = obj as PeriodScheduleItem;

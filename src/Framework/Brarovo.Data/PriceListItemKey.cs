@@ -31,8 +31,6 @@ namespace Brarovo.Data
 
         public Guid? ScheduledDocumentId { get; }
 
-        public ProductSizeKey ProductSizeKey => new ProductSizeKey(Product, ProductSize);
-
         public ProductSizeComboKey ProductSizeComboKey => new ProductSizeComboKey(Product, ProductSize, ComboSize, ComboGroup);
 
         public override bool Equals(object obj)

@@ -4,8 +4,6 @@ namespace Brarovo.Data
 {
     public class ProductScale : PersistedEntity
     {
-        public LocalizableValue Name { get; set; }
-
         public List<ProductSize> Sizes { get; set; } = new List<ProductSize>();
 
         public IEnumerable<ProductSize> GetSizes(Product product)

@@ -13,8 +13,6 @@ namespace Brarovo.Framework.Common
 
         public static ServerSession CurrentSession { get; private set; }
 
-        public static bool IsConnected => CurrentSession != null;
-
         public static void Login(string login)
         {
             CurrentSession = new ServerSession(ServiceClientFactory.SessionService.Login(login).CallSync());
