@@ -1,377 +1,48 @@
-namespace Brarovo.Common.Db
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Common.Extensions
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Data.Objects
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Common.Collections
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Common.EnumExtensions
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Common.Localization
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Common.Min
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Common.Ui
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Data.Common
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Data.Core
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Data.Proxies
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Common.Data.Matching
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Common.Odata
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.MvpInterfaces
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Threading
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.UI.Common.Forms
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.UI.Common.Helpers
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Ui.Common.Local
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Utils
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.PrintTemplates
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.PrintTemplates.Data
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.StoreCommon
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.ChangeHistory
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Controls.DistributionPriceEditor
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Controls.Grid
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Controls.Grid.Repository
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Controls.ScheduledEditing
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Controls.ScheduledEditing.Schedule
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Documents
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.MVP
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Security
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Security.Roles
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.SystemResources
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.DocumentManager
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.DocumentManager.Printing
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.DocumentManager.Summary
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.DocumentManager.Weighing
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Item
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Nomenclature.Forms
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Nomenclature.Products.Modifiers
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.SaleManagement
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Security
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Win
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Core.Application
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.GuiCommon
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.ClientStorage
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace StoreCommon.Gui
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Remote.ApiExceptions
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Remote.Json
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Remote.Navigation
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.UI.ReportUtils.Models
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Framework.Attributes.DataBinding
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.Licensing
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
-
-namespace Brarovo.UI.Common.Nomenclature
-{
-    internal static class ImportedNamespace
-    {
-    }
-}
+// Namespaces that first-commit files import but take no type from: an empty declaration makes the using compile.
+namespace Brarovo.Common.Db { }
+namespace Brarovo.Common.Extensions { }
+namespace Brarovo.Data.Objects { }
+namespace Brarovo.Common.Collections { }
+namespace Brarovo.Common.EnumExtensions { }
+namespace Brarovo.Common.Localization { }
+namespace Brarovo.Common.Min { }
+namespace Brarovo.Data.Common { }
+namespace Brarovo.Data.Core { }
+namespace Brarovo.Data.Proxies { }
+namespace Brarovo.Framework.Common.Data.Matching { }
+namespace Brarovo.Framework.Common.Odata { }
+namespace Brarovo.Framework.MvpInterfaces { }
+namespace Brarovo.Framework.Threading { }
+namespace Brarovo.Framework.UI.Common.Forms { }
+namespace Brarovo.Framework.UI.Common.Helpers { }
+namespace Brarovo.Framework.Ui.Common.Local { }
+namespace Brarovo.Framework.Utils { }
+namespace Brarovo.PrintTemplates.Data { }
+namespace Brarovo.StoreCommon { }
+namespace Brarovo.UI.Common.ChangeHistory { }
+namespace Brarovo.UI.Common.Controls.DistributionPriceEditor { }
+namespace Brarovo.UI.Common.Controls.Grid.Repository { }
+namespace Brarovo.UI.Common.Controls.ScheduledEditing.Schedule { }
+namespace Brarovo.UI.Common.Documents { }
+namespace Brarovo.UI.Common.MVP { }
+namespace Brarovo.UI.Common.Security.Roles { }
+namespace Brarovo.UI.Common.SystemResources { }
+namespace Brarovo.UI.DocumentManager.Printing { }
+namespace Brarovo.UI.DocumentManager.Summary { }
+namespace Brarovo.UI.DocumentManager.Weighing { }
+namespace Brarovo.UI.Item { }
+namespace Brarovo.UI.Nomenclature.Forms { }
+namespace Brarovo.UI.Nomenclature.Products.Modifiers { }
+namespace Brarovo.UI.SaleManagement { }
+namespace Brarovo.UI.Security { }
+namespace Brarovo.Framework.Win { }
+namespace Brarovo.UI.Core.Application { }
+namespace Brarovo.UI.Common.ClientStorage { }
+namespace StoreCommon.Gui { }
+namespace Brarovo.Framework.Remote.ApiExceptions { }
+namespace Brarovo.Framework.Remote.Json { }
+namespace Brarovo.Framework.Remote.Navigation { }
+namespace Brarovo.Framework.UI.ReportUtils.Models { }
+namespace Brarovo.Framework.Attributes.DataBinding { }
+namespace Brarovo.Licensing { }
+namespace Brarovo.UI.Common.Nomenclature { }

@@ -11,11 +11,5 @@ namespace Brarovo.Framework.Common
     }
 }
 
-// The views import "using EventArgs = Brarovo.Framework.Common.EventArgs;" to write EventArgs<T>; that alias
-// needs a namespace of this name. A generic name skips the alias and finds EventArgs<T> above.
-namespace Brarovo.Framework.Common.EventArgs
-{
-    internal static class AliasTarget
-    {
-    }
-}
+// The views alias "EventArgs = Brarovo.Framework.Common.EventArgs" to write EventArgs<T>: the alias needs this namespace.
+namespace Brarovo.Framework.Common.EventArgs { }
