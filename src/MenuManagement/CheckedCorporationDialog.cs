@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Data;
+using Brarovo.UI.Common;
 using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
@@ -18,18 +19,9 @@ namespace Brarovo.UI.MenuManagement
         public CheckedCorporationDialog(bool showDeleted)
         {
             this.showDeleted = showDeleted;
-            Text = "Choose departments";
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
             Size = new Size(320, 400);
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Name = "buttonOk" };
-            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
             Controls.Add(listEntities);
-            Controls.Add(buttons);
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
+            this.AddOkCancel("Choose departments", DialogResult.OK);
             listEntities.ItemCheck += (s, e) =>
             {
                 if (!MultiCheckAllowed && e.NewValue == CheckState.Checked)

@@ -23,9 +23,6 @@ namespace Brarovo.UI.MenuManagement
 
         protected FillByDeliveryData(IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> prices)
         {
-            Text = "Fill by delivery data";
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
             Size = new Size(500, 400);
             grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Take", FillWeight = 20 });
             grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Product", ReadOnly = true, FillWeight = 60 });
@@ -35,14 +32,8 @@ namespace Brarovo.UI.MenuManagement
                 var row = grid.Rows[grid.Rows.Add(true, price.Key.ToString(), price.Value)];
                 row.Tag = price.Key;
             }
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Name = "buttonOk" };
-            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
             Controls.Add(grid);
-            Controls.Add(buttons);
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
+            this.AddOkCancel("Fill by delivery data", DialogResult.OK);
         }
 
         public IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> ProductsPrices =>

@@ -1,6 +1,7 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Brarovo.Framework.Common;
+using Brarovo.UI.Common;
 using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
@@ -26,18 +27,10 @@ namespace Brarovo.UI.MenuManagement
 
         public FillPriceColumnDialog()
         {
-            Text = "Fill the price column";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(300, 110);
-            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(120, 74), Name = "buttonOk" };
-            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(205, 74) };
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
-            Controls.AddRange(new Control[] { radioLastSalePrice, radioNomenclaturePrice, buttonOk, buttonCancel });
+            ClientSize = new Size(300, 74 + DialogExtensions.ButtonsHeight);
+            Controls.AddRange(new Control[] { radioLastSalePrice, radioNomenclaturePrice });
+            this.AddOkCancel("Fill the price column", DialogResult.OK);
         }
 
         public bool AskFillPriceKind(out FillPriceKind fillPriceKind)

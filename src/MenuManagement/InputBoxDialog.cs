@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Windows.Forms;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.UI.Common;
+using Brarovo.UI.Common;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
@@ -18,27 +19,18 @@ namespace Brarovo.UI.MenuManagement
         {
             this.dataType = dataType;
             this.required = required;
-            Text = title;
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(300, 104);
+            ClientSize = new Size(300, 68 + DialogExtensions.ButtonsHeight);
             textValue.Text = text;
-            var label = new LabelControl { Text = prompt, Location = new Point(12, 12) };
-            var buttonOk = new SimpleButton { Text = "OK", Location = new Point(120, 68), Name = "buttonOk" };
-            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(205, 68) };
-            buttonOk.Click += (s, e) =>
+            Controls.Add(new LabelControl { Text = prompt, Location = new Point(12, 12) });
+            Controls.Add(textValue);
+            this.AddOkCancel(title, DialogResult.None).Click += (s, e) =>
             {
                 if (Value != null || !required && textValue.Text.Trim().Length == 0)
                 {
                     DialogResult = DialogResult.OK;
                 }
             };
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
-            Controls.AddRange(new Control[] { label, textValue, buttonOk, buttonCancel });
         }
 
         private object Value

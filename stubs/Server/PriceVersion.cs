@@ -38,31 +38,29 @@ namespace Brarovo.Server
 
         public PriceListItemDto ToDto()
         {
-            return new PriceListItemDto
+            return Fill(new PriceListItemDto
             {
                 Id = CombineIds(Item.Id, Department.Id),
                 DocumentId = Order.Id,
-                DateFrom = From,
                 DateTo = To ?? DateTime.MaxValue,
-                Included = Item.Including,
-                Price = Item.NewPrice,
-                TaxCategory = Item.TaxCategory,
-                IncludedForCategories = Item.IncludeForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value),
-                PricesForCategories = Item.PricesForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value)
-            };
+                TaxCategory = Item.TaxCategory
+            });
         }
 
         public PriceListItem ToPriceListItem()
         {
-            return new PriceListItem
-            {
-                Department = Department,
-                DateFrom = From,
-                Included = Item.Including,
-                Price = Item.NewPrice,
-                IncludedForCategories = Item.IncludeForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value),
-                PricesForCategories = Item.PricesForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value)
-            };
+            return Fill(new PriceListItem());
+        }
+
+        private T Fill<T>(T item) where T : PriceListItem
+        {
+            item.Department = Department;
+            item.DateFrom = From;
+            item.Included = Item.Including;
+            item.Price = Item.NewPrice;
+            item.IncludedForCategories = Item.IncludeForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value);
+            item.PricesForCategories = Item.PricesForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value);
+            return item;
         }
 
         private static Guid CombineIds(Guid itemId, Guid departmentId)

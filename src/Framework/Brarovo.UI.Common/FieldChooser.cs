@@ -12,17 +12,9 @@ namespace Brarovo.UI.Common
 
         public FieldChooser()
         {
-            Text = "Columns";
             Size = new System.Drawing.Size(300, 400);
-            StartPosition = FormStartPosition.CenterParent;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
             Controls.Add(listColumns);
-            Controls.Add(buttons);
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
+            this.AddOkCancel("Columns", DialogResult.OK);
         }
 
         public IEnumerable<GridColumn> Columns => columns;

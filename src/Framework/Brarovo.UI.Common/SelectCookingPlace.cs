@@ -21,12 +21,7 @@ namespace Brarovo.UI.Common
 
         public SelectCookingPlace(IEnumerable<Product> products)
         {
-            Text = "Cooking place";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
             var placeTypes = EntityManager.INSTANCE.GetAllNotDeleted<CookingPlaceType>().OrderBy(type => type.NameLocal).ToArray<object>();
             Controls.Add(new LabelControl { Text = "Choose where each product is cooked:", Location = new Point(12, 12) });
             var top = 40;
@@ -41,14 +36,8 @@ namespace Brarovo.UI.Common
                 Controls.Add(comboBox);
                 top += 30;
             }
-            var buttonOk = new SimpleButton { Name = "buttonOk", Text = "OK", Location = new Point(210, top + 8), Width = 85 };
-            var buttonCancel = new SimpleButton { Name = "buttonCancel", Text = "Cancel", Location = new Point(305, top + 8), Width = 85, DialogResult = DialogResult.Cancel };
-            buttonOk.Click += buttonOk_Click;
-            Controls.Add(buttonOk);
-            Controls.Add(buttonCancel);
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
-            ClientSize = new Size(402, buttonOk.Bottom + 12);
+            this.AddOkCancel("Cooking place", DialogResult.None).Click += buttonOk_Click;
+            ClientSize = new Size(402, top + 8 + DialogExtensions.ButtonsHeight);
         }
 
         private void buttonOk_Click(object sender, EventArgs e)

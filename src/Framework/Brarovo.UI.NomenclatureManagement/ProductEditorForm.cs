@@ -16,7 +16,6 @@ namespace Brarovo.UI.NomenclatureManagement
         private TextEdit textDescription;
         private CheckEdit checkDeleted;
         private SimpleButton btnOk;
-        private SimpleButton btnCancel;
 
         public ProductEditorForm(Product product)
         {
@@ -46,9 +45,6 @@ namespace Brarovo.UI.NomenclatureManagement
             textNum = new TextEdit { Name = "textNum", Width = 300 };
             textDescription = new TextEdit { Name = "textDescription", Width = 300, Height = 60, Multiline = true };
             checkDeleted = new CheckEdit { Name = "checkDeleted", Text = "Deleted", AutoSize = true };
-            btnOk = new SimpleButton { Name = "btnOk", Text = "OK" };
-            btnCancel = new SimpleButton { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
             var table = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
             table.Controls.Add(new LabelControl { Text = "Name" }, 0, 0);
             table.Controls.Add(textName, 1, 0);
@@ -57,20 +53,11 @@ namespace Brarovo.UI.NomenclatureManagement
             table.Controls.Add(new LabelControl { Text = "Description" }, 0, 2);
             table.Controls.Add(textDescription, 1, 2);
             table.Controls.Add(checkDeleted, 1, 3);
-            var buttons = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.RightToLeft, Dock = DockStyle.Fill };
-            buttons.Controls.Add(btnCancel);
-            buttons.Controls.Add(btnOk);
-            table.Controls.Add(buttons, 1, 4);
             Controls.Add(table);
-            Text = "Product";
+            btnOk = this.AddOkCancel("Product", DialogResult.None);
+            btnOk.Click += btnOk_Click;
             ClientSize = new Size(420, 210);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Common.Currency;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.Properties;
 using DevExpress.XtraEditors;
@@ -25,8 +26,6 @@ namespace Brarovo.UI.Pricing
         private readonly ComboBoxEdit comboBoxDepartment = new ComboBoxEdit { Width = 200 };
         private readonly RadioButton radioAllCells = new RadioButton { Text = "All selected cells", Checked = true, AutoSize = true };
         private readonly RadioButton radioCellsWithPrice = new RadioButton { Text = "Only selected cells that have a price", AutoSize = true };
-        private readonly SimpleButton buttonOk = new SimpleButton { Text = "OK", Width = 90 };
-        private readonly SimpleButton buttonCancel = new SimpleButton { Text = "Cancel", Width = 90, DialogResult = DialogResult.Cancel };
 
         public enum VisualMode
         {
@@ -38,17 +37,9 @@ namespace Brarovo.UI.Pricing
         public PricingOptionsDialog(VisualMode mode)
         {
             this.mode = mode;
-            Text = "Pricing options";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
             textEditRound.EditValue = CurrencyHelper.CurrencyMinPrecision();
             radioMarkup.CheckedChanged += (sender, e) => textEditMarkup.Enabled = radioMarkup.Checked;
-            buttonOk.Click += buttonOk_Click;
 
             var top = 12;
             Place(radioPlannedMarkup, null, ref top);
@@ -68,11 +59,8 @@ namespace Brarovo.UI.Pricing
                 Controls.Add(cells);
                 top += cells.Height + 8;
             }
-            buttonOk.Location = new Point(EditorLeft + 110 - buttonOk.Width - 8, top + 8);
-            buttonCancel.Location = new Point(EditorLeft + 110, top + 8);
-            Controls.Add(buttonOk);
-            Controls.Add(buttonCancel);
-            ClientSize = new Size(EditorLeft + 220, buttonOk.Bottom + 12);
+            this.AddOkCancel("Pricing options", DialogResult.None).Click += buttonOk_Click;
+            ClientSize = new Size(EditorLeft + 220, top + 8 + DialogExtensions.ButtonsHeight);
         }
 
         public PricingOptionsDialogModel Result { get; private set; }

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.Validation;
 using DevExpress.XtraEditors;
@@ -29,7 +30,6 @@ namespace Brarovo.UI.MenuManagement
         private SimpleButton btnDeleteImage;
         private SimpleButton btnOk;
         private SimpleButton btnDelete;
-        private SimpleButton btnCancel;
 
         public ExternalHierarchyItemEditor(ExternalHierarchyItemEditorModel model)
         {
@@ -192,25 +192,17 @@ namespace Brarovo.UI.MenuManagement
             var side = new Panel { Dock = DockStyle.Right, Width = 260, Padding = new Padding(8, 0, 0, 0) };
             side.Controls.AddRange(new Control[] { groupsChooser, btnResetParent, labelParentGroup, imageButtons, pictureImage });
 
-            btnOk = new SimpleButton { Name = "btnOk", Text = "OK" };
-            btnDelete = new SimpleButton { Name = "btnDelete", Text = "Delete" };
-            btnCancel = new SimpleButton { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
-            btnDelete.Click += btnDelete_Click;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.AddRange(new Control[] { btnCancel, btnOk, btnDelete });
-
             Controls.Add(fields);
             Controls.Add(side);
-            Controls.Add(buttons);
-            Text = "External menu item";
+            btnOk = this.AddOkCancel("External menu item", DialogResult.None);
+            btnOk.Click += btnOk_Click;
+            // No default button: Enter stays in the multi-line texts.
+            AcceptButton = null;
+            btnDelete = new SimpleButton { Name = "btnDelete", Text = "Delete" };
+            btnDelete.Click += btnDelete_Click;
+            btnOk.Parent.Controls.Add(btnDelete);
             Padding = new Padding(8);
             ClientSize = new Size(760, 480);
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            CancelButton = btnCancel;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.Properties;
 using DevExpress.XtraEditors;
@@ -12,7 +13,6 @@ namespace Brarovo.UI.MenuManagement
     {
         private ExternalHierarchyGroupsChooser groupsChooser;
         private SimpleButton btnOk;
-        private SimpleButton btnCancel;
 
         public ChooseExternalHierarchyGroupForm()
         {
@@ -44,23 +44,11 @@ namespace Brarovo.UI.MenuManagement
         private void InitializeComponent()
         {
             groupsChooser = new ExternalHierarchyGroupsChooser { Name = "groupsChooser", Dock = DockStyle.Fill };
-            btnOk = new SimpleButton { Name = "btnOk", Text = "OK" };
-            btnCancel = new SimpleButton { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(btnCancel);
-            buttons.Controls.Add(btnOk);
             Controls.Add(groupsChooser);
-            Controls.Add(buttons);
-            Text = "Move to group";
+            btnOk = this.AddOkCancel("Move to group", DialogResult.None);
+            btnOk.Click += btnOk_Click;
             Padding = new Padding(8);
             ClientSize = new Size(360, 400);
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.Properties;
 using DevExpress.XtraEditors;
@@ -15,7 +16,6 @@ namespace Brarovo.UI.MenuManagement
         private TextEdit textName;
         private ExternalHierarchyGroupsChooser groupsChooser;
         private SimpleButton btnOk;
-        private SimpleButton btnCancel;
 
         public ExternalHierarchyCreateGroupForm()
         {
@@ -70,26 +70,14 @@ namespace Brarovo.UI.MenuManagement
         {
             textName = new TextEdit { Name = "textName", Dock = DockStyle.Top };
             groupsChooser = new ExternalHierarchyGroupsChooser { Name = "groupsChooser", Dock = DockStyle.Fill };
-            btnOk = new SimpleButton { Name = "btnOk", Text = "OK" };
-            btnCancel = new SimpleButton { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.Add(btnCancel);
-            buttons.Controls.Add(btnOk);
             Controls.Add(groupsChooser);
             Controls.Add(new LabelControl { Text = "Parent group", Dock = DockStyle.Top, Padding = new Padding(0, 8, 0, 2) });
             Controls.Add(textName);
             Controls.Add(new LabelControl { Text = "Group name", Dock = DockStyle.Top });
-            Controls.Add(buttons);
-            Text = "New group";
+            btnOk = this.AddOkCancel("New group", DialogResult.None);
+            btnOk.Click += btnOk_Click;
             Padding = new Padding(8);
             ClientSize = new Size(360, 400);
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            AcceptButton = btnOk;
-            CancelButton = btnCancel;
         }
     }
 }
