@@ -9,10 +9,6 @@ using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>
-    /// Offers prices from the deliveries of the products: the price each product came in at in the restaurant's last
-    /// incoming invoice up to the date. The user ticks the products to take and may change their prices.
-    /// </summary>
     public class FillByDeliveryData : XtraForm
     {
         private readonly DataGridView grid = new DataGridView
@@ -27,9 +23,6 @@ namespace Brarovo.UI.MenuManagement
 
         protected FillByDeliveryData(IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> prices)
         {
-            Text = "Fill by delivery data";
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
             Size = new Size(500, 400);
             grid.Columns.Add(new DataGridViewCheckBoxColumn { HeaderText = "Take", FillWeight = 20 });
             grid.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = "Product", ReadOnly = true, FillWeight = 60 });
@@ -39,24 +32,16 @@ namespace Brarovo.UI.MenuManagement
                 var row = grid.Rows[grid.Rows.Add(true, price.Key.ToString(), price.Value)];
                 row.Tag = price.Key;
             }
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Name = "buttonOk" };
-            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
             Controls.Add(grid);
-            Controls.Add(buttons);
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
+            this.AddOkCancel("Fill by delivery data", DialogResult.OK);
         }
 
-        /// <summary>The products ticked, with their prices.</summary>
         public IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> ProductsPrices =>
             grid.Rows.Cast<DataGridViewRow>()
                 .Where(row => Equals(row.Cells[0].Value, true) && row.Cells[2].Value != null)
                 .Select(row => new KeyValuePair<ProductSizeComboKey, decimal>((ProductSizeComboKey)row.Tag, Convert.ToDecimal(row.Cells[2].Value)))
                 .ToList();
 
-        /// <summary>The price of each product in the last incoming invoice of the restaurant up to the date.</summary>
         private static IEnumerable<KeyValuePair<ProductSizeComboKey, decimal>> DeliveryPrices(DateTime date)
         {
             var call = new AsyncCallHelper<List<StockMovement>>();

@@ -1,21 +1,18 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Brarovo.Framework.Common;
+using Brarovo.UI.Common;
 using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>Where the prices that fill the price column of a menu order come from.</summary>
     public enum FillPriceKind
     {
-        /// <summary>The last price other than zero that each product was sold at.</summary>
         LastSalePrice,
 
-        /// <summary>The sale price of each product's card.</summary>
         NomenclaturePrice
     }
 
-    /// <summary>Asks where the prices that fill the price column of a menu order come from.</summary>
     public class FillPriceColumnDialog : XtraForm
     {
         private readonly RadioButton radioLastSalePrice = new RadioButton
@@ -30,21 +27,12 @@ namespace Brarovo.UI.MenuManagement
 
         public FillPriceColumnDialog()
         {
-            Text = "Fill the price column";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            ClientSize = new Size(300, 110);
-            var buttonOk = new SimpleButton { Text = "OK", DialogResult = DialogResult.OK, Location = new Point(120, 74), Name = "buttonOk" };
-            var buttonCancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(205, 74) };
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
-            Controls.AddRange(new Control[] { radioLastSalePrice, radioNomenclaturePrice, buttonOk, buttonCancel });
+            ClientSize = new Size(300, 74 + DialogExtensions.ButtonsHeight);
+            Controls.AddRange(new Control[] { radioLastSalePrice, radioNomenclaturePrice });
+            this.AddOkCancel("Fill the price column", DialogResult.OK);
         }
 
-        /// <summary>Shows the dialog; false when the user cancelled it.</summary>
         public bool AskFillPriceKind(out FillPriceKind fillPriceKind)
         {
             var result = ShowDialog(MainFormInstance.MainForm) == DialogResult.OK;

@@ -6,7 +6,6 @@ using Brarovo.Data;
 
 namespace Brarovo.Server
 {
-    /// <summary>The price that a menu order line sets for one department, in force from From until To.</summary>
     public class PriceVersion
     {
         public PriceVersion(TreeMenuChangeDocument order, TreeMenuChangeDocumentItem item, DepartmentEntity department,
@@ -27,7 +26,6 @@ namespace Brarovo.Server
 
         public DateTime From { get; }
 
-        /// <summary>The moment the price stops being in force; null when nothing ends it.</summary>
         public DateTime? To { get; internal set; }
 
         public PriceListItemKey Key => new PriceListItemKey(Department, Item.Product, Item.ProductSize, Item.ComboSize,
@@ -40,34 +38,31 @@ namespace Brarovo.Server
 
         public PriceListItemDto ToDto()
         {
-            return new PriceListItemDto
+            return Fill(new PriceListItemDto
             {
                 Id = CombineIds(Item.Id, Department.Id),
                 DocumentId = Order.Id,
-                DateFrom = From,
                 DateTo = To ?? DateTime.MaxValue,
-                Included = Item.Including,
-                Price = Item.NewPrice,
-                TaxCategory = Item.TaxCategory,
-                IncludedForCategories = Item.IncludeForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value),
-                PricesForCategories = Item.PricesForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value)
-            };
+                TaxCategory = Item.TaxCategory
+            });
         }
 
         public PriceListItem ToPriceListItem()
         {
-            return new PriceListItem
-            {
-                Department = Department,
-                DateFrom = From,
-                Included = Item.Including,
-                Price = Item.NewPrice,
-                IncludedForCategories = Item.IncludeForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value),
-                PricesForCategories = Item.PricesForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value)
-            };
+            return Fill(new PriceListItem());
         }
 
-        /// <summary>The Id of the price item: one order line gives one item in each of its departments.</summary>
+        private T Fill<T>(T item) where T : PriceListItem
+        {
+            item.Department = Department;
+            item.DateFrom = From;
+            item.Included = Item.Including;
+            item.Price = Item.NewPrice;
+            item.IncludedForCategories = Item.IncludeForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value);
+            item.PricesForCategories = Item.PricesForCategories.ToDictionary(pair => pair.Key.Id, pair => pair.Value);
+            return item;
+        }
+
         private static Guid CombineIds(Guid itemId, Guid departmentId)
         {
             using (var md5 = MD5.Create())

@@ -2,7 +2,6 @@ using System;
 
 namespace Brarovo.Data
 {
-    /// <summary>A text shown in the user's language.</summary>
     public class LocalizableValue : IComparable
     {
         public LocalizableValue(string value)
@@ -20,11 +19,6 @@ namespace Brarovo.Data
         public int CompareTo(object obj)
         {
             return string.Compare(Value, obj?.ToString(), StringComparison.CurrentCulture);
-        }
-
-        public static implicit operator string(LocalizableValue value)
-        {
-            return value?.Value;
         }
     }
 }

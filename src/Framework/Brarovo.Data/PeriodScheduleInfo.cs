@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace Brarovo.Data
 {
-    /// <summary>A schedule as a document keeps it: the Id and name of its <see cref="DiscountPeriod"/> and its periods.</summary>
     public class PeriodScheduleInfo
     {
         public PeriodScheduleInfo(Guid? id, string name, IEnumerable<PeriodScheduleItem> periods)
@@ -20,11 +19,6 @@ namespace Brarovo.Data
 
         public IEnumerable<PeriodScheduleItem> Periods { get; }
 
-        public bool IsActiveAt(DateTime moment)
-        {
-            return Periods.Any(period => period.IsActiveAt(moment));
-        }
-
         /// <summary>Equal when the schedule, its name and its periods are: a changed schedule is not equal to its old copy.</summary>
         public override bool Equals(object obj)
         {
@@ -37,7 +31,6 @@ namespace Brarovo.Data
             return Id.GetHashCode();
         }
 
-        /// <summary>The name of the schedule.</summary>
         public override string ToString()
         {
             return Name;

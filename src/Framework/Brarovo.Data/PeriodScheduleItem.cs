@@ -4,7 +4,6 @@ using System.Linq;
 
 namespace Brarovo.Data
 {
-    /// <summary>A period of a schedule: from Begin to End on each of its days.</summary>
     public class PeriodScheduleItem
     {
         public PeriodScheduleItem(IEnumerable<DayOfWeek> daysOfWeek, TimeSpan begin, TimeSpan end)
@@ -19,11 +18,6 @@ namespace Brarovo.Data
         public TimeSpan Begin { get; }
 
         public TimeSpan End { get; }
-
-        public bool IsActiveAt(DateTime moment)
-        {
-            return DaysOfWeek.Any(day => day.Equals(moment.DayOfWeek)) && Begin <= moment.TimeOfDay && moment.TimeOfDay < End;
-        }
 
         public override bool Equals(object obj)
         {

@@ -2,7 +2,6 @@ using Brarovo.Data;
 
 namespace Brarovo.Framework.Common
 {
-    /// <summary>The session of the user logged in to the server.</summary>
     public class ServerSession
     {
         private readonly User user;
@@ -13,8 +12,6 @@ namespace Brarovo.Framework.Common
         }
 
         public static ServerSession CurrentSession { get; private set; }
-
-        public static bool IsConnected => CurrentSession != null;
 
         public static void Login(string login)
         {

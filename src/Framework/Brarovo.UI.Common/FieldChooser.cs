@@ -5,7 +5,6 @@ using DevExpress.XtraGrid.Columns;
 
 namespace Brarovo.UI.Common
 {
-    /// <summary>Lets the user choose which of the columns a list offers it shows.</summary>
     public class FieldChooser : Form
     {
         private readonly CheckedListBox listColumns = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true, Name = "listColumns" };
@@ -13,23 +12,13 @@ namespace Brarovo.UI.Common
 
         public FieldChooser()
         {
-            Text = "Columns";
             Size = new System.Drawing.Size(300, 400);
-            StartPosition = FormStartPosition.CenterParent;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
-            var buttonCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            var buttonOk = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            buttons.Controls.AddRange(new Control[] { buttonCancel, buttonOk });
             Controls.Add(listColumns);
-            Controls.Add(buttons);
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
+            this.AddOkCancel("Columns", DialogResult.OK);
         }
 
-        /// <summary>The columns offered, each checked when it is shown.</summary>
         public IEnumerable<GridColumn> Columns => columns;
 
-        /// <summary>Offers the columns given, each checked when it is shown.</summary>
         public void UpdateColumns(List<GridColumn> columnsToOffer)
         {
             columns = columnsToOffer.ToList();
@@ -40,7 +29,6 @@ namespace Brarovo.UI.Common
             }
         }
 
-        /// <summary>Whether the user chose to show the column.</summary>
         public bool IsChosen(GridColumn column)
         {
             return listColumns.GetItemChecked(columns.IndexOf(column));

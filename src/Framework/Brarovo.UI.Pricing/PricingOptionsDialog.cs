@@ -4,17 +4,13 @@ using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Framework.Common.Currency;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.Properties;
 using DevExpress.XtraEditors;
 
 namespace Brarovo.UI.Pricing
 {
-    /// <summary>
-    /// Asks how prices are calculated from the products' costs: the markup (each product's planned markup or one for all)
-    /// and the rounding; for a menu template also the department whose costs are used and which of the selected cells get
-    /// the prices.
-    /// </summary>
     public class PricingOptionsDialog : XtraForm
     {
         private const int LabelLeft = 12;
@@ -30,33 +26,20 @@ namespace Brarovo.UI.Pricing
         private readonly ComboBoxEdit comboBoxDepartment = new ComboBoxEdit { Width = 200 };
         private readonly RadioButton radioAllCells = new RadioButton { Text = "All selected cells", Checked = true, AutoSize = true };
         private readonly RadioButton radioCellsWithPrice = new RadioButton { Text = "Only selected cells that have a price", AutoSize = true };
-        private readonly SimpleButton buttonOk = new SimpleButton { Text = "OK", Width = 90 };
-        private readonly SimpleButton buttonCancel = new SimpleButton { Text = "Cancel", Width = 90, DialogResult = DialogResult.Cancel };
 
-        /// <summary>What the prices are calculated for.</summary>
         public enum VisualMode
         {
-            /// <summary>The rows of a menu order.</summary>
             EvalMarkup,
 
-            /// <summary>The selected cells of a menu template.</summary>
             MenuTemplateMode
         }
 
         public PricingOptionsDialog(VisualMode mode)
         {
             this.mode = mode;
-            Text = "Pricing options";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            ShowInTaskbar = false;
-            AcceptButton = buttonOk;
-            CancelButton = buttonCancel;
             textEditRound.EditValue = CurrencyHelper.CurrencyMinPrecision();
             radioMarkup.CheckedChanged += (sender, e) => textEditMarkup.Enabled = radioMarkup.Checked;
-            buttonOk.Click += buttonOk_Click;
 
             var top = 12;
             Place(radioPlannedMarkup, null, ref top);
@@ -76,20 +59,14 @@ namespace Brarovo.UI.Pricing
                 Controls.Add(cells);
                 top += cells.Height + 8;
             }
-            buttonOk.Location = new Point(EditorLeft + 110 - buttonOk.Width - 8, top + 8);
-            buttonCancel.Location = new Point(EditorLeft + 110, top + 8);
-            Controls.Add(buttonOk);
-            Controls.Add(buttonCancel);
-            ClientSize = new Size(EditorLeft + 220, buttonOk.Bottom + 12);
+            this.AddOkCancel("Pricing options", DialogResult.None).Click += buttonOk_Click;
+            ClientSize = new Size(EditorLeft + 220, top + 8 + DialogExtensions.ButtonsHeight);
         }
 
-        /// <summary>The options chosen; set when the user confirmed them.</summary>
         public PricingOptionsDialogModel Result { get; private set; }
 
-        /// <summary>For a menu template: whether all the selected cells get prices, or only those that have one; else null.</summary>
         public bool? IsForAllMenuTemplateItems { get; private set; }
 
-        /// <summary>For a menu template: the department whose costs are used.</summary>
         public DepartmentEntity Department { get; private set; }
 
         private void Place(Control label, Control editor, ref int top)

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using Brarovo.UI.Common;
 using Brarovo.UI.Common.Helpers;
 using Brarovo.UI.Validation;
 using DevExpress.XtraEditors;
@@ -12,10 +13,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 
 namespace Brarovo.UI.MenuManagement
 {
-    /// <summary>
-    /// The card of a group or dish of the external menu: its texts for guests, its image and its parent group. OK saves it into
-    /// the editor's tree, Delete removes it from there.
-    /// </summary>
     internal class ExternalHierarchyItemEditor : XtraForm
     {
         private readonly ExternalHierarchyItemEditorModel model;
@@ -33,7 +30,6 @@ namespace Brarovo.UI.MenuManagement
         private SimpleButton btnDeleteImage;
         private SimpleButton btnOk;
         private SimpleButton btnDelete;
-        private SimpleButton btnCancel;
 
         public ExternalHierarchyItemEditor(ExternalHierarchyItemEditorModel model)
         {
@@ -52,7 +48,6 @@ namespace Brarovo.UI.MenuManagement
             model.PropertyChanged += (s, e) => ShowModel();
         }
 
-        /// <summary>Shows the model's values and its hint; the editors the user types in write into the model.</summary>
         private void ShowModel()
         {
             showingModel = true;
@@ -72,7 +67,6 @@ namespace Brarovo.UI.MenuManagement
             showingModel = false;
         }
 
-        /// <summary>Whether the group is the item or one of the groups inside it: the item cannot move there.</summary>
         private bool IsInside(ExternalHierarchyTreeItem group, ExternalHierarchyTreeItem item)
         {
             for (var current = group; current != null; current = controller.Groups.FirstOrDefault(g => g.Id == current.ParentId))
@@ -198,25 +192,17 @@ namespace Brarovo.UI.MenuManagement
             var side = new Panel { Dock = DockStyle.Right, Width = 260, Padding = new Padding(8, 0, 0, 0) };
             side.Controls.AddRange(new Control[] { groupsChooser, btnResetParent, labelParentGroup, imageButtons, pictureImage });
 
-            btnOk = new SimpleButton { Name = "btnOk", Text = "OK" };
-            btnDelete = new SimpleButton { Name = "btnDelete", Text = "Delete" };
-            btnCancel = new SimpleButton { Name = "btnCancel", Text = "Cancel", DialogResult = DialogResult.Cancel };
-            btnOk.Click += btnOk_Click;
-            btnDelete.Click += btnDelete_Click;
-            var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
-            buttons.Controls.AddRange(new Control[] { btnCancel, btnOk, btnDelete });
-
             Controls.Add(fields);
             Controls.Add(side);
-            Controls.Add(buttons);
-            Text = "External menu item";
+            btnOk = this.AddOkCancel("External menu item", DialogResult.None);
+            btnOk.Click += btnOk_Click;
+            // No default button: Enter stays in the multi-line texts.
+            AcceptButton = null;
+            btnDelete = new SimpleButton { Name = "btnDelete", Text = "Delete" };
+            btnDelete.Click += btnDelete_Click;
+            btnOk.Parent.Controls.Add(btnDelete);
             Padding = new Padding(8);
             ClientSize = new Size(760, 480);
-            StartPosition = FormStartPosition.CenterParent;
-            MinimizeBox = false;
-            MaximizeBox = false;
-            ShowInTaskbar = false;
-            CancelButton = btnCancel;
         }
     }
 }
