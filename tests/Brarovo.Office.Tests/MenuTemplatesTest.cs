@@ -143,6 +143,25 @@ namespace Brarovo.Office.Tests
         }
     
         [Fact]
+        public void TickingTheTopLevelAddsTheProductsOfEveryGroup()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                Ui.Find<SimpleButton>(OpenList(mainForm), "buttonCreate").PerformClick();
+                var editor = Editor();
+                XtraMessageBox.TestAnswer = DialogResult.No;
+                Ui.WithDialog<AddProductsDialog>(() => Ui.Find<BarButtonItem>(editor, "barButtonFillByProductGroup").PerformClick(), dialog =>
+                {
+                    Ui.Find<TreeList>(dialog, "treeListGroups").GetNodeList().Single(n => n.GetDisplayText("NameLocal") == "Top level").Checked = true;
+                    Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();
+                });
+                XtraMessageBox.TestAnswer = null;
+
+                Assert.Equal(new[] { "Lemonade", "Lasagne", "Pepperoni pizza", "Pepperoni pizza" }, Rows(editor, "Product"));
+            }
+        }
+
+        [Fact]
         public void RowsCopiedFromATemplateAndFromTheMenuReportArePastedIntoAnotherTemplate()
         {
             using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))

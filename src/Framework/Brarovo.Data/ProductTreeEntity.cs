@@ -21,7 +21,8 @@ namespace Brarovo.Data
         /// <summary>The group this node is in; null at the top of the tree.</summary>
         public ProductGroup Parent { get; set; }
 
-        public Guid? ParentId => Parent?.Id;
+        /// <summary>The id of the group this node is in; Guid.Empty, the id of the tree's top, at the top.</summary>
+        public Guid? ParentId => Parent?.Id ?? Guid.Empty;
 
         public override string ToString()
         {
