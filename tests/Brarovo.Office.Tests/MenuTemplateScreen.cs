@@ -1,5 +1,4 @@
 using System;
-using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -13,7 +12,6 @@ using Brarovo.UI.MenuTemplates;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
 
 namespace Brarovo.Office.Tests
 {
@@ -92,12 +90,11 @@ namespace Brarovo.Office.Tests
         /// <summary>Right-clicks the cell of a product's row in a column, which opens the cell menu.</summary>
         public static void RightClick(MenuTemplateForm editor, string product, string column)
         {
-            var view = View(editor);
             var grid = Ui.Find<BrarovoGrid>(editor, "gridControl").InnerGrid;
             var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().Single(c => c.Tag == Column(editor, column)).Index,
                 Enumerable.Range(0, grid.Rows.Count).Single(i => grid.Rows[i].Cells[2].FormattedValue as string == product), false);
-            typeof(GridView).GetMethod("ShowContextMenu", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(view, new object[] { new Point(cell.X + cell.Width / 2, cell.Y + cell.Height / 2) });
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
         }
 
         /// <summary>Selects the cells of a product's row from one column to another.</summary>

@@ -143,6 +143,21 @@ namespace Brarovo.Office.Tests
         }
     
         [Fact]
+        public void TheCellMenuActsOnEverySelectedCell()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var editor = Open(OpenList(mainForm), "Weekday menu");
+                SelectCells(editor, "Chicken curry", "PriceForBaseCategory", "PriceForBaseCategory");
+                View(editor).SelectCells(Row(editor, "Cola 0.33"), Column(editor, "PriceForBaseCategory"), Row(editor, "Cola 0.33"), Column(editor, "PriceForBaseCategory"));
+                RightClick(editor, "Cola 0.33", "PriceForBaseCategory");
+                Ui.Find<BarButtonItem>(editor, "barButtonApplyForAllPriceCategory").PerformClick();
+
+                Assert.Equal(new[] { "11.00|12.00", "11.50|11.50", "|", "10.50|", "2.50|2.50" }, Rows(editor, "Students", "Regular guests"));
+            }
+        }
+
+        [Fact]
         public void TickingTheTopLevelAddsTheProductsOfEveryGroup()
         {
             using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
