@@ -8,6 +8,8 @@ namespace DevExpress.XtraGrid
 {
     internal class InnerDataGridView : DataGridView
     {
+        private bool shortcutKey;
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             var hit = HitTest(e.X, e.Y);
@@ -32,6 +34,23 @@ namespace DevExpress.XtraGrid
             {
                 row.Selected = selected.Contains(row.Index);
             }
+        }
+
+        /// <summary>
+        /// As in Windows Forms, a key pressed with Ctrl or Alt (a clipboard shortcut) or let go does not begin an edit of the
+        /// current cell: Mono's grid begins one on any letter's message.
+        /// </summary>
+        protected override bool ProcessKeyEventArgs(ref Message m)
+        {
+            shortcutKey = (ModifierKeys & (Keys.Control | Keys.Alt)) != 0 || m.Msg == 0x101;
+            var processed = base.ProcessKeyEventArgs(ref m);
+            shortcutKey = false;
+            return processed;
+        }
+
+        public override bool BeginEdit(bool selectAll)
+        {
+            return !shortcutKey && base.BeginEdit(selectAll);
         }
     }
 }

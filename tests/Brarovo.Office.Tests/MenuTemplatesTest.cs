@@ -158,6 +158,24 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
+        public void CtrlCOnASelectedRowCopiesItWithoutEditingItsProduct()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var editor = Open(OpenList(mainForm), "Weekday menu");
+                var view = View(editor);
+                view.FocusedRowHandle = Row(editor, "Chicken curry");
+                view.FocusedColumn = Column(editor, "Product");
+                Ui.PressWithCtrl(Ui.Find<BrarovoGrid>(editor, "gridControl").InnerGrid, Keys.C);
+                view.FocusedRowHandle = Row(editor, "Cola 0.33");
+                Application.DoEvents();
+                Ui.Find<BarButtonItem>(editor, "barButtonPaste").PerformClick();
+
+                Assert.Equal(new[] { "Beef stroganoff", "Chicken curry", "Margherita", "Margherita", "Cola 0.33", "Chicken curry" }, Rows(editor, "Product"));
+            }
+        }
+
+        [Fact]
         public void TickingTheTopLevelAddsTheProductsOfEveryGroup()
         {
             using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))

@@ -18,6 +18,29 @@ namespace Brarovo.Office.Tests
             return root.Controls.Find(name, true).OfType<T>().First();
         }
 
+        /// <summary>Presses a key with Ctrl on a control: Mono's keyboard driver holds Ctrl while the key goes down, and lets it go first.</summary>
+        public static void PressWithCtrl(Control control, Keys key)
+        {
+            var keyboard = typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var keysDown = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+            try
+            {
+                foreach (var keyMessage in new[] { 0x100, 0x101 })
+                {
+                    keysDown[(int)Keys.ControlKey] = (byte)(keyMessage == 0x100 ? 0x80 : 0);
+                    var message = Message.Create(control.Handle, keyMessage, (IntPtr)key, IntPtr.Zero);
+                    if (!control.PreProcessMessage(ref message))
+                    {
+                        typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { message });
+                    }
+                }
+            }
+            finally
+            {
+                keysDown[(int)Keys.ControlKey] = 0;
+            }
+        }
+
         /// <summary>Runs an action and, while it waits on a modal dialog of type T, handles that dialog.</summary>
         public static void WithDialog<T>(Action action, Action<T> handle) where T : Form
         {
