@@ -143,6 +143,58 @@ namespace Brarovo.Office.Tests
         }
     
         [Fact]
+        public void TheCellMenuActsOnEverySelectedCell()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var editor = Open(OpenList(mainForm), "Weekday menu");
+                SelectCells(editor, "Chicken curry", "PriceForBaseCategory", "PriceForBaseCategory");
+                View(editor).SelectCells(Row(editor, "Cola 0.33"), Column(editor, "PriceForBaseCategory"), Row(editor, "Cola 0.33"), Column(editor, "PriceForBaseCategory"));
+                RightClick(editor, "Cola 0.33", "PriceForBaseCategory");
+                Ui.Find<BarButtonItem>(editor, "barButtonApplyForAllPriceCategory").PerformClick();
+
+                Assert.Equal(new[] { "11.00|12.00", "11.50|11.50", "|", "10.50|", "2.50|2.50" }, Rows(editor, "Students", "Regular guests"));
+            }
+        }
+
+        [Fact]
+        public void CtrlCOnASelectedRowCopiesItWithoutEditingItsProduct()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var editor = Open(OpenList(mainForm), "Weekday menu");
+                var view = View(editor);
+                view.FocusedRowHandle = Row(editor, "Chicken curry");
+                view.FocusedColumn = Column(editor, "Product");
+                Ui.PressWithCtrl(Ui.Find<BrarovoGrid>(editor, "gridControl").InnerGrid, Keys.C);
+                view.FocusedRowHandle = Row(editor, "Cola 0.33");
+                Application.DoEvents();
+                Ui.Find<BarButtonItem>(editor, "barButtonPaste").PerformClick();
+
+                Assert.Equal(new[] { "Beef stroganoff", "Chicken curry", "Margherita", "Margherita", "Cola 0.33", "Chicken curry" }, Rows(editor, "Product"));
+            }
+        }
+
+        [Fact]
+        public void TickingTheTopLevelAddsTheProductsOfEveryGroup()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                Ui.Find<SimpleButton>(OpenList(mainForm), "buttonCreate").PerformClick();
+                var editor = Editor();
+                XtraMessageBox.TestAnswer = DialogResult.No;
+                Ui.WithDialog<AddProductsDialog>(() => Ui.Find<BarButtonItem>(editor, "barButtonFillByProductGroup").PerformClick(), dialog =>
+                {
+                    Ui.Find<TreeList>(dialog, "treeListGroups").GetNodeList().Single(n => n.GetDisplayText("NameLocal") == "Top level").Checked = true;
+                    Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();
+                });
+                XtraMessageBox.TestAnswer = null;
+
+                Assert.Equal(new[] { "Lemonade", "Lasagne", "Pepperoni pizza", "Pepperoni pizza" }, Rows(editor, "Product"));
+            }
+        }
+
+        [Fact]
         public void RowsCopiedFromATemplateAndFromTheMenuReportArePastedIntoAnotherTemplate()
         {
             using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
