@@ -36,10 +36,7 @@ namespace DevExpress.XtraGrid
             }
         }
 
-        /// <summary>
-        /// As in Windows Forms, a key pressed with Ctrl or Alt (a clipboard shortcut) or let go does not begin an edit of the
-        /// current cell: Mono's grid begins one on any letter's message.
-        /// </summary>
+        // As in Windows Forms, a key pressed with Ctrl or Alt, or let go, does not begin an edit (Mono's grid does).
         protected override bool ProcessKeyEventArgs(ref Message m)
         {
             shortcutKey = (ModifierKeys & (Keys.Control | Keys.Alt)) != 0 || m.Msg == 0x101;

@@ -19,7 +19,7 @@ namespace Brarovo.Data
 
         public ProductGroup Parent { get; set; }
 
-        /// <summary>The id of the group this node is in; Guid.Empty, the id of the tree's top, at the top.</summary>
+        // The top of the tree is the group whose id is Guid.Empty.
         public Guid? ParentId => Parent?.Id ?? Guid.Empty;
 
         public override string ToString()
