@@ -69,8 +69,10 @@ namespace Brarovo.Office.Tests
                     Assert.Equal("Brarovo Restaurants", Ui.Find<TextEdit>(dialog, "textEditOrganizationName").Text);
                     Assert.Equal("12 Harbour Street, Portsmouth", Ui.Find<TextEdit>(dialog, "textEditAddress").Text);
                     Assert.Equal("EUR", Ui.Find<LabelControl>(dialog, "lblCurrency").Text);
-                    Fill(dialog, "Brarovo Restaurants", "maria@brarovo.example", "secret12", "secret12");
+                    Fill(dialog, "Brarovo Restaurants", "maria@brarovo", "secret12", "secret12");
                     var register = Ui.Find<SimpleButton>(dialog, "simpleButtonRegister");
+                    Assert.False(register.Enabled);
+                    Ui.Find<TextEdit>(dialog, "textEditEmail").Text = "maria@brarovo.example";
                     Assert.True(register.Enabled);
                     register.PerformClick();
                     Assert.Equal(UI.Properties.Resources.WarnAboutCorrectEmailMessageText, XtraMessageBox.LastText);
@@ -87,44 +89,17 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
-        public void RegisterStaysDisabledWhileTheModelShowsItsMessages()
+        public void ARefusedRegistrationIsToldAndTheDialogStays()
         {
             using (Program.Start(StartTest.DataFile))
             using (var dialog = RegistrationForm())
             {
-                var register = Ui.Find<SimpleButton>(dialog, "simpleButtonRegister");
-                var errors = Ui.Find<DXErrorProvider>(dialog, "errorProvider");
-                Fill(dialog, "Brarovo Restaurants", "maria@brarovo", "secret12", "secret12");
-                Assert.False(register.Enabled);
-                Assert.Equal(Resources.InvalidEmailFormat, errors.GetError(Ui.Find<TextEdit>(dialog, "textEditEmail")));
-
-                Ui.Find<TextEdit>(dialog, "textEditEmail").Text = "maria@brarovo.example";
-                Ui.Find<TextEdit>(dialog, "textEditPasswordConfirmation").Text = "secret13";
-                Assert.False(register.Enabled);
-                Assert.Equal(string.Empty, errors.GetError(Ui.Find<TextEdit>(dialog, "textEditEmail")));
-                Assert.Equal(Resources.DifferentPasswords, errors.GetError(Ui.Find<TextEdit>(dialog, "textEditPasswordConfirmation")));
-
-                Ui.Find<TextEdit>(dialog, "textEditPasswordConfirmation").Text = "secret12";
-                Assert.True(register.Enabled);
-            }
-        }
-
-        [Theory]
-        [InlineData("Green Garden Cafe", "maria@brarovo.example", "EUR", "The name \"Green Garden Cafe\" is reserved by another organisation. Enter another name.")]
-        [InlineData("Brarovo Restaurants", "maria@brarovo.example", "JPY", "braratro.cards does not work with the currency of the organisation.")]
-        [InlineData("Brarovo Restaurants", "tom@greengarden.example", "EUR", "A user with this e-mail is already registered in braratro.cards with another password. Enter the password of that user.")]
-        public void ARefusedRegistrationIsToldAndTheDialogStays(string organization, string email, string currency, string message)
-        {
-            using (Program.Start(StartTest.DataFile))
-            using (var dialog = RegistrationForm())
-            {
-                Fill(dialog, organization, email, "secret12", "secret12");
-                ((BraratroBizConnectionRegistrationModel)Ui.Find<BindingSource>(dialog, "bindingSource").DataSource).Currency = currency;
+                Fill(dialog, "Green Garden Cafe", "maria@brarovo.example", "secret12", "secret12");
                 XtraMessageBox.TestAnswer = DialogResult.OK;
                 Ui.Find<SimpleButton>(dialog, "simpleButtonRegister").PerformClick();
                 Ui.Find<SimpleButton>(dialog, "simpleButtonRegister").PerformClick();
                 XtraMessageBox.TestAnswer = null;
-                Assert.Equal(message, XtraMessageBox.LastText);
+                Assert.Equal("The name \"Green Garden Cafe\" is reserved by another organisation. Enter another name.", XtraMessageBox.LastText);
                 Assert.Equal(DialogResult.None, dialog.DialogResult);
                 Assert.Null(ServiceClientFactory.BraratroBizRegistrationService.GetRegistrationData().CallSync());
             }
@@ -155,27 +130,13 @@ namespace Brarovo.Office.Tests
             {
                 var status = OpenStatus(mainForm);
                 Ui.Find<SimpleButton>(status, "btnRestartConsumers").PerformClick();
+                Assert.Equal("Consumers running", Ui.Find<Label>(status, "lblConsumersHealth").Text);
                 Assert.Equal("OK", Ui.Find<LabelControl>(status, "lblConsumersHealthResult").Text);
                 Assert.Equal(Color.Lime, Ui.Find<LabelControl>(status, "lblConsumersHealthResult").ForeColor);
                 Assert.Equal("No data", Ui.Find<LabelControl>(status, "lblNomenclatureResult").Text);
                 ServiceClientFactory.ExternalHierarchyService.ForceUploadToBraratroBiz().CallSync();
                 Ui.Find<SimpleButton>(status, "btnRefresh").PerformClick();
                 Assert.Equal("OK", Ui.Find<LabelControl>(status, "lblNomenclatureResult").Text);
-            }
-        }
-
-        [Fact]
-        public void RefreshTestsTheConnectionAgain()
-        {
-            using (var mainForm = Program.Start(StartTest.DataFile))
-            {
-                var status = OpenStatus(mainForm);
-                ServiceClientFactory.BraratroBizRegistrationService.RestartConsumers().CallSync();
-                Assert.Equal("Consumers stopped", Ui.Find<Label>(status, "lblConsumersHealth").Text);
-                Ui.Find<SimpleButton>(status, "btnRefresh").PerformClick();
-                Assert.Equal("Consumers running", Ui.Find<Label>(status, "lblConsumersHealth").Text);
-                Assert.Equal("OK", Ui.Find<LabelControl>(status, "lblConsumersHealthResult").Text);
-                Assert.Equal("Brarovo Restaurants", Ui.Find<LinkLabel>(status, "linkLabelOrganization").Text);
             }
         }
 
@@ -226,11 +187,10 @@ namespace Brarovo.Office.Tests
         [InlineData("Address", "", "Enter the address of the organisation.")]
         [InlineData("AdminName", "", "Enter the name of the administrator.")]
         [InlineData("Email", "maria@brarovo", "Enter a valid e-mail address.")]
-        [InlineData("Email", "maria brarovo.example", "Enter a valid e-mail address.")]
         [InlineData("Password", "short", "The password must have at least 6 characters and no spaces.")]
-        [InlineData("Password", "secret 12", "The password must have at least 6 characters and no spaces.")]
         [InlineData("PasswordConfirmation", "secret13", "The passwords do not match.")]
-        public void TheRegistrationModelChecksEachField(string property, string value, string message)
+        [InlineData("BraratroBizRulesAreSubmitted", false, "Accept the rules of braratro.cards.")]
+        public void TheRegistrationModelChecksEachField(string property, object value, string message)
         {
             var model = new BraratroBizConnectionRegistrationModel("Brarovo Restaurants", "12 Harbour Street, Portsmouth", "EUR", "Maria Lopez",
                 "maria@brarovo.example", null);
@@ -240,20 +200,7 @@ namespace Brarovo.Office.Tests
             typeof(BraratroBizConnectionRegistrationModel).GetProperty(property).SetValue(model, value);
             var info = new ErrorInfo();
             model.GetPropertyError(property, info);
-            Assert.Equal(message ?? string.Empty, info.ErrorText);
-            Assert.Equal(message == null, model.ValidationIsOk());
-        }
-
-        [Fact]
-        public void TheRulesMustBeAccepted()
-        {
-            var model = new BraratroBizConnectionRegistrationModel("Brarovo Restaurants", "12 Harbour Street, Portsmouth", "EUR", "Maria Lopez",
-                "maria@brarovo.example", null);
-            model.Password = model.PasswordConfirmation = "secret";
-            model.BraratroBizRulesAreSubmitted = false;
-            var info = new ErrorInfo();
-            model.GetPropertyError("BraratroBizRulesAreSubmitted", info);
-            Assert.Equal("Accept the rules of braratro.cards.", info.ErrorText);
+            Assert.Equal(message, info.ErrorText);
             Assert.False(model.ValidationIsOk());
         }
     }

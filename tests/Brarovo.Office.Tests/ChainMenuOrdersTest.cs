@@ -85,13 +85,7 @@ namespace Brarovo.Office.Tests
         /// <summary>Chooses an item of the grid's context menu on a row and ticks these departments in its dialog.</summary>
         private static void ForDepartments(MenuChangesDocumentEditor editor, int row, string item, params string[] departments)
         {
-            var grid = Ui.Find<BrarovoGrid>(editor, "gridItems").InnerGrid;
-            var cell = grid.GetCellDisplayRectangle(2, row, false);
-            var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 4, cell.Y + 4, 0);
-            foreach (var handler in new[] { "OnMouseClick", "OnMouseUp" })
-            {
-                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
-            }
+            Ui.RightClick(Ui.Find<BrarovoGrid>(editor, "gridItems").InnerGrid, row);
             Ui.WithDialog<CheckedCorporationDialog>(() => Ui.Find<ToolStripMenuItem>(editor, item).PerformClick(), dialog =>
             {
                 var list = Ui.Find<CheckedListBox>(dialog, "listEntities");
@@ -262,7 +256,12 @@ namespace Brarovo.Office.Tests
                 var editor = Editor();
                 Assert.DoesNotContain(Departments(editor), text => text.StartsWith("Station Bar"));
                 EditTree(editor, "Central Bistro", "PriceStr", "2.05");
-                Ui.WithDialog<SelectCookingPlace>(() => Click(editor, "buttonSave"), dialog => dialog.AcceptButton.PerformClick());
+                Ui.WithDialog<SelectCookingPlace>(() => Click(editor, "buttonSave"), dialog =>
+                {
+                    Ui.Find<ComboBoxEdit>(dialog, "comboBoxCookingPlace0").SelectedIndex = 1;
+                    dialog.AcceptButton.PerformClick();
+                });
+                Assert.Equal("Kitchen", Ui.Product("Cola 0.33").CookingPlaceType.NameLocal);
                 Assert.Equal(new[] { "Cola 0.33 1.99 Harbour Grill,Park Cafe", "Cola 0.33 2.05 Central Bistro", "Cola 0.33 2.3 Station Bar" }, StoredItems("4").OrderBy(item => item));
             }
         }

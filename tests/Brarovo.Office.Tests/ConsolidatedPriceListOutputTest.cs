@@ -9,6 +9,7 @@ using Brarovo.UI.Common.Controls.BrarovoGrid;
 using DevExpress.XtraEditors;
 using Xunit;
 using static Brarovo.Office.Tests.ConsolidatedPriceListScreen;
+using static Brarovo.Office.Tests.Ui;
 
 namespace Brarovo.Office.Tests
 {

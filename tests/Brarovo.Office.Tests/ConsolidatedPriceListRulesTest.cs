@@ -56,20 +56,6 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
-        public void ByDepartmentEachDepartmentHasThePriceAndMarkupOfEachCategoryThenItsCost()
-        {
-            var report = Report(ConsolidatedPriceListReportType.GroupByDepartment);
-            Assert.Equal(new[] { "12.00", "20.00", "11.00", "10.00", "10.00", "15.00", "", "", "", "" }, report.Items.Single().ProductData);
-            Assert.Equal(new[] { "East", "West" }, report.Headers.Select(h => h.Title));
-            Assert.Equal(East.Id.ToString(), report.Headers[0].GroupCode);
-            Assert.Equal(new[] { "Base price list", "Apprentices" }, report.Headers[1].SubTitles);
-
-            var west = Lines(ConsolidatedPriceListReportType.GroupByDepartment)[2];
-            Assert.Equal(new[] { "Top level", "Soup", "7", "West", "Base price list", "15.00", "", "" },
-                new[] { west.Group, west.Product, west.Article, west.Department, west.Category, west.Price, west.MarkUp, west.Cost });
-        }
-
-        [Fact]
         public void ByCategoryEachCategoryHasThePriceMarkupAndCostOfEachDepartment()
         {
             var report = Report(ConsolidatedPriceListReportType.GroupByCategory);

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Framework.UI.Common;
@@ -60,11 +59,6 @@ namespace Brarovo.Office.Tests
             var row = view.FindRowHandle(Rows(control).Single(r => r.ProductName == product));
             var value = (decimal?)view.GetRowCellValue(row, view.Columns.Single(c => c.GetCaption() == captions));
             return value.HasValue ? Math.Round(value.Value, 2) : (decimal?)null;
-        }
-
-        public static string NewestReport()
-        {
-            return new DirectoryInfo(ExcelExport.ReportsFolder).GetFiles().OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
         }
     }
 }

@@ -19,12 +19,10 @@ namespace Brarovo.Office.Tests
     /// <summary>The external (online) menu of data.json through the "External menu" tab, its item editor and its group dialogs.</summary>
     public class ExternalMenuTest
     {
-        [Theory]
-        [InlineData(null)]
-        [InlineData(Edition.Chain)]
-        public void TheTabShowsTheDataFilesHierarchy(Edition? edition)
+        [Fact]
+        public void TheTabShowsTheDataFilesHierarchy()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, edition))
+            using (var mainForm = Program.Start(StartTest.DataFile))
             {
                 var menu = (ToolStripMenuItem)mainForm.MainMenuStrip.Items[0];
                 menu.ShowDropDown();

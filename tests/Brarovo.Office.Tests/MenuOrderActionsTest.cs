@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
-using Brarovo.Framework.Data;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
@@ -17,8 +16,8 @@ using Brarovo.UI.PrintTemplates.Documents.PriceTag;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
 using Xunit;
-using static Brarovo.Office.Tests.ConsolidatedPriceListScreen;
 using static Brarovo.Office.Tests.MenuOrdersScreen;
+using static Brarovo.Office.Tests.Ui;
 using Resources = Brarovo.UI.Properties.Resources;
 
 namespace Brarovo.Office.Tests
@@ -51,11 +50,6 @@ namespace Brarovo.Office.Tests
             return Editor();
         }
 
-        private static Product Product(string name)
-        {
-            return EntityManager.INSTANCE.GetAll<Product>().Single(p => p.NameLocal == name);
-        }
-
         private static Control CurrentTab()
         {
             return TabManager.INSTANCE.GetControlById(TabManager.INSTANCE.GetCurrentTabId());
@@ -81,9 +75,13 @@ namespace Brarovo.Office.Tests
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
                 var editor = NewOrder(mainForm);
-                Ui.WithDialog<PricingOptionsDialog>(() => Choose(editor, "toolStripMenuCalculate"), dialog =>
+                Ui.WithDialog<PricingOptionsDialog>(() => Choose(editor, "toolStripMenuCalculate", DialogResult.OK), dialog =>
                 {
                     Ui.Find<RadioButton>(dialog, "radioMarkup").Checked = true;
+                    Ui.Find<TextEdit>(dialog, "textEditMarkup").Text = "-150";
+                    Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();
+                    Assert.Equal("The markup must be a number from -100% to 1000000%.", XtraMessageBox.LastText);
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
                     Ui.Find<TextEdit>(dialog, "textEditMarkup").Text = "100";
                     Ui.Find<TextEdit>(dialog, "textEditRound").Text = "0.1";
                     Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();

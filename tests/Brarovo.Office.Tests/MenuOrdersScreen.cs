@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.UI;
@@ -112,12 +111,7 @@ namespace Brarovo.Office.Tests
             ToolStripItemCollection menu = null;
             ContexMenuShowedDelegate opened = (sender, e, items) => menu = items;
             grid.OnPopulateContextMenu += opened;
-            var cell = grid.InnerGrid.GetCellDisplayRectangle(0, row, false);
-            var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0);
-            foreach (var handler in new[] { "OnMouseDown", "OnMouseUp" })
-            {
-                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid.InnerGrid, new object[] { click });
-            }
+            Ui.RightClick(grid.InnerGrid, row);
             grid.OnPopulateContextMenu -= opened;
             XtraMessageBox.TestAnswer = answer;
             try

@@ -6,6 +6,7 @@ using Brarovo.Devices;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.MenuManagement;
 using Brarovo.UI.ReportUtils;
 using DevExpress.XtraEditors;
 using DevExpress.XtraTab;
@@ -58,7 +59,10 @@ namespace Brarovo.Office.Tests
                 Click(manager, "buttonNew");
                 var editor = Editor();
                 Assert.Equal(new object[] { "7", Tomorrow }, new object[] { editor.GetDocumentNumber(), editor.GetDateAppliedFrom() });
-                Edit(editor, 0, "Product", "Lasagne");
+                // Chicken curry has no cooking place: the question is asked, and its Cancel refuses the product.
+                Ui.WithDialog<SelectCookingPlace>(() => Edit(editor, 0, "Product", "Chicken curry"), dialog => dialog.CancelButton.PerformClick());
+                Assert.Empty(Records(editor));
+                Edit(editor, 0, "Product", " lasagne");
                 Edit(editor, 1, "ProductNum", "303");
                 Edit(editor, 2, "Product", "Pepperoni pizza");
                 Edit(editor, 2, "Size", ProductSizeCompletionModel.AllSizes);
@@ -72,6 +76,9 @@ namespace Brarovo.Office.Tests
                 tabs.SelectedTabPage = tabs.TabPages.Cast<XtraTabPage>().Single(page => page.Text == "Category: Students");
                 Edit(editor, 0, "CategoryPriceStr", "9.50");
                 tabs.SelectedTabPage = (XtraTabPage)tabs.TabPages[0];
+                var schedule = Ui.Find<ComboBox>(editor, "periodScheduleComboEdit");
+                schedule.SelectedItem = schedule.Items.Cast<object>().Single(item => item.ToString() == "Lunch");
+                Assert.Equal("7 Lunch", editor.GetShortName());
                 var expected = new[] { "Lasagne 12.40", "Lemonade 3.10", "Pepperoni pizza (Small) excluded", "Pepperoni pizza (Large) 14.00" };
                 Assert.Equal(expected, Records(editor));
 
@@ -79,12 +86,13 @@ namespace Brarovo.Office.Tests
                 Assert.Equal(new[] { "7", "6", "4", "3", "2", "1" }, Numbers(manager));
                 Click(manager, "buttonOpen", "7");
                 Assert.Equal(expected, Records(Editor()));
+                Assert.Equal("Lunch", Editor().GetSchedule().Name);
                 Assert.Equal(9.50m, Editor().Records[0].DepartmentPriceList.Single().CategoryPrices.Single(p => p.Key.NameLocal == "Students").Value);
             }
         }
 
         [Fact]
-        public void AProcessedOrderSetsThePricesFromItsDateUntilItsProcessingIsUndone()
+        public void AProcessedOrderSetsThePricesFromItsDateUntilUndoneAndAnotherOfThatDayMayNotChangeThem()
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
@@ -95,6 +103,14 @@ namespace Brarovo.Office.Tests
                 Click(Editor(), "buttonSave");
                 Assert.Null(ReportRow(Tomorrow, "Lasagne"));
                 Click(manager, "buttonProcess", "7");
+                Click(manager, "buttonNew");
+                Edit(Editor(), 0, "Product", "Lasagne");
+                Edit(Editor(), 0, "PriceStr", "12.60");
+                Ui.Find<CheckEdit>(Editor(), "checkEditStatus").Checked = true;
+                var listed = new object[0];
+                Ui.WithDialog<ErrorSameDayDocuments>(() => Click(Editor(), "buttonSave"),
+                    dialog => listed = Ui.Find<ListBox>(dialog, "listProducts").Items.Cast<object>().ToArray());
+                Assert.Equal(new object[] { "Lasagne" }, listed);
                 Assert.Equal(new object[] { 12.40m, "7" }, new object[] { ReportRow(Tomorrow, "Lasagne").Price, ReportRow(Tomorrow, "Lasagne").DocumentNumber });
                 Assert.Null(ReportRow(DateTime.Today, "Lasagne"));
                 Click(manager, "buttonUndoProcess", "7");

@@ -14,6 +14,7 @@ using Brarovo.UI.ReportUtils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using Xunit;
+using static Brarovo.Office.Tests.Ui;
 
 namespace Brarovo.Office.Tests
 {
@@ -43,12 +44,6 @@ namespace Brarovo.Office.Tests
         private static void Refresh(MenuReportControl report)
         {
             Ui.Find<SimpleButton>(report, "activeButton").PerformClick();
-        }
-
-        /// <summary>The newest file the program wrote into its reports folder.</summary>
-        private static string NewestReport()
-        {
-            return new DirectoryInfo(ExcelExport.ReportsFolder).GetFiles().OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
         }
 
         [Fact]

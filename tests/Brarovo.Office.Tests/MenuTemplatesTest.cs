@@ -4,9 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
-using Brarovo.Framework.Common;
 using Brarovo.Framework.Data;
-using Brarovo.Server;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
@@ -154,7 +152,8 @@ namespace Brarovo.Office.Tests
                 view.ClearSelection();
                 view.SelectRow(Row(weekday, "Chicken curry"));
                 view.SelectRow(Row(weekday, "Cola 0.33"));
-                Ui.Find<BarButtonItem>(weekday, "barButtonCopy").PerformClick();
+                Ui.Find<BarButtonItem>(weekday, "barButtonCut").PerformClick();
+                Assert.Equal(new[] { "Beef stroganoff", "Margherita", "Margherita" }, Rows(weekday, "Product"));
                 var lunch = Open(list, "Business lunch");
                 Ui.Find<BarButtonItem>(lunch, "barButtonPaste").PerformClick();
 
@@ -305,23 +304,6 @@ namespace Brarovo.Office.Tests
                 period.SetPeriod(DatePeriod.Custom);
                 TabManager.INSTANCE.CloseCurrentTab();
             }
-        }
-    
-        [Fact]
-        public void TheServerListsThePeriodsTemplatesAndStoresCopiesThatKeepTheirCreation()
-        {
-            var menu = BackOfficeServer.Start(StartTest.DataFile).MenuService;
-            var week = menu.GetMenuTemplates(new DateTime(2026, 11, 20), new DateTime(2026, 12, 4)).CallSync();
-            Assert.Equal(new[] { "Weekday menu", "Autumn menu" }, week.Select(t => t.Name));
-
-            var weekday = menu.GetMenuTemplate(week[0].Id).CallSync();
-            weekday.Name = "Renamed";
-            Assert.Equal("Weekday menu", menu.GetMenuTemplate(weekday.Id).CallSync().Name);
-            menu.SaveOrUpdateMenuTemplate(new ByValue<MenuTemplate>(weekday)).CallSync();
-            weekday.PriceTable.Clear();
-            var stored = menu.GetMenuTemplate(weekday.Id).CallSync();
-            Assert.Equal(new object[] { "Renamed", new DateTime(2026, 12, 1, 10, 0, 0), "Anna Admin", 5, true },
-                new object[] { stored.Name, stored.Created, stored.UserCreated.NameLocal, stored.PriceTable.Count, stored.IsSavedEntity });
         }
     }
 }

@@ -1,11 +1,15 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using Brarovo.Data;
+using Brarovo.Framework.Data;
+using Brarovo.UI.Common;
 
 namespace Brarovo.Office.Tests
 {
-    /// <summary>Finds the controls of a screen by name and answers its dialogs, as a user would.</summary>
+    /// <summary>Finds the controls of a screen by name, clicks and answers its dialogs, as a user would.</summary>
     public static class Ui
     {
         public static T Find<T>(Control root, string name) where T : class
@@ -49,6 +53,28 @@ namespace Brarovo.Office.Tests
             {
                 timer.Dispose();
             }
+        }
+
+        /// <summary>Presses, clicks and releases the right mouse button on a row of a grid, which opens its row menu.</summary>
+        public static void RightClick(DataGridView grid, int row)
+        {
+            var cell = grid.GetCellDisplayRectangle(grid.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index, row, false);
+            var click = new MouseEventArgs(MouseButtons.Right, 1, cell.X + 4, cell.Y + 4, 0);
+            foreach (var handler in new[] { "OnMouseDown", "OnMouseClick", "OnMouseUp" })
+            {
+                typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+            }
+        }
+
+        public static Product Product(string name)
+        {
+            return EntityManager.INSTANCE.GetAll<Product>().Single(p => p.NameLocal == name);
+        }
+
+        /// <summary>The newest file the program wrote into its reports folder.</summary>
+        public static string NewestReport()
+        {
+            return new DirectoryInfo(ExcelExport.ReportsFolder).GetFiles().OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
         }
     }
 }

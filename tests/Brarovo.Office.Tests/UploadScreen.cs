@@ -1,11 +1,9 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.UI.Common;
-using Brarovo.UI.Common.Controls.BrarovoGrid;
 using Brarovo.UI.UploadNomenclatureToScales;
 using DevExpress.XtraEditors;
 
@@ -65,13 +63,5 @@ namespace Brarovo.Office.Tests
         /// <summary>The PLU numbers a scale stand-in holds.</summary>
         public static int[] Memory(Guid scale) =>
             ServiceClientFactory.AgentService.Scale(scale).Memory.Select(i => i.ItemNo).ToArray();
-
-        /// <summary>Presses the right mouse button on a row, which opens the grid's row menu.</summary>
-        public static void RightClickRow(BrarovoGrid grid, int rowIndex)
-        {
-            var cell = grid.InnerGrid.GetCellDisplayRectangle(0, rowIndex, false);
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(grid.InnerGrid, new object[] { new MouseEventArgs(MouseButtons.Right, 1, cell.X + 5, cell.Y + 5, 0) });
-        }
     }
 }

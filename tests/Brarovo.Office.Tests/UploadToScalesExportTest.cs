@@ -32,7 +32,7 @@ namespace Brarovo.Office.Tests
                 }
                 DXPopupMenu menu = null;
                 view.ShowGridMenu += (s, e) => menu = e.Menu;
-                RightClickRow(grid, view.GetSelectedRows().Last());
+                Ui.RightClick(grid.InnerGrid, view.GetSelectedRows().Last());
                 Assert.Equal(new[] { "Export to Excel", "Copy to clipboard" }, menu.Items.Select(i => i.Caption));
 
                 XtraMessageBox.TestAnswer = DialogResult.OK;

@@ -9,14 +9,13 @@ using Brarovo.UI.UploadNomenclatureToScales;
 using DevExpress.XtraEditors;
 using Xunit;
 using static Brarovo.Office.Tests.UploadScreen;
+using static Brarovo.Office.Tests.Ui;
 
 namespace Brarovo.Office.Tests
 {
     /// <summary>What the upload screen decides itself: the rows it rejects, the items it makes and how it sends them.</summary>
     public class UploadToScalesRulesTest
     {
-        private static Product Product(string name) => EntityManager.INSTANCE.GetAll<Product>().Single(p => p.NameLocal == name);
-
         private static SendPluItem Stored(string name) =>
             ServiceClientFactory.AgentService.Scale(Counter).Memory.Single(i => i.ProductId == Product(name).Id);
 
