@@ -17,7 +17,7 @@ namespace Brarovo.UI.MenuManagement
             StartPosition = FormStartPosition.CenterParent;
             ShowInTaskbar = false;
             Size = new Size(420, 320);
-            var label = new LabelControl { Text = Resources.ErrorSameDayDocumentsProcessedProductsForFollowingProducts, Dock = DockStyle.Top, Height = 40 };
+            var label = new LabelControl { Text = Resources.ErrorSameDayDocumentsProcessedProductsForFollowingProducts, AutoSize = false, Dock = DockStyle.Top, Height = 40 };
             var list = new ListBox { Dock = DockStyle.Fill, Name = "listProducts" };
             list.Items.AddRange(products.Select(product => product.NameLocal).OrderBy(name => name).ToArray<object>());
             var buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
