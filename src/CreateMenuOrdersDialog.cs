@@ -76,7 +76,7 @@ namespace Brarovo.UI.MenuTemplates
                 return;
             }
 
-            DateTime? to = dateTo.Checked ? dateTo.DateTime.Date : (DateTime?)null;
+            DateTime? to = dateTo.Checked ? dateTo.DateTime.Date.AddDays(1) : (DateTime?)null;
             if (to.HasValue && to.Value <= dateFrom.DateTime.Date)
             {
                 GuiUtil.ShowErrorMessage(this, Resources.MenuChangeDocDateToCannotBeLessThanDateFrom);

@@ -82,7 +82,7 @@ namespace Brarovo.Server
                     {
                         item.PricesForCategories[category] = price;
                     }
-                    if (included != item.Including)
+                    if (included || item.Including)
                     {
                         item.IncludeForCategories[category] = included;
                     }

@@ -10,6 +10,7 @@ using Brarovo.Server;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
+using Brarovo.UI.Common.Controls.DropDownMemo;
 using Brarovo.UI.MenuManagement;
 using Brarovo.UI.MenuManagement.PriceCategories;
 using Brarovo.UI.MenuTemplates;
@@ -18,6 +19,7 @@ using Brarovo.UI.ReportUtils;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using Xunit;
 using static Brarovo.Office.Tests.MenuTemplateScreen;
@@ -263,15 +265,50 @@ namespace Brarovo.Office.Tests
 
                 var orders = EntityManager.INSTANCE.GetAll<TreeMenuChangeDocument>().Where(o => o.DateIncoming == new DateTime(2027, 2, 1))
                     .OrderBy(o => o.DocumentNumber).ToList();
-                Assert.Equal(new[] { "7 True Lunch 03/01/2027 Central Bistro", "8 True Lunch 03/01/2027 Harbour Grill" }, orders.Select(o =>
+                Assert.Equal(new[] { "7 True Lunch 03/02/2027 Central Bistro", "8 True Lunch 03/02/2027 Harbour Grill" }, orders.Select(o =>
                     string.Join(" ", o.DocumentNumber, o.Status == DocumentStatus.New, o.Schedule.Name, o.NullableDateTo.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
                         o.Items.First().Departments.Single().NameLocal)));
-                Assert.Equal(new[] { "Beef stroganoff 11 9.9 True False", "Orange juice 2.8  True False" }, orders[0].Items.Select(i =>
+                Assert.Equal(new[] { "Beef stroganoff 11 9.9 True True", "Orange juice 2.8  True False" }, orders[0].Items.Select(i =>
                     string.Join(" ", i.Product.NameLocal, i.NewPrice, string.Join(",", i.PricesForCategories.Values), i.Including,
                         i.IncludeForCategories.Values.Any(included => included))));
             }
         }
     
+        [Fact]
+        public void AnOrderOfOneDayFromATemplateShowsItsLastDayAndKeepsItsCategoryPriceOnItsFirstSave()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var list = OpenList(mainForm);
+                XtraMessageBox.TestAnswer = DialogResult.OK;
+                Ui.WithDialog<CreateMenuOrdersDialog>(() => Click(list, "Business lunch", "buttonCreateOrders"), dialog =>
+                {
+                    Ui.Find<BrarovoCorporativeObjectsChooser>(dialog, "departments").CheckItems(
+                        EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => d.NameLocal == "Central Bistro"));
+                    Ui.Find<DateEdit>(dialog, "dateFrom").DateTime = new DateTime(2027, 2, 1);
+                    Ui.Find<DateEdit>(dialog, "dateTo").Checked = true;
+                    Ui.Find<DateEdit>(dialog, "dateTo").DateTime = new DateTime(2027, 2, 1);
+                    dialog.AcceptButton.PerformClick();
+                });
+                XtraMessageBox.TestAnswer = null;
+
+                var manager = MenuOrdersScreen.Open(mainForm);
+                MenuOrdersScreen.ShowPeriod(manager, new DateTime(2027, 2, 1), new DateTime(2027, 2, 1));
+                MenuOrdersScreen.Click(manager, "buttonOpen", "7");
+                var editor = MenuOrdersScreen.Editor();
+                Assert.Equal(new DateTime(2027, 2, 1), Ui.Find<DateEdit>(editor, "brarovoDateEditAppliedToDate").DateTime);
+                var tabs = Ui.Find<XtraTabControl>(editor, "tcCategories");
+                tabs.SelectedTabPage = tabs.TabPages.Cast<XtraTabPage>().Single(page => page.Text == "Category: Students");
+                var bistro = editor.Records[0].DepartmentPriceList.Single(d => d.Name == "Central Bistro");
+                Assert.Equal("Yes 9.90", bistro.IncludedInCategoryStr + " " + bistro.CategoryPriceStr);
+
+                Ui.Find<DropDownMemo>(editor, "dropDownMemoComment").Text = "Lunch on the first";
+                Ui.WithDialog<SelectCookingPlace>(() => MenuOrdersScreen.Click(editor, "buttonSave"), dialog => dialog.AcceptButton.PerformClick());
+                var stored = EntityManager.INSTANCE.GetAll<TreeMenuChangeDocument>().Single(o => o.DocumentNumber == "7");
+                Assert.Equal(9.90m, stored.Items.Single(i => i.Product.NameLocal == "Beef stroganoff").PricesForCategories.Values.Single());
+            }
+        }
+
         [Fact]
         public void TheListIsExportedToASpreadsheet()
         {
