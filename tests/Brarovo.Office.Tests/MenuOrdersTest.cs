@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
 using Brarovo.Devices;
+using Brarovo.Framework.Common;
 using Brarovo.UI;
 using Brarovo.UI.Common;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
@@ -99,6 +100,19 @@ namespace Brarovo.Office.Tests
                 Assert.Null(ReportRow(DateTime.Today, "Lasagne"));
                 Click(manager, "buttonUndoProcess", "7");
                 Assert.Null(ReportRow(Tomorrow, "Lasagne"));
+            }
+        }
+
+        [Fact]
+        public void WithoutTheRightToProcessTheListDoesNotProcessAsTheEditorDoesNot()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                ServerSession.CurrentSession.GetCurrentUser().Permissions.Remove(Permission.CAN_PROCESS_MENU_ORDERS.Name);
+                var manager = OpenAll(mainForm);
+                Click(manager, "buttonOpen", "4");
+                Assert.False(Ui.Find<CheckEdit>(Editor(), "checkEditStatus").Enabled);
+                Assert.False(Ui.Find<Button>(manager, "buttonProcess").Enabled);
             }
         }
 

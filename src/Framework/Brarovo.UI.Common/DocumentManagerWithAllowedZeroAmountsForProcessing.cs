@@ -166,12 +166,12 @@ namespace Brarovo.UI.Common
 
         protected virtual bool IsProcessActionEnabled(AbstractDocumentListRecord record)
         {
-            return !record.Deleted && !record.Processed;
+            return !record.Deleted && !record.Processed && documentType.HasProcessPermission();
         }
 
         protected virtual bool IsUndoProcessActionEnabled(AbstractDocumentListRecord record)
         {
-            return !record.Deleted && record.Processed;
+            return !record.Deleted && record.Processed && documentType.HasProcessPermission();
         }
 
         private void ShowRecords()
