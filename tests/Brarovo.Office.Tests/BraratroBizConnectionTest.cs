@@ -42,7 +42,7 @@ namespace Brarovo.Office.Tests
         }
 
         /// <summary>Registers this back office on the server, as a first opening of the connection does.</summary>
-        private static void Register()
+        internal static void Register()
         {
             ServiceClientFactory.BraratroBizRegistrationService.SendRegistrationRequest(new BraratroBizRegistrationDto("Brarovo Restaurants",
                 "12 Harbour Street, Portsmouth", "Maria Lopez", "maria@brarovo.example", "secret12", "EUR")).CallSync();

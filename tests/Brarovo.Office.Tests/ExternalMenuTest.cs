@@ -259,6 +259,7 @@ namespace Brarovo.Office.Tests
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
+                BraratroBizConnectionTest.Register();
                 var editor = Open(mainForm);
                 Select(editor, "Cola 0.33");
                 XtraMessageBox.TestAnswer = DialogResult.Yes;
@@ -283,6 +284,7 @@ namespace Brarovo.Office.Tests
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
+                BraratroBizConnectionTest.Register();
                 var editor = Open(mainForm);
                 Select(editor, "Cola 0.33");
                 XtraMessageBox.TestAnswer = DialogResult.Yes;
@@ -301,6 +303,7 @@ namespace Brarovo.Office.Tests
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
             {
+                BraratroBizConnectionTest.Register();
                 var editor = Open(mainForm);
                 Select(editor, "Cola 0.33");
                 XtraMessageBox.TestAnswer = DialogResult.Yes;
@@ -313,6 +316,19 @@ namespace Brarovo.Office.Tests
                 Assert.Equal(1, Cloud().UploadCount);
                 Assert.Equal(new[] { "Main courses", "Pizza", "Drinks", "Beef Stroganoff", "Chicken curry", "Pizza Margherita", "Orange juice" },
                     Cloud().UploadedHierarchy.Hierarchy.Select(i => i.Name));
+            }
+        }
+
+        [Fact]
+        public void AForcedUploadBeforeTheRegistrationWithBraratroBizShowsTheServersError()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                XtraMessageBox.TestAnswer = DialogResult.OK;
+                Click(Open(mainForm), "buttonForceUpload");
+                XtraMessageBox.TestAnswer = null;
+                Assert.Equal("BraratroBiz knows no such organisation: register the back office first.", XtraMessageBox.LastText);
+                Assert.Equal(0, Cloud().UploadCount);
             }
         }
 
