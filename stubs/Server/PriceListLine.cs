@@ -9,7 +9,8 @@ namespace Brarovo.Server
     /// <summary>
     /// The prices of one product (size) in one department under one schedule (Guid.Empty: not bound to a schedule), in
     /// the order they come into force. At any moment the price in force is the one of the latest processed, not deleted
-    /// menu order that is valid then (date incoming ≤ moment &lt; date-to) and has a line for it.
+    /// menu order that is valid then (date incoming ≤ moment &lt; date-to) and has a line for it. An order that deletes the
+    /// previous menu ends, in its departments, the prices of the orders before it and takes off sale what it does not list.
     /// </summary>
     public class PriceListLine
     {
@@ -44,16 +45,49 @@ namespace Brarovo.Server
         /// <summary>The lines of the stored menu orders.</summary>
         public static IEnumerable<PriceListLine> Compute(ServerData data)
         {
-            // Each order line sets its price in each of its departments for the whole time its order is valid.
-            return from order in data.All<TreeMenuChangeDocument>()
-                   where order.Status == DocumentStatus.Processed && !order.Deleted
-                   from item in order.Items
+            // Each order line sets its price in each of its departments for the whole time its order is valid there.
+            var orders = data.All<TreeMenuChangeDocument>().Where(order => order.Status == DocumentStatus.Processed && !order.Deleted).ToList();
+            return from order in orders
+                   from item in order.Items.Concat(Exclusions(data, order))
                    from department in item.Departments
-                   group new PriceVersion(order, item, department, order.DateIncoming, order.NullableDateTo)
+                   group new PriceVersion(order, item, department, order.DateIncoming, End(orders, order, department))
                        by new { department, item.ProductSizeComboKey, ScheduleId = order.Schedule?.Id ?? Guid.Empty }
                    into settings
                    select new PriceListLine(settings.Key.department, settings.Key.ProductSizeComboKey, settings.Key.ScheduleId,
                        Timeline(settings.ToList()));
+        }
+
+        /// <summary>
+        /// The end of an order's prices in a department: its date-to, or the date of the first later order that deletes the
+        /// previous menu there.
+        /// </summary>
+        private static DateTime? End(List<TreeMenuChangeDocument> orders, TreeMenuChangeDocument order, DepartmentEntity department)
+        {
+            return orders.Where(later => later.DeletePreviousMenu.GetValueOrDefault() && later.DateIncoming > order.DateIncoming
+                                         && later.Items.Any(item => item.Departments.Contains(department)))
+                .Select(later => (DateTime?)later.DateIncoming).Concat(new[] { order.NullableDateTo }).Min();
+        }
+
+        /// <summary>
+        /// For an order that deletes the previous menu: a line that takes each product (size) of the nomenclature off sale in
+        /// the order's departments where the order does not list it.
+        /// </summary>
+        private static IEnumerable<TreeMenuChangeDocumentItem> Exclusions(ServerData data, TreeMenuChangeDocument order)
+        {
+            if (!order.DeletePreviousMenu.GetValueOrDefault())
+            {
+                yield break;
+            }
+            var departments = order.Items.SelectMany(item => item.Departments).Distinct().ToList();
+            foreach (var key in data.All<Product>().Where(product => !product.Deleted && product.Type != ProductType.OUTER).SelectMany(product => product.WithSizes()))
+            {
+                var exclusion = new TreeMenuChangeDocumentItem(PriceVersion.CombineIds(PriceVersion.CombineIds(order.Id, key.Product.Id),
+                    key.ProductSize?.Id ?? Guid.Empty), order, order.Items.Count, key.Product, key.ProductSize, null, null, null, false, null,
+                    new CachedSwitchable<TaxCategory>(false, null), null);
+                exclusion.Departments.AddRange(departments.Where(department => !order.Items.Any(item => item.Departments.Contains(department)
+                    && Equals(item.ProductSizeComboKey, ProductSizeComboKey.FromProductSizeKey(key)))));
+                yield return exclusion;
+            }
         }
 
         /// <summary>

@@ -68,7 +68,7 @@ namespace Brarovo.Server
         }
 
         /// <summary>The Id of the price item: one order line gives one item in each of its departments.</summary>
-        private static Guid CombineIds(Guid itemId, Guid departmentId)
+        internal static Guid CombineIds(Guid itemId, Guid departmentId)
         {
             using (var md5 = MD5.Create())
                 return new Guid(md5.ComputeHash(itemId.ToByteArray().Concat(departmentId.ToByteArray()).ToArray()));

@@ -104,6 +104,25 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
+        public void AProcessedOrderThatDeletesThePreviousMenuLeavesOnlyItsProductsOnSaleFromItsDate()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var manager = OpenAll(mainForm);
+                Click(manager, "buttonNew");
+                Edit(Editor(), 0, "Product", "Lasagne");
+                Edit(Editor(), 0, "PriceStr", "12.40");
+                Ui.Find<CheckEdit>(Editor(), "checkEditDeleteMenu").Checked = true;
+                Click(Editor(), "buttonSave");
+                Click(manager, "buttonProcess", "7");
+                Assert.Equal(new object[] { 12.40m, null, 12.90m }, new object[]
+                {
+                    ReportRow(Tomorrow, "Lasagne").Price, ReportRow(Tomorrow, "Beef stroganoff"), ReportRow(DateTime.Today, "Beef stroganoff").Price
+                });
+            }
+        }
+
+        [Fact]
         public void WithoutTheRightToProcessTheListDoesNotProcessAsTheEditorDoesNot()
         {
             using (var mainForm = Program.Start(StartTest.DataFile))
