@@ -63,7 +63,7 @@ namespace Brarovo.Server
             return item;
         }
 
-        private static Guid CombineIds(Guid itemId, Guid departmentId)
+        internal static Guid CombineIds(Guid itemId, Guid departmentId)
         {
             using (var md5 = MD5.Create())
                 return new Guid(md5.ComputeHash(itemId.ToByteArray().Concat(departmentId.ToByteArray()).ToArray()));
