@@ -22,19 +22,13 @@ namespace Brarovo.UI.MenuTemplates
         private CreateMenuOrdersDialog(Guid templateId, bool hasSchedule)
         {
             this.templateId = templateId;
-            Text = "Create menu orders";
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = MinimizeBox = ShowInTaskbar = false;
             AutoSize = true;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             departments.AvailableTypes.Add(typeof(DepartmentEntity));
             departments.SetDefaultDepartmentsAndMode(false, false);
             dateFrom.DateTime = DateTime.Today;
-            var ok = new SimpleButton { Text = "OK" };
-            var cancel = new SimpleButton { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            ok.Click += (s, e) => CreateOrders();
-            var table = new TableLayoutPanel { AutoSize = true, ColumnCount = 2, Padding = new Padding(8) };
+            var table = new TableLayoutPanel { AutoSize = true, Dock = DockStyle.Fill, ColumnCount = 2, Padding = new Padding(8) };
             table.Controls.Add(new LabelControl { Text = "Departments:", AutoSize = true });
             table.Controls.Add(departments);
             table.Controls.Add(new LabelControl { Text = "Date from:", AutoSize = true });
@@ -44,11 +38,8 @@ namespace Brarovo.UI.MenuTemplates
                 table.Controls.Add(new LabelControl { Text = "Date to:", AutoSize = true });
                 table.Controls.Add(dateTo);
             }
-            table.Controls.Add(ok);
-            table.Controls.Add(cancel);
             Controls.Add(table);
-            AcceptButton = ok;
-            CancelButton = cancel;
+            this.AddOkCancel("Create menu orders", DialogResult.None).Click += (s, e) => CreateOrders();
         }
 
         public ICollection<DepartmentEntity> Departments => departments.GetCheckedItems<DepartmentEntity>().ToList();
