@@ -77,11 +77,7 @@ namespace Brarovo.Office.Tests
                 Ui.Find<SimpleButton>(OpenList(mainForm), "buttonCreate").PerformClick();
                 var editor = Editor();
                 XtraMessageBox.TestAnswer = DialogResult.No;
-                Ui.WithDialog<AddProductsDialog>(() => Ui.Find<BarButtonItem>(editor, "barButtonFillByProductGroup").PerformClick(), dialog =>
-                {
-                    Ui.Find<TreeList>(dialog, "treeListGroups").GetNodeList().Single(n => n.GetDisplayText("NameLocal") == "Kitchen").Checked = true;
-                    Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();
-                });
+                FillByGroup(editor, "Kitchen");
                 Ui.WithDialog<AddProductsDialog>(() => Ui.Find<BarButtonItem>(editor, "barButtonFillByProductCategory").PerformClick(), dialog =>
                 {
                     var categories = Ui.Find<GridView>(dialog, "gridView");
@@ -183,11 +179,7 @@ namespace Brarovo.Office.Tests
                 Ui.Find<SimpleButton>(OpenList(mainForm), "buttonCreate").PerformClick();
                 var editor = Editor();
                 XtraMessageBox.TestAnswer = DialogResult.No;
-                Ui.WithDialog<AddProductsDialog>(() => Ui.Find<BarButtonItem>(editor, "barButtonFillByProductGroup").PerformClick(), dialog =>
-                {
-                    Ui.Find<TreeList>(dialog, "treeListGroups").GetNodeList().Single(n => n.GetDisplayText("NameLocal") == "Top level").Checked = true;
-                    Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();
-                });
+                FillByGroup(editor, "Top level");
                 XtraMessageBox.TestAnswer = null;
 
                 Assert.Equal(new[] { "Lemonade", "Lasagne", "Pepperoni pizza", "Pepperoni pizza" }, Rows(editor, "Product"));
@@ -301,16 +293,7 @@ namespace Brarovo.Office.Tests
             using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
-                XtraMessageBox.TestAnswer = DialogResult.OK;
-                Ui.WithDialog<CreateMenuOrdersDialog>(() => Click(list, "Business lunch", "buttonCreateOrders"), dialog =>
-                {
-                    Ui.Find<BrarovoCorporativeObjectsChooser>(dialog, "departments").CheckItems(
-                        EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => d.NameLocal == "Central Bistro" || d.NameLocal == "Harbour Grill"));
-                    Ui.Find<DateEdit>(dialog, "dateFrom").DateTime = new DateTime(2027, 2, 1);
-                    Ui.Find<DateEdit>(dialog, "dateTo").Checked = true;
-                    Ui.Find<DateEdit>(dialog, "dateTo").DateTime = new DateTime(2027, 3, 1);
-                    dialog.AcceptButton.PerformClick();
-                });
+                CreateOrders(list, new DateTime(2027, 3, 1), "Central Bistro", "Harbour Grill");
                 Assert.Equal(UI.Properties.Resources.MenuTemplateCreateOrdersResult, XtraMessageBox.LastText);
                 XtraMessageBox.TestAnswer = null;
 
@@ -331,16 +314,7 @@ namespace Brarovo.Office.Tests
             using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
-                XtraMessageBox.TestAnswer = DialogResult.OK;
-                Ui.WithDialog<CreateMenuOrdersDialog>(() => Click(list, "Business lunch", "buttonCreateOrders"), dialog =>
-                {
-                    Ui.Find<BrarovoCorporativeObjectsChooser>(dialog, "departments").CheckItems(
-                        EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => d.NameLocal == "Central Bistro"));
-                    Ui.Find<DateEdit>(dialog, "dateFrom").DateTime = new DateTime(2027, 2, 1);
-                    Ui.Find<DateEdit>(dialog, "dateTo").Checked = true;
-                    Ui.Find<DateEdit>(dialog, "dateTo").DateTime = new DateTime(2027, 2, 1);
-                    dialog.AcceptButton.PerformClick();
-                });
+                CreateOrders(list, new DateTime(2027, 2, 1), "Central Bistro");
                 XtraMessageBox.TestAnswer = null;
 
                 var manager = MenuOrdersScreen.Open(mainForm);
@@ -393,6 +367,29 @@ namespace Brarovo.Office.Tests
                 period.SetPeriod(DatePeriod.Custom);
                 TabManager.INSTANCE.CloseCurrentTab();
             }
+        }
+
+        private static void FillByGroup(MenuTemplateForm editor, string group)
+        {
+            Ui.WithDialog<AddProductsDialog>(() => Ui.Find<BarButtonItem>(editor, "barButtonFillByProductGroup").PerformClick(), dialog =>
+            {
+                Ui.Find<TreeList>(dialog, "treeListGroups").GetNodeList().Single(n => n.GetDisplayText("NameLocal") == group).Checked = true;
+                Ui.Find<SimpleButton>(dialog, "buttonOk").PerformClick();
+            });
+        }
+
+        private static void CreateOrders(MenuTemplateGrid list, DateTime to, params string[] departments)
+        {
+            XtraMessageBox.TestAnswer = DialogResult.OK;
+            Ui.WithDialog<CreateMenuOrdersDialog>(() => Click(list, "Business lunch", "buttonCreateOrders"), dialog =>
+            {
+                Ui.Find<BrarovoCorporativeObjectsChooser>(dialog, "departments").CheckItems(
+                    EntityManager.INSTANCE.GetAll<DepartmentEntity>().Where(d => departments.Contains(d.NameLocal)));
+                Ui.Find<DateEdit>(dialog, "dateFrom").DateTime = new DateTime(2027, 2, 1);
+                Ui.Find<DateEdit>(dialog, "dateTo").Checked = true;
+                Ui.Find<DateEdit>(dialog, "dateTo").DateTime = to;
+                dialog.AcceptButton.PerformClick();
+            });
         }
     }
 }
