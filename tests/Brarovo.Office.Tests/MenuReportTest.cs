@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -6,6 +7,7 @@ using Brarovo.Data;
 using Brarovo.Framework.Data;
 using Brarovo.UI;
 using Brarovo.UI.Common;
+using Brarovo.UI.Common.Controls;
 using Brarovo.UI.Common.Controls.BrarovoGrid;
 using Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard;
 using Brarovo.UI.MenuTemplates.Clipboard;
@@ -99,6 +101,12 @@ namespace Brarovo.Office.Tests
                 Refresh(report);
                 Assert.Contains(Rows(report), r => r.Name == "Beef stroganoff" && r.Price == 12.90m);
                 Assert.DoesNotContain(Rows(report), r => r.Name == "Chicken curry");
+
+                // Over several departments, each department's record takes its own department's next price.
+                var all = EntityManager.INSTANCE.GetAll<Department>().Cast<DepartmentEntity>().ToList();
+                var records = new MenuReportRepository(report, report.Date, all, null, null, true).GetMenuReportRecords();
+                Assert.Equal(3, records.Values.SelectMany(r => r).Count(r => r.Name == "Beef stroganoff" && r.Schedule == null
+                    && r.NextPrice == 13.90m && r.NextPriceDate == new DateTime(2027, 1, 15)));
             }
         }
 
@@ -112,6 +120,16 @@ namespace Brarovo.Office.Tests
                 var printed = File.ReadAllText(NewestReport());
                 Assert.Contains("Margherita (Large)", printed);
                 Assert.Contains("Maria Lopez", printed);
+
+                // A print cancelled while its rows are prepared shows nothing, not the earlier price list.
+                var printedFile = NewestReport();
+                var cancelling = Rows(report).Select(r =>
+                {
+                    Ui.Find<BackgroundWorker>(Application.OpenForms.OfType<LongTaskDialog>().Single(), "worker").CancelAsync();
+                    return r;
+                });
+                PriceReportHelper.PrintPriceListAsync(report, report.Date, new[] { report.SelectedDepartment }, false, null, null, cancelling, Rows(report));
+                Assert.Equal(printedFile, NewestReport());
 
                 Ui.Find<BarButtonItem>(report, "barButtonItemExcel").PerformClick();
                 Assert.EndsWith(".csv", NewestReport());

@@ -102,6 +102,7 @@ namespace Brarovo.UI
             {
                 priceReportPrintParams = new PriceReportPrintParams(
                     parent, date, departments, inExcel, priceCategory, schedules, records, preloadedRecords);
+                report = null;
 
                 var longTaskDialog = new LongTaskDialog
                 {

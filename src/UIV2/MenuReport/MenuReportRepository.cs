@@ -164,7 +164,7 @@ namespace Brarovo.UI.ReportUtils
       if (this.SkipNextPrices)
         return record;
       PriceListItemDto priceListItemDto1 = (PriceListItemDto) null;
-      KeyValuePair<PriceListItemKey, PriceListItemDto>[] array = priceListUpdateDto.NextPrices.Where<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair => object.Equals((object) pair.Key.ProductSizeComboKey, (object) priceListItemKey.ProductSizeComboKey))).ToArray<KeyValuePair<PriceListItemKey, PriceListItemDto>>();
+      KeyValuePair<PriceListItemKey, PriceListItemDto>[] array = priceListUpdateDto.NextPrices.Where<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair => object.Equals((object) pair.Key.ProductSizeComboKey, (object) priceListItemKey.ProductSizeComboKey) && object.Equals((object) pair.Key.Department, (object) department))).ToArray<KeyValuePair<PriceListItemKey, PriceListItemDto>>();
       if (schedule == null)
       {
         priceListItemDto1 = ((IEnumerable<KeyValuePair<PriceListItemKey, PriceListItemDto>>) array).SingleOrDefault<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair => !pair.Key.ScheduledDocumentId.HasValue)).Value;
