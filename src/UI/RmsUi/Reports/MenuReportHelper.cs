@@ -71,7 +71,7 @@ namespace Brarovo.UI.ReportUtils
                             priceListItemsForKey.FirstOrDefault(
                                 item =>
                                     item.DateFrom.GetValueOrDefault().Date > time.Date && ((record.Price != item.GetPriceForCategory(priceCategory)) || (record.Included != item.Included)));
-                        if (newestItem != null)
+                        if (newestItem != null && (record.NextPriceDate == null || newestItem.DateFrom.GetValueOrDefault() < record.NextPriceDate))
                         {
                             record.NextPrice = newestItem.GetPriceForCategory(priceCategory);
                             record.NextPriceDate = newestItem.DateFrom.GetValueOrDefault();
