@@ -136,9 +136,10 @@ namespace Brarovo.UI
             {
                 LoadDataFromServer(force, (fullUpdate ? -1 : KnownRevision), (fullUpdate ? null : KnownDate), departmentsRequestedAfterUpdate, requestKnownDepartmentsAfter, callAsync);
             }
-            finally
+            catch
             {
                 EndUpdate(force);
+                throw;
             }
             return true;
         }
@@ -214,7 +215,7 @@ namespace Brarovo.UI
             if (includedSizeKeys.Any() || includedSizeKeysNonShed.Any())
                 return true;
 
-            if (excludedSizeKeysNonShed.Any())
+            if (excludedSizeKeys.Any() || excludedSizeKeysNonShed.Any())
                 return false;
 
             return product.DefaultIncludedInMenu;
@@ -455,10 +456,10 @@ namespace Brarovo.UI
                     foreach (Guid deletedItemId in callResult.DeletedItemIds)
                     {
                         RemoveById(deletedItemId);
-                        foreach (var priceList in callResult.Documents)
-                        {
-                            AddOrReplaceScheduleDocument(priceList);
-                        }
+                    }
+                    foreach (var priceList in callResult.Documents)
+                    {
+                        AddOrReplaceScheduleDocument(priceList);
                     }
                     break;
                 default:
@@ -512,6 +513,7 @@ namespace Brarovo.UI
                 {
                     serviceCall.CallAsync(result => SuccessfulCall(result, departments, force, requestForKnownDepartmentsAfter), (error, exception) =>
                     {
+                        EndUpdate(force);
                         if (error && exception != null)
                         {
                             GuiExceptionHandler.ShowExceptionForm(exception, MainFormInstance.MainForm);
@@ -538,7 +540,8 @@ namespace Brarovo.UI
             }
             finally
             {
-                EndUpdate(force);
+                if (!callAsync)
+                    EndUpdate(force);
             }
         }
 
