@@ -44,7 +44,7 @@ namespace DevExpress.XtraReports.UI
             File.WriteAllText(path, html.ToString(), new UTF8Encoding(false));
         }
 
-        public void ExportToXlsx(string path)
+        public void ExportToCsv(string path)
         {
             SpreadsheetWriter.Write(path, new[] { new[] { Name } }
                 .Concat(HeaderFields.Select(f => new[] { f.Key, f.Value }))

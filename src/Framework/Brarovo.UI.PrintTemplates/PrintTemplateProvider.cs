@@ -29,7 +29,7 @@ namespace Brarovo.UI.PrintTemplates
             var file = ExcelExport.NewFile(container.Title, inExcel ? ".csv" : ".html");
             if (inExcel)
             {
-                report.ExportToXlsx(file);
+                report.ExportToCsv(file);
             }
             else
             {
