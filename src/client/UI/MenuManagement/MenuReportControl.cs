@@ -81,6 +81,8 @@ namespace Brarovo.UI
 
         private readonly Brarovo.UI.PrintTemplates.Core.TemplateCommandManager templateCommandManager;
 
+        private Font strikeoutFont;
+
         #endregion
 
         #region Public properties
@@ -262,7 +264,11 @@ namespace Brarovo.UI
             {
                 if (object.Equals(e.Column, gridColumnProduct))
                 {
-                    e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Strikeout);
+                    if (strikeoutFont == null)
+                    {
+                        strikeoutFont = new Font(e.Appearance.Font, FontStyle.Strikeout);
+                    }
+                    e.Appearance.Font = strikeoutFont;
                 }
                 else if (object.Equals(e.Column, gridColumnPrice))
                 {
@@ -399,6 +405,10 @@ namespace Brarovo.UI
             }
             barCustomTemplates.Visibility = BarItemVisibility.Always;
 
+            foreach (BarItemLink link in barCustomTemplates.ItemLinks)
+            {
+                barManager.Items.Remove(link.Item);
+            }
             barCustomTemplates.ItemLinks.Clear();
             foreach (var command in commands)
             {

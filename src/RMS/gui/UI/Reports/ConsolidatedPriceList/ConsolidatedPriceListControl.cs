@@ -359,9 +359,10 @@ namespace Brarovo.UI.ConsolidatedPriceList {
             /*
              * start loading
              */
+            var date = dateEditDate.DateTime;
             this.StartBackgroundTask(
                 context => {
-                    var reportBuilder = new ConsolidatedPriceListBuilder(dateEditDate.DateTime, departments,
+                    var reportBuilder = new ConsolidatedPriceListBuilder(date, departments,
                         categories);
                     var newDataSource = reportBuilder.Build(context);
                     if (newDataSource == null) {
