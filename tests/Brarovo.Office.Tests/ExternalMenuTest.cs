@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
+using Brarovo.Framework.Common;
 using Brarovo.Framework.Data;
 using Brarovo.UI;
 using Brarovo.UI.Common;
@@ -98,6 +99,23 @@ namespace Brarovo.Office.Tests
                 XtraMessageBox.TestAnswer = null;
                 Assert.Equal("Some of the selected items are already in the group \"Drinks\" and were not added.", XtraMessageBox.LastText);
                 Assert.Single(Controller(editor).Model.TreeItems, i => i.FullName == "Olives");
+            }
+        }
+
+        [Fact]
+        public void AGroupWhoseProductIsAlreadyInTheSameGroupIsReportedAndStaysChecked()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var editor = Open(mainForm);
+                Check(editor, "Pizza", "Olives");
+                Tree(editor).Selection.Clear();
+                XtraMessageBox.TestAnswer = DialogResult.OK;
+                Click(editor, "btnAddSelectedProducts");
+                XtraMessageBox.TestAnswer = null;
+                Assert.Equal("Some of the selected items are already in the group \"Pizza\" and were not added.", XtraMessageBox.LastText);
+                Assert.Null(Item(editor, "Olives").ParentId);
+                Assert.True(Node(Ui.Find<DevExpress.XtraTreeList.TreeList>(Ui.Find<Control>(editor, "nomenclatureControl"), "treeList"), "Pizza", "Name").Checked);
             }
         }
 
@@ -293,6 +311,23 @@ namespace Brarovo.Office.Tests
                 Assert.Equal("Save changes before closing?", XtraMessageBox.LastText);
                 Assert.Equal(staysOpen, TabManager.INSTANCE.ContainsTab("externalHierarchyTab"));
                 Assert.Equal(savedItems, EntityManager.INSTANCE.GetSingleton<ExternalHierarchy>(false).Hierarchy.Count);
+            }
+        }
+
+        [Fact]
+        public void TheTabStaysOpenWhenTheSaveOnClosingFails()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var editor = Open(mainForm);
+                Select(editor, "Cola 0.33");
+                XtraMessageBox.TestAnswer = DialogResult.Yes;
+                Click(editor, "btnDelete");
+                ServiceClientFactory.EntitiesService.EntitiesChanged += entities => { throw new BrarovoException("The server is not available."); };
+                TabManager.INSTANCE.CloseCurrentTab();
+                XtraMessageBox.TestAnswer = null;
+                Assert.Equal("The server is not available.", XtraMessageBox.LastText);
+                Assert.True(TabManager.INSTANCE.ContainsTab("externalHierarchyTab"));
             }
         }
 

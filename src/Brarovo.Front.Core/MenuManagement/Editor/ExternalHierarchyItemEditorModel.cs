@@ -98,6 +98,7 @@ namespace Brarovo.UI.MenuManagement
         public void UpdateImage(Stream imageStream)
         {
             //Очистить старый стрим!
+            var previousImage = Image;
             imageSourceStream?.Close();
             imageSourceStream = imageStream;
             if (imageSourceStream != null)
@@ -117,6 +118,7 @@ namespace Brarovo.UI.MenuManagement
                 ImageRawData = null;
                 ImageId = null;
             }
+            previousImage?.Dispose();
             Changed("UpdateImage");
         }
 
@@ -304,6 +306,7 @@ namespace Brarovo.UI.MenuManagement
 
         public void Dispose()
         {
+            Image?.Dispose();
             imageSourceStream?.Close();
         }
     }

@@ -52,10 +52,11 @@ namespace Brarovo.UI.MenuManagement
 
             model.TreeItems.RaiseListChangedEvents = false;
             var groups = elementsOfCurrentLevel.Where(e => e is ProductGroup).ToArray();
+            var allAdded = true;
             foreach (var g in groups)
             {
                 var group = CreateTreeItemAndAddToListByGroupName(g.NameLocal, selectedNode?.Id);
-                AddSelectedProductsAndGroups(group, allSelectedItems, g.Id);
+                allAdded = AddSelectedProductsAndGroups(group, allSelectedItems, g.Id) && allAdded;
             }
 
             foreach (var p in elementsOfCurrentLevel.Where(e => e.NotIn(groups)))
@@ -67,7 +68,7 @@ namespace Brarovo.UI.MenuManagement
             model.TreeItems.ResetBindings();
 
             model.IsChanged = true;
-            return true;
+            return allAdded;
         }
 
         public void AddNewGroup(ExternalHierarchyTreeItem selectedNode)
@@ -103,7 +104,7 @@ namespace Brarovo.UI.MenuManagement
             if (GuiUtil.ShowOkCancelMessageBox(form, Resources.ChangesWillBeSavedBeforeForceUploadConfirmMessage) == DialogResult.OK)
             {
                 SaveData(false);
-                return true;
+                return !model.IsChanged;
             }
 
             return false;
@@ -203,6 +204,7 @@ namespace Brarovo.UI.MenuManagement
             if (dialogResult == DialogResult.Yes)
             {
                 SaveData(false);
+                return !model.IsChanged;
             }
 
             return dialogResult != DialogResult.Cancel;
@@ -220,8 +222,9 @@ namespace Brarovo.UI.MenuManagement
             var selectedIndex = nodes.IndexOf(selectedNode);
             if (selectedIndex != nodes.Count - 1)
             {
-                selectedNode.Order += 1;
-                nodes[selectedIndex + 1].Order -= 1;
+                var order = selectedNode.Order;
+                selectedNode.Order = nodes[selectedIndex + 1].Order;
+                nodes[selectedIndex + 1].Order = order;
             }
 
             model.IsChanged = true;
@@ -238,8 +241,9 @@ namespace Brarovo.UI.MenuManagement
             var selectedIndex = nodes.IndexOf(selectedNode);
             if (selectedIndex != 0)
             {
-                selectedNode.Order -= 1;
-                nodes[selectedIndex - 1].Order += 1;
+                var order = selectedNode.Order;
+                selectedNode.Order = nodes[selectedIndex - 1].Order;
+                nodes[selectedIndex - 1].Order = order;
             }
 
             model.IsChanged = true;
