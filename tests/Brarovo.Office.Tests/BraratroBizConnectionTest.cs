@@ -160,6 +160,21 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
+        public void WithoutARegistrationModelChangeRegistrationDataIsOff()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                Register();
+                mainForm.Show();
+                var controller = new BraratroBizConnectionStatusController();
+                var status = new BraratroBizConnectionStatusControl(controller.PerformRefreshStatus(), null, controller);
+                TabManager.INSTANCE.AddOrSelectPage(status, BraratroBizConnectionStatusController.Caption, BraratroBizConnectionStatusController.TabId);
+                Ui.Find<SimpleButton>(status, "btnChangeRegistrationData").PerformClick();
+                Assert.False(Ui.Find<SimpleButton>(status, "btnChangeRegistrationData").Enabled);
+            }
+        }
+
+        [Fact]
         public void TheWebLinkWithoutABrowserTellsItsAddress()
         {
             var path = Environment.GetEnvironmentVariable("PATH");

@@ -72,6 +72,7 @@ namespace Brarovo.UI.BraratroBizConnection
                 model.Organization = connectionRegistrationModel.OrganizationName;
                 model.Email = connectionRegistrationModel.Email;
             }
+            btnChangeRegistrationData.Enabled = connectionRegistrationModel != null;
             this.controller = controller;
             this.lblEmailStatic.Text = string.Format(lblEmailStatic.Text, "cards.example");
             this.lblExchangeWithBraratroBizStatic.Text = string.Format(lblExchangeWithBraratroBizStatic.Text, "cards.example");
@@ -91,6 +92,11 @@ namespace Brarovo.UI.BraratroBizConnection
             {
                 label.Text = global::Brarovo.GuiCommon.Properties.Resources.BraratroBizTestConnectionFailed;
                 label.ForeColor = System.Drawing.Color.Red;
+            }
+            else
+            {
+                label.Text = new System.ComponentModel.ComponentResourceManager(typeof(BraratroBizConnectionStatusControl)).GetString(label.Name + ".Text");
+                label.ResetForeColor();
             }
         }
 
@@ -115,6 +121,10 @@ namespace Brarovo.UI.BraratroBizConnection
             if (!isConsumerHealthCheckSuccess)
             {
                 btnRestartConsumers.Visible = true;
+            }
+            else
+            {
+                btnRestartConsumers.Visible = false;
             }
             
             var isLoadNomenclatureSuccess =
