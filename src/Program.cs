@@ -6,6 +6,7 @@ using Brarovo.Data;
 using Brarovo.Framework.Common;
 using Brarovo.Framework.Data;
 using Brarovo.Server;
+using Brarovo.UI.Common.Helpers;
 
 namespace Brarovo.UI
 {
@@ -20,6 +21,12 @@ namespace Brarovo.UI
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             var option = args.FirstOrDefault(a => a.StartsWith(EditionOption, StringComparison.OrdinalIgnoreCase));
+            Edition parsed;
+            if (option != null && !(Enum.TryParse(option.Substring(EditionOption.Length), true, out parsed) && Enum.IsDefined(typeof(Edition), parsed)))
+            {
+                GuiUtil.ShowErrorMessage(null, "Unknown edition \"" + option.Substring(EditionOption.Length) + "\": start with --edition=RMS or --edition=Chain.");
+                return;
+            }
             var edition = option == null ? (Edition?)null : (Edition)Enum.Parse(typeof(Edition), option.Substring(EditionOption.Length), true);
             Application.Run(Start(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json"), edition));
         }

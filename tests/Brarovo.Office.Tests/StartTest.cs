@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
+using Brarovo.UI;
+using DevExpress.XtraEditors;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -10,5 +13,14 @@ namespace Brarovo.Office.Tests
     public static class StartTest
     {
         public static readonly string DataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
+
+        [Fact]
+        public static void AnUnknownEditionIsRefusedWithAMessage()
+        {
+            XtraMessageBox.TestAnswer = DialogResult.OK;
+            Program.Main(new[] { "--edition=Chian" });
+            XtraMessageBox.TestAnswer = null;
+            Assert.Equal("Unknown edition \"Chian\": start with --edition=RMS or --edition=Chain.", XtraMessageBox.LastText);
+        }
     }
 }

@@ -93,11 +93,12 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
             menu.Items.Clear();
             OnPopulateContextMenu?.Invoke(this, e, menu.Items);
             var clipboardView = view as BrarovoGridView;
-            if (ShowClipboardMenu && clipboardView != null)
+            var bandedView = view as BrarovoBandedGridView;
+            if (ShowClipboardMenu && (clipboardView != null || bandedView != null))
             {
-                menu.Items.Add("Copy", null, (s, a) => Clipboard.CopyToClipboard()).Enabled = clipboardView.AllowCopy;
-                menu.Items.Add("Cut", null, (s, a) => Clipboard.CutToClipBoard()).Enabled = clipboardView.AllowCut;
-                menu.Items.Add("Paste", null, (s, a) => Clipboard.PasteFromClipBoard()).Enabled = clipboardView.AllowPaste;
+                menu.Items.Add("Copy", null, (s, a) => Clipboard.CopyToClipboard()).Enabled = clipboardView != null ? clipboardView.AllowCopy : bandedView.AllowCopy;
+                menu.Items.Add("Cut", null, (s, a) => Clipboard.CutToClipBoard()).Enabled = clipboardView != null ? clipboardView.AllowCut : bandedView.AllowCut;
+                menu.Items.Add("Paste", null, (s, a) => Clipboard.PasteFromClipBoard()).Enabled = clipboardView != null ? clipboardView.AllowPaste : bandedView.AllowPaste;
             }
             if (ShowDeleteMenuItem)
             {

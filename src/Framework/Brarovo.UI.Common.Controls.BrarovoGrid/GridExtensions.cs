@@ -10,11 +10,13 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
 {
     public static class GridExtensions
     {
+        private static readonly Font DeletedFont = new Font(SystemFonts.DefaultFont, FontStyle.Strikeout);
+
         public static void StrikeOutDeletable(this RowCellStyleEventArgs e, IDeletable deletable)
         {
             if (deletable != null && deletable.Deleted)
             {
-                e.Appearance.Font = new Font(SystemFonts.DefaultFont, FontStyle.Strikeout);
+                e.Appearance.Font = DeletedFont;
             }
         }
 
@@ -27,7 +29,7 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid
         {
             if (deletable != null && deletable.Deleted)
             {
-                appearance.Font = new Font(appearance.Font ?? SystemFonts.DefaultFont, FontStyle.Strikeout);
+                appearance.Font = appearance.Font == null ? DeletedFont : new Font(appearance.Font, FontStyle.Strikeout);
             }
         }
 

@@ -30,7 +30,7 @@ namespace Brarovo.UI.Common
             foreach (var entity in objects.OrderBy(entity => entity.ToString()))
             {
                 var department = entity as DepartmentEntity;
-                var isChecked = checkDefaultDepartments && (Equals(entity, single) || department != null && department.IsAssignedToCurrentUser);
+                var isChecked = (checkDefaultDepartments || lockSingleDepartment && single != null) && (Equals(entity, single) || department != null && department.IsAssignedToCurrentUser);
                 Properties.Items.Add(entity, entity.ToString(), isChecked ? CheckState.Checked : CheckState.Unchecked, true);
             }
             Enabled = !(lockSingleDepartment && single != null);

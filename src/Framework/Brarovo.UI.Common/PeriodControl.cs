@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 
@@ -93,7 +94,7 @@ namespace Brarovo.UI.Common
             set
             {
                 dateFrom.Format = dateTo.Format = value ? DateTimePickerFormat.Custom : DateTimePickerFormat.Short;
-                dateFrom.CustomFormat = dateTo.CustomFormat = "g";
+                dateFrom.CustomFormat = dateTo.CustomFormat = DateTimeFormatInfo.CurrentInfo.ShortDatePattern + " " + DateTimeFormatInfo.CurrentInfo.ShortTimePattern;
             }
         }
 

@@ -540,10 +540,19 @@ namespace Brarovo.UI.UploadNomenclatureToScales
             while (e.Graphics.MeasureString(text, font, e.Bounds.Size, StringFormat.GenericDefault).Height > e.Bounds.Height
                 && font.SizeInPoints > 3)
             {
+                var previousFont = font;
                 font = new Font(font.Name, font.Size - 0.2f, font.Style, font.Unit, font.GdiCharSet, font.GdiVerticalFont);
+                if (previousFont != e.Font)
+                {
+                    previousFont.Dispose();
+                }
             }
 
             e.Graphics.DrawString(text, font, brush, e.Bounds, StringFormat.GenericDefault);
+            if (font != e.Font)
+            {
+                font.Dispose();
+            }
             e.DrawFocusRectangle();
         }
     }

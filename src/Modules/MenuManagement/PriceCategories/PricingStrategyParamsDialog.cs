@@ -76,7 +76,7 @@ namespace Brarovo.UI.MenuManagement.PriceCategories
 
 				if (strategy == null)
 				{
-					validationMessage = Resources.PricingStrategyParamsDialogValidationMessageForInvalidDiscountValueFormatString;
+					validationMessage = Resources.PriceCategoryEditorValidationMessageForInvalidDiscountValue;
 					return null;
 				}
 			}
