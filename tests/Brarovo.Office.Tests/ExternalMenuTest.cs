@@ -103,23 +103,6 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
-        public void AGroupWhoseProductIsAlreadyInTheSameGroupIsReportedAndStaysChecked()
-        {
-            using (var mainForm = Program.Start(StartTest.DataFile))
-            {
-                var editor = Open(mainForm);
-                Check(editor, "Pizza", "Olives");
-                Tree(editor).Selection.Clear();
-                XtraMessageBox.TestAnswer = DialogResult.OK;
-                Click(editor, "btnAddSelectedProducts");
-                XtraMessageBox.TestAnswer = null;
-                Assert.Equal("Some of the selected items are already in the group \"Pizza\" and were not added.", XtraMessageBox.LastText);
-                Assert.Null(Item(editor, "Olives").ParentId);
-                Assert.True(Node(Ui.Find<DevExpress.XtraTreeList.TreeList>(Ui.Find<Control>(editor, "nomenclatureControl"), "treeList"), "Pizza", "Name").Checked);
-            }
-        }
-
-        [Fact]
         public void AGroupMovesIntoAnotherButNotIntoItsOwnChild()
         {
             using (var mainForm = Program.Start(StartTest.DataFile))

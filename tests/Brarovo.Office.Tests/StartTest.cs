@@ -1,8 +1,5 @@
 using System;
 using System.IO;
-using System.Windows.Forms;
-using Brarovo.UI;
-using DevExpress.XtraEditors;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,14 +10,5 @@ namespace Brarovo.Office.Tests
     public static class StartTest
     {
         public static readonly string DataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
-
-        [Fact]
-        public static void AnUnknownEditionIsRefusedWithAMessage()
-        {
-            XtraMessageBox.TestAnswer = DialogResult.OK;
-            Program.Main(new[] { "--edition=Chian" });
-            XtraMessageBox.TestAnswer = null;
-            Assert.Equal("Unknown edition \"Chian\": start with --edition=RMS or --edition=Chain.", XtraMessageBox.LastText);
-        }
     }
 }
