@@ -30,6 +30,8 @@ namespace Brarovo.UI
 		private ClientPriceCategory currentPriceCategory;
 		private readonly DXMenuItem setPriceForDepartmentsContextMenuItem;
 		private bool readOnly;
+		private static readonly Font nameFont = new Font("Tahoma", 8.25f);
+		private static readonly Font deletedNameFont = new Font("Tahoma", 8.25f, FontStyle.Strikeout);
 
 		public event Action CheckChanged;
 
@@ -289,8 +291,8 @@ namespace Brarovo.UI
 				{
                     var section = record.Section;
                     e.Appearance.Font = section != null && section.Deleted ?
-                        new Font("Tahoma", 8.25f, FontStyle.Strikeout) :
-						new Font("Tahoma", 8.25f);
+                        deletedNameFont :
+						nameFont;
                 }
                 else if (Equals(e.Column, columnIncludedInCategory))
                 {
@@ -474,7 +476,7 @@ namespace Brarovo.UI
                 if (hitInfo.Node != null && !TreeList.Selection.Contains(hitInfo.Node))
                 {
                     TreeList.Selection.Clear();
-                    TreeList.Selection.Add(TreeList.FocusedNode);
+                    TreeList.Selection.Add(hitInfo.Node);
                     TreeList.FocusedNode = hitInfo.Node;
                 }
 				if (!readOnly)

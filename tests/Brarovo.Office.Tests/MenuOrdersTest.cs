@@ -247,6 +247,20 @@ namespace Brarovo.Office.Tests
         }
 
         [Fact]
+        public void TheProductOfARowWithABarcodeIsCleared()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile))
+            {
+                var manager = OpenAll(mainForm);
+                Click(manager, "buttonCopy", "1");
+                var row = Editor().Records.FindIndex(r => r.Product != null && r.Product.NameLocal == "Orange juice");
+                Assert.NotNull(Editor().Records[row].Barcode);
+                Edit(Editor(), row, "Product", null);
+                Assert.Null(Editor().Records[row].Barcode);
+            }
+        }
+
+        [Fact]
         public void AScannedBarcodeAddsItsProductToTheOrder()
         {
             using (var mainForm = Program.Start(StartTest.DataFile))

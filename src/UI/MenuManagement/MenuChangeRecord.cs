@@ -106,7 +106,7 @@ namespace Brarovo.UI.MenuManagement
 				bool flag = this.barcode != null;
 				if (flag)
 				{
-					bool flag2 = this.productSizeComboKey.Product.Barcodes == null || !this.productSizeComboKey.Product.Barcodes.Values.Contains(this.barcode.BarcodeContainer);
+					bool flag2 = this.productSizeComboKey.Product == null || this.productSizeComboKey.Product.Barcodes == null || !this.productSizeComboKey.Product.Barcodes.Values.Contains(this.barcode.BarcodeContainer);
 					if (flag2)
 					{
 						this.barcode = null;

@@ -17,6 +17,8 @@ namespace Brarovo.UI.MenuManagement
 
         public static Color NonDocumentItemForeColor => Color.Gray;
 
+        private Font boldFont;
+
         public void SetFontForProduct(MenuChangeRecord record, AppearanceObject appearance)
         {
             if (record.HasNoDepartmentRecordsInDocument)
@@ -29,7 +31,7 @@ namespace Brarovo.UI.MenuManagement
         {
             if (record.PriceRecalculated)
             {
-                appearance.Font = new Font(appearance.Font ?? SystemFonts.DefaultFont, FontStyle.Bold);
+                appearance.Font = boldFont ?? (boldFont = new Font(appearance.Font ?? SystemFonts.DefaultFont, FontStyle.Bold));
             }
         }
 

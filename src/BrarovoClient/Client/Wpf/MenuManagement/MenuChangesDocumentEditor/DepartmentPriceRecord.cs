@@ -681,7 +681,7 @@ namespace Brarovo.UI.MenuManagement
 			price = record.Price;
 			PriceBefore = record.PriceBefore;
 			taxCategory = record.TaxCategory;
-			taxCategoryBefore = record.TaxCategoryBefore;
+			TaxCategoryBefore = record.TaxCategoryBefore;
 			isTaxCategoryEnabled = record.IsTaxCategoryEnabled;
 			CostPerUnit = record.CostPerUnit;
 			Entity = record.Entity;
