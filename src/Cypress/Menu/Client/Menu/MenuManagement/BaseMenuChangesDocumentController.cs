@@ -217,10 +217,12 @@ namespace Brarovo.UI.MenuManagement
         {
             if (VisualConfiguration.INSTANCE.IsRMS)
             {
-                FillByInvoiceData fillByDeliveryDataDialog = new FillByInvoiceData(productsFromInvoice);
-                if (fillByDeliveryDataDialog.ShowDialog() == DialogResult.OK)
+                using (FillByInvoiceData fillByDeliveryDataDialog = new FillByInvoiceData(productsFromInvoice))
                 {
-                    ApplyPrices(fillByDeliveryDataDialog);
+                    if (fillByDeliveryDataDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        ApplyPrices(fillByDeliveryDataDialog);
+                    }
                 }
             }
         }
@@ -230,10 +232,12 @@ namespace Brarovo.UI.MenuManagement
             if (VisualConfiguration.INSTANCE.IsChain && MultiDepartments.Instance.ChainSingleDepartment == null)
                 return;
 
-            FillByDeliveryData fillByDeliveryDataDialog = new FillByDeliveryData(editor.GetDateAppliedFrom());
-            if (fillByDeliveryDataDialog.ShowDialog() == DialogResult.OK)
+            using (FillByDeliveryData fillByDeliveryDataDialog = new FillByDeliveryData(editor.GetDateAppliedFrom()))
             {
-                ApplyPrices(fillByDeliveryDataDialog);
+                if (fillByDeliveryDataDialog.ShowDialog() == DialogResult.OK)
+                {
+                    ApplyPrices(fillByDeliveryDataDialog);
+                }
             }
         }
 
@@ -375,20 +379,22 @@ namespace Brarovo.UI.MenuManagement
             HashSet<ProductSizeComboKey> products, DateTime date, ClientPriceCategory priceCategory)
         {
             IDictionary<ProductSizeComboKey, Dictionary<DepartmentEntity, decimal>> departmentProductsPrices = null;
-            var pricingOptionsDialog = new PricingOptionsDialog(PricingOptionsDialog.VisualMode.EvalMarkup);
-            if (pricingOptionsDialog.ShowDialog() == DialogResult.OK)
+            using (var pricingOptionsDialog = new PricingOptionsDialog(PricingOptionsDialog.VisualMode.EvalMarkup))
             {
-                PricingOptionsDialogModel requestParams = pricingOptionsDialog.Result;
-
-                var productPricesMarkupCalculator = new ProductPricesMarkupCalculator(priceCategory, products, date,
-                    requestParams);
-
-                var departments = MultiDepartments.Instance.ChainOrRmsDepartmentsNullable();
-                if (productPricesMarkupCalculator.TryCalculate(departments))
+                if (pricingOptionsDialog.ShowDialog() == DialogResult.OK)
                 {
-                    departmentProductsPrices = productPricesMarkupCalculator.DepartmentProductsPrices;
-                }
+                    PricingOptionsDialogModel requestParams = pricingOptionsDialog.Result;
 
+                    var productPricesMarkupCalculator = new ProductPricesMarkupCalculator(priceCategory, products, date,
+                        requestParams);
+
+                    var departments = MultiDepartments.Instance.ChainOrRmsDepartmentsNullable();
+                    if (productPricesMarkupCalculator.TryCalculate(departments))
+                    {
+                        departmentProductsPrices = productPricesMarkupCalculator.DepartmentProductsPrices;
+                    }
+
+                }
             }
             return departmentProductsPrices;
         }
@@ -489,6 +495,10 @@ namespace Brarovo.UI.MenuManagement
                 return true;
             }
             IEnumerable<AbstractDocumentListRecord> records = GetIncomingDocumentsRecords();
+            if (records == null)
+            {
+                return false;
+            }
             IEnumerable<AbstractDocumentListRecord> filteredDocs = FilterDocumentRecords(records);
             if (filteredDocs.Any() && Document.DeletePreviousMenu.GetValueOrFakeDefault())
             {
@@ -588,9 +598,11 @@ namespace Brarovo.UI.MenuManagement
 
             if (withoutCookingPlaceProducts.Count > 0)
             {
-                SelectCookingPlace cookingPlaceForm = new SelectCookingPlace(withoutCookingPlaceProducts);
-                return cookingPlaceForm.ShowDialog()
-                    != DialogResult.Cancel;
+                using (SelectCookingPlace cookingPlaceForm = new SelectCookingPlace(withoutCookingPlaceProducts))
+                {
+                    return cookingPlaceForm.ShowDialog()
+                        != DialogResult.Cancel;
+                }
             }
             return true;
         }
@@ -1020,7 +1032,7 @@ namespace Brarovo.UI.MenuManagement
         /// </summary>
         public void InvokeCalculateForCategoryCommand()
         {
-            var checkedDepartmentPrices = GetCheckedDepartmentPriceRecord();
+            var checkedDepartmentPrices = GetCheckedDepartmentPriceRecord().Where(rec => rec.Price.HasValue).ToList();
             if (checkedDepartmentPrices.IsEmpty()) return;
 
             var priceItemKeysAndPrices = checkedDepartmentPrices.ToDictionary(rec =>

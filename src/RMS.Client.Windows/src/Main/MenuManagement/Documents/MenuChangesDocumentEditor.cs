@@ -471,15 +471,17 @@ namespace Brarovo.UI
 		
 		private void SetIncludedStatusForDepartments( bool? included )
 		{
-			var checkedCorporationDialog = new CheckedCorporationDialog(false) {AvailableTypes = new[] {typeof (Department)}, MultiCheckAllowed = true};
-			if ( checkedCorporationDialog.ShowDialog() == DialogResult.OK )
+			using (var checkedCorporationDialog = new CheckedCorporationDialog(false) {AvailableTypes = new[] {typeof (Department)}, MultiCheckAllowed = true})
 			{
-				var checkedCorporations = checkedCorporationDialog.CheckedEntities.OfType<Department>().ToArray();
-				var selectedRecords = GetSelectedRecords().ToArray();
-				OnSetIncludedStatusForDepartmentsCommandGiven(selectedRecords, checkedCorporations, included);
-				viewItems.ClearSelection();
-				departmentPriceTree.RefreshDataSource();
-				Changed(true);
+				if ( checkedCorporationDialog.ShowDialog() == DialogResult.OK )
+				{
+					var checkedCorporations = checkedCorporationDialog.CheckedEntities.OfType<Department>().ToArray();
+					var selectedRecords = GetSelectedRecords().ToArray();
+					OnSetIncludedStatusForDepartmentsCommandGiven(selectedRecords, checkedCorporations, included);
+					viewItems.ClearSelection();
+					departmentPriceTree.RefreshDataSource();
+					Changed(true);
+				}
 			}
 		}
 		
