@@ -44,6 +44,7 @@ namespace Brarovo.UI.MenuTemplates
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MenuTemplateGrid));
       Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory defaultMenuItemsFactory = new Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory();
+      this.components = new System.ComponentModel.Container();
       this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
       this.buttonCreate = new DevExpress.XtraEditors.SimpleButton();
       this.buttonCopy = new DevExpress.XtraEditors.SimpleButton();
@@ -63,14 +64,14 @@ namespace Brarovo.UI.MenuTemplates
       this.columnCreator = new Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridColumn();
       this.columnDeleted = new Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridColumn();
       this.repositoryItemCheckDeleted = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
-      this.barManager = new DevExpress.XtraBars.BarManager();
+      this.barManager = new DevExpress.XtraBars.BarManager(this.components);
       this.barButtonCreate = new DevExpress.XtraBars.BarButtonItem();
       this.barButtonCopy = new DevExpress.XtraBars.BarButtonItem();
       this.barButtonOpen = new DevExpress.XtraBars.BarButtonItem();
       this.barButtonDelete = new DevExpress.XtraBars.BarButtonItem();
       this.barButtonRestore = new DevExpress.XtraBars.BarButtonItem();
       this.barButtonCreateOrders = new DevExpress.XtraBars.BarButtonItem();
-      this.popupMenuGrid = new DevExpress.XtraBars.PopupMenu();
+      this.popupMenuGrid = new DevExpress.XtraBars.PopupMenu(this.components);
       this.tableLayoutPanel.SuspendLayout();
       ((System.ComponentModel.ISupportInitialize)(this.checkShowDeleted.Properties)).BeginInit();
       ((System.ComponentModel.ISupportInitialize)(this.gridControl)).BeginInit();

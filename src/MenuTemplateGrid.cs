@@ -264,7 +264,7 @@ namespace Brarovo.UI.MenuTemplates
       barButtonDelete.Visibility = deleted ? BarItemVisibility.Never :  BarItemVisibility.Always;
       barButtonRestore.Visibility = deleted ? BarItemVisibility.Always : BarItemVisibility.Never;
 
-      barButtonCreateOrders.Enabled = !deleted && CanEdit;
+      barButtonCreateOrders.Enabled = record != null && !deleted && CanEdit;
     }
 
 

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Brarovo.Data;
+using Brarovo.Framework.Common;
 using Brarovo.Framework.Data;
 using Brarovo.UI;
 using Brarovo.UI.Common;
@@ -265,6 +266,20 @@ namespace Brarovo.Office.Tests
                 Assert.Equal(MenuTemplateGridTab.Id, TabManager.INSTANCE.GetCurrentTabId());
                 Assert.Equal(new[] { "Weekday menu", "Business lunch", "Business lunch (copy)" }, Names(list));
                 Assert.Equal("Lunch", Stored("Business lunch (copy)").PeriodSchedule.NameLocal);
+            }
+        }
+
+        [Fact]
+        public void RefreshShowsTheTemplateAsSavedElsewhere()
+        {
+            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            {
+                var editor = Open(OpenList(mainForm), "Business lunch");
+                var stored = Stored("Business lunch");
+                stored.PriceTable[0].PriceForBaseCategory = 11.50m;
+                ServiceClientFactory.MenuService.SaveOrUpdateMenuTemplate(new ByValue<MenuTemplate>(stored)).CallSync();
+                Buttons(editor).ButtonRefresh.PerformClick();
+                Assert.Equal(new[] { "Beef stroganoff|11.50", "Orange juice|2.80" }, Rows(editor, "Product", "PriceForBaseCategory"));
             }
         }
 

@@ -43,11 +43,11 @@ namespace Brarovo.Data
         public decimal? PriceForBaseCategory { get; set; }
 
         /// <summary>The price of each category the product is sold to; a category without a price is excluded.</summary>
-        public Dictionary<ClientPriceCategory, decimal> PricesForCategories { get; set; }
+        public Dictionary<ClientPriceCategory, decimal> PricesForCategories { get; set; } = new Dictionary<ClientPriceCategory, decimal>();
 
         public IEnumerable<MenuOrderCategoryPrice> CategoryPrices
         {
-            set { PricesForCategories = value.ToDictionary(price => price.Category, price => price.Price.GetValueOrDefault()); }
+            set { PricesForCategories = value.Where(price => price.Included && price.Price.HasValue).ToDictionary(price => price.Category, price => price.Price.Value); }
         }
 
         public void SetPriceForCategory(ClientPriceCategory category, decimal? price)

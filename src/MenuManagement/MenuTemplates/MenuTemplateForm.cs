@@ -697,14 +697,14 @@ namespace Brarovo.UI.MenuTemplates
                         continue;
                     }
 
-                    if (applyForAll)
-                    {
-                        usedPriceCategories.ForEach(category => record.PricesForCategories[category] = 0);
-                    }
-
                     if (record.PricesForCategories == null)
                     {
                         record.PricesForCategories = new Dictionary<ClientPriceCategory, decimal>(usedPriceCategories.Length);
+                    }
+
+                    if (applyForAll)
+                    {
+                        usedPriceCategories.ForEach(category => record.PricesForCategories[category] = 0);
                     }
 
                     foreach (var category in usedPriceCategories)
@@ -1242,7 +1242,7 @@ namespace Brarovo.UI.MenuTemplates
         {
             this.UpdateColumns();
 
-            if (this.isChanged && GuiUtil.ShowYesCancelMessageBox(this, Resources.MenuTemplateFormRefreshWarning) == DialogResult.Yes)
+            if (!this.isChanged || GuiUtil.ShowYesCancelMessageBox(this, Resources.MenuTemplateFormRefreshWarning) == DialogResult.Yes)
             {
                 this.RefreshData();
             }
