@@ -341,6 +341,7 @@ namespace Brarovo.UI
                 var templateProperties = new MenuChangeOrderTemplateProperties(brarovoDateEditappliedFromDate.DateTime.Date, propertiesForm.Position,
                     propertiesForm.Fio, GetDocumentNumber()?.Trim(), GetComment()?.Trim(),
                     GetShortName()?.Trim()) { Image = PriceReportHelper.LoadImage() };
+                propertiesForm.Dispose();
 
                 var category = PriceCategory;
                 var templateItems = new List<MenuChangeOrderTemplateItem>();
@@ -386,6 +387,7 @@ namespace Brarovo.UI
                 return true;
             }
 
+            propertiesForm.Dispose();
             return false;
         }
 
