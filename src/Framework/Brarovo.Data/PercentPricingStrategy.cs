@@ -4,8 +4,8 @@ namespace Brarovo.Data
 {
     public class PercentPricingStrategy : PricingStrategy
     {
-        private const decimal MinPercent = -100m;
-        private const decimal MaxPercent = 1000000m;
+        public const decimal MinPercent = -100m;
+        public const decimal MaxPercent = 1000000m;
 
         public PercentPricingStrategy(decimal percent)
         {

@@ -89,7 +89,7 @@ namespace Brarovo.UI.Pricing
                 var markup = PercentPricingStrategy.TryParse(textEditMarkup.Text);
                 if (markup == null)
                 {
-                    GuiUtil.ShowErrorMessage(this, string.Format("The markup must be a number from {0}% to {1}%.", -100m, 1000000m));
+                    GuiUtil.ShowErrorMessage(this, string.Format("The markup must be a number from {0}% to {1}%.", PercentPricingStrategy.MinPercent, PercentPricingStrategy.MaxPercent));
                     return;
                 }
                 model.MarkupPercent = markup.Percent;
