@@ -1,4 +1,4 @@
-// Namespaces that first-commit files import but take no type from: an empty declaration makes the using compile.
+// Namespaces that the module's files import but take no type from: an empty declaration makes the using compile.
 namespace Brarovo.Common.Db { }
 namespace Brarovo.Common.Extensions { }
 namespace Brarovo.Data.Objects { }

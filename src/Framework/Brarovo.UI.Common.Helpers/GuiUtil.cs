@@ -39,7 +39,7 @@ namespace Brarovo.UI.Common.Helpers
             return XtraMessageBox.Show(owner, text, caption, buttons, icon);
         }
 
-        /// <summary>Asks to confirm an action; the Yes button (named by actionCaption in the original boxes) confirms it.</summary>
+        /// <summary>Asks to confirm an action; the Yes button (named by actionCaption in the DevExpress boxes) confirms it.</summary>
         public static DialogResult ShowConfirmationDialog(IWin32Window owner, string text, string actionCaption)
         {
             return XtraMessageBox.Show(owner, text, "Confirmation", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
