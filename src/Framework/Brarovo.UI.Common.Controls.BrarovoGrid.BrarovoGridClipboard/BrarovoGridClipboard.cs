@@ -34,7 +34,7 @@ namespace Brarovo.UI.Common.Controls.BrarovoGrid.BrarovoGridClipboard
         protected void RemoveDataFromDataSource(IEnumerable<int> rowHandles, BrarovoGridClipboard clipboard)
         {
             var view = clipboard.Grid.MainView as GridView;
-            var list = view == null ? null : view.DataSource as System.Collections.IList;
+            var list = view == null ? null : view.DataSource as IList;
             if (list != null)
             {
                 foreach (var row in rowHandles.Select(view.GetRow).Where(r => r != null).ToList())
