@@ -641,10 +641,10 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private bool PassesFilter(object row)
         {
-            return ActiveFilter.Criteria.All(c => Equals(Convert(RecordFields.GetValue(row, c.Key)), c.Value));
+            return ActiveFilter.Criteria.All(c => Equals(ToFilterText(RecordFields.GetValue(row, c.Key)), c.Value));
         }
 
-        private static string Convert(object value)
+        private static string ToFilterText(object value)
         {
             return value?.ToString().ToLowerInvariant();
         }
