@@ -45,7 +45,7 @@ namespace Brarovo.UI.ReportUtils
       IEnumerable<PeriodScheduleInfo> schedules,
       bool isSync = false,
       bool skipNextPrices = false)
-      : this(control, date, departments, priceCategory, schedules != null ? (ICollection<Guid>) ((IEnumerable<Guid>) schedules.Select<PeriodScheduleInfo, Guid>((Func<PeriodScheduleInfo, Guid>) (s => s != null ? s.Id.GetValueOrFakeDefault<Guid>() : MenuReportRepository.withoutScheduleId)).ToArray<Guid>()) : (ICollection<Guid>) null, isSync, skipNextPrices)
+      : this(control, date, departments, priceCategory, schedules != null ? schedules.Select(s => s != null ? s.Id.GetValueOrFakeDefault() : withoutScheduleId).ToArray() : null, isSync, skipNextPrices)
     {
     }
 
@@ -65,30 +65,19 @@ namespace Brarovo.UI.ReportUtils
 
     public void FillAssemblyCharts(List<DishRecord> records, DateTime date)
     {
-      List<Product> list = records.Select<DishRecord, Product>((Func<DishRecord, Product>) (@record => @record.Product)).Distinct<Product, Guid>((Func<Product, Guid>) (p => p.Id)).ToList<Product>();
+      List<Product> products = records.Select(record => record.Product).Distinct(p => p.Id).ToList();
       AsyncCallHelper<Dictionary<Product, ICollection<AssemblyChart>>> asyncCallHelper = new AsyncCallHelper<Dictionary<Product, ICollection<AssemblyChart>>>(this.Control);
-      IServiceMethodCall<Dictionary<Product, ICollection<AssemblyChart>>> methodCall = ServiceClientFactory.ProductsAssemblyChartService.GetAllAssemblyChartsForProducts(new DateTime?(date), list);
+      IServiceMethodCall<Dictionary<Product, ICollection<AssemblyChart>>> methodCall = ServiceClientFactory.ProductsAssemblyChartService.GetAllAssemblyChartsForProducts(date, products);
       if (!asyncCallHelper.Call(methodCall))
         return;
-      Dictionary<Product, ICollection<AssemblyChart>> dictionary = asyncCallHelper.Value;
+      Dictionary<Product, ICollection<AssemblyChart>> chartsByProduct = asyncCallHelper.Value;
       foreach (DishRecord dishRecord in records)
       {
-        ICollection<AssemblyChart> collection;
-        if (dictionary.TryGetValue(dishRecord.Product, out collection) && collection != null)
-          dishRecord.AssemblyChart = collection.FirstOrDefault<AssemblyChart>((Func<AssemblyChart, bool>) (a =>
-          {
-            DateTime? dateFrom = a.DateFrom;
-            DateTime date1 = this.Date;
-            if ((dateFrom.HasValue ? (dateFrom.GetValueOrDefault() <= date1 ? 1 : 0) : 0) != 0)
-            {
-              dateFrom = a.DateTo;
-              DateTime date2 = this.Date;
-              return dateFrom.HasValue && dateFrom.GetValueOrDefault() > date2;
-            }
-            return false;
-          }));
+        ICollection<AssemblyChart> charts;
+        if (chartsByProduct.TryGetValue(dishRecord.Product, out charts) && charts != null)
+          dishRecord.AssemblyChart = charts.FirstOrDefault(a => a.DateFrom <= this.Date && a.DateTo > this.Date);
         else
-          dishRecord.AssemblyChart = (AssemblyChart) null;
+          dishRecord.AssemblyChart = null;
       }
     }
 
@@ -107,27 +96,27 @@ namespace Brarovo.UI.ReportUtils
             repLst.Add(menuReportRecord);
         }
         foreach (DepartmentEntity department in this.Departments)
-          this.AddProductsIncludedByDefaultInRms(repLst, (IEnumerable<PriceListItemKey>) currentPrices.Keys.ToList<PriceListItemKey>(), department);
+          this.AddProductsIncludedByDefaultInRms(repLst, currentPrices.Keys.ToList(), department);
       }
-      result.AddRange(repLst.GroupBy<MenuReportRecord, DepartmentEntity>((Func<MenuReportRecord, DepartmentEntity>) (rec => rec.Department)).Select<IGrouping<DepartmentEntity, MenuReportRecord>, KeyValuePair<DepartmentEntity, ICollection<MenuReportRecord>>>((Func<IGrouping<DepartmentEntity, MenuReportRecord>, KeyValuePair<DepartmentEntity, ICollection<MenuReportRecord>>>) (group => new KeyValuePair<DepartmentEntity, ICollection<MenuReportRecord>>(group.Key, (ICollection<MenuReportRecord>) ((IEnumerable<MenuReportRecord>) group).ToArray<MenuReportRecord>()))));
-      foreach (DepartmentEntity department in this.Departments.Where<DepartmentEntity>((Func<DepartmentEntity, bool>) (department => !result.ContainsKey(department))))
-        result.Add(department, (ICollection<MenuReportRecord>) new Collection<MenuReportRecord>());
-      return (IDictionary<DepartmentEntity, ICollection<MenuReportRecord>>) result;
+      result.AddRange(repLst.GroupBy(rec => rec.Department).Select(group => new KeyValuePair<DepartmentEntity, ICollection<MenuReportRecord>>(group.Key, group.ToArray())));
+      foreach (DepartmentEntity department in this.Departments.Where(department => !result.ContainsKey(department)))
+        result.Add(department, new Collection<MenuReportRecord>());
+      return result;
     }
 
     public ICollection<MenuReportRecord> GetMenuReportRecordsSingle()
     {
-      return this.GetMenuReportRecords().Single<KeyValuePair<DepartmentEntity, ICollection<MenuReportRecord>>>().Value;
+      return this.GetMenuReportRecords().Single().Value;
     }
 
     private PriceListUpdateDto GetPriceListUpdate()
     {
-      HashSet<Guid> ids = this.ScheduleIds != null ? new HashSet<Guid>((IEnumerable<Guid>) this.ScheduleIds) : (HashSet<Guid>) null;
-      IServiceMethodCall<PriceListUpdateDto> methodCall = ServiceClientFactory.PriceListUpdateService.GetPriceListUpdate(-1, new DateTime?(), new DateTime?(this.Date), !this.SkipNextPrices, new HashSet<DepartmentEntity>((IEnumerable<DepartmentEntity>) this.Departments), (HashSet<Product>) null, ids);
+      HashSet<Guid> ids = this.ScheduleIds != null ? new HashSet<Guid>(this.ScheduleIds) : null;
+      IServiceMethodCall<PriceListUpdateDto> methodCall = ServiceClientFactory.PriceListUpdateService.GetPriceListUpdate(-1, null, this.Date, !this.SkipNextPrices, new HashSet<DepartmentEntity>(this.Departments), null, ids);
       if (this.IsSync)
         return methodCall.CallSync();
       AsyncCallHelper<PriceListUpdateDto> asyncCallHelper = new AsyncCallHelper<PriceListUpdateDto>();
-      return !asyncCallHelper.Call(methodCall) ? (PriceListUpdateDto) null : asyncCallHelper.Value;
+      return !asyncCallHelper.Call(methodCall) ? null : asyncCallHelper.Value;
     }
 
     private MenuReportRecord CreateRecord(
@@ -136,67 +125,55 @@ namespace Brarovo.UI.ReportUtils
       PriceListUpdateDto priceListUpdateDto)
     {
       DepartmentEntity department = priceListItemKey.Department;
-      string documentNumber = (string) null;
-      PeriodScheduleInfo schedule = (PeriodScheduleInfo) null;
-      Maybe<TreeMenuChangeDocumentHeaderDto> maybe = DictionaryHelper.TryGetValue<Guid, TreeMenuChangeDocumentHeaderDto>((IDictionary<Guid, TreeMenuChangeDocumentHeaderDto>) priceListUpdateDto.Documents, priceListItemDto.DocumentId.Value);
-      if (maybe != (Maybe<TreeMenuChangeDocumentHeaderDto>) (TreeMenuChangeDocumentHeaderDto) null)
+      string documentNumber = null;
+      PeriodScheduleInfo schedule = null;
+      Maybe<TreeMenuChangeDocumentHeaderDto> document = DictionaryHelper.TryGetValue(priceListUpdateDto.Documents, priceListItemDto.DocumentId.Value);
+      if (document != (TreeMenuChangeDocumentHeaderDto) null)
       {
-        documentNumber = maybe.Value.DocumentNumber;
-        schedule = maybe.Value.Schedule;
+        documentNumber = document.Value.DocumentNumber;
+        schedule = document.Value.Schedule;
       }
       if (!priceListItemDto.IsIncludedForCategory(this.PriceCategory))
-        return (MenuReportRecord) null;
-      if (this.ScheduleIds != null && ((schedule == null && !this.ScheduleIds.Contains(MenuReportRepository.withoutScheduleId)) || schedule != null && !this.ScheduleIds.Contains(schedule.Id.GetValueOrDefault())))
-        return (MenuReportRecord) null;
+        return null;
+      if (this.ScheduleIds != null && ((schedule == null && !this.ScheduleIds.Contains(withoutScheduleId)) || schedule != null && !this.ScheduleIds.Contains(schedule.Id.GetValueOrDefault())))
+        return null;
       if (!priceListItemKey.Product.IsVisibleFor(department))
-        return (MenuReportRecord) null;
-      decimal forCategory = priceListItemDto.GetPriceForCategory(this.PriceCategory);
-      MenuReportRecord menuReportRecord = new MenuReportRecord(priceListItemKey.ProductSizeComboKey, department, priceListItemDto.Price.GetValueOrDefault(), (string) null);
-      menuReportRecord.Price = forCategory;
-      menuReportRecord.Schedule = schedule;
-      menuReportRecord.DocumentNumber = documentNumber;
-      MenuReportRecord record = menuReportRecord;
+        return null;
+      decimal priceForCategory = priceListItemDto.GetPriceForCategory(this.PriceCategory);
+      MenuReportRecord record = new MenuReportRecord(priceListItemKey.ProductSizeComboKey, department, priceListItemDto.Price.GetValueOrDefault(), null);
+      record.Price = priceForCategory;
+      record.Schedule = schedule;
+      record.DocumentNumber = documentNumber;
       if (record.Schedule != null)
       {
-        IOrderedEnumerable<PeriodScheduleItem> source = ((IEnumerable<PeriodScheduleItem>) record.Schedule.Periods).Where<PeriodScheduleItem>((Func<PeriodScheduleItem, bool>) (p => ((IEnumerable<WeekDays>) p.DaysOfWeek).Any<WeekDays>((Func<WeekDays, bool>) (d => d.Equals(this.Date.DayOfWeek))))).OrderBy<PeriodScheduleItem, TimeSpan>((Func<PeriodScheduleItem, TimeSpan>) (p => p.Begin));
-        record.SchedulePeriods = string.Join(", ", source.Select<PeriodScheduleItem, string>((Func<PeriodScheduleItem, string>) (p => string.Format("{0}-{1}", (object) p.Begin, (object) p.End))));
+        IOrderedEnumerable<PeriodScheduleItem> periods = record.Schedule.Periods.Where(p => p.DaysOfWeek.Any(d => d.Equals(this.Date.DayOfWeek))).OrderBy(p => p.Begin);
+        record.SchedulePeriods = string.Join(", ", periods.Select(p => string.Format("{0}-{1}", p.Begin, p.End)));
       }
       if (this.SkipNextPrices)
         return record;
-      PriceListItemDto priceListItemDto1 = (PriceListItemDto) null;
-      KeyValuePair<PriceListItemKey, PriceListItemDto>[] array = priceListUpdateDto.NextPrices.Where<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair => object.Equals((object) pair.Key.ProductSizeComboKey, (object) priceListItemKey.ProductSizeComboKey) && object.Equals((object) pair.Key.Department, (object) department))).ToArray<KeyValuePair<PriceListItemKey, PriceListItemDto>>();
+      PriceListItemDto nextPriceListItemDto = null;
+      KeyValuePair<PriceListItemKey, PriceListItemDto>[] nextPrices = priceListUpdateDto.NextPrices.Where(pair => Equals(pair.Key.ProductSizeComboKey, priceListItemKey.ProductSizeComboKey) && Equals(pair.Key.Department, department)).ToArray();
       if (schedule == null)
       {
-        priceListItemDto1 = ((IEnumerable<KeyValuePair<PriceListItemKey, PriceListItemDto>>) array).SingleOrDefault<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair => !pair.Key.ScheduledDocumentId.HasValue)).Value;
+        nextPriceListItemDto = nextPrices.SingleOrDefault(pair => !pair.Key.ScheduledDocumentId.HasValue).Value;
       }
       else
       {
-        foreach (Guid scheduledDocumentId in ((IEnumerable<KeyValuePair<PriceListItemKey, PriceListItemDto>>) array).Where<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair => pair.Key.ScheduledDocumentId.HasValue)).Select<KeyValuePair<PriceListItemKey, PriceListItemDto>, Guid>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, Guid>) (nextPrice => nextPrice.Key.ScheduledDocumentId.Value)))
+        foreach (Guid scheduledDocumentId in nextPrices.Where(pair => pair.Key.ScheduledDocumentId.HasValue).Select(nextPrice => nextPrice.Key.ScheduledDocumentId.Value))
         {
           TreeMenuChangeDocumentHeaderDto scheduledDocument;
-          if (priceListUpdateDto.Documents.TryGetValue(scheduledDocumentId, out scheduledDocument) && object.Equals((object) scheduledDocument.Schedule.Id, (object) schedule.Id))
+          if (priceListUpdateDto.Documents.TryGetValue(scheduledDocumentId, out scheduledDocument) && Equals(scheduledDocument.Schedule.Id, schedule.Id))
           {
-            priceListItemDto1 = ((IEnumerable<KeyValuePair<PriceListItemKey, PriceListItemDto>>) array).SingleOrDefault<KeyValuePair<PriceListItemKey, PriceListItemDto>>((Func<KeyValuePair<PriceListItemKey, PriceListItemDto>, bool>) (pair =>
-            {
-              Guid? nullable1 = pair.Key.ScheduledDocumentId;
-              Guid? nullable2 = scheduledDocument.Id;
-              if ((nullable1.HasValue != nullable2.HasValue ? 1 : 0) != 0)
-                return false;
-              if (!nullable1.HasValue)
-                return true;
-              Guid valueOrDefault1 = nullable1.GetValueOrDefault();
-              Guid valueOrDefault2 = nullable2.GetValueOrDefault();
-              return valueOrDefault1 == valueOrDefault2;
-            })).Value;
+            nextPriceListItemDto = nextPrices.SingleOrDefault(pair => pair.Key.ScheduledDocumentId == scheduledDocument.Id).Value;
             break;
           }
         }
       }
-      if (priceListItemDto1 == null)
+      if (nextPriceListItemDto == null)
         return record;
-      record.NextIncluded = priceListItemDto1.IsIncludedForCategory(this.PriceCategory);
-      record.NextPriceDate = priceListItemDto1.DateFrom;
-      record.NextPrice = priceListItemDto1.GetPriceForCategory(this.PriceCategory);
+      record.NextIncluded = nextPriceListItemDto.IsIncludedForCategory(this.PriceCategory);
+      record.NextPriceDate = nextPriceListItemDto.DateFrom;
+      record.NextPrice = nextPriceListItemDto.GetPriceForCategory(this.PriceCategory);
       return record;
     }
 
@@ -205,9 +182,9 @@ namespace Brarovo.UI.ReportUtils
       IEnumerable<PriceListItemKey> priceListItemKeys,
       DepartmentEntity department)
     {
-      if (!VisualConfiguration.INSTANCE.IsRMS || !(this.Date >= DateTime.Today) || this.ScheduleIds != null && !this.ScheduleIds.Contains(MenuReportRepository.withoutScheduleId))
+      if (!VisualConfiguration.INSTANCE.IsRMS || !(this.Date >= DateTime.Today) || this.ScheduleIds != null && !this.ScheduleIds.Contains(withoutScheduleId))
         return;
-      records.AddRange(Product.GetAllNotDeletedNativeProductsWithSizes().Select<ProductSizeKey, ProductSizeComboKey>((Func<ProductSizeKey, ProductSizeComboKey>) (productSizeKey => ProductSizeComboKey.FromProductSizeKey(productSizeKey))).Where<ProductSizeComboKey>((Func<ProductSizeComboKey, bool>) (productSizeKey => this.IsProductsIncludedByDefaultInRms(productSizeKey.Product, priceListItemKeys, department))).Select<ProductSizeComboKey, MenuReportRecord>((Func<ProductSizeComboKey, MenuReportRecord>) (productSizeKey => new MenuReportRecord(productSizeKey, department, productSizeKey.Product.DefaultSalePrice.GetValueOrDefault(), Resources.MenuReportPriceByProductCard))));
+      records.AddRange(Product.GetAllNotDeletedNativeProductsWithSizes().Select(productSizeKey => ProductSizeComboKey.FromProductSizeKey(productSizeKey)).Where(productSizeKey => this.IsProductsIncludedByDefaultInRms(productSizeKey.Product, priceListItemKeys, department)).Select(productSizeKey => new MenuReportRecord(productSizeKey, department, productSizeKey.Product.DefaultSalePrice.GetValueOrDefault(), Resources.MenuReportPriceByProductCard)));
     }
 
     private bool IsProductsIncludedByDefaultInRms(
@@ -219,17 +196,17 @@ namespace Brarovo.UI.ReportUtils
         throw new BrarovoException("Invalid company configuration");
       if (!product.DefaultIncludedInMenu || !product.IsVisibleFor(department))
         return false;
-      return priceListItemKeys.Where<PriceListItemKey>((Func<PriceListItemKey, bool>) (item =>
+      return priceListItemKeys.Where(item =>
       {
         if (item.ComboGroup == null)
           return item.ComboSize == null;
         return false;
-      })).All<PriceListItemKey>((Func<PriceListItemKey, bool>) (item =>
+      }).All(item =>
       {
         if (!item.ScheduledDocumentId.HasValue)
           return item.Product.Id != product.Id;
         return true;
-      }));
+      });
     }
   }
 }
