@@ -152,12 +152,12 @@ namespace Brarovo.UI.PriceTags
         private void InitContextMenu()
         {
             var presenterDatas = templateCommandManager.GetCommandsByType(TemplateModelType.PriceTag, GetDataProviderForPresenterData).Cast<TemplateCommandBase>().Where(command => command != null).Select(command => command.PresenterData);
-            var presenterDatas2 = predefinedPresenterData.Concat(presenterDatas).ToList();
-            printModeComboBox.Items.AddRange( presenterDatas2 );
+            var allPresenterData = predefinedPresenterData.Concat(presenterDatas).ToList();
+            printModeComboBox.Items.AddRange( allPresenterData );
 
             grid.BeginInit();
             var itemsList = new List<ToolStripItem>();
-            foreach( var presenterData in presenterDatas2 )
+            foreach( var presenterData in allPresenterData )
                 {
                 var data = presenterData;
                 var toolStripItem = new ToolStripMenuItem( presenterData.ToString(), null,

@@ -146,8 +146,8 @@ namespace Brarovo.UI
 
         public bool IncludedInMenu(Product product, DepartmentEntity department, bool considerScheduledDocuments, DateTime? date = null)
         {
-            bool foo;
-            return IncludedInMenu(product, department, considerScheduledDocuments, out foo, date);
+            bool isIncludedAndExcluded;
+            return IncludedInMenu(product, department, considerScheduledDocuments, out isIncludedAndExcluded, date);
         }
         
         public bool IncludedInMenu(Product product, DepartmentEntity department, bool considerScheduledDocuments, out bool isIncludedAndExcluded, DateTime? date = null)
