@@ -35,7 +35,7 @@ namespace Brarovo.UI.MenuManagement.PriceCategoriesManager
                                                 {
                                                     Text = Properties.Resources.PriceCategoryEditorCaptionForNewCategory,
                                                 };
-            var category = new ClientPriceCategory(Guid.NewGuid(), new LocalizableValue(string.Empty), newCategoryCode, false, new PercentPricingStrategy(0));
+            var category = new ClientPriceCategory(Guid.NewGuid(), new LocalizableValue(string.Empty), newCategoryCode, false, new PercentPricingStrategy(DefaultDiscountValue));
 
             priceCategoryEditorDialog.SetData(category);
 
@@ -97,7 +97,7 @@ namespace Brarovo.UI.MenuManagement.PriceCategoriesManager
             var category = Validate(out validationMessage);
             if (category != null)
             {
-                Result = (ClientPriceCategory) category;
+                Result = category;
                 DialogResult = DialogResult.OK;
             }
             else

@@ -463,7 +463,7 @@ namespace Brarovo.UI.UploadNomenclatureToScales
 
             var gridViewMenu = e.Menu;
 
-            var exportToExcelItem = new DXMenuItem(Resources.UploadNomenclatureExportToExcel, (a, _) => ExportToExcel()) { };
+            var exportToExcelItem = new DXMenuItem(Resources.UploadNomenclatureExportToExcel, (a, _) => ExportToExcel());
             gridViewMenu.Items.Add(exportToExcelItem);
 
             if (gridViewGoods.IsValidDataRow(e.HitInfo.RowHandle))

@@ -9,7 +9,7 @@ namespace Brarovo.UI.UploadNomenclatureToScales
 
         public UploadNomenclatureTab(string baseTabName) : base(baseTabName)
         {
-            this.tabHelpIndex = new int?(0x398);
+            this.tabHelpIndex = 0x398;
         }
 
         public UploadNomenclatureTab(string tabBaseName, int? tabHelpIndex) : base(tabBaseName, tabHelpIndex)
@@ -28,7 +28,7 @@ namespace Brarovo.UI.UploadNomenclatureToScales
 
         public override string GetTabPageId()
         {
-            return "uploadNomenclatureTab";
+            return IdPrefix;
         }
 
         public override string GetTabPageName()
