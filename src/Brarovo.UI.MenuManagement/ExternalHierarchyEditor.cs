@@ -82,7 +82,7 @@ namespace Brarovo.UI.MenuManagement
             {
                 var changedTreeProducts =
                     treeListExternalHierarchy.GetNodeList()
-                    .Select(GetTreeProductsByNode)
+                    .Select(GetTreeProductByNode)
                     .Where(treeItem => treeItem != null && Equals(treeItem.Product, product))
                     .ToArray();
 
@@ -145,7 +145,7 @@ namespace Brarovo.UI.MenuManagement
             return treeListExternalHierarchy.GetRecord<ExternalHierarchyTreeItem>(node);
         }
 
-        private ExternalHierarchyTreeItemProduct GetTreeProductsByNode(TreeListNode node)
+        private ExternalHierarchyTreeItemProduct GetTreeProductByNode(TreeListNode node)
         {
             return treeListExternalHierarchy.GetRecord<ExternalHierarchyTreeItemProduct>(node);
         }

@@ -37,7 +37,7 @@ namespace Brarovo.UI.MenuManagement
             treeList.ParentFieldName = "ParentId";
             treeList.MouseClick += TreeList_MouseClick;
             treeList.KeyDown += TreeList_KeyDown;
-            Load += NomenclatureGroupsChooser_Load;
+            Load += ExternalHierarchyGroupsChooser_Load;
         }
 
         private void TreeList_KeyDown(object sender, KeyEventArgs e)
@@ -111,7 +111,7 @@ namespace Brarovo.UI.MenuManagement
         [Browsable(true), Category("Action"), Description("Occurs whenever element was selected by double click")]
         public event OnSelectionChanged SelectionChanged;
 
-        private void NomenclatureGroupsChooser_Load(object sender, EventArgs e)
+        private void ExternalHierarchyGroupsChooser_Load(object sender, EventArgs e)
         {
             textSearch.Focus();
         }
