@@ -503,7 +503,7 @@ namespace Brarovo.UI.MenuManagement
             if (filteredDocs.Any() && Document.DeletePreviousMenu.GetValueOrFakeDefault())
             {
                 ShowErrorMessage(Resources.ErrorMenuChangeDocAlreadyExists,
-                    () => { Editor.SetFocusOnppliedFromDate(); });
+                    () => { Editor.SetFocusOnAppliedFromDate(); });
                 return false;
             }
 

@@ -150,7 +150,7 @@ namespace Brarovo.UI.MenuManagement
 								{
 									base.ShowErrorMessage(Resources.ErrorBadDateInMenuChangeDocument, delegate()
 									{
-										this.Editor.SetFocusOnppliedFromDate();
+										this.Editor.SetFocusOnAppliedFromDate();
 									});
 									return false;
 								}

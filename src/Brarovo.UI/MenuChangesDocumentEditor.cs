@@ -400,7 +400,7 @@ namespace Brarovo.UI
 			dropDownMemoComment.EditText = comment;
 		}
 
-		public void SetFocusOnppliedFromDate()
+		public void SetFocusOnAppliedFromDate()
 		{
 			this.InvokeIfNeeded( brarovoDateEditappliedFromDate.Focus );
 		}
