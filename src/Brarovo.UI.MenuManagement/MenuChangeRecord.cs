@@ -27,8 +27,7 @@ namespace Brarovo.UI.MenuManagement
 			set
 			{
 				this.barcode = value;
-				bool flag = value != null;
-				if (flag)
+				if (value != null)
 				{
 					this.Product = value.Product;
 				}
@@ -47,8 +46,7 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				ProductSizeComboKey productSizeComboKey = this.ProductSizeComboKey;
-				return (productSizeComboKey != null) ? productSizeComboKey.Product : null;
+				return this.ProductSizeComboKey != null ? this.ProductSizeComboKey.Product : null;
 			}
 			set
 			{
@@ -57,11 +55,9 @@ namespace Brarovo.UI.MenuManagement
 				{
 					item.ProductSizeComboKey.Product = value;
 				}
-				bool flag = this.barcode != null;
-				if (flag)
+				if (this.barcode != null)
 				{
-					bool flag2 = this.productSizeComboKey.Product.Barcodes == null || !this.productSizeComboKey.Product.Barcodes.Values.Contains(this.barcode.BarcodeContainer);
-					if (flag2)
+					if (this.productSizeComboKey.Product.Barcodes == null || !this.productSizeComboKey.Product.Barcodes.Values.Contains(this.barcode.BarcodeContainer))
 					{
 						this.barcode = null;
 					}
@@ -73,13 +69,11 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				ProductSizeComboKey productSizeComboKey = this.ProductSizeComboKey;
-				return (productSizeComboKey != null) ? productSizeComboKey.ProductSize : null;
+				return this.ProductSizeComboKey != null ? this.ProductSizeComboKey.ProductSize : null;
 			}
 			set
 			{
-				bool flag = this.ProductSizeComboKey == null;
-				if (!flag)
+				if (this.ProductSizeComboKey != null)
 				{
 					this.ProductSizeComboKey.ProductSize = value;
 					foreach (DepartmentPriceRecord item in this.DepartmentPriceList)
@@ -103,11 +97,9 @@ namespace Brarovo.UI.MenuManagement
 				{
 					item.ProductSizeComboKey = value.Copy();
 				}
-				bool flag = this.barcode != null;
-				if (flag)
+				if (this.barcode != null)
 				{
-					bool flag2 = this.productSizeComboKey.Product == null || this.productSizeComboKey.Product.Barcodes == null || !this.productSizeComboKey.Product.Barcodes.Values.Contains(this.barcode.BarcodeContainer);
-					if (flag2)
+					if (this.productSizeComboKey.Product == null || this.productSizeComboKey.Product.Barcodes == null || !this.productSizeComboKey.Product.Barcodes.Values.Contains(this.barcode.BarcodeContainer))
 					{
 						this.barcode = null;
 					}
@@ -119,8 +111,7 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				ProductSizeComboKey productSizeComboKey = this.ProductSizeComboKey;
-				return ((productSizeComboKey != null) ? productSizeComboKey.ComboGroup : null) != null ? this.ProductSizeComboKey.ComboGroup.Combo : null;
+				return this.ProductSizeComboKey != null && this.ProductSizeComboKey.ComboGroup != null ? this.ProductSizeComboKey.ComboGroup.Combo : null;
 			}
 		}
 
@@ -128,8 +119,7 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				ProductSizeComboKey productSizeComboKey = this.ProductSizeComboKey;
-				return (productSizeComboKey != null) ? productSizeComboKey.ComboSize : null;
+				return this.ProductSizeComboKey != null ? this.ProductSizeComboKey.ComboSize : null;
 			}
 		}
 
@@ -137,8 +127,7 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				ProductSizeComboKey productSizeComboKey = this.ProductSizeComboKey;
-				return (productSizeComboKey != null) ? productSizeComboKey.ComboGroup : null;
+				return this.ProductSizeComboKey != null ? this.ProductSizeComboKey.ComboGroup : null;
 			}
 		}
 
@@ -146,9 +135,8 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				bool flag = this.productSizeComboKey.IsEmpty();
 				ProductNumCompletionData result;
-				if (flag)
+				if (this.productSizeComboKey.IsEmpty())
 				{
 					this.productNum = null;
 					result = null;
@@ -161,8 +149,7 @@ namespace Brarovo.UI.MenuManagement
 			}
 			set
 			{
-				ProductNumCompletionData product = value;
-				this.Product = ((product != null) ? product.Product : null);
+				this.Product = value != null ? value.Product : null;
 			}
 		}
 
@@ -170,7 +157,7 @@ namespace Brarovo.UI.MenuManagement
 		{
 			get
 			{
-				return this.DepartmentPriceList.Where((DepartmentPriceRecord dpl) => dpl.IsDepartmentable).All((DepartmentPriceRecord dpl) => !dpl.IsInDocument);
+				return this.DepartmentPriceList.Where(dpl => dpl.IsDepartmentable).All(dpl => !dpl.IsInDocument);
 			}
 		}
 
@@ -191,7 +178,7 @@ namespace Brarovo.UI.MenuManagement
 		{
 			return (from rec in this.DepartmentPriceList
 			where !rec.IsParentRecord
-			select rec).ToList<DepartmentPriceRecord>();
+			select rec).ToList();
 		}
 
 		protected abstract void DoInit(ProductSizeComboKey productSizeKey, ICollection<TreeMenuChangeDocumentItem> items);
@@ -204,24 +191,22 @@ namespace Brarovo.UI.MenuManagement
 
 		public void ApplyPrices(IDictionary<DepartmentEntity, PriceListItemDto> newPrices)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
 					PriceListItemDto itemDto;
-					bool flag2 = newPrices.TryGetValue(rec.Department, out itemDto);
-					if (flag2)
+					if (newPrices.TryGetValue(rec.Department, out itemDto))
 					{
 						rec.ApplyPrice(itemDto.Price, rec.IsInDocument);
 						IDictionary<Guid, bool> includedForCategoryIds;
 						IDictionary<Guid, decimal> pricesForCategoriyIds;
 						MenuChangeRecord.ExtractValidCategories(itemDto, out includedForCategoryIds, out pricesForCategoriyIds);
-						rec.SetCategoryIncludesAndPrices(MenuChangeRecord.GetCategoriesByIds<bool>(includedForCategoryIds), MenuChangeRecord.GetCategoriesByIds<decimal>(pricesForCategoriyIds));
+						rec.SetCategoryIncludesAndPrices(MenuChangeRecord.GetCategoriesByIds(includedForCategoryIds), MenuChangeRecord.GetCategoriesByIds(pricesForCategoriyIds));
 					}
 					else
 					{
-						rec.ApplyPrice(default(decimal?), rec.IsInDocument);
+						rec.ApplyPrice(null, rec.IsInDocument);
 						rec.CategoryPrices.Clear();
 						rec.CategoryIncludes.Clear();
 					}
@@ -233,49 +218,43 @@ namespace Brarovo.UI.MenuManagement
 
 		public void ApplyPricesBefore(IDictionary<DepartmentEntity, PriceListItemDto> newPricesBefore)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
 					PriceListItemDto itemDto;
-					bool flag2 = newPricesBefore.TryGetValue(rec.Department, out itemDto);
-					if (flag2)
+					if (newPricesBefore.TryGetValue(rec.Department, out itemDto))
 					{
-						DepartmentPriceRecord departmentPriceRecord = rec;
 						decimal? price;
 						if (!itemDto.Included)
 						{
-							price = default(decimal?);
+							price = null;
 						}
 						else
 						{
-							decimal? price2 = itemDto.Price;
-							price = price2;
+							price = itemDto.Price;
 						}
-						departmentPriceRecord.PriceBefore = price;
+						rec.PriceBefore = price;
 						IDictionary<Guid, bool> includedForCategoryIds;
 						IDictionary<Guid, decimal> pricesForCategoriyIds;
 						MenuChangeRecord.ExtractValidCategories(itemDto, out includedForCategoryIds, out pricesForCategoriyIds);
-						rec.CategoryPricesBefore = MenuChangeRecord.GetCategoriesByIds<decimal>(pricesForCategoriyIds);
-						rec.CategoryIncludesBefore = MenuChangeRecord.GetCategoriesByIds<bool>(includedForCategoryIds);
+						rec.CategoryPricesBefore = MenuChangeRecord.GetCategoriesByIds(pricesForCategoriyIds);
+						rec.CategoryIncludesBefore = MenuChangeRecord.GetCategoriesByIds(includedForCategoryIds);
 					}
 					else
 					{
-						bool flag3 = this.productSizeComboKey.ComboGroup != null || this.productSizeComboKey.ComboSize != null;
-						if (flag3)
+						if (this.productSizeComboKey.ComboGroup != null || this.productSizeComboKey.ComboSize != null)
 						{
-							rec.PriceBefore = new decimal?(0);
+							rec.PriceBefore = 0;
 						}
 						else
 						{
-							rec.PriceBefore = new decimal?(this.productSizeComboKey.Product.DefaultSalePrice ?? 0);
+							rec.PriceBefore = this.productSizeComboKey.Product.DefaultSalePrice ?? 0;
 						}
 						rec.CategoryPricesBefore = new Dictionary<ClientPriceCategory, decimal>();
 						rec.CategoryIncludesBefore = new Dictionary<ClientPriceCategory, bool>();
 					}
-					bool flag4 = !rec.IsInDocument;
-					if (flag4)
+					if (!rec.IsInDocument)
 					{
 						rec.SetCategoryIncludesAndPrices(rec.CategoryIncludesBefore, rec.CategoryPricesBefore);
 					}
@@ -285,26 +264,23 @@ namespace Brarovo.UI.MenuManagement
 
 		public void ApplyZeroCosts()
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord departmentPriceRecord in this.GetLeafRecords())
 				{
-					departmentPriceRecord.CostPerUnit = new decimal?(0);
+					departmentPriceRecord.CostPerUnit = 0;
 				}
 			}
 		}
 
 		public void ApplyTaxCategories(IDictionary<DepartmentEntity, PriceListItemDto> newPricesBefore)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord item in this.GetLeafRecords())
 				{
 					PriceListItemDto itemDto;
-					bool flag2 = newPricesBefore.TryGetValue(item.Department, out itemDto);
-					if (flag2)
+					if (newPricesBefore.TryGetValue(item.Department, out itemDto))
 					{
 						item.ApplyTaxCategory(itemDto.TaxCategory.Value, itemDto.TaxCategory.Enabled, item.IsInDocument);
 					}
@@ -318,14 +294,12 @@ namespace Brarovo.UI.MenuManagement
 
 		public void ApplyTaxCategoriesBefore(IDictionary<DepartmentEntity, PriceListItemDto> newPricesBefore)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
 					PriceListItemDto itemDto;
-					bool flag2 = newPricesBefore.TryGetValue(rec.Department, out itemDto);
-					if (flag2)
+					if (newPricesBefore.TryGetValue(rec.Department, out itemDto))
 					{
 						rec.TaxCategoryBefore = itemDto.TaxCategory.Value;
 					}
@@ -339,20 +313,18 @@ namespace Brarovo.UI.MenuManagement
 
 		public void ApplyCosts(Dictionary<DepartmentEntity, EvaluableDecimalValue> newCosts)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
 					EvaluableDecimalValue evaluableDecimalValue;
-					bool flag2 = newCosts.TryGetValue(rec.Department, out evaluableDecimalValue);
-					if (flag2)
+					if (newCosts.TryGetValue(rec.Department, out evaluableDecimalValue))
 					{
 						rec.CostPerUnit = evaluableDecimalValue.Value;
 					}
 					else
 					{
-						rec.CostPerUnit = new decimal?(0);
+						rec.CostPerUnit = 0;
 					}
 				}
 			}
@@ -360,24 +332,20 @@ namespace Brarovo.UI.MenuManagement
 
 		public void ApplyPricesIfIncluded(ClientPriceCategory priceCategory, IDictionary<DepartmentEntity, decimal> newPrices)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
 					decimal value;
-					bool flag2 = newPrices.TryGetValue(rec.Department, out value);
-					if (flag2)
+					if (newPrices.TryGetValue(rec.Department, out value))
 					{
-						bool flag3 = priceCategory == null && rec.Included;
-						if (flag3)
+						if (priceCategory == null && rec.Included)
 						{
-							rec.Price = new decimal?(value);
+							rec.Price = value;
 						}
 						else
 						{
-							bool flag4 = priceCategory != null && rec.CategoryIncludes.ContainsKey(priceCategory) && rec.CategoryIncludes[priceCategory];
-							if (flag4)
+							if (priceCategory != null && rec.CategoryIncludes.ContainsKey(priceCategory) && rec.CategoryIncludes[priceCategory])
 							{
 								rec.CategoryPrices[priceCategory] = value;
 							}
@@ -389,8 +357,7 @@ namespace Brarovo.UI.MenuManagement
 
 		public void IncludeInDepartment(DepartmentEntity dep)
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
@@ -401,8 +368,7 @@ namespace Brarovo.UI.MenuManagement
 
 		public void IncludeInAllDepartments()
 		{
-			bool flag = this.IsEmptyRecord;
-			if (!flag)
+			if (!this.IsEmptyRecord)
 			{
 				foreach (DepartmentPriceRecord rec in this.GetLeafRecords())
 				{
@@ -413,26 +379,25 @@ namespace Brarovo.UI.MenuManagement
 
 		private static void ExtractValidCategories(PriceListItemDto priceListItem, out IDictionary<Guid, bool> includedForCategories, out IDictionary<Guid, decimal> pricesForCategories)
 		{
-			Dictionary<Guid, bool> dictionary = new Dictionary<Guid, bool>();
-			Dictionary<Guid, bool> dictionary2 = new Dictionary<Guid, bool>();
+			Dictionary<Guid, bool> includedCategories = new Dictionary<Guid, bool>();
+			Dictionary<Guid, bool> excludedCategories = new Dictionary<Guid, bool>();
 			foreach (KeyValuePair<Guid, bool> keyValuePair in priceListItem.IncludedForCategories)
 			{
-				Dictionary<Guid, bool> dictionary3 = keyValuePair.Value ? dictionary : dictionary2;
-				dictionary3.Add(keyValuePair.Key, keyValuePair.Value);
+				(keyValuePair.Value ? includedCategories : excludedCategories).Add(keyValuePair.Key, keyValuePair.Value);
 			}
-			IEnumerable<Guid> validIncludedCategories = dictionary.Keys.Intersect(priceListItem.PricesForCategories.Keys);
+			IEnumerable<Guid> validIncludedCategories = includedCategories.Keys.Intersect(priceListItem.PricesForCategories.Keys);
 			includedForCategories = (from pair in priceListItem.IncludedForCategories
 			where validIncludedCategories.Contains(pair.Key)
-			select pair).ToDictionary((KeyValuePair<Guid, bool> pair) => pair.Key, (KeyValuePair<Guid, bool> pair) => pair.Value);
-			includedForCategories.AddRange(dictionary2);
+			select pair).ToDictionary(pair => pair.Key, pair => pair.Value);
+			includedForCategories.AddRange(excludedCategories);
 			pricesForCategories = (from pair in priceListItem.PricesForCategories
 			where validIncludedCategories.Contains(pair.Key)
-			select pair).ToDictionary((KeyValuePair<Guid, decimal> pair) => pair.Key, (KeyValuePair<Guid, decimal> pair) => pair.Value);
+			select pair).ToDictionary(pair => pair.Key, pair => pair.Value);
 		}
 
 		private static Dictionary<ClientPriceCategory, T> GetCategoriesByIds<T>(IDictionary<Guid, T> dictionary)
 		{
-			return dictionary.ToDictionary((KeyValuePair<Guid, T> category) => EntityManager.INSTANCE.Get<ClientPriceCategory>(category.Key), (KeyValuePair<Guid, T> category) => category.Value);
+			return dictionary.ToDictionary(category => EntityManager.INSTANCE.Get<ClientPriceCategory>(category.Key), category => category.Value);
 		}
 
 		private void Invariant()
@@ -441,7 +406,7 @@ namespace Brarovo.UI.MenuManagement
 
 		private bool InvariantNestedItemsProductCorrect()
 		{
-			return this.DepartmentPriceList.All((DepartmentPriceRecord item) => object.Equals(item.ProductSizeComboKey, this.productSizeComboKey));
+			return this.DepartmentPriceList.All(item => object.Equals(item.ProductSizeComboKey, this.productSizeComboKey));
 		}
 
 		public abstract decimal? PriceChangeSum { get; }
