@@ -46,21 +46,20 @@ namespace Brarovo.UI.MenuManagement
 
 		public override void UpdateControllerByEditor()
 		{
-			bool isDocumentReadonly = this.Editor.IsDocumentReadonly;
-			if (isDocumentReadonly)
+			if (this.Editor.IsDocumentReadonly)
 			{
 				this.Document = (TreeMenuChangeDocument)this.DocumentSavedCopy.DeepClone(this.DocumentSavedCopy.Id);
 			}
 			else
 			{
 				this.Document.DateIncoming = this.Editor.GetDateAppliedFrom();
-				this.Document.DeletePreviousMenu = new bool?(this.Editor.GetDeletePreviousMenu());
+				this.Document.DeletePreviousMenu = this.Editor.GetDeletePreviousMenu();
 				this.Document.Status = this.Editor.GetStatus();
 				this.Document.DocumentNumber = this.Editor.GetDocumentNumber();
 				this.Document.Schedule = this.Editor.GetSchedule();
 				this.Document.Comment = this.Editor.GetComment();
 				this.Document.ShortName = this.Editor.GetShortName();
-				this.ApplyItemsChangesToDocument(BaseMenuChangesDocumentController.SelectCorrectRecords(this.Editor.Records).ToArray<MenuChangeRecord>());
+				this.ApplyItemsChangesToDocument(BaseMenuChangesDocumentController.SelectCorrectRecords(this.Editor.Records).ToArray());
 			}
 			this.Document.NullableDateTo = this.Editor.GetDateAppliedTo();
 		}
@@ -82,26 +81,23 @@ namespace Brarovo.UI.MenuManagement
 
 		protected override bool ValidateDocument()
 		{
-			var tuple = (from item in this.Document.Items
+			var itemWithBadCategories = (from item in this.Document.Items
 			select new
 			{
 				item.Product,
 				BadCategories = (from pair in item.IncludeForCategories
 				where pair.Value && !item.PricesForCategories.ContainsKey(pair.Key)
 				select pair.Key)
-			}).FirstOrDefault(item => item.BadCategories.Any<ClientPriceCategory>());
-			bool flag = tuple != null;
-			if (flag)
+			}).FirstOrDefault(item => item.BadCategories.Any());
+			if (itemWithBadCategories != null)
 			{
-				throw new Brarovo.Framework.Common.BrarovoException(string.Format("Record '{0}' has its inclusion in category '{1}' turned on, but the price for that category is not set.", tuple.Product, tuple.BadCategories.First<ClientPriceCategory>()));
+				throw new Brarovo.Framework.Common.BrarovoException(string.Format("Record '{0}' has its inclusion in category '{1}' turned on, but the price for that category is not set.", itemWithBadCategories.Product, itemWithBadCategories.BadCategories.First()));
 			}
-			MenuChangeRecord[] array = (from @record in this.Editor.Records
-			where !@record.IsEmptyRecord
-			select @record).ToArray<MenuChangeRecord>();
-			bool isEmpty = array.IsEmpty<MenuChangeRecord>();
-			bool flag2 = isEmpty;
+			MenuChangeRecord[] nonEmptyRecords = (from record in this.Editor.Records
+			where !record.IsEmptyRecord
+			select record).ToArray();
 			bool result;
-			if (flag2)
+			if (nonEmptyRecords.IsEmpty())
 			{
 				base.ShowErrorMessage(Resources.ErrorNoProductsInMenuChangeDocument, delegate()
 				{
@@ -111,16 +107,13 @@ namespace Brarovo.UI.MenuManagement
 			}
 			else
 			{
-				bool flag3 = !this.ValidateOnInclusion(array);
-				if (flag3)
+				if (!this.ValidateOnInclusion(nonEmptyRecords))
 				{
 					result = false;
 				}
 				else
 				{
-					bool flag4 = this.editor.Records.Any((MenuChangeRecord @record) => @record.Product != null && @record.Product.ScaleOfProductOrModifierSchema != null && @record.Size == null);
-					bool flag5 = flag4;
-					if (flag5)
+					if (this.editor.Records.Any(record => record.Product != null && record.Product.ScaleOfProductOrModifierSchema != null && record.Size == null))
 					{
 						base.ShowErrorMessage(Resources.MenuChangeDocumentContainsProductsWithEmptySizesError, delegate()
 						{
@@ -130,9 +123,7 @@ namespace Brarovo.UI.MenuManagement
 					}
 					else
 					{
-						bool flag6 = this.Document.NullableDateTo != null && this.Document.DateTo <= this.Document.DateIncoming;
-						bool flag7 = flag6;
-						if (flag7)
+						if (this.Document.NullableDateTo != null && this.Document.DateTo <= this.Document.DateIncoming)
 						{
 							base.ShowErrorMessage(Resources.MenuChangeDocDateToCannotBeLessThanDateFrom, delegate()
 							{
@@ -142,11 +133,9 @@ namespace Brarovo.UI.MenuManagement
 						}
 						else
 						{
-							bool flag8 = this.Document.DateIncoming.Date < DateTime.Now.Date && this.Document.Status == DocumentStatus.PROCESSED;
-							if (flag8)
+							if (this.Document.DateIncoming.Date < DateTime.Now.Date && this.Document.Status == DocumentStatus.PROCESSED)
 							{
-								bool flag9 = (this.Document.NullableDateTo == null && this.DocumentSavedCopy.NullableDateTo == null) || this.StatusOfDocumentSavedCopy != DocumentStatus.PROCESSED;
-								if (flag9)
+								if ((this.Document.NullableDateTo == null && this.DocumentSavedCopy.NullableDateTo == null) || this.StatusOfDocumentSavedCopy != DocumentStatus.PROCESSED)
 								{
 									base.ShowErrorMessage(Resources.ErrorBadDateInMenuChangeDocument, delegate()
 									{
@@ -155,16 +144,13 @@ namespace Brarovo.UI.MenuManagement
 									return false;
 								}
 							}
-							bool flag10 = this.Document.Schedule != null;
-							if (flag10)
+							if (this.Document.Schedule != null)
 							{
 								PeriodScheduleInfo periodScheduleInfo = EntityManager.INSTANCE.Get<DiscountPeriod>(this.Document.Schedule.Id.GetValueOrDefault()).ExtractPeriodScheduleInfo();
-								bool flag11 = !this.Document.Schedule.Equals(periodScheduleInfo);
-								if (flag11)
+								if (!this.Document.Schedule.Equals(periodScheduleInfo))
 								{
 									DialogResult dialogResult = GuiUtil.ShowExtraConfirmationDialog(this.editor, string.Format(Resources.MenuChangeDocScheduleChanged, this.Document.Schedule), Brarovo.GuiCommon.Properties.Resources.WarningMessageCaption, Resources.MenuChangeDocScheduleChangedChoiceYes, Resources.MenuChangeDocScheduleChangedChoiceNo, Brarovo.GuiCommon.Properties.Resources.CancelAction);
-									bool flag12 = dialogResult == DialogResult.Yes;
-									if (flag12)
+									if (dialogResult == DialogResult.Yes)
 									{
 										this.Document.Schedule = periodScheduleInfo;
 										this.editor.SetSchedule(periodScheduleInfo);
@@ -172,30 +158,26 @@ namespace Brarovo.UI.MenuManagement
 									}
 									else
 									{
-										bool flag13 = dialogResult == DialogResult.Cancel;
-										if (flag13)
+										if (dialogResult == DialogResult.Cancel)
 										{
 											return false;
 										}
 									}
 								}
 							}
-							bool flag14 = !this.CheckSameDayDocuments();
-							if (flag14)
+							if (!this.CheckSameDayDocuments())
 							{
 								result = false;
 							}
 							else
 							{
-								bool flag15 = !this.CheckWithoutCookingPlaceProducts();
-								if (flag15)
+								if (!this.CheckWithoutCookingPlaceProducts())
 								{
 									result = false;
 								}
 								else
 								{
-									bool flag16 = this.Document.Status == DocumentStatus.PROCESSED && !DocumentHelper.CheckDocumentDate(this.Editor, this.confirmableDocumentDateContainer);
-									if (flag16)
+									if (this.Document.Status == DocumentStatus.PROCESSED && !DocumentHelper.CheckDocumentDate(this.Editor, this.confirmableDocumentDateContainer))
 									{
 										result = false;
 									}
@@ -214,10 +196,8 @@ namespace Brarovo.UI.MenuManagement
 
 		private bool ValidateOnInclusion(IReadOnlyCollection<MenuChangeRecord> records)
 		{
-			bool flag = records.All((MenuChangeRecord @record) => @record.HasNoDepartmentRecordsInDocument);
-			bool flag2 = flag;
 			bool result;
-			if (flag2)
+			if (records.All(record => record.HasNoDepartmentRecordsInDocument))
 			{
 				base.ShowErrorMessage(Resources.ErrorNoIncludedItemsInMenuChangeDocument, delegate()
 				{
@@ -227,16 +207,14 @@ namespace Brarovo.UI.MenuManagement
 			}
 			else
 			{
-				string text = (from @record in records
-				where @record.HasNoDepartmentRecordsInDocument
-				where @record.ProductSizeComboKey != null
-				select @record.ProductSizeComboKey.ToString()).JoinWithDash(10);
-				bool flag3 = !text.IsNullOrWhiteSpace();
-				if (flag3)
+				string notIncludedItems = (from record in records
+				where record.HasNoDepartmentRecordsInDocument
+				where record.ProductSizeComboKey != null
+				select record.ProductSizeComboKey.ToString()).JoinWithDash(10);
+				if (!notIncludedItems.IsNullOrWhiteSpace())
 				{
-					string text2 = string.Format(Resources.SomeNotIncludedItemsInMenuChangeDocument, text);
-					bool flag4 = GuiUtil.ShowConfirmationDialog(this.Editor, text2, Brarovo.GuiCommon.Properties.Resources.ContinueOperationActionCaption) != DialogResult.Yes;
-					if (flag4)
+					string message = string.Format(Resources.SomeNotIncludedItemsInMenuChangeDocument, notIncludedItems);
+					if (GuiUtil.ShowConfirmationDialog(this.Editor, message, Brarovo.GuiCommon.Properties.Resources.ContinueOperationActionCaption) != DialogResult.Yes)
 					{
 						return false;
 					}
