@@ -139,31 +139,31 @@ namespace Brarovo.UI {
             this.panelBottom.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize) (this.checkEditStatus.Properties)).BeginInit();
             this.SuspendLayout();
-            resources.ApplyResources((object) this.splitMenu, "splitMenu");
+            resources.ApplyResources(this.splitMenu, "splitMenu");
             this.splitMenu.Name = "splitMenu";
-            this.splitMenu.Panel1.Controls.Add((System.Windows.Forms.Control) this.gridItems);
-            resources.ApplyResources((object) this.splitMenu.Panel1, "splitMenu.Panel1");
-            this.splitMenu.Panel2.Controls.Add((System.Windows.Forms.Control) this.departmentPriceTree);
-            resources.ApplyResources((object) this.splitMenu.Panel2, "splitMenu.Panel2");
+            this.splitMenu.Panel1.Controls.Add(this.gridItems);
+            resources.ApplyResources(this.splitMenu.Panel1, "splitMenu.Panel1");
+            this.splitMenu.Panel2.Controls.Add(this.departmentPriceTree);
+            resources.ApplyResources(this.splitMenu.Panel2, "splitMenu.Panel2");
             this.splitMenu.SplitterPosition = 433;
             this.gridItems.ColumnsRemovingAvailable = false;
             this.gridItems.Cursor = System.Windows.Forms.Cursors.Default;
-            resources.ApplyResources((object) this.gridItems, "gridItems");
-            this.gridItems.MainView = (DevExpress.XtraGrid.Views.Base.BaseView) this.viewItems;
+            resources.ApplyResources(this.gridItems, "gridItems");
+            this.gridItems.MainView = this.viewItems;
             this.gridItems.MenuItemsFactory = new Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory();
             this.gridItems.Name = "gridItems";
             this.gridItems.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[10]
             {
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemComboBoxProduct,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPriceEditor,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCheckEditIncluded,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCheckEditDishOfDay,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCheckEditFlyerProgram,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCompletionCode,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCompletionBarcode,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemProductSize,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCompletionTaxCategory,
-                (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemIsTaxCategoryEnabled
+                this.repositoryItemComboBoxProduct,
+                this.repositoryItemPriceEditor,
+                this.repositoryItemCheckEditIncluded,
+                this.repositoryItemCheckEditDishOfDay,
+                this.repositoryItemCheckEditFlyerProgram,
+                this.repositoryItemCompletionCode,
+                this.repositoryItemCompletionBarcode,
+                this.repositoryItemProductSize,
+                this.repositoryItemCompletionTaxCategory,
+                this.repositoryItemIsTaxCategoryEnabled
             });
             this.gridItems.RestoreLayout = true;
             this.gridItems.SaveLayout = false;
@@ -175,7 +175,7 @@ namespace Brarovo.UI {
             this.gridItems.UseMultyColumnSortHelper = true;
             this.gridItems.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[1]
             {
-                (DevExpress.XtraGrid.Views.Base.BaseView) this.viewItems
+                this.viewItems
             });
             this.gridItems.ContextAction += new Brarovo.UI.Common.Controls.BrarovoGrid.ContextActionDelegate(this.gridItems_ContextAction);
             this.gridItems.OnPopulateContextMenu += new Brarovo.UI.Common.Controls.BrarovoGrid.ContexMenuShowedDelegate(this.gridItems_OnPopulateContextMenu);
@@ -231,8 +231,8 @@ namespace Brarovo.UI {
                 this.gridColumnTaxCategoryBefore,
                 this.gridColumnTaxCategory
             });
-            this.viewItems.ExcelExportGridHeader = (string) null;
-            this.viewItems.GridControl = (DevExpress.XtraGrid.GridControl) this.gridItems;
+            this.viewItems.ExcelExportGridHeader = null;
+            this.viewItems.GridControl = this.gridItems;
             this.viewItems.Name = "viewItems";
             this.viewItems.OptionsCustomization.AllowColumnMoving = false;
             this.viewItems.OptionsCustomization.AllowFilter = false;
@@ -256,30 +256,30 @@ namespace Brarovo.UI {
             this.viewItems.ShowingEditor += new System.ComponentModel.CancelEventHandler(this.viewItems_ShowingEditor);
             this.viewItems.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(this.viewItems_CellValueChanged);
             this.viewItems.CustomColumnSort += new DevExpress.XtraGrid.Views.Base.CustomColumnSortEventHandler(this.viewItems_CustomColumnSort);
-            resources.ApplyResources((object) this.gridColumnNumber, "gridColumnNumber");
+            resources.ApplyResources(this.gridColumnNumber, "gridColumnNumber");
             this.gridColumnNumber.FieldName = "Number";
             this.gridColumnNumber.Name = "gridColumnNumber";
             this.gridColumnNumber.OptionsColumn.AllowEdit = false;
             this.gridColumnNumber.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnArt.AllowCopy = false;
             this.gridColumnArt.AllowPaste = false;
-            this.gridColumnArt.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnArt, "gridColumnArt");
-            this.gridColumnArt.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCompletionCode;
+            this.gridColumnArt.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnArt, "gridColumnArt");
+            this.gridColumnArt.ColumnEdit = this.repositoryItemCompletionCode;
             this.gridColumnArt.FieldName = "ProductNum";
             this.gridColumnArt.Name = "gridColumnArt";
             this.gridColumnArt.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnArt.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             this.repositoryItemCompletionCode.AddIfNotExists = false;
             this.repositoryItemCompletionCode.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            resources.ApplyResources((object) this.repositoryItemCompletionCode, "repositoryItemCompletionCode");
+            resources.ApplyResources(this.repositoryItemCompletionCode, "repositoryItemCompletionCode");
             this.repositoryItemCompletionCode.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[2]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionCode.Buttons")),
-                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionCode.Buttons1"), resources.GetString("repositoryItemCompletionCode.Buttons2"), (int) resources.GetObject("repositoryItemCompletionCode.Buttons3"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons4"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons5"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionCode.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionCode.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), (DevExpress.Utils.AppearanceObject) serializableAppearanceObject1, resources.GetString("repositoryItemCompletionCode.Buttons9"), resources.GetObject("repositoryItemCompletionCode.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionCode.Buttons11"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons12"))
+                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionCode.Buttons1"), resources.GetString("repositoryItemCompletionCode.Buttons2"), (int) resources.GetObject("repositoryItemCompletionCode.Buttons3"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons4"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons5"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionCode.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionCode.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject1, resources.GetString("repositoryItemCompletionCode.Buttons9"), resources.GetObject("repositoryItemCompletionCode.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionCode.Buttons11"), (bool) resources.GetObject("repositoryItemCompletionCode.Buttons12"))
             });
-            this.repositoryItemCompletionCode.CurrentObject = (object) null;
-            this.repositoryItemCompletionCode.DataModel = (Brarovo.UI.Common.Controls.Completion.ICompletionDataModel) null;
+            this.repositoryItemCompletionCode.CurrentObject = null;
+            this.repositoryItemCompletionCode.DataModel = null;
             this.repositoryItemCompletionCode.DropDownRows = 13;
             this.repositoryItemCompletionCode.ExactNameDeletedITemsShow = true;
             this.repositoryItemCompletionCode.FirstColumnWidth = 20;
@@ -296,21 +296,21 @@ namespace Brarovo.UI {
             this.repositoryItemCompletionCode.ValidateOnEnterKey = true;
             this.repositoryItemCompletionCode.EditValueChanged += new System.EventHandler(this.repositoryItemCompletionCode_EditValueChanged);
             this.repositoryItemCompletionCode.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.repositoryItemCompletionCode_EditValueChanging);
-            this.gridColumnBarcode.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnBarcode, "gridColumnBarcode");
-            this.gridColumnBarcode.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCompletionBarcode;
+            this.gridColumnBarcode.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnBarcode, "gridColumnBarcode");
+            this.gridColumnBarcode.ColumnEdit = this.repositoryItemCompletionBarcode;
             this.gridColumnBarcode.FieldName = "Barcode";
             this.gridColumnBarcode.Name = "gridColumnBarcode";
             this.repositoryItemCompletionBarcode.AddIfNotExists = false;
             this.repositoryItemCompletionBarcode.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            resources.ApplyResources((object) this.repositoryItemCompletionBarcode, "repositoryItemCompletionBarcode");
+            resources.ApplyResources(this.repositoryItemCompletionBarcode, "repositoryItemCompletionBarcode");
             this.repositoryItemCompletionBarcode.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[2]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionBarcode.Buttons")),
-                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionBarcode.Buttons1"), resources.GetString("repositoryItemCompletionBarcode.Buttons2"), (int) resources.GetObject("repositoryItemCompletionBarcode.Buttons3"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons4"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons5"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionBarcode.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionBarcode.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), (DevExpress.Utils.AppearanceObject) serializableAppearanceObject2, resources.GetString("repositoryItemCompletionBarcode.Buttons9"), resources.GetObject("repositoryItemCompletionBarcode.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionBarcode.Buttons11"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons12"))
+                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionBarcode.Buttons1"), resources.GetString("repositoryItemCompletionBarcode.Buttons2"), (int) resources.GetObject("repositoryItemCompletionBarcode.Buttons3"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons4"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons5"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionBarcode.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionBarcode.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject2, resources.GetString("repositoryItemCompletionBarcode.Buttons9"), resources.GetObject("repositoryItemCompletionBarcode.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionBarcode.Buttons11"), (bool) resources.GetObject("repositoryItemCompletionBarcode.Buttons12"))
             });
-            this.repositoryItemCompletionBarcode.CurrentObject = (object) null;
-            this.repositoryItemCompletionBarcode.DataModel = (Brarovo.UI.Common.Controls.Completion.ICompletionDataModel) null;
+            this.repositoryItemCompletionBarcode.CurrentObject = null;
+            this.repositoryItemCompletionBarcode.DataModel = null;
             this.repositoryItemCompletionBarcode.DropDownRows = 13;
             this.repositoryItemCompletionBarcode.ExactNameDeletedITemsShow = true;
             this.repositoryItemCompletionBarcode.FirstColumnWidth = 20;
@@ -327,22 +327,22 @@ namespace Brarovo.UI {
             this.repositoryItemCompletionBarcode.ValidateOnEnterKey = true;
             this.repositoryItemCompletionBarcode.EditValueChanged += new System.EventHandler(this.repositoryItemCompletionBarcode_EditValueChanged);
             this.repositoryItemCompletionBarcode.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.repositoryItemCompletionBarcode_EditValueChanging);
-            resources.ApplyResources((object) this.gridColumnProduct, "gridColumnProduct");
-            this.gridColumnProduct.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemComboBoxProduct;
+            resources.ApplyResources(this.gridColumnProduct, "gridColumnProduct");
+            this.gridColumnProduct.ColumnEdit = this.repositoryItemComboBoxProduct;
             this.gridColumnProduct.FieldName = "Product";
             this.gridColumnProduct.Name = "gridColumnProduct";
             this.gridColumnProduct.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnProduct.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             this.repositoryItemComboBoxProduct.AddIfNotExists = false;
             this.repositoryItemComboBoxProduct.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            resources.ApplyResources((object) this.repositoryItemComboBoxProduct, "repositoryItemComboBoxProduct");
+            resources.ApplyResources(this.repositoryItemComboBoxProduct, "repositoryItemComboBoxProduct");
             this.repositoryItemComboBoxProduct.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[2]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemComboBoxProduct.Buttons")),
-                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemComboBoxProduct.Buttons1"), resources.GetString("repositoryItemComboBoxProduct.Buttons2"), (int) resources.GetObject("repositoryItemComboBoxProduct.Buttons3"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons4"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons5"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemComboBoxProduct.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemComboBoxProduct.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), (DevExpress.Utils.AppearanceObject) serializableAppearanceObject3, resources.GetString("repositoryItemComboBoxProduct.Buttons9"), resources.GetObject("repositoryItemComboBoxProduct.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemComboBoxProduct.Buttons11"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons12"))
+                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemComboBoxProduct.Buttons1"), resources.GetString("repositoryItemComboBoxProduct.Buttons2"), (int) resources.GetObject("repositoryItemComboBoxProduct.Buttons3"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons4"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons5"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemComboBoxProduct.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemComboBoxProduct.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject3, resources.GetString("repositoryItemComboBoxProduct.Buttons9"), resources.GetObject("repositoryItemComboBoxProduct.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemComboBoxProduct.Buttons11"), (bool) resources.GetObject("repositoryItemComboBoxProduct.Buttons12"))
             });
-            this.repositoryItemComboBoxProduct.CurrentObject = (object) null;
-            this.repositoryItemComboBoxProduct.DataModel = (Brarovo.UI.Common.Controls.Completion.ICompletionDataModel) null;
+            this.repositoryItemComboBoxProduct.CurrentObject = null;
+            this.repositoryItemComboBoxProduct.DataModel = null;
             this.repositoryItemComboBoxProduct.DropDownRows = 13;
             this.repositoryItemComboBoxProduct.ExactNameDeletedITemsShow = false;
             this.repositoryItemComboBoxProduct.FirstColumnWidth = 20;
@@ -359,41 +359,41 @@ namespace Brarovo.UI {
             this.repositoryItemComboBoxProduct.ValidateOnEnterKey = true;
             this.repositoryItemComboBoxProduct.EditValueChanged += new System.EventHandler(this.repositoryItemComboBoxProduct_EditValueChanged);
             this.repositoryItemComboBoxProduct.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.repositoryItemComboBoxProduct_EditValueChanging);
-            this.gridColumnProductSize.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnProductSize, "gridColumnProductSize");
-            this.gridColumnProductSize.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemProductSize;
+            this.gridColumnProductSize.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnProductSize, "gridColumnProductSize");
+            this.gridColumnProductSize.ColumnEdit = this.repositoryItemProductSize;
             this.gridColumnProductSize.FieldName = "Size";
             this.gridColumnProductSize.Name = "gridColumnProductSize";
             this.gridColumnProductSize.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnProductSize.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
-            this.gridColumnCombo.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnCombo, "gridColumnCombo");
+            this.gridColumnCombo.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnCombo, "gridColumnCombo");
             this.gridColumnCombo.FieldName = "Combo";
             this.gridColumnCombo.Name = "gridColumnCombo";
             this.gridColumnCombo.OptionsColumn.AllowEdit = false;
             this.gridColumnCombo.OptionsColumn.ReadOnly = true;
-            this.gridColumnComboSize.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnComboSize, "gridColumnComboSize");
+            this.gridColumnComboSize.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnComboSize, "gridColumnComboSize");
             this.gridColumnComboSize.FieldName = "ComboSize";
             this.gridColumnComboSize.Name = "gridColumnComboSize";
             this.gridColumnComboSize.OptionsColumn.AllowEdit = false;
             this.gridColumnComboSize.OptionsColumn.ReadOnly = true;
-            this.gridColumnComboGroup.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnComboGroup, "gridColumnComboGroup");
+            this.gridColumnComboGroup.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnComboGroup, "gridColumnComboGroup");
             this.gridColumnComboGroup.FieldName = "ComboGroup";
             this.gridColumnComboGroup.Name = "gridColumnComboGroup";
             this.gridColumnComboGroup.OptionsColumn.AllowEdit = false;
             this.gridColumnComboGroup.OptionsColumn.ReadOnly = true;
             this.repositoryItemProductSize.AddIfNotExists = false;
             this.repositoryItemProductSize.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
-            resources.ApplyResources((object) this.repositoryItemProductSize, "repositoryItemProductSize");
+            resources.ApplyResources(this.repositoryItemProductSize, "repositoryItemProductSize");
             this.repositoryItemProductSize.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[2]
             {
                 new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemProductSize.Buttons")),
-                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemProductSize.Buttons1"), resources.GetString("repositoryItemProductSize.Buttons2"), (int) resources.GetObject("repositoryItemProductSize.Buttons3"), (bool) resources.GetObject("repositoryItemProductSize.Buttons4"), (bool) resources.GetObject("repositoryItemProductSize.Buttons5"), (bool) resources.GetObject("repositoryItemProductSize.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemProductSize.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemProductSize.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), (DevExpress.Utils.AppearanceObject) serializableAppearanceObject4, resources.GetString("repositoryItemProductSize.Buttons9"), resources.GetObject("repositoryItemProductSize.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemProductSize.Buttons11"), (bool) resources.GetObject("repositoryItemProductSize.Buttons12"))
+                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemProductSize.Buttons1"), resources.GetString("repositoryItemProductSize.Buttons2"), (int) resources.GetObject("repositoryItemProductSize.Buttons3"), (bool) resources.GetObject("repositoryItemProductSize.Buttons4"), (bool) resources.GetObject("repositoryItemProductSize.Buttons5"), (bool) resources.GetObject("repositoryItemProductSize.Buttons6"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemProductSize.Buttons7"), (System.Drawing.Image) resources.GetObject("repositoryItemProductSize.Buttons8"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject4, resources.GetString("repositoryItemProductSize.Buttons9"), resources.GetObject("repositoryItemProductSize.Buttons10"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemProductSize.Buttons11"), (bool) resources.GetObject("repositoryItemProductSize.Buttons12"))
             });
-            this.repositoryItemProductSize.CurrentObject = (object) null;
-            this.repositoryItemProductSize.DataModel = (Brarovo.UI.Common.Controls.Completion.ICompletionDataModel) null;
+            this.repositoryItemProductSize.CurrentObject = null;
+            this.repositoryItemProductSize.DataModel = null;
             this.repositoryItemProductSize.DropDownRows = 13;
             this.repositoryItemProductSize.ExactNameDeletedITemsShow = true;
             this.repositoryItemProductSize.FirstColumnWidth = 20;
@@ -409,8 +409,8 @@ namespace Brarovo.UI {
             this.repositoryItemProductSize.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             this.repositoryItemProductSize.ValidateOnEnterKey = true;
             this.repositoryItemProductSize.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.repositoryItemProductSize_EditValueChanging);
-            this.gridColumnPriceBefore.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnPriceBefore, "gridColumnPriceBefore");
+            this.gridColumnPriceBefore.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnPriceBefore, "gridColumnPriceBefore");
             this.gridColumnPriceBefore.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.gridColumnPriceBefore.FieldName = "PriceBeforeStr";
             this.gridColumnPriceBefore.Name = "gridColumnPriceBefore";
@@ -419,9 +419,9 @@ namespace Brarovo.UI {
             this.gridColumnPriceBefore.OptionsColumn.ReadOnly = true;
             this.gridColumnPriceBefore.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             this.gridColumnPriceBefore.UnboundType = DevExpress.Data.UnboundColumnType.Decimal;
-            this.gridColumnPrice.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnPrice, "gridColumnPrice");
-            this.gridColumnPrice.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPriceEditor;
+            this.gridColumnPrice.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnPrice, "gridColumnPrice");
+            this.gridColumnPrice.ColumnEdit = this.repositoryItemPriceEditor;
             this.gridColumnPrice.DisplayFormat.FormatString = "n2";
             this.gridColumnPrice.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.gridColumnPrice.FieldName = "PriceStr";
@@ -430,7 +430,7 @@ namespace Brarovo.UI {
             this.gridColumnPrice.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             this.repositoryItemPriceEditor.AllowNegativNumber = false;
             this.repositoryItemPriceEditor.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
-            resources.ApplyResources((object) this.repositoryItemPriceEditor, "repositoryItemPriceEditor");
+            resources.ApplyResources(this.repositoryItemPriceEditor, "repositoryItemPriceEditor");
             this.repositoryItemPriceEditor.DataType = Brarovo.Framework.UI.Common.DataType.Decimal;
             this.repositoryItemPriceEditor.DisplayFormat.FormatString = "n2";
             this.repositoryItemPriceEditor.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
@@ -442,9 +442,9 @@ namespace Brarovo.UI {
             this.repositoryItemPriceEditor.MaxDecimalValue = 1000000000M;
             this.repositoryItemPriceEditor.MinDecimalValue = 0M;
             this.repositoryItemPriceEditor.Name = "repositoryItemPriceEditor";
-            this.gridColumnCategoryPrice.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnCategoryPrice, "gridColumnCategoryPrice");
-            this.gridColumnCategoryPrice.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemPriceEditor;
+            this.gridColumnCategoryPrice.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnCategoryPrice, "gridColumnCategoryPrice");
+            this.gridColumnCategoryPrice.ColumnEdit = this.repositoryItemPriceEditor;
             this.gridColumnCategoryPrice.DisplayFormat.FormatString = "n2";
             this.gridColumnCategoryPrice.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.gridColumnCategoryPrice.FieldName = "CategoryPriceStr";
@@ -452,80 +452,80 @@ namespace Brarovo.UI {
             this.gridColumnCategoryPrice.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnCategoryPrice.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
             this.gridColumnCategoryPrice.UnboundType = DevExpress.Data.UnboundColumnType.Decimal;
-            this.gridColumnInclude.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnInclude, "gridColumnInclude");
-            this.gridColumnInclude.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCheckEditIncluded;
+            this.gridColumnInclude.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnInclude, "gridColumnInclude");
+            this.gridColumnInclude.ColumnEdit = this.repositoryItemCheckEditIncluded;
             this.gridColumnInclude.FieldName = "Included";
             this.gridColumnInclude.Name = "gridColumnInclude";
             this.gridColumnInclude.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnInclude.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
-            resources.ApplyResources((object) this.repositoryItemCheckEditIncluded, "repositoryItemCheckEditIncluded");
+            resources.ApplyResources(this.repositoryItemCheckEditIncluded, "repositoryItemCheckEditIncluded");
             this.repositoryItemCheckEditIncluded.Name = "repositoryItemCheckEditIncluded";
             this.repositoryItemCheckEditIncluded.CheckedChanged += new System.EventHandler(this.repositoryItemCheckEditIncluded_CheckedChanged);
-            this.gridColumnDishOfDay.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnDishOfDay, "gridColumnDishOfDay");
-            this.gridColumnDishOfDay.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCheckEditDishOfDay;
+            this.gridColumnDishOfDay.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnDishOfDay, "gridColumnDishOfDay");
+            this.gridColumnDishOfDay.ColumnEdit = this.repositoryItemCheckEditDishOfDay;
             this.gridColumnDishOfDay.FieldName = "IsDishOfDay";
             this.gridColumnDishOfDay.Name = "gridColumnDishOfDay";
             this.gridColumnDishOfDay.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
             this.gridColumnDishOfDay.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
-            resources.ApplyResources((object) this.repositoryItemCheckEditDishOfDay, "repositoryItemCheckEditDishOfDay");
+            resources.ApplyResources(this.repositoryItemCheckEditDishOfDay, "repositoryItemCheckEditDishOfDay");
             this.repositoryItemCheckEditDishOfDay.Name = "repositoryItemCheckEditDishOfDay";
             this.repositoryItemCheckEditDishOfDay.CheckedChanged += new System.EventHandler(this.repositoryItemCheckEditDishOfDay_CheckedChanged);
-            this.gridColumnFlyerProgram.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnFlyerProgram, "gridColumnFlyerProgram");
-            this.gridColumnFlyerProgram.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCheckEditFlyerProgram;
+            this.gridColumnFlyerProgram.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnFlyerProgram, "gridColumnFlyerProgram");
+            this.gridColumnFlyerProgram.ColumnEdit = this.repositoryItemCheckEditFlyerProgram;
             this.gridColumnFlyerProgram.FieldName = "IsFlyerProgram";
             this.gridColumnFlyerProgram.Name = "gridColumnFlyerProgram";
             this.gridColumnFlyerProgram.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
             this.gridColumnFlyerProgram.SortMode = DevExpress.XtraGrid.ColumnSortMode.Custom;
-            resources.ApplyResources((object) this.repositoryItemCheckEditFlyerProgram, "repositoryItemCheckEditFlyerProgram");
+            resources.ApplyResources(this.repositoryItemCheckEditFlyerProgram, "repositoryItemCheckEditFlyerProgram");
             this.repositoryItemCheckEditFlyerProgram.Name = "repositoryItemCheckEditFlyerProgram";
             this.repositoryItemCheckEditFlyerProgram.CheckedChanged += new System.EventHandler(this.repositoryItemCheckEditFlyerProgram_CheckedChanged);
-            this.gridColumnPlanMarkupPercent.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnPlanMarkupPercent, "gridColumnPlanMarkupPercent");
+            this.gridColumnPlanMarkupPercent.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnPlanMarkupPercent, "gridColumnPlanMarkupPercent");
             this.gridColumnPlanMarkupPercent.DisplayFormat.FormatString = "n2";
             this.gridColumnPlanMarkupPercent.FieldName = "PlanMarkupPercent";
             this.gridColumnPlanMarkupPercent.Name = "gridColumnPlanMarkupPercent";
             this.gridColumnPlanMarkupPercent.OptionsColumn.AllowEdit = false;
-            this.gridColumnTheoryMarkupPercent.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnTheoryMarkupPercent, "gridColumnTheoryMarkupPercent");
+            this.gridColumnTheoryMarkupPercent.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnTheoryMarkupPercent, "gridColumnTheoryMarkupPercent");
             this.gridColumnTheoryMarkupPercent.DisplayFormat.FormatString = "n2";
             this.gridColumnTheoryMarkupPercent.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.gridColumnTheoryMarkupPercent.FieldName = "TheoryMarkupPercentStr";
             this.gridColumnTheoryMarkupPercent.Name = "gridColumnTheoryMarkupPercent";
             this.gridColumnTheoryMarkupPercent.OptionsColumn.AllowEdit = false;
             this.gridColumnTheoryMarkupPercent.UnboundType = DevExpress.Data.UnboundColumnType.Decimal;
-            this.gridColumnCostPerUnit.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnCostPerUnit, "gridColumnCostPerUnit");
+            this.gridColumnCostPerUnit.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnCostPerUnit, "gridColumnCostPerUnit");
             this.gridColumnCostPerUnit.DisplayFormat.FormatString = "n2";
             this.gridColumnCostPerUnit.FieldName = "CostPerUnitStr";
             this.gridColumnCostPerUnit.Name = "gridColumnCostPerUnit";
             this.gridColumnCostPerUnit.OptionsColumn.AllowEdit = false;
-            this.gridColumnCostPercent.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnCostPercent, "gridColumnCostPercent");
+            this.gridColumnCostPercent.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnCostPercent, "gridColumnCostPercent");
             this.gridColumnCostPercent.DisplayFormat.FormatString = "n2";
             this.gridColumnCostPercent.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Custom;
             this.gridColumnCostPercent.FieldName = "CostPercentStr";
             this.gridColumnCostPercent.Name = "gridColumnCostPercent";
             this.gridColumnCostPercent.OptionsColumn.AllowEdit = false;
-            this.gridColumnPriceChange.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnPriceChange, "gridColumnPriceChange");
+            this.gridColumnPriceChange.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnPriceChange, "gridColumnPriceChange");
             this.gridColumnPriceChange.DisplayFormat.FormatString = "n2";
             this.gridColumnPriceChange.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
             this.gridColumnPriceChange.FieldName = "PriceChangeSum";
             this.gridColumnPriceChange.Name = "gridColumnPriceChange";
             this.gridColumnPriceChange.OptionsColumn.AllowEdit = false;
             this.gridColumnPriceChange.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.False;
-            this.gridColumnIncludedInCategory.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnIncludedInCategory, "gridColumnIncludedInCategory");
+            this.gridColumnIncludedInCategory.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnIncludedInCategory, "gridColumnIncludedInCategory");
             this.gridColumnIncludedInCategory.FieldName = "IncludedInCategoryStr";
             this.gridColumnIncludedInCategory.Name = "gridColumnIncludedInCategory";
             this.gridColumnIncludedInCategory.OptionsColumn.AllowEdit = false;
             this.gridColumnIncludedInCategory.OptionsColumn.ReadOnly = true;
-            this.gridColumnTaxCategory.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnTaxCategory, "gridColumnTaxCategory");
-            this.gridColumnTaxCategory.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemCompletionTaxCategory;
+            this.gridColumnTaxCategory.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnTaxCategory, "gridColumnTaxCategory");
+            this.gridColumnTaxCategory.ColumnEdit = this.repositoryItemCompletionTaxCategory;
             this.gridColumnTaxCategory.FieldName = "TaxCategory";
             this.gridColumnTaxCategory.Name = "gridColumnTaxCategory";
             this.gridColumnTaxCategory.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
@@ -533,18 +533,18 @@ namespace Brarovo.UI {
             this.repositoryItemCompletionTaxCategory.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
             this.repositoryItemCompletionTaxCategory.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[2]
             {
-                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons"), resources.GetString("repositoryItemCompletionTaxCategory.Buttons1"), (int) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons2"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons3"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons4"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons5"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons6"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons7"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), (DevExpress.Utils.AppearanceObject) serializableAppearanceObject5, resources.GetString("repositoryItemCompletionTaxCategory.Buttons8"), resources.GetObject("repositoryItemCompletionTaxCategory.Buttons9"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons10"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons11")),
-                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons12"), resources.GetString("repositoryItemCompletionTaxCategory.Buttons13"), (int) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons14"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons15"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons16"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons17"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons18"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons19"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), (DevExpress.Utils.AppearanceObject) serializableAppearanceObject6, resources.GetString("repositoryItemCompletionTaxCategory.Buttons20"), resources.GetObject("repositoryItemCompletionTaxCategory.Buttons21"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons22"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons23"))
+                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons"), resources.GetString("repositoryItemCompletionTaxCategory.Buttons1"), (int) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons2"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons3"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons4"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons5"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons6"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons7"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject5, resources.GetString("repositoryItemCompletionTaxCategory.Buttons8"), resources.GetObject("repositoryItemCompletionTaxCategory.Buttons9"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons10"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons11")),
+                new DevExpress.XtraEditors.Controls.EditorButton((DevExpress.XtraEditors.Controls.ButtonPredefines) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons12"), resources.GetString("repositoryItemCompletionTaxCategory.Buttons13"), (int) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons14"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons15"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons16"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons17"), (DevExpress.XtraEditors.ImageLocation) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons18"), (System.Drawing.Image) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons19"), new DevExpress.Utils.KeyShortcut(System.Windows.Forms.Keys.None), serializableAppearanceObject6, resources.GetString("repositoryItemCompletionTaxCategory.Buttons20"), resources.GetObject("repositoryItemCompletionTaxCategory.Buttons21"), (DevExpress.Utils.SuperToolTip) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons22"), (bool) resources.GetObject("repositoryItemCompletionTaxCategory.Buttons23"))
             });
-            this.repositoryItemCompletionTaxCategory.CurrentObject = (object) null;
-            this.repositoryItemCompletionTaxCategory.DataModel = (Brarovo.UI.Common.Controls.Completion.ICompletionDataModel) null;
+            this.repositoryItemCompletionTaxCategory.CurrentObject = null;
+            this.repositoryItemCompletionTaxCategory.DataModel = null;
             this.repositoryItemCompletionTaxCategory.DropDownRows = 13;
             this.repositoryItemCompletionTaxCategory.ExactNameDeletedITemsShow = true;
             this.repositoryItemCompletionTaxCategory.FirstColumnWidth = 20;
             this.repositoryItemCompletionTaxCategory.HotTrackItems = false;
             this.repositoryItemCompletionTaxCategory.ImmediatePopup = true;
             this.repositoryItemCompletionTaxCategory.Name = "repositoryItemCompletionTaxCategory";
-            resources.ApplyResources((object) this.repositoryItemCompletionTaxCategory, "repositoryItemCompletionTaxCategory");
+            resources.ApplyResources(this.repositoryItemCompletionTaxCategory, "repositoryItemCompletionTaxCategory");
             this.repositoryItemCompletionTaxCategory.ShowAddButton = true;
             this.repositoryItemCompletionTaxCategory.ShowClearButton = true;
             this.repositoryItemCompletionTaxCategory.ShowEditButton = true;
@@ -555,9 +555,9 @@ namespace Brarovo.UI {
             this.repositoryItemCompletionTaxCategory.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.Standard;
             this.repositoryItemCompletionTaxCategory.ValidateOnEnterKey = true;
             this.repositoryItemCompletionTaxCategory.EditValueChanged += new System.EventHandler(this.repositoryItemCompletionTaxCategory_EditValueChanged);
-            this.gridColumnIsTaxCategoryEnabled.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnIsTaxCategoryEnabled, "gridColumnIsTaxCategoryEnabled");
-            this.gridColumnIsTaxCategoryEnabled.ColumnEdit = (DevExpress.XtraEditors.Repository.RepositoryItem) this.repositoryItemIsTaxCategoryEnabled;
+            this.gridColumnIsTaxCategoryEnabled.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnIsTaxCategoryEnabled, "gridColumnIsTaxCategoryEnabled");
+            this.gridColumnIsTaxCategoryEnabled.ColumnEdit = this.repositoryItemIsTaxCategoryEnabled;
             this.gridColumnIsTaxCategoryEnabled.FieldName = "IsTaxCategoryEnabled";
             this.gridColumnIsTaxCategoryEnabled.Name = "gridColumnIsTaxCategoryEnabled";
             this.gridColumnIsTaxCategoryEnabled.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
@@ -565,104 +565,104 @@ namespace Brarovo.UI {
             this.repositoryItemIsTaxCategoryEnabled.CheckedChanged += new System.EventHandler(this.repositoryItemIsTaxCategoryEnabled_CheckedChanged);
             this.contextMenuDocuments.Items.AddRange(new System.Windows.Forms.ToolStripItem[3]
             {
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuOrder,
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuPrise,
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuConsolidatedPriceList
+                this.toolStripMenuOrder,
+                this.toolStripMenuPrise,
+                this.toolStripMenuConsolidatedPriceList
             });
             this.contextMenuDocuments.Name = "contextMenuDocument";
-            resources.ApplyResources((object) this.contextMenuDocuments, "contextMenuDocuments");
+            resources.ApplyResources(this.contextMenuDocuments, "contextMenuDocuments");
             this.toolStripMenuOrder.Name = "toolStripMenuOrder";
-            resources.ApplyResources((object) this.toolStripMenuOrder, "toolStripMenuOrder");
+            resources.ApplyResources(this.toolStripMenuOrder, "toolStripMenuOrder");
             this.toolStripMenuOrder.Click += new System.EventHandler(this.toolStripMenuOrder_Click);
             this.toolStripMenuPrise.Name = "toolStripMenuPrise";
-            resources.ApplyResources((object) this.toolStripMenuPrise, "toolStripMenuPrise");
+            resources.ApplyResources(this.toolStripMenuPrise, "toolStripMenuPrise");
             this.toolStripMenuPrise.Click += new System.EventHandler(this.toolStripMenuPrise_Click);
             this.toolStripMenuConsolidatedPriceList.Name = "toolStripMenuConsolidatedPriceList";
-            resources.ApplyResources((object) this.toolStripMenuConsolidatedPriceList, "toolStripMenuConsolidatedPriceList");
+            resources.ApplyResources(this.toolStripMenuConsolidatedPriceList, "toolStripMenuConsolidatedPriceList");
             this.toolStripMenuConsolidatedPriceList.Click += new System.EventHandler(this.toolStripMenuConsolidatedPriceList_Click);
             this.contextMenuAction.Items.AddRange(new System.Windows.Forms.ToolStripItem[7]
             {
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuExtraUnload,
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuCalculate,
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuCalculateForCategory,
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuFillByDeliveryData,
-                (System.Windows.Forms.ToolStripItem) this.toolStripMenuFillPriceColumn,
-                (System.Windows.Forms.ToolStripItem) this.menuItemAddProducts,
-                (System.Windows.Forms.ToolStripItem) this.PrintPriceTagsToolStripMenuItem
+                this.toolStripMenuExtraUnload,
+                this.toolStripMenuCalculate,
+                this.toolStripMenuCalculateForCategory,
+                this.toolStripMenuFillByDeliveryData,
+                this.toolStripMenuFillPriceColumn,
+                this.menuItemAddProducts,
+                this.PrintPriceTagsToolStripMenuItem
             });
             this.contextMenuAction.Name = "contextMenuAction";
-            resources.ApplyResources((object) this.contextMenuAction, "contextMenuAction");
+            resources.ApplyResources(this.contextMenuAction, "contextMenuAction");
             this.toolStripMenuExtraUnload.Name = "toolStripMenuExtraUnload";
-            resources.ApplyResources((object) this.toolStripMenuExtraUnload, "toolStripMenuExtraUnload");
+            resources.ApplyResources(this.toolStripMenuExtraUnload, "toolStripMenuExtraUnload");
             this.toolStripMenuExtraUnload.Click += new System.EventHandler(this.toolStripMenuExtraUnload_Click);
             this.toolStripMenuCalculate.Name = "toolStripMenuCalculate";
-            resources.ApplyResources((object) this.toolStripMenuCalculate, "toolStripMenuCalculate");
+            resources.ApplyResources(this.toolStripMenuCalculate, "toolStripMenuCalculate");
             this.toolStripMenuCalculate.Click += new System.EventHandler(this.toolStripMenuCalculate_Click);
             this.toolStripMenuCalculateForCategory.Name = "toolStripMenuCalculateForCategory";
-            resources.ApplyResources((object) this.toolStripMenuCalculateForCategory, "toolStripMenuCalculateForCategory");
+            resources.ApplyResources(this.toolStripMenuCalculateForCategory, "toolStripMenuCalculateForCategory");
             this.toolStripMenuCalculateForCategory.Click += new System.EventHandler(this.toolStripMenuCalculateForCategory_Click);
             this.toolStripMenuFillByDeliveryData.Name = "toolStripMenuFillByDeliveryData";
-            resources.ApplyResources((object) this.toolStripMenuFillByDeliveryData, "toolStripMenuFillByDeliveryData");
+            resources.ApplyResources(this.toolStripMenuFillByDeliveryData, "toolStripMenuFillByDeliveryData");
             this.toolStripMenuFillByDeliveryData.Click += new System.EventHandler(this.toolStripMenuFillByDeliveryData_Click);
             this.toolStripMenuFillPriceColumn.Name = "toolStripMenuFillPriceColumn";
-            resources.ApplyResources((object) this.toolStripMenuFillPriceColumn, "toolStripMenuFillPriceColumn");
+            resources.ApplyResources(this.toolStripMenuFillPriceColumn, "toolStripMenuFillPriceColumn");
             this.toolStripMenuFillPriceColumn.Click += new System.EventHandler(this.toolStripMenuFillPriceColumn_Click);
             this.menuItemAddProducts.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[4]
             {
-                (System.Windows.Forms.ToolStripItem) this.menuItemAddDishes,
-                (System.Windows.Forms.ToolStripItem) this.menuItemAddDishesAndGoods,
-                (System.Windows.Forms.ToolStripItem) this.menuItemAddDishesAndPrepared,
-                (System.Windows.Forms.ToolStripItem) this.menuItemAddAllProducts
+                this.menuItemAddDishes,
+                this.menuItemAddDishesAndGoods,
+                this.menuItemAddDishesAndPrepared,
+                this.menuItemAddAllProducts
             });
             this.menuItemAddProducts.Name = "menuItemAddProducts";
-            resources.ApplyResources((object) this.menuItemAddProducts, "menuItemAddProducts");
+            resources.ApplyResources(this.menuItemAddProducts, "menuItemAddProducts");
             this.menuItemAddDishes.Name = "menuItemAddDishes";
-            resources.ApplyResources((object) this.menuItemAddDishes, "menuItemAddDishes");
+            resources.ApplyResources(this.menuItemAddDishes, "menuItemAddDishes");
             this.menuItemAddDishes.Click += new System.EventHandler(this.menuItemAddDishes_Click);
             this.menuItemAddDishesAndGoods.Name = "menuItemAddDishesAndGoods";
-            resources.ApplyResources((object) this.menuItemAddDishesAndGoods, "menuItemAddDishesAndGoods");
+            resources.ApplyResources(this.menuItemAddDishesAndGoods, "menuItemAddDishesAndGoods");
             this.menuItemAddDishesAndGoods.Click += new System.EventHandler(this.menuItemAddDishesAndGoods_Click);
             this.menuItemAddDishesAndPrepared.Name = "menuItemAddDishesAndPrepared";
-            resources.ApplyResources((object) this.menuItemAddDishesAndPrepared, "menuItemAddDishesAndPrepared");
+            resources.ApplyResources(this.menuItemAddDishesAndPrepared, "menuItemAddDishesAndPrepared");
             this.menuItemAddDishesAndPrepared.Click += new System.EventHandler(this.menuItemAddDishesAndPrepared_Click);
             this.menuItemAddAllProducts.Name = "menuItemAddAllProducts";
-            resources.ApplyResources((object) this.menuItemAddAllProducts, "menuItemAddAllProducts");
+            resources.ApplyResources(this.menuItemAddAllProducts, "menuItemAddAllProducts");
             this.menuItemAddAllProducts.Click += new System.EventHandler(this.menuItemAddAllProducts_Click);
             this.PrintPriceTagsToolStripMenuItem.Name = "PrintPriceTagsToolStripMenuItem";
-            resources.ApplyResources((object) this.PrintPriceTagsToolStripMenuItem, "PrintPriceTagsToolStripMenuItem");
+            resources.ApplyResources(this.PrintPriceTagsToolStripMenuItem, "PrintPriceTagsToolStripMenuItem");
             this.PrintPriceTagsToolStripMenuItem.Click += new System.EventHandler(this.PrintPriceTagsToolStripMenuItem_Click);
-            resources.ApplyResources((object) this.layoutControlItem3, "layoutControlItem3");
+            resources.ApplyResources(this.layoutControlItem3, "layoutControlItem3");
             this.layoutControlItem3.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem3.Name = "layoutControlItem3";
             this.layoutControlItem3.Size = new System.Drawing.Size(387, 148);
             this.layoutControlItem3.TextSize = new System.Drawing.Size(166, 20);
-            resources.ApplyResources((object) this.layoutControlItem1, "layoutControlItem1");
+            resources.ApplyResources(this.layoutControlItem1, "layoutControlItem1");
             this.layoutControlItem1.Location = new System.Drawing.Point(0, 0);
             this.layoutControlItem1.Name = "layoutControlItem3";
             this.layoutControlItem1.Size = new System.Drawing.Size(387, 148);
             this.layoutControlItem1.TextSize = new System.Drawing.Size(166, 20);
             this.toolStripMenuShowGoodReport.Name = "toolStripMenuShowGoodReport";
-            resources.ApplyResources((object) this.toolStripMenuShowGoodReport, "toolStripMenuShowGoodReport");
+            resources.ApplyResources(this.toolStripMenuShowGoodReport, "toolStripMenuShowGoodReport");
             this.toolStripMenuShowGoodReport.Click += new System.EventHandler(this.toolStripMenuShowGoodReport_Click);
             this.toolStripItemSetIncludeAll.Name = "toolStripItemSetIncludeAll";
-            resources.ApplyResources((object) this.toolStripItemSetIncludeAll, "toolStripItemSetIncludeAll");
+            resources.ApplyResources(this.toolStripItemSetIncludeAll, "toolStripItemSetIncludeAll");
             this.toolStripItemSetIncludeAll.Click += new System.EventHandler(this.toolStripItemSetIncludeAll_Click);
             this.toolStripItemSetExcludeAll.Name = "toolStripItemSetExcludeAll";
-            resources.ApplyResources((object) this.toolStripItemSetExcludeAll, "toolStripItemSetExcludeAll");
+            resources.ApplyResources(this.toolStripItemSetExcludeAll, "toolStripItemSetExcludeAll");
             this.toolStripItemSetExcludeAll.Click += new System.EventHandler(this.toolStripItemSetExcludeAll_Click);
             this.toolStripItemSetInheritAll.Name = "toolStripItemSetInheritAll";
-            resources.ApplyResources((object) this.toolStripItemSetInheritAll, "toolStripItemSetInheritAll");
+            resources.ApplyResources(this.toolStripItemSetInheritAll, "toolStripItemSetInheritAll");
             this.toolStripItemSetInheritAll.Click += new System.EventHandler(this.toolStripItemSetInheritAll_Click);
             this.toolStripItemIncludeForDepartments.Name = "toolStripItemIncludeForDepartments";
-            resources.ApplyResources((object) this.toolStripItemIncludeForDepartments, "toolStripItemIncludeForDepartments");
+            resources.ApplyResources(this.toolStripItemIncludeForDepartments, "toolStripItemIncludeForDepartments");
             this.toolStripItemIncludeForDepartments.Click += new System.EventHandler(this.toolStripItemIncludeForDepartments_Click);
             this.toolStripItemExcludeForDepartments.Name = "toolStripItemExcludeForDepartments";
-            resources.ApplyResources((object) this.toolStripItemExcludeForDepartments, "toolStripItemExcludeForDepartments");
+            resources.ApplyResources(this.toolStripItemExcludeForDepartments, "toolStripItemExcludeForDepartments");
             this.toolStripItemExcludeForDepartments.Click += new System.EventHandler(this.toolStripItemExcludeForDepartments_Click);
             this.toolStripItemSetInheritForDepartments.Name = "toolStripItemSetInheritForDepartments";
-            resources.ApplyResources((object) this.toolStripItemSetInheritForDepartments, "toolStripItemSetInheritForDepartments");
+            resources.ApplyResources(this.toolStripItemSetInheritForDepartments, "toolStripItemSetInheritForDepartments");
             this.toolStripItemSetInheritForDepartments.Click += new System.EventHandler(this.toolStripItemSetInheritForDepartments_Click);
-            resources.ApplyResources((object) this.tcCategories, "tcCategories");
+            resources.ApplyResources(this.tcCategories, "tcCategories");
             this.tcCategories.Name = "tcCategories";
             this.tcCategories.SelectedTabPage = this.pgBasePriceList;
             this.tcCategories.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[1]
@@ -671,14 +671,14 @@ namespace Brarovo.UI {
             });
             this.tcCategories.SelectedPageChanged += new DevExpress.XtraTab.TabPageChangedEventHandler(this.tcCategories_SelectedPageChanged);
             this.tcCategories.SelectedPageChanging += new DevExpress.XtraTab.TabPageChangingEventHandler(this.tcCategories_SelectedPageChanging);
-            this.pgBasePriceList.Controls.Add((System.Windows.Forms.Control) this.splitMenu);
-            this.pgBasePriceList.Controls.Add((System.Windows.Forms.Control) this.panelLegend);
+            this.pgBasePriceList.Controls.Add(this.splitMenu);
+            this.pgBasePriceList.Controls.Add(this.panelLegend);
             this.pgBasePriceList.Name = "pgBasePriceList";
-            resources.ApplyResources((object) this.pgBasePriceList, "pgBasePriceList");
+            resources.ApplyResources(this.pgBasePriceList, "pgBasePriceList");
             this.departmentPriceTree.ColumnsRemovingAvailable = true;
             this.departmentPriceTree.Cursor = System.Windows.Forms.Cursors.Default;
             this.departmentPriceTree.DataViewState = Brarovo.UI.Common.BrarovoDataViewState.Open;
-            resources.ApplyResources((object) this.departmentPriceTree, "departmentPriceTree");
+            resources.ApplyResources(this.departmentPriceTree, "departmentPriceTree");
             this.departmentPriceTree.ImageDirection = Brarovo.UI.Common.BrarovoDataViewImageDirection.Vertical;
             this.departmentPriceTree.MenuItemsFactory = new Brarovo.UI.Common.Controls.BrarovoGrid.DefaultMenuItemsFactory();
             this.departmentPriceTree.Name = "departmentPriceTree";
@@ -692,41 +692,41 @@ namespace Brarovo.UI {
             this.departmentPriceTree.ShowEditMenuItem = false;
             this.departmentPriceTree.ShowSearchControl = true;
             this.departmentPriceTree.UseMultyColumnSortHelper = false;
-            resources.ApplyResources((object) this.panelLegend, "panelLegend");
-            this.panelLegend.Controls.Add((System.Windows.Forms.Control) this.labelNonDocumentItemLegend);
+            resources.ApplyResources(this.panelLegend, "panelLegend");
+            this.panelLegend.Controls.Add(this.labelNonDocumentItemLegend);
             this.panelLegend.Name = "panelLegend";
             this.labelNonDocumentItemLegend.Appearance.ForeColor = (System.Drawing.Color) resources.GetObject("labelNonDocumentItemLegend.Appearance.ForeColor");
             this.labelNonDocumentItemLegend.Appearance.Options.UseForeColor = true;
-            resources.ApplyResources((object) this.labelNonDocumentItemLegend, "labelNonDocumentItemLegend");
+            resources.ApplyResources(this.labelNonDocumentItemLegend, "labelNonDocumentItemLegend");
             this.labelNonDocumentItemLegend.Name = "labelNonDocumentItemLegend";
-            resources.ApplyResources((object) this.tableLayoutPanel, "tableLayoutPanel");
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblDocNum, 0, 0);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.textEditDocNum, 1, 0);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.buttonDocument, 8, 1);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.buttonAction, 8, 0);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.updateButton, 8, 2);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblDateFrom, 0, 1);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.brarovoDateEditappliedFromDate, 1, 1);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblDateTo, 0, 2);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.brarovoDateEditAppliedToDate, 1, 2);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblSearch, 3, 3);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.brarovoSearchToolbar, 4, 3);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.txtShortName, 4, 2);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblShortName, 3, 2);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.dropDownMemoComment, 4, 1);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblComment, 3, 1);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblSchedule, 3, 0);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.lblDeletePreviousMenu, 0, 3);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.checkEditDeleteMenu, 1, 3);
-            this.tableLayoutPanel.Controls.Add((System.Windows.Forms.Control) this.periodScheduleComboEdit, 4, 0);
+            resources.ApplyResources(this.tableLayoutPanel, "tableLayoutPanel");
+            this.tableLayoutPanel.Controls.Add(this.lblDocNum, 0, 0);
+            this.tableLayoutPanel.Controls.Add(this.textEditDocNum, 1, 0);
+            this.tableLayoutPanel.Controls.Add(this.buttonDocument, 8, 1);
+            this.tableLayoutPanel.Controls.Add(this.buttonAction, 8, 0);
+            this.tableLayoutPanel.Controls.Add(this.updateButton, 8, 2);
+            this.tableLayoutPanel.Controls.Add(this.lblDateFrom, 0, 1);
+            this.tableLayoutPanel.Controls.Add(this.brarovoDateEditappliedFromDate, 1, 1);
+            this.tableLayoutPanel.Controls.Add(this.lblDateTo, 0, 2);
+            this.tableLayoutPanel.Controls.Add(this.brarovoDateEditAppliedToDate, 1, 2);
+            this.tableLayoutPanel.Controls.Add(this.lblSearch, 3, 3);
+            this.tableLayoutPanel.Controls.Add(this.brarovoSearchToolbar, 4, 3);
+            this.tableLayoutPanel.Controls.Add(this.txtShortName, 4, 2);
+            this.tableLayoutPanel.Controls.Add(this.lblShortName, 3, 2);
+            this.tableLayoutPanel.Controls.Add(this.dropDownMemoComment, 4, 1);
+            this.tableLayoutPanel.Controls.Add(this.lblComment, 3, 1);
+            this.tableLayoutPanel.Controls.Add(this.lblSchedule, 3, 0);
+            this.tableLayoutPanel.Controls.Add(this.lblDeletePreviousMenu, 0, 3);
+            this.tableLayoutPanel.Controls.Add(this.checkEditDeleteMenu, 1, 3);
+            this.tableLayoutPanel.Controls.Add(this.periodScheduleComboEdit, 4, 0);
             this.tableLayoutPanel.Name = "tableLayoutPanel";
-            resources.ApplyResources((object) this.lblDocNum, "lblDocNum");
+            resources.ApplyResources(this.lblDocNum, "lblDocNum");
             this.lblDocNum.Name = "lblDocNum";
-            resources.ApplyResources((object) this.lblDateFrom, "lblDateFrom");
+            resources.ApplyResources(this.lblDateFrom, "lblDateFrom");
             this.lblDateFrom.Name = "lblDateFrom";
-            resources.ApplyResources((object) this.lblDateTo, "lblDateTo");
+            resources.ApplyResources(this.lblDateTo, "lblDateTo");
             this.lblDateTo.Name = "lblDateTo";
-            resources.ApplyResources((object) this.brarovoDateEditAppliedToDate, "brarovoDateEditAppliedToDate");
+            resources.ApplyResources(this.brarovoDateEditAppliedToDate, "brarovoDateEditAppliedToDate");
             this.brarovoDateEditAppliedToDate.Name = "brarovoDateEditAppliedToDate";
             this.brarovoDateEditAppliedToDate.Properties.AllowNull = true;
             this.brarovoDateEditAppliedToDate.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
@@ -741,8 +741,8 @@ namespace Brarovo.UI {
             this.brarovoDateEditAppliedToDate.Properties.Mask.MaskType = (DevExpress.XtraEditors.Mask.MaskType) resources.GetObject("brarovoDateEditAppliedToDate.Properties.Mask.MaskType");
             this.brarovoDateEditAppliedToDate.Properties.ShowClearButton = true;
             this.brarovoDateEditAppliedToDate.EditValueChanged += new System.EventHandler(this.brarovoDateEditAppliedToDate_EditValueChanged);
-            resources.ApplyResources((object) this.dropDownMemoComment, "dropDownMemoComment");
-            this.dropDownMemoComment.EditText = (string) null;
+            resources.ApplyResources(this.dropDownMemoComment, "dropDownMemoComment");
+            this.dropDownMemoComment.EditText = null;
             this.dropDownMemoComment.Name = "dropDownMemoComment";
             this.dropDownMemoComment.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[1]
             {
@@ -752,36 +752,36 @@ namespace Brarovo.UI {
             this.dropDownMemoComment.Properties.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.dropDownMemoComment.Properties.ShowIcon = false;
             this.dropDownMemoComment.EditValueChanged += new System.EventHandler(this.dropDownMemoComment_EditValueChanged);
-            resources.ApplyResources((object) this.checkEditDeleteMenu, "checkEditDeleteMenu");
+            resources.ApplyResources(this.checkEditDeleteMenu, "checkEditDeleteMenu");
             this.checkEditDeleteMenu.Name = "checkEditDeleteMenu";
             this.checkEditDeleteMenu.Properties.Caption = resources.GetString("checkEditDeleteMenu.Properties.Caption");
             this.checkEditDeleteMenu.EditValueChanged += new System.EventHandler(this.checkEditDeleteMenu_EditValueChanged);
-            resources.ApplyResources((object) this.lblSearch, "lblSearch");
+            resources.ApplyResources(this.lblSearch, "lblSearch");
             this.lblSearch.Name = "lblSearch";
-            resources.ApplyResources((object) this.buttonAction, "buttonAction");
+            resources.ApplyResources(this.buttonAction, "buttonAction");
             this.buttonAction.Image = (System.Drawing.Image) resources.GetObject("buttonAction.Image");
             this.buttonAction.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.buttonAction.Name = "buttonAction";
             this.buttonAction.ShowToolTips = false;
             this.buttonAction.Click += new System.EventHandler(this.buttonAction_Click);
-            resources.ApplyResources((object) this.buttonDocument, "buttonDocument");
+            resources.ApplyResources(this.buttonDocument, "buttonDocument");
             this.buttonDocument.Image = (System.Drawing.Image) resources.GetObject("buttonDocument.Image");
             this.buttonDocument.ImageLocation = DevExpress.XtraEditors.ImageLocation.MiddleCenter;
             this.buttonDocument.Name = "buttonDocument";
             this.buttonDocument.ShowToolTips = false;
             this.buttonDocument.Click += new System.EventHandler(this.buttonDocument_Click);
-            resources.ApplyResources((object) this.brarovoSearchToolbar, "brarovoSearchToolbar");
+            resources.ApplyResources(this.brarovoSearchToolbar, "brarovoSearchToolbar");
             this.brarovoSearchToolbar.CaptionVisible = false;
-            this.tableLayoutPanel.SetColumnSpan((System.Windows.Forms.Control) this.brarovoSearchToolbar, 2);
+            this.tableLayoutPanel.SetColumnSpan(this.brarovoSearchToolbar, 2);
             this.brarovoSearchToolbar.HasSearchResult = false;
-            this.brarovoSearchToolbar.MenuChangesDocumentEditor = (MenuChangesDocumentEditor) null;
+            this.brarovoSearchToolbar.MenuChangesDocumentEditor = null;
             this.brarovoSearchToolbar.Name = "brarovoSearchToolbar";
-            resources.ApplyResources((object) this.updateButton, "updateButton");
+            resources.ApplyResources(this.updateButton, "updateButton");
             this.updateButton.Name = "updateButton";
             this.updateButton.SubscribedControls = (Brarovo.Framework.UI.Common.ActiveButton.SubscribedControlWrap[]) null;
             this.updateButton.Type = Brarovo.Framework.UI.Common.ActiveButtonType.Control;
             this.updateButton.Click += new System.EventHandler(this.updateButton_Click);
-            resources.ApplyResources((object) this.brarovoDateEditappliedFromDate, "brarovoDateEditappliedFromDate");
+            resources.ApplyResources(this.brarovoDateEditappliedFromDate, "brarovoDateEditappliedFromDate");
             this.brarovoDateEditappliedFromDate.Name = "brarovoDateEditappliedFromDate";
             this.brarovoDateEditappliedFromDate.Properties.AllowNull = true;
             this.brarovoDateEditappliedFromDate.Properties.Appearance.BackColor = (System.Drawing.Color) resources.GetObject("brarovoDateEditappliedFromDate.Properties.Appearance.BackColor");
@@ -797,7 +797,7 @@ namespace Brarovo.UI {
             this.brarovoDateEditappliedFromDate.Properties.Mask.MaskType = (DevExpress.XtraEditors.Mask.MaskType) resources.GetObject("brarovoDateEditappliedFromDate.Properties.Mask.MaskType");
             this.brarovoDateEditappliedFromDate.Properties.ShowClearButton = false;
             this.brarovoDateEditappliedFromDate.EditValueChanged += new System.EventHandler(this.brarovoDateEditappliedFromDate_EditValueChanged);
-            resources.ApplyResources((object) this.textEditDocNum, "textEditDocNum");
+            resources.ApplyResources(this.textEditDocNum, "textEditDocNum");
             this.textEditDocNum.DisableValidationOnLostFocus = false;
             this.textEditDocNum.Name = "textEditDocNum";
             this.textEditDocNum.Properties.AllowNegativNumber = false;
@@ -806,7 +806,7 @@ namespace Brarovo.UI {
             this.textEditDocNum.Properties.Appearance.Options.UseBackColor = true;
             this.textEditDocNum.EditValueChanged += new System.EventHandler(this.textEditDocNum_EditValueChanged);
             this.textEditDocNum.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.textEditDocNum_EditValueChanging);
-            resources.ApplyResources((object) this.txtShortName, "txtShortName");
+            resources.ApplyResources(this.txtShortName, "txtShortName");
             this.txtShortName.EditText = "";
             this.txtShortName.Name = "txtShortName";
             this.txtShortName.Properties.Appearance.BackColor = (System.Drawing.Color) resources.GetObject("txtShortName.Properties.Appearance.BackColor");
@@ -817,52 +817,52 @@ namespace Brarovo.UI {
             });
             this.txtShortName.Properties.MaxLength = 30;
             this.txtShortName.EditValueChanged += new System.EventHandler(this.txtShortName_EditValueChanged);
-            resources.ApplyResources((object) this.lblShortName, "lblShortName");
+            resources.ApplyResources(this.lblShortName, "lblShortName");
             this.lblShortName.Appearance.Options.UseTextOptions = true;
             this.lblShortName.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
             this.lblShortName.Name = "lblShortName";
-            resources.ApplyResources((object) this.lblComment, "lblComment");
+            resources.ApplyResources(this.lblComment, "lblComment");
             this.lblComment.Name = "lblComment";
-            resources.ApplyResources((object) this.panelBottom, "panelBottom");
-            this.panelBottom.Controls.Add((System.Windows.Forms.Control) this.buttonGenerate);
-            this.panelBottom.Controls.Add((System.Windows.Forms.Control) this.checkEditStatus);
-            this.panelBottom.Controls.Add((System.Windows.Forms.Control) this.buttonClose);
-            this.panelBottom.Controls.Add((System.Windows.Forms.Control) this.buttonSave);
+            resources.ApplyResources(this.panelBottom, "panelBottom");
+            this.panelBottom.Controls.Add(this.buttonGenerate);
+            this.panelBottom.Controls.Add(this.checkEditStatus);
+            this.panelBottom.Controls.Add(this.buttonClose);
+            this.panelBottom.Controls.Add(this.buttonSave);
             this.panelBottom.Name = "panelBottom";
-            resources.ApplyResources((object) this.buttonGenerate, "buttonGenerate");
+            resources.ApplyResources(this.buttonGenerate, "buttonGenerate");
             this.buttonGenerate.Name = "buttonGenerate";
-            resources.ApplyResources((object) this.checkEditStatus, "checkEditStatus");
+            resources.ApplyResources(this.checkEditStatus, "checkEditStatus");
             this.checkEditStatus.Name = "checkEditStatus";
             this.checkEditStatus.Properties.Caption = resources.GetString("checkEditStatus.Properties.Caption");
             this.checkEditStatus.CheckedChanged += new System.EventHandler(this.checkEditStatus_CheckedChanged);
-            resources.ApplyResources((object) this.buttonClose, "buttonClose");
+            resources.ApplyResources(this.buttonClose, "buttonClose");
             this.buttonClose.Name = "buttonClose";
             this.buttonClose.Click += new System.EventHandler(this.buttonClose_Click);
-            resources.ApplyResources((object) this.buttonSave, "buttonSave");
+            resources.ApplyResources(this.buttonSave, "buttonSave");
             this.buttonSave.Name = "buttonSave";
             this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
-            this.gridColumnTaxCategoryBefore.BoundedDataId = (string) null;
-            resources.ApplyResources((object) this.gridColumnTaxCategoryBefore, "gridColumnTaxCategoryBefore");
+            this.gridColumnTaxCategoryBefore.BoundedDataId = null;
+            resources.ApplyResources(this.gridColumnTaxCategoryBefore, "gridColumnTaxCategoryBefore");
             this.gridColumnTaxCategoryBefore.FieldName = "TaxCategoryBefore";
             this.gridColumnTaxCategoryBefore.Name = "gridColumnTaxCategoryBefore";
             this.gridColumnTaxCategoryBefore.OptionsColumn.AllowEdit = false;
             this.gridColumnTaxCategoryBefore.OptionsColumn.AllowSort = DevExpress.Utils.DefaultBoolean.True;
             this.gridColumnTaxCategoryBefore.OptionsColumn.ReadOnly = true;
-            resources.ApplyResources((object) this.lblSchedule, "lblSchedule");
+            resources.ApplyResources(this.lblSchedule, "lblSchedule");
             this.lblSchedule.Name = "lblSchedule";
             this.periodScheduleComboEdit.AllowNullInput = DevExpress.Utils.DefaultBoolean.Default;
-            resources.ApplyResources((object) this.periodScheduleComboEdit, "periodScheduleComboEdit");
+            resources.ApplyResources(this.periodScheduleComboEdit, "periodScheduleComboEdit");
             this.periodScheduleComboEdit.Name = "periodScheduleComboEdit";
             this.periodScheduleComboEdit.ReadOnly = false;
             this.periodScheduleComboEdit.EditValueChanged += new System.EventHandler<System.EventArgs>(this.periodScheduleComboEdit_EditValueChanged);
             this.periodScheduleComboEdit.EditValueChanging += new System.EventHandler<DevExpress.XtraEditors.Controls.ChangingEventArgs>(this.periodScheduleComboEdit_EditValueChanging);
-            resources.ApplyResources((object) this.lblDeletePreviousMenu, "lblDeletePreviousMenu");
+            resources.ApplyResources(this.lblDeletePreviousMenu, "lblDeletePreviousMenu");
             this.lblDeletePreviousMenu.Name = "lblDeletePreviousMenu";
-            resources.ApplyResources((object) this, "$this");
+            resources.ApplyResources(this, "$this");
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add((System.Windows.Forms.Control) this.tableLayoutPanel);
-            this.Controls.Add((System.Windows.Forms.Control) this.tcCategories);
-            this.Controls.Add((System.Windows.Forms.Control) this.panelBottom);
+            this.Controls.Add(this.tableLayoutPanel);
+            this.Controls.Add(this.tcCategories);
+            this.Controls.Add(this.panelBottom);
             this.Name = nameof (MenuChangesDocumentEditor);
             this.Load += new System.EventHandler(this.MenuChangesDocumentEditor_Load);
             ((System.ComponentModel.ISupportInitialize) (this.splitMenu)).EndInit();
