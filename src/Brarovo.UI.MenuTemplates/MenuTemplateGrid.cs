@@ -163,16 +163,16 @@ namespace Brarovo.UI.MenuTemplates
     /// Отобразить типовое меню на новой вкладке.
     /// </summary>
     /// <param name="record">Грид-запись на типовое меню.</param>
-    private void OpenExistingMenuTemplate(MenuTemplateGridRecord @record)
+    private void OpenExistingMenuTemplate(MenuTemplateGridRecord record)
     {
-      if (@record == null)
+      if (record == null)
         return;
       OpenMenuTemplate(GetMenuTemplateFormServer(record.Id));
     }
 
-    private bool CheckForEmptySizes(MenuTemplateGridRecord @record)
+    private bool CheckForEmptySizes(MenuTemplateGridRecord record)
     {
-      if (@record == null)
+      if (record == null)
         return false;
       var menuTemplate = GetMenuTemplateFormServer(record.Id);
 

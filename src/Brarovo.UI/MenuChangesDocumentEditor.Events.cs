@@ -420,7 +420,7 @@ namespace Brarovo.UI
 
         #endregion
 
-        #region Events (unit votes)
+        #region Events
 
         /// <summary>Событие происходит, когда пользователь выдает сигнал, что хочет выполнить действие обновления меню
         /// (действие по переносу таблицы меню)
@@ -441,7 +441,7 @@ namespace Brarovo.UI
 
         #endregion
 
-        #region Events (submit votes)
+        #region Event invocators
 
         protected virtual void OnUpdateButtonClicked()
         {

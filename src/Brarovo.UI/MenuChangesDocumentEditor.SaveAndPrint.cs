@@ -182,7 +182,7 @@ namespace Brarovo.UI
                 if (TabManager.INSTANCE.ContainsTab(MenuChangesDocumentTab.Id))
                 {
                     var page = TabManager.INSTANCE.GetControlById(MenuChangesDocumentTab.Id);
-                    ((MenuChangesDocumentManager)(object)page).RefreshGrid(false);
+                    ((MenuChangesDocumentManager)page).RefreshGrid(false);
 
                     if (close)
                     {

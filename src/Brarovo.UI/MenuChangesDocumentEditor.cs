@@ -140,14 +140,14 @@ namespace Brarovo.UI
 		private RepositoryItemCheckEdit repositoryItemIsTaxCategoryEnabled;
 		private BrarovoGridColumn gridColumnTaxCategoryBefore;
 
-		readonly IList<ClientPriceCategory> clientPriceCategories = EntityManager.INSTANCE.GetAllNotDeleted< ClientPriceCategory >().OrderBy<ClientPriceCategory, String>( category => category.NameLocal ).ToList();
+		readonly IList<ClientPriceCategory> clientPriceCategories = EntityManager.INSTANCE.GetAllNotDeleted< ClientPriceCategory >().OrderBy( category => category.NameLocal ).ToList();
 
 		readonly ProductCompletionModel productCompletionModel = BrarovoCompletionModels.INSTANCE.CreateMenuChangeProduct();
 		readonly ProductNumCompletionModel codeModel = new ProductNumCompletionModel();
 
 		private MenuUiService uiService = new MenuUiService();
 		private int[] preservedSelectedRows = new int[0];
-		private readonly IList<MenuChangeRecord> skippedOnPasteClipboardRecords = new List<MenuChangeRecord>(default(int));
+		private readonly IList<MenuChangeRecord> skippedOnPasteClipboardRecords = new List<MenuChangeRecord>();
 
 		private MenuChangesDocumentEditor()
 		{
