@@ -124,7 +124,7 @@ namespace Brarovo.UI.MenuTemplates
     /// </summary>
     /// <param name="id">Идентификатор типового меню.</param>
     /// <returns>Выбранное типовое меню.</returns>
-    private MenuTemplate GetMenuTemplateFormServer(Guid id)
+    private MenuTemplate GetMenuTemplateFromServer(Guid id)
     {
       // получаем полную информацию о типовом меню
       var getMenuTemplateCommand = ServiceClientFactory.MenuService.GetMenuTemplate(id);
@@ -144,7 +144,7 @@ namespace Brarovo.UI.MenuTemplates
       var eventGridRow = gridView.GetFocusedRow<MenuTemplateGridRecord>();
       if (eventGridRow == null)
         return;
-      var menuTemplate = GetMenuTemplateFormServer(eventGridRow.Id);
+      var menuTemplate = GetMenuTemplateFromServer(eventGridRow.Id);
       if (menuTemplate == null)
         return;
 
@@ -167,14 +167,14 @@ namespace Brarovo.UI.MenuTemplates
     {
       if (record == null)
         return;
-      OpenMenuTemplate(GetMenuTemplateFormServer(record.Id));
+      OpenMenuTemplate(GetMenuTemplateFromServer(record.Id));
     }
 
     private bool CheckForEmptySizes(MenuTemplateGridRecord record)
     {
       if (record == null)
         return false;
-      var menuTemplate = GetMenuTemplateFormServer(record.Id);
+      var menuTemplate = GetMenuTemplateFromServer(record.Id);
 
       return menuTemplate != null && MenuTemplateForm.ValidateEmptysizes(menuTemplate.PriceTable);
     }
