@@ -66,7 +66,7 @@ namespace Brarovo.UI.MenuManagement.PriceCategories
 
 				if (strategy == null)
 				{
-					validationMessage = String.Format(Resources.PricingStrategyParamsDialogValidationMessageForInvalidDiscountValueFormatString, -100m, 1000000m);
+					validationMessage = String.Format(Resources.PricingStrategyParamsDialogValidationMessageForInvalidDiscountValueFormatString, PercentPricingStrategy.MinPercent, PercentPricingStrategy.MaxPercent);
 					return null;
 				}
 			}

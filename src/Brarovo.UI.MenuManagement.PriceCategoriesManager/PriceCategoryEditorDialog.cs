@@ -136,7 +136,7 @@ namespace Brarovo.UI.MenuManagement.PriceCategoriesManager
                         string.Format(
                             Properties.Resources
                                 .PriceCategoryEditorValidationMessageForInvalidDiscountValueFormatString,
-                            -100m, 1000000m);
+                            PercentPricingStrategy.MinPercent, PercentPricingStrategy.MaxPercent);
                     return null;
                 }
             }
