@@ -59,7 +59,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheFirstOpeningRegistersTheOrganisationAndShowsItsStatus()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 mainForm.Show();
                 XtraMessageBox.TestAnswer = DialogResult.OK;
@@ -91,7 +91,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ARefusedRegistrationIsToldAndTheDialogStays()
         {
-            using (Program.Start(StartTest.DataFile))
+            using (Program.Start(TestData.DataFile))
             using (var dialog = RegistrationForm())
             {
                 Fill(dialog, "Green Garden Cafe", "maria@brarovo.example", "secret12", "secret12");
@@ -108,7 +108,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheStatusPanelShowsEachTestInItsColour()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var status = OpenStatus(mainForm);
                 Assert.Equal("Brarovo Restaurants", Ui.Find<LinkLabel>(status, "linkLabelOrganization").Text);
@@ -126,7 +126,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void RestartConsumersMendsTheConsumersTest()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var status = OpenStatus(mainForm);
                 Ui.Find<SimpleButton>(status, "btnRestartConsumers").PerformClick();
@@ -143,7 +143,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ChangeRegistrationDataShowsTheRegistrationReadOnly()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var status = OpenStatus(mainForm);
                 Ui.WithDialog<BraratroBizConnectionRegistrationForm>(() => Ui.Find<SimpleButton>(status, "btnChangeRegistrationData").PerformClick(),
@@ -162,7 +162,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void WithoutARegistrationModelChangeRegistrationDataIsOff()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 Register();
                 mainForm.Show();
@@ -178,7 +178,7 @@ namespace Brarovo.Office.Tests
         public void TheWebLinkWithoutABrowserTellsItsAddress()
         {
             var path = Environment.GetEnvironmentVariable("PATH");
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var link = Ui.Find<LinkLabel>(OpenStatus(mainForm), "linkLabelOrganization");
                 XtraMessageBox.TestAnswer = DialogResult.OK;

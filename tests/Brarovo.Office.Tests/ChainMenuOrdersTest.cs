@@ -119,7 +119,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ThePriceOfAGroupGoesToItsIncludedDepartmentsAndIsSavedPerDepartment()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = NewOrder(mainForm, "Lasagne", "Lemonade");
                 Assert.Equal(new[] { "Brarovo Restaurants", "Brarovo Catering Ltd", "Central Bistro", "Harbour Grill", "Park Cafe", "Brarovo Coast Ltd", "Seaside Kiosk" },
@@ -149,7 +149,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ACategoryPriceAndThePriceSetForSelectedDepartmentsGoToThoseDepartmentsOnly()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = NewOrder(mainForm, "Lasagne");
                 EditTree(editor, "Brarovo Restaurants", "Included", true);
@@ -176,7 +176,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void DepartmentsChosenFromTheContextMenuAreIncludedExcludedOrInheritTheBasePrice()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = NewOrder(mainForm, "Lasagne", "Lemonade");
                 ForDepartments(editor, 1, "toolStripItemIncludeForDepartments", "Park Cafe", "Seaside Kiosk");
@@ -195,7 +195,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AProcessedChainOrderSetsThePricesOfEachDepartmentInTheMenuReport()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = NewOrder(mainForm, "Lasagne");
                 EditTree(editor, "Central Bistro", "PriceStr", "12.50");
@@ -220,7 +220,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void EmergencyUploadAsksThenRecordsTheDepartmentsAndIsOffWithUnsavedChanges()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var manager = Open(mainForm);
                 ShowPeriod(manager, new DateTime(2026, 10, 1), DateTime.Today.AddYears(1));
@@ -244,7 +244,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ADepartmentTheUserMayNotEditIsLeftOutOfTheTreeAndKeepsItsPricesOnSave()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var station = EntityManager.INSTANCE.GetAll<Department>().Single(d => d.NameLocal == "Station Bar");
                 Assert.False(BaseMenuChangesDocumentController.IsAllowEditMenuFor(station));

@@ -19,7 +19,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void PrintBuildsTheListFirstAndPrintAndExcelWriteTheCells()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 CheckTwoDepartmentsAndOneCategory(control);
@@ -40,7 +40,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void WithoutDepartmentsUpdateTellsTheUserToSelectOne()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 var departments = Ui.Find<CheckedComboBoxEdit>(control, "dropDownDepartments");
@@ -59,7 +59,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheRmsEditionShowsItsOneDepartment()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 var departments = Ui.Find<BrarovoCorporativeObjectsChooser>(control, "dropDownDepartments");

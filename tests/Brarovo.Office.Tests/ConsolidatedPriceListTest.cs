@@ -17,7 +17,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void UpdateShowsARowAProductWithPricesMarkupsAndCostsByDepartment()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 CheckTwoDepartmentsAndOneCategory(control);
@@ -41,7 +41,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ByCategoryRegroupsTheColumnsAndGroupingPutsTheRowsUnderTheirGroups()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 CheckTwoDepartmentsAndOneCategory(control);
@@ -65,7 +65,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnotherDateFollowsInTheCaptionAndUpdateGivesThatDatesPricesAndCosts()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var control = Open(mainForm, new DateTime(2026, 12, 10));
                 CheckTwoDepartmentsAndOneCategory(control);

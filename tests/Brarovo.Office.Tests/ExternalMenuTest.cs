@@ -23,7 +23,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheTabShowsTheDataFilesHierarchy()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var menu = (ToolStripMenuItem)mainForm.MainMenuStrip.Items[0];
                 menu.ShowDropDown();
@@ -43,7 +43,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void WithoutAHierarchyOnTheServerTheMenuItemIsHidden()
         {
-            var data = JObject.Parse(File.ReadAllText(StartTest.DataFile));
+            var data = JObject.Parse(File.ReadAllText(TestData.DataFile));
             ((JObject)data["entities"]).Remove("ExternalHierarchy");
             var file = Path.Combine(Path.GetTempPath(), "data-without-external-menu.json");
             File.WriteAllText(file, data.ToString());
@@ -59,7 +59,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AGroupIsAddedUnderTheSelectedGroup()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Select(editor, "Chicken curry");
@@ -81,7 +81,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void CheckedProductsAndAGroupOfTheNomenclatureAreAddedOnce()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Check(editor, "Olives", "Parmesan", "Pizza");
@@ -105,7 +105,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AGroupMovesIntoAnotherButNotIntoItsOwnChild()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Select(editor, "Pizza");
@@ -139,7 +139,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnItemMovesUpAndDownAmongTheItemsOfItsKind()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Select(editor, "Drinks");
@@ -159,7 +159,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ActionsExpandAndCollapseTheWholeTree()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Ui.Find<BarButtonItem>(editor, "barButtonItemExpand").PerformClick();
@@ -172,7 +172,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheSearchFocusesTheNextAndThePreviousNodeHoldingTheText()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 var search = Ui.Find<Control>(editor, "searchControl");
@@ -190,7 +190,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ADishIsRenamedDescribedAndGivenAnImage()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 var image = Path.Combine(Path.GetTempPath(), "external-menu-dish.png");
@@ -219,7 +219,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AGroupWithItemsIsDeletedFromItsEditorAfterTheQuestion()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Ui.WithDialog<ExternalHierarchyItemEditor>(() => Controller(editor).EditNode(Item(editor, "Main courses")), dialog =>
@@ -240,7 +240,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void SelectedNodesAreDeletedFromTheTreeAfterTheQuestion()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Select(editor, "Cola 0.33", "Pizza");
@@ -256,7 +256,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ASavedHierarchyIsTheTreeOfTheReopenedTab()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 BraratroBizConnectionTest.Register();
                 var editor = Open(mainForm);
@@ -281,7 +281,7 @@ namespace Brarovo.Office.Tests
         [InlineData(DialogResult.Yes, false, 7)]
         public void ClosingTheTabWithChangesAsksToSaveThem(DialogResult answer, bool staysOpen, int savedItems)
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 BraratroBizConnectionTest.Register();
                 var editor = Open(mainForm);
@@ -300,7 +300,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheTabStaysOpenWhenTheSaveOnClosingFails()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Select(editor, "Cola 0.33");
@@ -317,7 +317,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AForcedUploadSavesTheChangesAndHandsTheHierarchyToBraratroBiz()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 BraratroBizConnectionTest.Register();
                 var editor = Open(mainForm);
@@ -338,7 +338,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AForcedUploadBeforeTheRegistrationWithBraratroBizShowsTheServersError()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 XtraMessageBox.TestAnswer = DialogResult.OK;
                 Click(Open(mainForm), "buttonForceUpload");
@@ -351,7 +351,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AProductRenamedInItsCardRenamesItsNodes()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Select(editor, "Chicken curry");
@@ -370,7 +370,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheTreeIsExportedToExcel()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 XtraMessageBox.TestAnswer = DialogResult.OK;

@@ -58,7 +58,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void UpdateGivesEachRowItsCostCostShareAndMarkups()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = NewOrder(mainForm);
                 Click(editor, "updateButton");
@@ -72,7 +72,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void CalculatePricesMakesTheIncludedRowsPricesFromTheirCostsWithTheMarkup()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = NewOrder(mainForm);
                 Ui.WithDialog<PricingOptionsDialog>(() => Choose(editor, "toolStripMenuCalculate", DialogResult.OK), dialog =>
@@ -94,7 +94,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void CalculateForACategoryMakesTheCategoryPricesOfTheIncludedRowsByTheStrategy()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = NewOrder(mainForm);
                 var tabs = Ui.Find<XtraTabControl>(editor, "tcCategories");
@@ -113,7 +113,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void FillPriceColumnTakesTheLastSalePriceOrThePriceOfTheCard()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = OrderFour(mainForm);
                 Ui.WithDialog<FillPriceColumnDialog>(() => Choose(editor, "toolStripMenuFillPriceColumn"),
@@ -131,7 +131,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void FillByDeliveryDataTakesThePricesOfTheLastIncomingInvoicesUpToTheOrdersDate()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = OrderFour(mainForm);
                 Ui.WithDialog<FillByDeliveryData>(() => Choose(editor, "toolStripMenuFillByDeliveryData"),
@@ -144,7 +144,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AddProductsFillsOnlyAnEmptyOrder()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 Click(Open(mainForm), "buttonNew");
                 var editor = Editor();
@@ -161,7 +161,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void GoodsMovementListsTheRowsProductMovementsOfTheOpenPeriodWithTheBalance()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 RightClick(OrderFour(mainForm), 0, "Goods movement");
                 var rows = Ui.Find<DataGridView>(CurrentTab(), "grid").Rows.Cast<DataGridViewRow>();
@@ -173,7 +173,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void CopiedRowsArePastedIntoAnotherOrderSkippingThoseItHas()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var view = Items(NewOrder(mainForm));
                 view.ClearSelection();
@@ -193,7 +193,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void SearchGoesToTheNextAndThePreviousRowOfTheText()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = NewOrder(mainForm);
                 var search = Ui.Find<Control>(editor, "brarovoSearchToolbar");
@@ -211,7 +211,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheMenuOrderPrintsWhatTheOrderChangesInEachDepartmentOrSaysThereIsNoChange()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = OrderFour(mainForm);
                 Edit(editor, 1, "Product", "Lasagne");
@@ -237,7 +237,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void PriceTagsArePrintedForTheSelectedRowsOnly()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var view = Items(NewOrder(mainForm));
                 view.ClearSelection();
@@ -256,7 +256,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ThePriceListAndTheConsolidatedPriceListAreOfTheOrdersDateAndCategory()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = NewOrder(mainForm);
                 var tabs = Ui.Find<XtraTabControl>(editor, "tcCategories");
@@ -273,7 +273,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnotherModuleOpensANewOrderOfProductsWhoseDishesOfferTheirModifiers()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 mainForm.Show();
                 XtraMessageBox.TestAnswer = DialogResult.Yes;
@@ -287,7 +287,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnOrderOpenedFromAnInvoiceIsFilledByTheInvoicesPrices()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 mainForm.Show();
                 new MenuCommon().OpenNewMenuChangeDocument(new Dictionary<Product, decimal> { { Product("Cola 0.33"), 1.05m }, { Product("Orange juice"), 1.60m } });

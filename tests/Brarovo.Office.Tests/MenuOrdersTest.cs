@@ -41,7 +41,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheListShowsThePeriodsOrdersNewestNumberFirst()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = Open(mainForm);
                 ShowPeriod(manager, new DateTime(2026, 11, 15), new DateTime(2026, 12, 31));
@@ -54,7 +54,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ANewOrderKeepsItsProductsSizesPricesAndCategoryPrices()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonNew");
@@ -95,7 +95,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AProcessedOrderSetsThePricesFromItsDateUntilUndoneAndAnotherOfThatDayMayNotChangeThem()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonNew");
@@ -122,7 +122,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AProcessedOrderThatDeletesThePreviousMenuLeavesOnlyItsProductsOnSaleFromItsDate()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonNew");
@@ -141,7 +141,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void WithoutTheRightToProcessTheListDoesNotProcessAsTheEditorDoesNot()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 ServerSession.CurrentSession.GetCurrentUser().Permissions.Remove(Permission.CAN_PROCESS_MENU_ORDERS.Name);
                 var manager = OpenAll(mainForm);
@@ -154,7 +154,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ACopyIsANewUnsavedOrderDatedTomorrow()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonCopy", "3");
@@ -170,7 +170,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ADeletedOrderIsListedOnlyWithTheDeletedOnes()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 XtraMessageBox.TestAnswer = DialogResult.Yes;
@@ -185,7 +185,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void SaveRefusesNoProductsAnEndBeforeTheStartAndATakenNumber()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonNew");
@@ -212,7 +212,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AProcessedOrderOfAPastDateOpensReadOnly()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonOpen", "3");
@@ -230,7 +230,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ClosingAChangedOrderAsksAndCancelKeepsItOpen()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonOpen", "4");
@@ -249,7 +249,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheProductOfARowWithABarcodeIsCleared()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonCopy", "1");
@@ -263,7 +263,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AScannedBarcodeAddsItsProductToTheOrder()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var manager = OpenAll(mainForm);
                 Click(manager, "buttonNew");

@@ -51,7 +51,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheRmsReportShowsThePricesInForceOnTheDateForTheCategory()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var report = OpenReport(mainForm);
                 var beef = Rows(report).Single(r => r.Name == "Beef stroganoff" && r.ScheduleName == "");
@@ -82,7 +82,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheChainReportShowsTheChosenDepartmentAndSchedules()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var report = OpenReport(mainForm);
                 Assert.Empty(Rows(report));
@@ -113,7 +113,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void PrintExcelAndTemplatesWriteTheReportsRows()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var report = OpenReport(mainForm);
                 Ui.Find<BarButtonItem>(report, "barButtonItemPrint").PerformClick();
@@ -153,7 +153,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void PriceTagsCopyAndGroupsWorkOnTheSelectedRows()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var report = OpenReport(mainForm);
                 var view = View(report);

@@ -30,7 +30,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheListShowsThePeriodsTemplatesAndTheDeletedOnesOnDemand()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 Assert.Equal(new[] { "Weekday menu", "Business lunch" }, Names(list));
@@ -44,7 +44,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ANewTemplateWithProductsSizesAndPricesIsSavedAndListed()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 Ui.Find<SimpleButton>(list, "buttonCreate").PerformClick();
@@ -73,7 +73,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void FillingByProductGroupsAndByProductCategoriesAddsTheirProductsWithACookingPlace()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 Ui.Find<SimpleButton>(OpenList(mainForm), "buttonCreate").PerformClick();
                 var editor = Editor();
@@ -95,7 +95,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheBasePriceGoesToAllCategoriesOfTheSelectedRowsAndCellsAreExcludedAndIncluded()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = Open(OpenList(mainForm), "Weekday menu");
                 var view = View(editor);
@@ -120,7 +120,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ACategoryIsCalculatedByAStrategyAndTheSelectedCellsByTheMarkupOverTheCost()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = Open(OpenList(mainForm), "Weekday menu");
                 RightClick(editor, "Beef stroganoff", "Students");
@@ -142,7 +142,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheCellMenuActsOnEverySelectedCell()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = Open(OpenList(mainForm), "Weekday menu");
                 SelectCells(editor, "Chicken curry", "PriceForBaseCategory", "PriceForBaseCategory");
@@ -157,7 +157,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void CtrlCOnASelectedRowCopiesItWithoutEditingItsProduct()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = Open(OpenList(mainForm), "Weekday menu");
                 var view = View(editor);
@@ -175,7 +175,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TickingTheTopLevelAddsTheProductsOfEveryGroup()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 Ui.Find<SimpleButton>(OpenList(mainForm), "buttonCreate").PerformClick();
                 var editor = Editor();
@@ -190,7 +190,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void RowsCopiedFromATemplateAndFromTheMenuReportArePastedIntoAnotherTemplate()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 var weekday = Open(list, "Weekday menu");
@@ -223,7 +223,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ATemplateWithoutANameOrWithADuplicateRowIsNotSavedAndTheDuplicatesAreRed()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 Ui.Find<SimpleButton>(list, "buttonCreate").PerformClick();
@@ -250,7 +250,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ACopyOfATemplateOpensUnsavedWithTheCopyMark()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 Click(list, "Business lunch", "buttonCopy");
@@ -272,7 +272,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void RefreshShowsTheTemplateAsSavedElsewhere()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var editor = Open(OpenList(mainForm), "Business lunch");
                 var stored = Stored("Business lunch");
@@ -286,7 +286,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ATemplateIsDeletedAndRestored()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 Click(list, "Business lunch", "buttonDeleteOrRestore");
@@ -305,7 +305,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void MenuOrdersAreCreatedFromATemplateForTheDepartmentsAndDatesChosen()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 CreateOrders(list, new DateTime(2027, 3, 1), "Central Bistro", "Harbour Grill");
@@ -326,7 +326,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnOrderOfOneDayFromATemplateShowsItsLastDayAndKeepsItsCategoryPriceOnItsFirstSave()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 CreateOrders(list, new DateTime(2027, 2, 1), "Central Bistro");
@@ -352,7 +352,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheListIsExportedToASpreadsheet()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 var list = OpenList(mainForm);
                 XtraMessageBox.TestAnswer = DialogResult.OK;
@@ -370,7 +370,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ThePeriodChosenIsTheListsPeriodAgainWhenItIsOpenedNextTime()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, Edition.Chain))
+            using (var mainForm = Program.Start(TestData.DataFile, Edition.Chain))
             {
                 Ui.Find<PeriodControl>(OpenList(mainForm), "periodControl").SetPeriod(DatePeriod.CurrentMonth);
                 TabManager.INSTANCE.CloseCurrentTab();

@@ -38,7 +38,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AddEditDeleteAndRestoreACategory()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var view = Open(mainForm);
                 var grid = Ui.Find<BrarovoGrid>(view, "gridCategories");
@@ -84,7 +84,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void EditingADeletedCategoryKeepsItDeleted()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var view = Open(mainForm);
                 var gridView = (BrarovoGridView)Ui.Find<BrarovoGrid>(view, "gridCategories").MainView;
@@ -109,7 +109,7 @@ namespace Brarovo.Office.Tests
         [InlineData("Staff", "abc", 1, "Enter a valid discount amount.")]
         public void TheEditorKeepsAnInvalidCategoryWithItsMessage(string name, string value, int type, string message)
         {
-            using (Program.Start(StartTest.DataFile))
+            using (Program.Start(TestData.DataFile))
             using (var dialog = PriceCategoryEditorDialog.CreateDialogWithNewCategory("7"))
             {
                 dialog.Show();
@@ -125,7 +125,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheStrategyDialogReturnsTheRoundedStrategyOrItsMessage()
         {
-            using (Program.Start(StartTest.DataFile))
+            using (Program.Start(TestData.DataFile))
             using (var dialog = new PricingStrategyParamsDialog(Category("Students")))
             {
                 dialog.Show();
@@ -147,7 +147,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ThePresenterFitsTheActionsToTheSelection()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var view = Open(mainForm);
                 var gridView = (BrarovoGridView)Ui.Find<BrarovoGrid>(view, "gridCategories").MainView;

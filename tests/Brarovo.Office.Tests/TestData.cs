@@ -7,7 +7,7 @@ using Xunit;
 namespace Brarovo.Office.Tests
 {
     /// <summary>The data file every test starts the program from, through Program.Start.</summary>
-    public static class StartTest
+    public static class TestData
     {
         public static readonly string DataFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data.json");
     }

@@ -20,7 +20,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void TheRowMenuExportsAndCopiesTheSelectedRows()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 var grid = Ui.Find<BrarovoGrid>(editor, "brarovoGridGoods");
@@ -52,7 +52,7 @@ namespace Brarovo.Office.Tests
         [InlineData(Edition.Chain, 0, "There is no data to export.")]
         public void TheExcelButtonExportsTheShownRows(Edition? edition, int lines, string message)
         {
-            using (var mainForm = Program.Start(StartTest.DataFile, edition))
+            using (var mainForm = Program.Start(TestData.DataFile, edition))
             {
                 var editor = Open(mainForm);
                 XtraMessageBox.TestAnswer = DialogResult.OK;

@@ -22,7 +22,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void RowsWithAWrongCodeOrArticleOrARepeatedPluAreRejectedBeforeTheScale()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 Product("Cola 0.33").Num = "0000000301";
                 Product("Orange juice").Num = "30200000000";
@@ -43,7 +43,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnItemCarriesItsPrefixPriceTareShelfLifeAndFoodValue()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 var rows = Ui.Find<BrarovoGrid>(editor, "brarovoGridGoods").GetRows<MenuScaleRecord>(false).ToList();
@@ -69,7 +69,7 @@ namespace Brarovo.Office.Tests
         [InlineData(true, "Upload error: The agent Central Bistro agent has no device 00000000-0000-0000-0000-000000008101.", true)]
         public void AFailedClearSkipsTheScaleAndAFailedSendStopsTheUpload(bool clear, string error, bool kitchenUploaded)
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 var counter = EntityManager.INSTANCE.Get<ScaleDevice>(Counter);

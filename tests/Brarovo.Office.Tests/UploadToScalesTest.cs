@@ -18,7 +18,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void AnUploadToBothScalesLogsEachItemsResultAndTheTotals()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 var scales = Ui.Find<CheckedListBoxControl>(editor, "checkedListBoxControlScales");
@@ -45,7 +45,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void ClearingPluEmptiesTheScaleBeforeTheUpload()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var old = new SendPluItem(Guid.NewGuid(), "21", 99, 999, "Old item", 100, -1, 0, null, string.Empty, null);
                 ServiceClientFactory.AgentService.ExecuteDeviceTaskWithTimeout(AgentId,
@@ -66,7 +66,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void WithoutACheckedScaleNothingIsUploaded()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 CheckScales(editor);
@@ -81,7 +81,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void OnlyWeightGoodsAreShownAndUploaded()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Ui.Find<CheckEdit>(editor, "checkEditOnlyWeight").Checked = true;
@@ -98,7 +98,7 @@ namespace Brarovo.Office.Tests
         [Fact]
         public void StopCancelsTheUploadUnderWay()
         {
-            using (var mainForm = Program.Start(StartTest.DataFile))
+            using (var mainForm = Program.Start(TestData.DataFile))
             {
                 var editor = Open(mainForm);
                 Click(editor, "buttonUpload", log => log.Contains("Uploading nomenclature to Kitchen scale"));
